@@ -1,0 +1,7 @@
+/// <summary>
+/// Holder for Aled's AI actions; it has no members.
+/// </summary>
+public class AledAiActions
+{
+    
+}

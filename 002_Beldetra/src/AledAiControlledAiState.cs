@@ -1,0 +1,8 @@
+using UnityWrappers;
+using UnityEngine;
+using Beldetra.Common;
+
+public class AledAiControlledAiState : AledAiState
+{
+
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using Beldetra.Common;
+using UnityWrappers;
+public class AledDevControlledAiState : AledAiState
+{
+
+}

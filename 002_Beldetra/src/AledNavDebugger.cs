@@ -1,0 +1,5 @@
+using Calratec.Scripts;
+
+public class AledNavDebugger : PauseableView
+{
+}

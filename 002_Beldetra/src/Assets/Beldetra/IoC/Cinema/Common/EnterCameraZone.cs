@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Assets.Beldetra.IoC.Cinema.Common
+{
+	public class EnterCameraZone: strange.extensions.signal.impl.Signal<Collider>
+	{
+	}
+}

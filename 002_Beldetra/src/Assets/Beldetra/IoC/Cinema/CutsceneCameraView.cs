@@ -1,0 +1,17 @@
+using Assets.Beldetra.IoC.Cinema._View;
+using Assets.Beldetra.IoC.Cinema.Common;
+using strange.extensions.signal.impl;
+using UnityEngine;
+using UnityEngine.Rendering.PostProcessing;
+
+namespace Assets.Beldetra.IoC.Cinema
+{
+	public class CutsceneCameraView : CameraView
+	{
+		public CutsceneCameras Camera;
+	}
+	
+	public class UseCustsceneCameraSignal : Signal<CutsceneCameras>
+	{
+	}
+}

@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using Beldetra.Cinema._;
+using strange.framework.api;
+using UnityEngine;
+
+namespace Assets.Beldetra.IoC.GDC
+{
+    /// <summary>
+    /// Context for the GDC scene that adds timing around the base bindings.
+    /// </summary>
+    public class GDCContext : InsideImperialiseContext
+    {
+        public GDCContext(MonoBehaviour contextView) : base(contextView)
+        {
+        }
+
+        protected override void mapBindings()
+        {
+            Stopwatch sw = new Stopwatch();
+            sw.Start();
+            base.mapBindings();
+            // Time spent on the base bindings, in milliseconds.
+            var se = sw.ElapsedMilliseconds;
+            sw.Stop();
+            sw.Reset();
+            // Binds an empty string once per binding group; each pass binds the same string type
+            // again.
+            foreach (KeyValuePair<object, Dictionary<object, IBinding>> keyValuePair in bindings)
+            {
+                var text = "";
+                injectionBinder.Bind(text.GetType()).ToValue(text);
+            }
+
+            var se1 = sw.ElapsedMilliseconds;
+        }
+    }
+}

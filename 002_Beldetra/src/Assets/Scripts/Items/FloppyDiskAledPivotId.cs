@@ -1,0 +1,1 @@
+namespace Assets.Scripts.Items { public class FloppyDiskAledPivotId : Id { } }

@@ -1,0 +1,9 @@
+namespace Assets.Scripts.Items
+{
+/// <summary>
+/// Marker id for a motor pivot on English's left hand.
+/// </summary>
+public class MotorEngLeftHandPivotId : Id 
+{
+}
+}

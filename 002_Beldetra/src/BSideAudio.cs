@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks the audio for the B side.
+/// </summary>
+public class BSideAudio : RecordAudioId {}

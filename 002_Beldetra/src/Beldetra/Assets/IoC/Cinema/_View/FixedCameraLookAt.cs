@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Beldetra.Assets.IoC.Cinema._View
+{
+    public class FixedCameraLookAt : MonoBehaviour
+    {
+        public Transform lookAt;
+    }
+}

@@ -1,0 +1,12 @@
+namespace Beldetra.CockpitSimulator
+{
+    /// <summary>
+    /// Selects which cockpit hand a movement applies to.
+    /// </summary>
+    public enum Hand
+    {
+        Left,
+
+        Right
+    }
+}

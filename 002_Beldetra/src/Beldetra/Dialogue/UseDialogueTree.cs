@@ -1,0 +1,7 @@
+using Calratec.DialogueTrees;
+namespace Beldetra.Dialogue
+{
+    public class UseDialogueTree : DTOwner
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using Beldetra.Common;
+
+namespace Beldetra.Player.Move
+{
+    /// <summary>
+    /// Uses the base destination handling unchanged.
+    /// </summary>
+    public class AledDestinationHandler : ActorDestinationHandler
+    {			
+    }
+}

@@ -1,0 +1,21 @@
+using strange.extensions.mediation.impl;
+using UnityEngine;
+using BGLog;
+using Calratec;
+using Calratec.ValueObjects;
+using up.common;
+using up.core;
+
+namespace Beldetra.Player.Move
+{
+    /// <summary>
+    /// Only injects the view. Nothing is registered on it.
+    /// </summary>
+    public class PlayerMoveMonoMediator : Mediator
+    {
+        [Inject]
+        public PlayerMoveMono view { get; set; }
+        public override void OnRegister()
+        {}
+    }
+}

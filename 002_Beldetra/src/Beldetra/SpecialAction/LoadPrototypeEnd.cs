@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace Beldetra.SpecialAction
+{
+	public class LoadPrototypeEnd : AbstractAction
+	{
+		public LoadPrototypeEnd ()
+		{
+		}
+
+		public override void PerformAction ()
+		{
+
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace Beldetra.SpecialAction
+{
+	public class StartLoadCockpitSim : AbstractAction
+	{
+		public StartLoadCockpitSim ()
+		{
+		}
+
+		public override void PerformAction ()
+		{
+
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Beldetra.Story
+{
+	[AttributeUsage(AttributeTargets.Field)]
+	public class ActAttribute : Attribute
+	{
+		public string Act;
+
+		public ActAttribute(string act)
+		{
+			Act = act;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks the bike's pivot for the left foot.
+/// </summary>
+public class BikeLeftFootPivot : Id
+{
+
+}

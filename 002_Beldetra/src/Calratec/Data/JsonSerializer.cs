@@ -1,0 +1,40 @@
+using System;
+using UnityEngine;
+using Calratec.Extensions;
+
+namespace Calratec.Data
+{
+    /// <summary>
+    /// Turns objects into JSON text and back into TDeserialized; the type argument of each method
+    /// only sets what it accepts.
+    /// </summary>
+    public class JsonSerializer<TDeserialized> : ISerializer<string,TDeserialized> where TDeserialized : class
+    {
+        public JsonSerializer() {   }
+
+        public string Serialize<T>(T theObject) where T : class
+        {
+            try
+            {
+                return theObject.SerializeToJson();
+            }
+            catch (Exception e)
+            {
+                Debug.LogWarning(theObject + Environment.NewLine + e);
+            }
+            // A failed serialization is logged and gives an empty string, so callers never see the
+            // exception.
+            return string.Empty;
+        }
+
+        public TDeserialized Deserialize<T>(T rawObject) where T : class
+        {
+            var toSer = rawObject as string;
+            // Any input that is not already a string is first serialized to JSON, then read back
+            // as TDeserialized.
+            if (rawObject.GetType() != typeof (string))
+                toSer = Serialize(rawObject);
+            return toSer.DeserializeJsonToObject<TDeserialized>();
+        }
+    }
+}

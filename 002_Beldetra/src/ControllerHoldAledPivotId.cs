@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// These ids only mark transforms and groups that are found by type.
+/// </summary>
+public class ControllerAledPivotId : Id
+{
+}
+public class BatteryGroupId : Id
+{
+}

@@ -1,0 +1,8 @@
+using Beldetra.Common;
+
+/// <summary>
+/// Marker type found by type; it carries no data.
+/// </summary>
+public class ControllerSetDownPivot : Id
+{
+}

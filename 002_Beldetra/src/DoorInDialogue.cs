@@ -1,0 +1,6 @@
+using Calratec.DialogueTrees;
+
+/// <summary>
+/// Dialogue owner for entering through the door.
+/// </summary>
+public class DoorInDialogue : DTOwner { }

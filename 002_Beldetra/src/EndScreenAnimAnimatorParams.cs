@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// This wrapper exposes only the Animator.
+/// </summary>
+public class EndScreenAnimAnimatorParams : IEndScreenAnimAnimatorParams
+{	
+	public EndScreenAnimAnimatorParams(){}
+	
+	public Animator TheAnimator
+	{
+		get; set;
+	}
+}

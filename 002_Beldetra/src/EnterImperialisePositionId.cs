@@ -1,0 +1,6 @@
+/// <summary>
+/// Position id.
+/// Imperialise enter position. In pos.
+/// </summary>
+[System.Serializable]
+public class EnterImperialisePositionId : Id{}

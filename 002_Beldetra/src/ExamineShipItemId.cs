@@ -1,0 +1,15 @@
+using UnityEngine;
+
+using Beldetra.Story;
+using Beldetra.Loader;
+using Beldetra.StateMachine;
+
+/// <summary>
+/// Registers the examine-ship item by default and for InsideImperialise.
+/// </summary>
+[ItemFactoryLinkUp(typeof(ExamineShipItem), typeof(ExamineShipFactory))]
+[ItemFactoryLinkUp(Levels.InsideImperialise, typeof(ExamineShipItem), typeof(ExamineShipFactory))]
+public class ExamineShipItemId : GenericItemId<ExamineShipItem>
+{
+
+}

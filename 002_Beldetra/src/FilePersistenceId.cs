@@ -1,0 +1,9 @@
+using UnityEngine;
+using Beldetra.Story;
+
+/// <summary>
+/// Persistence id type used for files.
+/// </summary>
+public class FilePersistenceId : PersistanceId  {
+
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marker id used to find this pivot in the hierarchy.
+/// </summary>
+public class FrogEnglishHandPivotId : Id
+{
+}

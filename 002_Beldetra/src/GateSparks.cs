@@ -1,0 +1,10 @@
+using UnityEngine;
+using Beldetra.BasicEntities;
+using Calratec.ItemInstantiator;
+
+/// <summary>
+/// Marker used to find the sparks object under the gate item.
+/// </summary>
+public class GateSparks : Id
+{
+}

@@ -1,0 +1,9 @@
+using Beldetra.InteractMap;
+
+/// <summary>
+/// Marker view for the hatch camera.
+/// </summary>
+public class HatchCameraView : InteractMapView
+{
+
+}

@@ -1,0 +1,9 @@
+using Beldetra.InteractMap;
+
+/// <summary>
+/// Marker view for the ladder camera.
+/// </summary>
+public class HatchLadderCameraView : InteractMapView
+{
+
+}

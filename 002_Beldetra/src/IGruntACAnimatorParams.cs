@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Speed is the only parameter declared here.
+/// </summary>
+public interface IGruntACAnimatorParams
+{
+	Animator TheAnimator { get; set; }
+	float Speed { get; set; } //-F-//
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marker id type with no members of its own.
+/// </summary>
+public class IWInteractDeactivatedId : Id
+{
+}

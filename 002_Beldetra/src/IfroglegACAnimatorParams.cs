@@ -1,0 +1,7 @@
+/// <summary>
+/// Gives access to the Animator only and declares no parameter hooks.
+/// </summary>
+public interface IfroglegACAnimatorParams
+{
+    UnityEngine.Animator TheAnimator { get; set; }
+}

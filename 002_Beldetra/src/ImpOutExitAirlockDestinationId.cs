@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks the destination transform for leaving the airlock.
+/// </summary>
+public class ImpOutExitAirlockDestinationId : Id
+{
+}

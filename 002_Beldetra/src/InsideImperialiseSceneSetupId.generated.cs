@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class InsideImperialiseSceneSetupId : SceneSetupId
+{
+	public InsideImperialiseSceneSetupId ()
+	{
+	}
+}

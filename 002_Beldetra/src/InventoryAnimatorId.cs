@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks the inventory's Animator.
+/// </summary>
+internal class InventoryAnimatorId : AnimatorId
+{
+}

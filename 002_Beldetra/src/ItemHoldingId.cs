@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks where a held item is placed.
+/// </summary>
+public class ItemHoldingId : Id
+{
+    
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Holds an animator reference only; there are no parameter accessors.
+/// </summary>
+public class KickStarterAnimatorParams : IKickStarterAnimatorParams
+{
+	
+	private Animator animator;
+	
+	public Animator TheAnimator
+	{
+		get {return  animator;}
+		set {animator = value;}
+	}		
+	
+
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Holds an animator reference only; there are no parameter accessors.
+/// </summary>
+public class LoadingTextACAnimatorParams : ILoadingTextACAnimatorParams
+{
+	
+	private Animator animator;
+	
+	public Animator TheAnimator
+	{
+		get {return  animator;}
+		set {animator = value;}
+	}		
+	
+
+}

@@ -1,0 +1,11 @@
+using Assets.Beldetra.IoC.Cinema._View;
+using strange.extensions.signal.impl;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Level G map camera with the same drift as InteractMapView.
+/// </summary>
+public class MapLevelGCameraView : InteractMapView
+{
+}

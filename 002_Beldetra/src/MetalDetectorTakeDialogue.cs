@@ -1,0 +1,9 @@
+using Calratec.DialogueTrees;
+
+/// <summary>
+/// Dialogue owner type; found by type, so it has no body.
+/// </summary>
+public class MetalDetectorTakeDialogue : DTOwner
+{
+
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Empty-mug pivot in the player's hand.
+/// </summary>
+public class MugEnglishPickupPivotId : Id
+{
+
+}

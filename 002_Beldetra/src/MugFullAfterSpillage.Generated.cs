@@ -1,0 +1,10 @@
+using Calratec;
+using Calratec.DialogueTrees;
+using Beldetra.Common;
+using Beldetra.Interactions.DialogueSignals;
+using Beldetra.Inventory;
+
+/// <summary>
+/// Dialogue after the spill.
+/// </summary>
+public class MugFullAfterSpillage : DTOwner { }

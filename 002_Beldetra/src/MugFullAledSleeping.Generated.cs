@@ -1,0 +1,10 @@
+using Calratec;
+using Calratec.DialogueTrees;
+using Beldetra.Common;
+using Beldetra.Interactions.DialogueSignals;
+using Beldetra.Inventory;
+
+/// <summary>
+/// Dialogue while Aled sleeps.
+/// </summary>
+public class MugFullAledSleeping : DTOwner { }

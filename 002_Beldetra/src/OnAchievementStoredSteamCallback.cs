@@ -1,0 +1,9 @@
+/// <summary>
+/// Callback with no setup of its own; Init comes from the base.
+/// </summary>
+public class OnAchievementStoredSteamCallback : SteamCallback
+{
+    public OnAchievementStoredSteamCallback() 
+    {
+    }
+}

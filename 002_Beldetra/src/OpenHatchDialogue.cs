@@ -1,0 +1,8 @@
+using Calratec.DialogueTrees;
+
+/// <summary>
+/// Dialogue owner for the open-hatch dialogue.
+/// </summary>
+public class OpenHatchDialogue : DTOwner
+{
+}

@@ -1,0 +1,5 @@
+using Permafrost.Debugging;
+
+public class PS4SaveLogger
+{
+}

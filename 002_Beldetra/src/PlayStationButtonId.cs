@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks a PlayStation prompt.
+/// </summary>
+public class PlayStationButtonId : Id
+{
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PopSceneSetupWindowDrawer : SceneSetupWindowDrawer
+{
+	public PopSceneSetupWindowDrawer ()
+	{
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Uses InteractiveItem's behaviour unchanged.
+/// </summary>
+public class Poster : InteractiveItem 
+{
+}

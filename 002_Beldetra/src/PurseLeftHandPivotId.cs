@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks the purse's left hand grip point.
+/// </summary>
+public class PurseLeftHandPivotId : Id {}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Marker id for the record player pivot.
+/// </summary>
+public class RecordPlayerPivot : Id {}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using Beldetra.Common;
+using Beldetra.Throwables;
+
+/// <summary>
+/// Declares no members; only its type sets it apart.
+/// </summary>
+public class RoverBodyRefId : Id
+{
+    
+}

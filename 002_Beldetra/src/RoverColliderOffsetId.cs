@@ -1,0 +1,7 @@
+using Beldetra.Common;
+
+/// <summary>
+/// Empty Id subclass; the type itself is the lookup key.
+/// </summary>
+public class RoverColliderOffsetId : Id {
+}

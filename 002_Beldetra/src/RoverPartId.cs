@@ -1,0 +1,6 @@
+using Beldetra.Common;
+
+/// <summary>
+/// Marks the rover part.
+/// </summary>
+public class RoverPartId : Id { }

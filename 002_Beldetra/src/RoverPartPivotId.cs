@@ -1,0 +1,7 @@
+using Beldetra.Common;
+using UnityEngine;
+
+/// <summary>
+/// Rest pivot for the part on the rover.
+/// </summary>
+public class RoverPartPivotId : Id { }

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SceneSetupId : Id
+{
+	public SceneSetupId ()
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using Beldetra;
+
+/// <summary>
+/// Marker for the detachable motor part.
+/// </summary>
+public class ScrewdriverMotorId : Id 
+{
+}

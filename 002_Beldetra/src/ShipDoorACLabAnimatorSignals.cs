@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Networking;
+using Calratec.Signals;
+
+/// <summary>
+/// Same paths and ids as ShipDoorACAnimatorSignals; the two classes are kept as separate types.
+/// </summary>
+public class ShipDoorACLabAnimatorSignals : ISignalsGroup
+{
+	public SignalStateMachineState BaseLayer_Idle = new SignalStateMachineState("Base Layer.Idle", 1432961145 );
+	public SignalStateMachineState BaseLayer_ShipDoor1 = new SignalStateMachineState("Base Layer.ShipDoor1", -2026464384 );
+	public SignalStateMachineState BaseLayer_ShipDoor2 = new SignalStateMachineState("Base Layer.ShipDoor2", 507497018 );
+
+	/// <summary>
+	/// Returns a fresh list in declaration order.
+	/// </summary>
+	public List<SignalStateMachineState> GetStateList()
+	{
+		List<SignalStateMachineState> ret = new List<SignalStateMachineState>();
+		ret.Add( BaseLayer_Idle );
+		ret.Add( BaseLayer_ShipDoor1 );
+		ret.Add( BaseLayer_ShipDoor2 );
+		return ret;
+	}
+}

@@ -1,0 +1,9 @@
+using Assets.Scripts.EvteVio.Common;
+using UnityEngine;
+
+/// <summary>
+/// Marker subclass; it adds nothing to AnimatorId.
+/// </summary>
+public class SofaAnimatorId : AnimatorId
+{
+}

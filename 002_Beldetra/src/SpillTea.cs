@@ -1,0 +1,10 @@
+using UnityEngine;
+using Beldetra.SpecialAction;
+
+/// <summary>
+/// Trigger animation for spilling tea.
+/// </summary>
+public class SpillTea : TriggerAnimation
+{
+
+}

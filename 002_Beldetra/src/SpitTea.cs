@@ -1,0 +1,10 @@
+using UnityEngine;
+using Beldetra.SpecialAction;
+
+/// <summary>
+/// Trigger animation for spitting tea.
+/// </summary>
+public class SpitTea : TriggerAnimation
+{
+
+}

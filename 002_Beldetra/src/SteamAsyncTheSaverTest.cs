@@ -1,0 +1,8 @@
+using UnityEngine;
+
+
+public class SteamAsyncTheSaverTest : TheSaverBaseTest<TestFile> {
+
+    protected override void Init() {
+    }
+}

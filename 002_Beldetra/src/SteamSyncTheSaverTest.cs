@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SteamSyncTheSaverTest : TheSaverBaseTest<TestFile> {
+
+    protected override void Init() {
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using Beldetra.Story;
+
+[Serializable]
+public class StoryProgress
+{
+	public List<StoryStates> CompleteNodes = new List<StoryStates>();
+	public List<StoryStates> ActiveNodes = new List<StoryStates>();
+
+	/// <summary>
+	/// Returns true when either list has entries, which is the opposite of what its name says.
+	/// </summary>
+	public bool IsEmpty 
+	{
+		get
+		{
+			return CompleteNodes.Count > 0 || ActiveNodes.Count > 0;
+		}
+	}
+
+	/// <summary>
+	/// The Active list is never closed with ")" in the output.
+	/// </summary>
+	public override string ToString()
+	{
+		string s = "Complete (";
+		foreach(var state in CompleteNodes)
+		{
+			s += " " + state + " ";
+		}
+		s += ") Active (";
+		foreach (var state in ActiveNodes)
+		{
+			s += " " + state + " ";
+		}
+		return s;
+	}
+}

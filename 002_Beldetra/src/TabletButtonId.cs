@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks a touch prompt.
+/// </summary>
+public class TabletButtonId : Id
+{
+
+}

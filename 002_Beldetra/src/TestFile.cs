@@ -1,0 +1,7 @@
+using System;
+
+
+[Serializable]
+public class TestFile {
+    public string TheString = string.Empty;
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour yet.
+/// </summary>
+public class TransformSway : MonoBehaviour
+{
+
+	void Start()
+	{
+
+	}
+
+	void Update()
+	{
+	}
+}

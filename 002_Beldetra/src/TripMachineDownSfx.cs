@@ -1,0 +1,4 @@
+/// <summary>
+/// Sound view for the trip sound, assigned in the inspector.
+/// </summary>
+public class TripMachineDownSfx : SFXView {}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks tutorial text shown on a button.
+/// </summary>
+public class TutorialTextOnButtonId : Id
+{
+
+}

@@ -1,0 +1,8 @@
+using Calratec.DialogueTrees;
+
+/// <summary>
+/// Dialogue owner type; found by type, so it has no body.
+/// </summary>
+public class UseMetalDetectorSofaDialogue : DTOwner
+{
+}

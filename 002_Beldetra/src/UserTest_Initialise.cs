@@ -1,0 +1,15 @@
+using UnityEngine;
+using Ps4Saver.Test;
+using strange.extensions.mediation.impl;
+
+public class UserTest_Initialise : View {
+
+    [Inject]
+    public UserHandler TheUser { get; set; }
+
+	void Update () {
+	    if (Input.GetKeyDown(KeyCode.Keypad9)) {
+            TheUser.OnLegalSessionUserChange.Dispatch();
+        }
+	}
+}

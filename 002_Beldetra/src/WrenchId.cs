@@ -1,0 +1,7 @@
+using Beldetra.Common;
+using UnityEngine;
+
+/// <summary>
+/// Marks the wrench.
+/// </summary>
+public class WrenchId : Id { }

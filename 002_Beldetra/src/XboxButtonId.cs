@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks an Xbox prompt.
+/// </summary>
+public class XboxButtonId : Id
+{
+
+}

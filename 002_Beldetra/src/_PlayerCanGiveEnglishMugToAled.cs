@@ -1,0 +1,47 @@
+using Beldetra;
+using LD10.Player;
+using NuT.Setting;
+using Calratec;
+using Beldetra.DataStore;
+using Beldetra.Effects;
+using Beldetra.Player;
+using Beldetra.Scene;
+using Beldetra.Settings;
+using Beldetra.Subtitles;
+using Beldetra.Transport;
+using UnityEngine;
+
+[IntegrationTest.DynamicTest("InsideImperialise_build")]
+public class _PlayerCanGiveEnglishMugToAled : _InsideImperialiseStandardItemTestingComponent
+{
+    public _PlayerCanGiveEnglishMugToAled()
+    {
+    }
+
+
+    public override void OnStart()
+    {
+        base.OnStart();
+
+        // The select presses are timed to the test clock, so they must stay in increasing time
+        // order to move through the dialogue after the spit.
+        AddScenerio(
+            //given 
+            _englishSteps.GivenIsOnUpperDeck(),
+            _englishSteps.GivenPlayerIsInCockpit(),
+            _inventorySteps.GivenItemIsInInventory(_englishMugFullSteps.GetGrabItem()),
+            //when
+            _interactionWheelSteps.WhenPlayerUsesCurrentItem(),
+            //then
+            _englishSteps.ThenPlayerShouldPlayHandMugAnimation(),
+            waitForTestTime(20f),
+            _aledSteps.ThenAledShouldSpitOutTea(),
+            waitForTestTime(40f),
+            _inputSteps.WhenInputsAre("press > Select & remove > Select"),
+            waitForTestTime(48f),
+            _inputSteps.WhenInputsAre("press > Select & remove > Select"),
+            waitForTestTime(67f),
+            _inputSteps.WhenInputsAre("press > Select & remove > Select"),
+            waitForTestTime(110f));
+    }
+}

@@ -1,0 +1,42 @@
+using Beldetra;
+using LD10.Player;
+using NuT.Setting;
+using Calratec;
+using Beldetra.DataStore;
+using Beldetra.Effects;
+using Beldetra.Player;
+using Beldetra.Scene;
+using Beldetra.Settings;
+using Beldetra.Subtitles;
+using Beldetra.Transport;
+using UnityEngine;
+
+[IntegrationTest.DynamicTest("InsideImperialise_build")]
+public class _PlayerCanStepToItem : _InsideImperialiseTestingComponent
+{
+
+    public _PlayerCanStepToItem()
+    {
+
+    }
+
+    public override void OnStart()
+    {
+        base.OnStart();
+
+        // The player starts one unit along the start transform's forward and has 2 seconds to step
+        // back onto it.
+        AddScenerio(
+        //given
+        _englishSteps.GivenIsOnUpperDeck(),
+        _doorASteps.GivenDoorIsNotInTutorialMode(),
+        //given
+        _englishSteps.GivenIsAtDestination(_doorASteps.GetDoorItem().OffLink.startTransform),
+        _englishSteps.GivenValueIsAddedToPosition(_doorASteps.GetDoorItem().OffLink.startTransform.forward),
+        //when
+        _interactionWheelSteps.WhenPlayerInteractsWithCurrentItem(),
+        waitForSeconds(2),
+        //then
+        _englishSteps.ThenThePlayerIsAtPosition(_doorASteps.GetDoorItem().OffLink.startTransform.position, "Door Start Position"));
+    }
+}

@@ -1,0 +1,26 @@
+using IntegrationTest;
+using UnityEngine;
+using UnityEngine.Assertions;
+
+[DynamicTest(_Scenarios.InsideImperialise_build)]
+public class _RECURSION_AButtonDisappearsCorrectlyWhenMovingAwayFromItem : _InsideImperialiseTestingComponent
+{
+    public override void OnStart()
+    {
+        base.OnStart();
+        // The move below is the offset from the computer destination to this fixed point, so the
+        // player ends up at it.
+        Vector3 firstPosition = new Vector3(0.84f, 0f, 1.5f);
+
+        // Select is held while the player is moved away, then released; the wheel must close
+        // within 0.1 seconds.
+        AddScenerio(_englishSteps.GivenIsOnUpperDeck(),
+                    _englishSteps.GivenIsAtDestination(_computerSteps.GetItem().ItemDestination),
+                    waitForSeconds(0.1f),
+                    _inputSteps.WhenInputsAre("press > Select & hold > Select"),
+                    _englishSteps.GivenValueIsAddedToPosition(firstPosition - _computerSteps.GetItem().ItemDestination.position), // move english away from interactable object
+                    _inputSteps.WhenInputsAre("remove > Select"),
+                    _interactionWheelSteps.ThenWheelShouldBeClosed(0.1f),
+                    FailNotImpimented());
+    }
+}
