@@ -1,0 +1,8 @@
+// Stands in for the engine's UnityEngine.Object: the base of everything the engine holds.
+namespace UnityEngine
+{
+	public class Object
+	{
+		public string name { get; set; }
+	}
+}
