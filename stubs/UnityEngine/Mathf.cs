@@ -13,7 +13,7 @@ namespace UnityEngine
 		public static readonly float Epsilon = float.Epsilon;
 
 		// The frame time used by the SmoothDamp overloads that take none; Time points it at its own.
-		internal static Func<float> deltaTimeSource = () => 1f / 60f;
+		internal static Func<float> deltaTimeSource = () => Time.deltaTime;
 
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }

@@ -1,0 +1,62 @@
+// The host-facing side of the engine stand-in: the start (player/) and the tests register the scenes,
+// load the first one and run the frames. The game itself never calls it.
+using System;
+using System.Collections.Generic;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+	public static class EngineHost
+	{
+		public static float FrameStep = 1f / 60f;
+
+		public static IList<Exception> Exceptions { get { return PlayerLoop.exceptions; } }
+
+		public static void RegisterScene(string name, Action build)
+		{
+			SceneManager.register(name, build);
+		}
+
+		public static Scene LoadScene(string name)
+		{
+			return SceneManager.Load(name, LoadSceneMode.Single);
+		}
+
+		public static void Step()
+		{
+			PlayerLoop.Frame(FrameStep);
+		}
+
+		public static int Run(int frames)
+		{
+			int ran = 0;
+			while (ran < frames && !Application.isQuitting)
+			{
+				Step();
+				ran++;
+			}
+			return ran;
+		}
+
+		public static bool RunUntil(Func<bool> condition, int maxFrames)
+		{
+			for (int i = 0; i < maxFrames && !Application.isQuitting; i++)
+			{
+				if (condition())
+				{
+					return true;
+				}
+				Step();
+			}
+			return condition();
+		}
+
+		public static void Reset()
+		{
+			PlayerLoop.Reset();
+			SceneManager.reset();
+			Time.reset();
+			Application.isQuitting = false;
+		}
+	}
+}
