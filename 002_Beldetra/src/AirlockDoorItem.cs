@@ -1,4 +1,3 @@
-using Calratec.DialogueTrees.Test;
 using Beldetra.InteractiveItem;
 using Beldetra.Loader;
 using Beldetra.Common;
@@ -6,7 +5,6 @@ using System;
 using UnityEngine;
 using Calratec;
 using Beldetra.Story;
-using Beldetra.Signals;
 
 [ItemFactoryLinkUp(Levels.InsideImperialise, typeof(AirlockDoorItem), typeof(AirlockDoorItemFactory))]
 [ItemFactoryLinkUp(typeof(AirlockDoorItem), typeof(AirlockDoorItemFactory))]

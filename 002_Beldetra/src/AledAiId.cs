@@ -3,12 +3,7 @@ using Assets.Beldetra.IoC.Cinema;
 using Assets.Beldetra.IoC.Cinema.Common;
 using BGLogging;
 using Beldetra.Common;
-using Beldetra.Common._Model;
-using Beldetra.Common._Signals;
 using Beldetra.Loader;
-using Beldetra.Regions;
-using Calratec.Debugging;
-using Beldetra.Cutscene.Assets.Beldetra.IoC.Cinema;
 
 public class AledAiId : Id
 {

@@ -57,7 +57,7 @@ public class AledAndJoystickAE : AnimationEventHandler
 	void returnToHolding()
 	{
 		// Marks the joystick removed before reparenting it under the holding transform.
-		_item.TheState = ItemState.Removed;
+		_item.TheState = StandardItem.ItemState.Removed;
 		_item.PivotArea.ReturnPivots();
 
 		Finder.FindId<JoyStickItemId>().transform.parent = Finder.FindMe<ItemHoldingId>().transform;

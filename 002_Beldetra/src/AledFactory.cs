@@ -5,8 +5,6 @@ using Beldetra.Loader;
 using Beldetra.Story;
 using System;
 using System.Linq;
-using Beldetra.Save._Model;
-using Beldetra.Saving._Service;
 
 public class AledFactory : IItemFactory
 {

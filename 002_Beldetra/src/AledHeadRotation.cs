@@ -1,7 +1,6 @@
 using UnityWrappers;
 using UnityEngine;
 using System.Net.Mime;
-using weTweenSpace;
 
 public class AledHeadRotation
 {

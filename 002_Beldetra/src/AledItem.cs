@@ -6,7 +6,6 @@ using Beldetra.InteractiveItem;
 using Beldetra.Story;
 using System.Linq;
 using UnityEngine;
-using Zenject;
 
 /// <summary>
 /// Companion item for the ship interior. Visibility follows the room occlusion signals, and story

@@ -1,31 +1,12 @@
 using System;
 using Beldetra;
-using Beldetra.Characters.Common.Ai._Service.AI_Dude.GraphScripts;
-using Beldetra.Cinemachine;
-using Beldetra.Cutscene.Exception;
-using Beldetra.Drops;
-using Beldetra.Hunt;
-using Beldetra.Hunt.Stage;
-using Beldetra.StoryPipeline;
-using Beldetra.Translation;
-using Beldetra.Wheel.Camera;
 using UnityEngine;
 using UnityWrappers;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
 using Beldetra.Loader;
-using DG.Tweening;
-using Beldetra.Mini_Games.BigPipe.BigPipe_005.Control;
-using Beldetra.Movie.Models;
-using Beldetra.Movie.Signals;
-using Beldetra.Rover.Common.RoverBehaviour;
-using Beldetra.Saving._Service;
-using Beldetra.Sky_Title;
-using Beldetra.Spaceship;
-using Beldetra.Spaceship.Models;
 using Beldetra.Story;
 using UnityEngine.AI;
-using UnityHelpers;
 using Random = UnityEngine.Random;
 
 

@@ -1,14 +1,9 @@
 using Calratec;
 using Calratec.DialogueTrees;
-using Calratec.Inventory;
-using Calratec.InventoryDialogue;
 using Beldetra.Common;
-using Beldetra.Interactions.DialogueSignals;
 using Beldetra.Inventory;
-using Beldetra.Inventory.Stars;
 using Beldetra.Loader;
 using Beldetra.Refactored;
-using Beldetra.Save;
 using Beldetra.Story;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
-using Beldetra.InteractiveItem.Steps;
 using UnityEngine;
 
 public class AledMugFullSteps : ItemSteps

@@ -1,11 +1,9 @@
 using Beldetra;
 using Beldetra.Common;
-using Beldetra.Player.Helpers;
 using Beldetra.Refactored;
 using UnityEngine;
 using UnityEngine.AI;
 using Beldetra.Player.Move;
-using Zenject;
 
 /// <summary>
 /// Builds the jobs that line up Aled and the player for the camera, start dialogue and restore

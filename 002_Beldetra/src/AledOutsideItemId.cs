@@ -2,13 +2,12 @@ using Beldetra;
 using Beldetra.InteractiveItem;
 using Beldetra.Refactored;
 using UnityEngine;
-using Zenject;
 
 /// <summary>
 /// Registers the factory both by default and for the OutsideImperialise level.
 /// </summary>
 [ItemFactoryLinkUp(typeof(AledOutsideItem), typeof(AledOutsideFactory), false)]
-[ItemFactoryLinkUp(Loader.Levels.OutsideImperialise, typeof(AledOutsideItem), typeof(AledOutsideFactory), false)]
+[ItemFactoryLinkUp(Levels.OutsideImperialise, typeof(AledOutsideItem), typeof(AledOutsideFactory), false)]
 public class AledOutsideItemId : GenericItemId<AledOutsideItem> {
 	public Transform AledTransform;
 	public Transform HeadTransform;

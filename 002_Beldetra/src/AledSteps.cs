@@ -4,7 +4,6 @@ using Calratec.Common;
 using Calratec.UnityExtensions;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
-using Beldetra.InteractiveItem.Steps;
 using UnityEngine;
 
 public class AledSteps : ItemSteps

@@ -2,7 +2,6 @@ using System;
 using Calratec.Extensions;
 using Beldetra.Common;
 using Beldetra.ItemCollector;
-using Beldetra.NavPointTr;
 using Beldetra.Player.Move;
 using strange.extensions.context.api;
 using strange.extensions.mediation.api;

@@ -1,10 +1,6 @@
 using Beldetra.Common;
-using Beldetra.Common.ExitToMenu;
 using Beldetra.InteractiveItem;
 using Beldetra.Loader;
-using Beldetra.Loader.Mediation;
-using Beldetra.Mouse.Mediation;
-using Beldetra.Player.Interactions.Point.Mediation;
 using System.Xml.Schema;
 using Calratec.Signals;
 using strange.extensions.mediation.impl;

@@ -1,11 +1,9 @@
-using Assets.Scripts.Beldetra.IoC;
 using Calratec;
 using Calratec.Dialog;
 using Calratec.DialogueTrees;
-using Beldetra.Common.StateMachine;
+using static Beldetra.Common.StateMachine;
 using Beldetra.Common;
 using Beldetra.ItemCollector;
-using Beldetra.Player.Input;
 using Beldetra.Player.Move;
 using strange.extensions.signal.impl;
 using UnityEngine;

@@ -1,6 +1,4 @@
 using Calratec;
-using Beldetra.IoC.Cinema.Common;
-using Beldetra.Player.Input;
 using Beldetra.Player.Move;
 using Beldetra.Refactored;
 using System.Collections;

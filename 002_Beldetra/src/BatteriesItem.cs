@@ -1,7 +1,6 @@
 using Calratec.DialogueTrees;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
-using Beldetra.Items;
 using Beldetra.Story;
 using System;
 using UnityEngine;

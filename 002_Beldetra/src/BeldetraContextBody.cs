@@ -10,7 +10,6 @@ using Assets.Beldetra.IoC.UI.SkipAndCancelMenu.Commands;
 using Calratec;
 using Calratec.Dialog;
 using Calratec.InputTest;
-using Calratec.InteractionWheel;
 using Beldetra.Refactored;
 using Beldetra.Story;
 using Beldetra.Story.Model;

@@ -1,7 +1,5 @@
 using Calratec.Extensions;
-using Calratec.Extensions.CompareObjects;
 using UnityEngine;
-using Ps4Saver.Scripts;
 using Beldetra.Loader;
 using strange.extensions.mediation.impl;
 

@@ -1,9 +1,6 @@
 using System;
 using Calratec;
 using Calratec.InputManager.Model;
-using Calratec.Persistence;
-using Ps4Saver.Test;
-using Beldetra.Controls.InputServices;
 using Beldetra.InteractionWheel;
 using Beldetra.Loader;
 using Beldetra.Refactored;

@@ -1,6 +1,5 @@
 using Calratec;
 using Calratec.InputManager.Model;
-using Ps4Saver.Test;
 using Beldetra.InteractionWheel;
 using Beldetra.Loader;
 using Beldetra.Refactored;

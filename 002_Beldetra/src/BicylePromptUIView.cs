@@ -3,11 +3,8 @@ using strange.extensions.signal.impl;
 using strange.extensions.mediation.impl;
 using Beldetra.Refactored;
 using UnityEngine.UI;
-using Vectrosity;
 using Calratec.Menu;
-using Beldetra.Audio;
 using Calratec.InputManager.GUI;
-using BG.Display;
 
 /// <summary>
 /// Shows left and right foot prompts for both the bike and the treadmill, toggling which foot is

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Beldetra.Common;
 using RootMotion.FinalIK;
-using Beldetra.Common.Signals.PopUp;
 using Calratec.DialogueTrees;
 using Beldetra.Demo;
 using strange.extensions.mediation.impl;

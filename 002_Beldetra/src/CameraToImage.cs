@@ -1,5 +1,4 @@
 using UnityEngine;
-using BildGoatLib.BildGoatExtensions;
 using Calratec;
 using UnityEngine.UI;
 

@@ -1,4 +1,3 @@
-using Beldetra.UI.WorldSpaceLabels;
 using Beldetra.InteractiveItem;
 using Beldetra.Loader;
 

@@ -1,7 +1,5 @@
 using Beldetra.Achievements;
-using Beldetra.Achievements.AchievementSignals;
 using Beldetra.InteractiveItem;
-using Beldetra.InteractiveItem.Tasks;
 using strange.extensions.injector.api;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using Calratec.DialogueTrees;
 using Calratec.Extensions;
-using Beldetra.Achievements.AchievementSignals;
 using Beldetra.InteractiveItem;
-using Beldetra.InteractiveItem.Tasks;
 using strange.extensions.injector.api;
 using UnityEngine;
 

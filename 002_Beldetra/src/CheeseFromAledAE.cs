@@ -1,4 +1,3 @@
-using NGS.Animation.Constraints;
 using Beldetra.Common;
 using Beldetra.Player.Move;
 using UnityEngine;

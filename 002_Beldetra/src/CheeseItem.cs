@@ -1,9 +1,7 @@
 using Calratec.Dialog;
 using Beldetra.Common;
-using Beldetra.Common.Timer;
 using Beldetra.InteractiveItem;
 using Beldetra.Inventory;
-using Beldetra.Items;
 using Beldetra.Player.UseEvent;
 using Beldetra.Story;
 using System;

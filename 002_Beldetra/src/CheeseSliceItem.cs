@@ -4,7 +4,6 @@ using Calratec.InputTest;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
 using Beldetra.Inventory;
-using Beldetra.Items;
 using Beldetra.Loader;
 using Beldetra.Player.Move;
 using Beldetra.Player.UseEvent;

@@ -1,6 +1,4 @@
-using NGS.Animation.Constraints;
 using Beldetra.Common;
-using Beldetra.Items;
 using Beldetra.Player.Move;
 using UnityEngine;
 

@@ -1,8 +1,6 @@
-using BildGoatLib.BildGoatExtensions;
 using Calratec;
 using Calratec.Extensions;
 using Calratec.InputManager;
-using Ec.Extensions;
 using UnityEngine;
 using Beldetra.Common;
 

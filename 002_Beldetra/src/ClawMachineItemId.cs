@@ -1,6 +1,5 @@
 using Calratec.DialogueTrees;
 using Beldetra.Achievements;
-using Beldetra.Achievements.AchievementSignals;
 using Beldetra.InteractiveItem;
 using Beldetra.Loader;
 using UnityEngine;

@@ -7,7 +7,6 @@ using Beldetra.Story;
 using Beldetra.Story.Model;
 using Beldetra.ItemCollector;
 using UnityEngine;
-using Beldetra.Player.Camera;
 using Beldetra.Player.Move;
 
 /// <summary>

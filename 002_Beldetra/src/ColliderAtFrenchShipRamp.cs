@@ -2,7 +2,6 @@ using UnityEngine;
 using Calratec;
 using Calratec.DialogueTrees;
 using strange.extensions.mediation.impl;
-using Beldetra.BasicEntities;
 
 /// <summary>
 /// Trigger volume at the ramp: once the washing machine is destroyed, the first player entry plays

@@ -1,16 +1,6 @@
 using System;
 using Beldetra.Common;
-using Beldetra.InteractiveItem.Facial;
-using Beldetra.InteractiveItem.Look;
-using Beldetra.InteractiveItem.Script;
-using Beldetra.InteractiveItem.Talk;
-using Beldetra.Pil;
 using Beldetra.Refactored;
-using Beldetra.Refactored.Pil;
-using Beldetra.Refactored.Queue;
-using Beldetra.Refactored.Queue.Interaction;
-using Beldetra.Spike.InteractiveItem.Category;
-using Beldetra.Story.Save;
 using Beldetra.Story;
 using strange.extensions.context.api;
 using strange.extensions.promise.api;

@@ -1,6 +1,4 @@
 using Calratec;
-using Calratec.Login.Model;
-using Calratec.MainLoop;
 using Beldetra.Loader;
 using strange.extensions.mediation.impl;
 using UnityEngine;

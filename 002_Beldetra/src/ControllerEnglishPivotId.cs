@@ -1,7 +1,4 @@
-using NGS.Animation.Constraints;
 using Beldetra.Common;
-using Beldetra.Items.EnglishControllerHoldControllerState;
-using Beldetra.Player.Move.Rig;
 using UnityEngine;
 
 /// <summary>

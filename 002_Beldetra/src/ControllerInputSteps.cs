@@ -1,5 +1,4 @@
 using System.Collections;
-using DG.Tweening.Plugins.Core.PathCore;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
 using UnityEngine;

@@ -1,8 +1,6 @@
 using Calratec.DialogueTrees;
 using Beldetra.Common;
-using Beldetra.Common.Timer;
 using Beldetra.InteractiveItem;
-using Beldetra.Items;
 using Beldetra.Loader;
 using Beldetra.Player.UseEvent;
 using Beldetra.Story;

@@ -3,7 +3,6 @@ using Calratec.UnityExtensions;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
 using Beldetra.Player.Move;
-using Beldetra.Player.Signals;
 using UnityEngine;
 
 /// <summary>

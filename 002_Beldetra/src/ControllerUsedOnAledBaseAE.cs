@@ -44,7 +44,7 @@ public class ControllerUsedOnAledBaseAE : AnimationEventHandler
 		{
 			TheInventorySignals.PlayUseActiveItemAnimation.Dispatch();
 			// Only an item taken from the active slot is marked Removed.
-			_controllerItem.TheState = Beldetra.InteractiveItem.StandardItem.ItemState.Removed;
+			_controllerItem.TheState = Beldetra.InteractiveItem.StandardItem.StandardItem.ItemState.Removed;
 		}
 
 		_controllerItem.ReturnItemToHolding(true);

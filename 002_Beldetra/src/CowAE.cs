@@ -1,12 +1,10 @@
 using Beldetra.Common;
 using UnityEngine;
-using Calratec.InputManager.Signals;
 using Beldetra.Player.Move;
 using UnityEngine.AI;
 using strange.extensions.mediation.impl;
 using Beldetra.InteractionWheel;
 using Beldetra.Refactored;
-using Beldetra.IoC.Game;
 using Assets.Beldetra.IoC.Cinema.Common;
 
 /// <summary>

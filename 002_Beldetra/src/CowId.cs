@@ -1,6 +1,5 @@
 using UnityEngine;
 using Beldetra.Common;
-using Beldetra.Game;
 using Assets.Beldetra.IoC.Cinema.Common;
 
 /// <summary>

@@ -5,7 +5,6 @@ using Assets.Beldetra.IoC;
 using Calratec.InputManager;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using IoCPlus;
 using Beldetra.Refactored;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Beldetra.Scripts.Room._Deleted;
 
 /// <summary>
 /// A bedroom door whose triggers and signals come from BedroomDoor at interaction time. The factory

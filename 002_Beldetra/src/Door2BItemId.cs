@@ -1,5 +1,4 @@
 using UnityEngine;
-using Beldetra.Scripts.Room._Deleted;
 
 /// <summary>
 /// A door between kitchen and quarters. The kitchen signals are passed first. Its own injected

@@ -1,4 +1,3 @@
-using Beldetra.Scripts.Room._Deleted;
 using UnityEngine;
 
 /// <summary>

@@ -1,8 +1,6 @@
-using Assets.GameAssets.Scripts.ItemScripts.Doors;
 using Calratec.Dialog;
 using Calratec.DialogueTrees;
 using Beldetra.Common;
-using Beldetra.JobHandler;
 using Beldetra.Player.Move;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Assets.GameAssets.Scripts.ItemScripts.Doors;
 using Calratec.Dialog;
 using Calratec.DialogueTrees;
 using Beldetra.Common;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Beldetra.Scripts.Room._Deleted;
 
 public class DoorItemId : DoorItemId<DoorItem>
 {

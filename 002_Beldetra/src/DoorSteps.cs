@@ -3,7 +3,6 @@ using AssertionExtensions;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
 using UnityEngine;
-using Beldetra.InteractiveItem.Steps;
 
 /// <summary>
 /// T is the id component that finds a door of type U.

@@ -1,6 +1,5 @@
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
-using Beldetra.Items;
 using Beldetra.Player.Move;
 using Beldetra.Player.UseEvent;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Assets.Beldetra.IoC.Room.Utility;
 using Beldetra.Common;
 using Beldetra.InteractionWheel;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Assets.Beldetra.DataManager.Scripts;
 using UnityEngine;
 using Calratec;
 using strange.extensions.context.impl;

@@ -1,4 +1,3 @@
-using Assets.Game.SceneGameplay;
 using UnityEngine;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
@@ -6,14 +5,10 @@ using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using strange.extensions.signal.impl;
 
-using First_Person_Exploration;
 using Assets.Beldetra.IoC;
 
 using Assets.Beldetra.IoC.Cinema.Common;
 using Assets.Beldetra.IoC.Cinema.Model;
-using Assets.Beldetra.IoC.Cinema.Command;
-using Assets.Beldetra.IoC.Cinema.StableView;
-using Assets.Beldetra.IoC.Cinema.DynamicView;
 using Assets.Beldetra.IoC.Cinema;
 
 using Assets.Beldetra.IoC.Tutorials;
@@ -22,7 +17,6 @@ using Tutorial = Assets.Beldetra.IoC.Tutorials;
 
 using Refactor.Context;
 
-using Beldetra.Player.Camera;
 using Beldetra.Player.Move;
 
 using strange.extensions.injector.api;

@@ -3,7 +3,6 @@ using Calratec.InputManager;
 using strange.extensions.injector.impl;
 using Assets.Beldetra.IoC;
 using Assets.Beldetra.IoC.VR;
-using Vectrosity;
 using UnityEngine;
 using Calratec.Menu;
 using strange.extensions.signal.impl;

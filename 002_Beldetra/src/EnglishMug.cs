@@ -1,9 +1,7 @@
 using Calratec.DialogueTrees;
-using Calratec.InventoryDialogue;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
 using Beldetra.Refactored;
-using Beldetra.Save;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Calratec.InventoryDialogue;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
 using Beldetra.Story;

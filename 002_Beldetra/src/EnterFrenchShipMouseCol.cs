@@ -1,4 +1,3 @@
-using Beldetra.BasicEntities;
 using UnityEngine;
 using Calratec;
 using Calratec.InputManager._View;

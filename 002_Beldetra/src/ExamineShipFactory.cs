@@ -1,7 +1,5 @@
 using Beldetra.Common;
-using Beldetra.Common.AnimatorSignals;
 using Beldetra.InteractiveItem;
-using Beldetra.StateMachine;
 using Beldetra.Story;
 
 /// <summary>

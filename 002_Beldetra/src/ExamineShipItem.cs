@@ -1,5 +1,4 @@
 using Beldetra.InteractiveItem;
-using Beldetra.StateMachine;
 
 /// <summary>
 /// Uses only the base interactive item behaviour.

@@ -2,7 +2,6 @@ using UnityEngine;
 
 using Beldetra.Story;
 using Beldetra.Loader;
-using Beldetra.StateMachine;
 
 /// <summary>
 /// Registers the examine-ship item by default and for InsideImperialise.

@@ -2,7 +2,6 @@ using System.Linq;
 using Beldetra.Achievements;
 using strange.extensions.mediation.impl;
 using UnityEngine;
-using Holoville.HOTween;
 using Beldetra.InteractiveItem;
 
 /// <summary>

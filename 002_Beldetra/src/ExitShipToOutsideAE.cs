@@ -3,7 +3,6 @@ using Beldetra.Player.Move;
 using UnityEngine;
 using strange.extensions.injector.api;
 using Calratec;
-using Beldetra.Common.AnimatorSignals;
 using strange.extensions.signal.impl;
 
 /// <summary>

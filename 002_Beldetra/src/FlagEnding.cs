@@ -1,6 +1,4 @@
-using Assets.Game.SceneGameplay;
 using Assets.Beldetra.IoC;
-using First_Person_Exploration;
 using Beldetra.Dialog;
 using UnityEngine;
 using strange.extensions.mediation.impl;

@@ -12,7 +12,7 @@ public class FloppyDiskSteps : GrabbableItemSteps
 		this._mono = mono;
 	}
 
-	public override Beldetra.InteractiveItem.StandardItem GetItem()
+	public override Beldetra.InteractiveItem.StandardItem.StandardItem GetItem()
 	{
 		return this.GetItem<FloppyDiskItemId>();
 	}

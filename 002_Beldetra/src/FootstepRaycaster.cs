@@ -67,7 +67,7 @@ public class FootstepRaycaster : SFXView
 	}
 }
 
-public enum FootType {
+public enum FootstepRaycasterFootType {
 	Front,
 	Back
 }

@@ -1,4 +1,3 @@
-using Beldetra.Attach;
 using Beldetra.InteractiveItem;
 using Beldetra.Refactored;
 using UnityEngine;
@@ -6,7 +5,6 @@ using strange.extensions.context.impl;
 using Beldetra.Common;
 using Beldetra.Story.Model;
 using Beldetra.Player;
-using Beldetra.Player.Animation;
 using Beldetra.Player.Move;
 
 

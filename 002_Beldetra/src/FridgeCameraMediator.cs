@@ -1,6 +1,5 @@
 using Assets.Beldetra.IoC.Cinema;
 using Beldetra.Common;
-using Beldetra.Player.Camera;
 using UnityEngine;
 
 /// <summary>

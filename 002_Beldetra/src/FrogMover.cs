@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.AI;
-using Cinema;
 
 /// <summary>
 /// Frog movement state machine: Idle croaks and waits, Dander hops along a NavMesh path, Escape

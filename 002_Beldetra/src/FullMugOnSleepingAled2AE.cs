@@ -21,7 +21,7 @@ public class FullMugOnSleepingAled2AE : AnimationEventHandler
 	{
 		_fullMugItem.ReturnItemToHolding(false);
 		TheInventorySignals.PlayUseActiveItemAnimation.Dispatch();
-		_fullMugItem.TheState = Beldetra.InteractiveItem.StandardItem.ItemState.Removed;
+		_fullMugItem.TheState = Beldetra.InteractiveItem.StandardItem.StandardItem.ItemState.Removed;
 	}
 
 	[Inject]

@@ -35,7 +35,7 @@ public class FullMugUsedOnAledAE : AnimationEventHandler
 		// After returning and being marked Removed, the mug is pivoted into Aled's left hand.
 		_fullMugItem.ReturnItemToHolding(true);
 		TheInventorySignals.PlayUseActiveItemAnimation.Dispatch();
-		_fullMugItem.TheState = Beldetra.InteractiveItem.StandardItem.ItemState.Removed;
+		_fullMugItem.TheState = Beldetra.InteractiveItem.StandardItem.StandardItem.ItemState.Removed;
 
 		var takenMugAledPivot = _fullMugItem.TheId.FindItemComponentId<MugAledTakePivotId>().transform;
 		var aledLeftHand = Finder.FindId<AledItemId>().FindId<AledLeftHandId>().transform;

@@ -1,7 +1,5 @@
 using System.Collections;
 using Calratec;
-using MarkLight;
-using OdinSerializer;
 using Beldetra.Common;
 using Beldetra.Loader;
 using Beldetra.Options;

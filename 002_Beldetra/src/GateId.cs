@@ -1,6 +1,4 @@
-using Calratec.ItemInstantiator;
 using UnityEngine;
-using Beldetra.BasicEntities;
 
 
 /// <summary>

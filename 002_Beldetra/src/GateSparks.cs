@@ -1,6 +1,4 @@
 using UnityEngine;
-using Beldetra.BasicEntities;
-using Calratec.ItemInstantiator;
 
 /// <summary>
 /// Marker used to find the sparks object under the gate item.

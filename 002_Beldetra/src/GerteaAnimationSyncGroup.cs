@@ -1,6 +1,5 @@
 using Beldetra.Common;
 using Beldetra.Player.Move;
-using Beldetra.Player.Move.Events;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Beldetra.Common;
-using Beldetra.Inventory.Inspect;
 using strange.extensions.signal.impl;
 using BGLog;
 using Beldetra.InteractiveItem;

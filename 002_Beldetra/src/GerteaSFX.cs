@@ -1,7 +1,6 @@
 using UnityEngine;
 using strange.extensions.signal.impl;
 using Beldetra.InteractiveItem;
-using Beldetra.Messages.Services;
 using Calratec.Scripts;
 using Calratec;
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Beldetra.BasicEntities;
-using Calratec.ItemInstantiator;
 
 /// <summary>
 /// Marks the slider pivot under the Gertea item.

@@ -11,7 +11,7 @@ public class GerteaSteps : ItemSteps
 		this._mono = mono;
 	}
 
-	public override Beldetra.InteractiveItem.StandardItem GetItem()
+	public override Beldetra.InteractiveItem.StandardItem.StandardItem GetItem()
 	{
 		return this.GetItem<GerteaItemId>();
 	}

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using BGLog;
 using Beldetra.InteractiveItem;
-using Beldetra.EnglishShip.Common;
 using Beldetra.Loader;
 using Beldetra.Common;
 using Beldetra.Inventory;

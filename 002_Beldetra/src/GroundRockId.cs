@@ -1,5 +1,4 @@
 using Calratec.DialogueTrees;
-using Beldetra.IoC.Cinema.Common;
 using Beldetra.Refactored;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System;
 using Assets.Beldetra.IoC.Cinema.Common;
 using Calratec;
 using Calratec.DialogueTrees;
-using Beldetra.IoC.Cinema.Common;
 using Beldetra.Refactored;
 using UnityEngine;
 using Beldetra.InteractiveItem;

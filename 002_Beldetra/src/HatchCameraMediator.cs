@@ -1,7 +1,6 @@
 using Assets.Beldetra.IoC.Cinema._View;
 using Assets.Beldetra.IoC.Cinema.Common;
 using Beldetra.Common;
-using Beldetra.InteractMap;
 using Beldetra.Refactored;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Beldetra.InteractMap;
 
 /// <summary>
 /// Marker view for the hatch camera.

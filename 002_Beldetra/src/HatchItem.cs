@@ -1,9 +1,7 @@
 using Calratec;
 using Calratec.Extensions;
 using Beldetra.Common;
-using Beldetra.Common.AnimatorSignals;
 using Beldetra.InteractiveItem;
-using Beldetra.StateMachine;
 using Beldetra.Story;
 using strange.extensions.injector.api;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using System;
 using Beldetra.Story;
-using Beldetra.StoryStateObjects.Ladders;
 using strange.extensions.injector.api;
 using UnityEngine;
 

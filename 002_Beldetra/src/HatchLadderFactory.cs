@@ -1,8 +1,6 @@
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
 using Beldetra.Loader;
-using Beldetra.StateMachine;
-using Beldetra.StoryStateObjects.Ladders;
 using UnityEngine;
 
 /// <summary>

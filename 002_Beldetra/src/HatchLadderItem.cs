@@ -1,6 +1,4 @@
 using Beldetra.InteractiveItem;
-using Beldetra.StateMachine;
-using Beldetra.StoryStateObjects.Ladders;
 
 /// <summary>
 /// Interacting always climbs up; OpenHatch and GetStuck are unused by this interaction.

@@ -1,6 +1,4 @@
 using Beldetra.Loader;
-using Beldetra.StateMachine;
-using Beldetra.StoryStateObjects.Ladders;
 
 /// <summary>
 /// Registers the ladder under the hatch for InsideImperialise and by default.

@@ -1,5 +1,4 @@
 using Beldetra.Common;
-using Beldetra.Common.AnimatorSignals;
 using Calratec.DialogueTrees;
 using Beldetra.Player.Move;
 using Beldetra.Refactored;

@@ -3,7 +3,6 @@ using UnityEngine;
 
 using Beldetra.Story;
 using Beldetra.Loader;
-using Beldetra.StateMachine;
 using strange.extensions.injector.api;
 using Beldetra.Refactored;
 using Calratec.DialogueTrees;

@@ -11,7 +11,6 @@ using Beldetra.Common;
 using Beldetra.InteractionWheel;
 using Beldetra.Options;
 using Beldetra.Player.Move;
-using Beldetra.Progression.Achievements;
 using System;
 using System.Linq;
 using strange.extensions.command.api;

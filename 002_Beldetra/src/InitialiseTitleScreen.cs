@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using Calratec;
 using Calratec.Audio;
-using Beldetra.IInput;
-using Beldetra.IInput.OVRHack;
 using Beldetra.InteractionWheel;
 using Beldetra.Loader;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using Assets.Beldetra.IoC.Cinema._View;
 using Assets.Beldetra.IoC.Cinema.Common;
-using Beldetra.Cinema._;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 

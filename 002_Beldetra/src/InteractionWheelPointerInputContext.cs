@@ -4,7 +4,6 @@ using Assets.Beldetra.IoC;
 using Calratec;
 using Calratec.InputManager;
 using Calratec.InputTest;
-using Calratec.Inventory;
 using UnityEngine.UI;
 using Beldetra.Refactored;
 

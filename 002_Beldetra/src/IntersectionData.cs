@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CalraTec.DebugUtilities;
 using CalraTec.Objects;
 using Calratec.Extensions;
 using UnityEngine;

@@ -1,14 +1,10 @@
 using Calratec;
 using Calratec.Signals;
 using Beldetra.Common;
-using Beldetra.Game.Signals;
 using Beldetra.ItemCollector;
 using Beldetra.Loader;
 using Beldetra.Player.Move;
-using Beldetra.Signals;
 using Beldetra.Story;
-using Beldetra.Utility;
-using Beldetra.Utility.Common;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 

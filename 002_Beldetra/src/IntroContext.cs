@@ -24,21 +24,8 @@ using Beldetra.Story;
 using Beldetra.Story.Model;
 using Calratec;
 using Beldetra.Graphics;
-using Beldetra.Refactored.InteractionWheel;
-using Beldetra.Refactored.InteractionWheelStates;
-using Beldetra.Refactored.Player;
 using Assets.Beldetra.IoC;
 using Assets.Beldetra.IoC.GDC;
-
-public interface IStoryRecapManager
-{
-
-}
-
-public class StoryRecapManager : IStoryRecapManager
-{
-
-}
 
 
 public class IntroContext : CalratecContext

@@ -1,5 +1,4 @@
 using Calratec.Audio;
-using Preload.Enums;
 using strange.extensions.mediation.impl;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Beldetra.Common.Signals;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.signal.impl;
 using UnityEngine;

@@ -2,7 +2,6 @@ using Assets.Telrenia.IoC.UI.SkipAndCancelMenu.Common;
 using Assets.Telrenia.IoC.UI.SkipAndCancelMenu._Model;
 using Calratec;
 using Beldetra.Loader;
-using previousbuild.base3.Scripts.Coroutine;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using Calratec.InputTest;
-using previousbuild.base3.Scripts.Coroutine;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 using UnityEngine.UI;

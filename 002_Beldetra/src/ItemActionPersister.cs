@@ -42,8 +42,8 @@ public class ItemActionPersister : ActionPersister
                 // are loaded from Resources.
                 if (_itemId == null)
                 {
-                    if (item.Value.State == ItemState.InventoryItem ||
-                        item.Value.State == ItemState.ActiveInventoryItem)
+                    if (item.Value.State == StandardItem.ItemState.InventoryItem ||
+                        item.Value.State == StandardItem.ItemState.ActiveInventoryItem)
                     {
                         var path = ConfigPersister.TheObject.GetResourcePath(item.Key);
                         var itemLoad = Resources.Load(path);

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Calratec.UnityExtensions;
 using Calratec;
-using Calratec.Bindings;
-using Calratec.Layouts;
 using Calratec.Common;
 
 public class ItemHoldingSteps

@@ -1,13 +1,9 @@
 using Beldetra.Story;
 using Beldetra.Story.Model;
-using Story.Hub;
 using System.Xml.Schema;
 using Calratec.Common;
-using Calratec.Skinning;
 using Beldetra.Common;
-using Beldetra.Common.ExitToMenu;
 using Beldetra.InteractiveItem;
-using Beldetra.Main.Mediation.PlayState;
 using strange.extensions.injector.impl;
 using strange.extensions.mediation.impl;
 using strange.extensions.signal.impl;

@@ -1,10 +1,8 @@
 using Assets.Beldetra.IoC.Cinema.Common;
 using BGLog;
-using Beldetra.BasicEntities;
 using Beldetra.Common;
 using Beldetra.Player.Move;
 using Beldetra.Refactored;
-using Beldetra.Utils;
 using System;
 using UnityEngine;
 

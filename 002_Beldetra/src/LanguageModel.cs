@@ -1,5 +1,4 @@
 using Calratec.Dialog;
-using Beldetra.IoC;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Anima2D;
 using AssetBundles;
 using Calratec;
 using Calratec.Audio;

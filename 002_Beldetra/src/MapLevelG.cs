@@ -6,7 +6,6 @@ using Beldetra.Story.Model;
 using Beldetra.ItemCollector;
 using UnityEngine;
 using Beldetra.Loader;
-using Beldetra.Player.Camera;
 using Beldetra.Player.Move;
 using strange.extensions.mediation.api;
 using strange.extensions.mediation.impl;

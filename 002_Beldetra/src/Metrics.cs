@@ -1,5 +1,4 @@
 using UnityEngine;
-using CalraTec.DebugUtilities;
 
 public static class Metrics
 {

@@ -1,7 +1,6 @@
 using Calratec;
 using Calratec.DialogueTrees;
 using Beldetra.Common;
-using Beldetra.Interactions.DialogueSignals;
 using Beldetra.Inventory;
 
 /// <summary>

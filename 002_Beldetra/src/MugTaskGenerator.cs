@@ -26,7 +26,7 @@ public class MugTaskGenerator
 	public void UseOnGertea
 	(
 		GrabbableItem mugItem,
-		Beldetra.InteractiveItem.StandardItem gerteaItem
+		Beldetra.InteractiveItem.StandardItem.StandardItem gerteaItem
 	)
 	{
 		new ItemJobs(mugItem).UseOnItem(mugItem, gerteaItem, "MakeTea");

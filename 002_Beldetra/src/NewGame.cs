@@ -1,6 +1,3 @@
-using Rewired;
-using Rewired.UI;
-using Rewired.UI.ControlMapper;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Scripting; 
-using Id = Calratec.IoC.Id;
 using Calratec.InputTest;
 using UnityEngine.UI;
 

@@ -1,4 +1,3 @@
-using Beldetra.IoC.Cinema.Common;
 using Beldetra.Player.Move;
 using UnityEngine;
 using UnityStandardAssets.ImageEffects;

@@ -8,7 +8,6 @@ using Calratec.Menu;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 
-using OVR;
 
 /// <summary>
 /// Menu item that opens the options sub-menu after sign-in; a user change while it is open sends it

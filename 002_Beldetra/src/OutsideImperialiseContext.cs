@@ -1,6 +1,5 @@
 using Assets.Telrenia.IoC.UI.SkipAndCancelMenu._View;
 using Assets.Beldetra.IoC.Cinema.Commands;
-using Refactor.StarterContext;
 using Beldetra;
 using Beldetra.Common;
 using Beldetra.GuiInput;

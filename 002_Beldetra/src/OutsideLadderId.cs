@@ -2,7 +2,6 @@ using System.Collections;
 using Beldetra.Player.Move;
 using Beldetra.Common;
 using UnityEngine;
-using Beldetra.Scripts.Room._Deleted;
 
 /// <summary>
 /// The ladder's own Animator is driven manually through TheAnimatorMachine on every update. It

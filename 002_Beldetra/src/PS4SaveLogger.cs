@@ -1,4 +1,3 @@
-using Permafrost.Debugging;
 
 public class PS4SaveLogger
 {

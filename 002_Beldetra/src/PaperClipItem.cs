@@ -2,7 +2,6 @@ using UnityEngine;
 using Beldetra.InteractiveItem;
 using Beldetra.Story;
 using Beldetra.Common;
-using Beldetra.Common.Jobs;
 
 
 /// <summary>

@@ -54,7 +54,7 @@ public class PaperClipUsedOnComputerAE : AnimationEventHandler
 
         ItemCollector.RemoveItem.Dispatch(_paperClip.ItemCollider);
         TheInventorySignals.PlayUseActiveItemAnimation.Dispatch();
-        _paperClip.TheState = ItemState.Removed;
+        _paperClip.TheState = StandardItem.ItemState.Removed;
     }
 
 

@@ -1,6 +1,5 @@
 using Assets.Beldetra.IoC.Cinema._View;
 using BGLog;
-using Beldetra.BasicEntities;
 using Beldetra.Common;
 using Beldetra.Loader;
 using Beldetra.Refactored;

@@ -7,13 +7,11 @@ using Calratec.DialogueTrees;
 using BGLog;
 
 
-using Beldetra.BasicEntities;
 using Beldetra.Player.UseEvent;
 using Beldetra.Common;
 using Beldetra.Loader;
 using Beldetra.Refactored;
 using Beldetra.InteractiveItem;
-using Beldetra.Platform.InteractReaction;
 using Beldetra.Inventory;
 using Beldetra.ItemCollector;
 

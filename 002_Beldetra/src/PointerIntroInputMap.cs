@@ -1,7 +1,6 @@
 using Assets.Telrenia.IoC.UI.SkipAndCancelMenu._Model;
 using Calratec;
 using strange.extensions.signal.impl;
-using Preload.Enums;
 using Calratec.InputManager;
 
 public class PointerIntroInputMap : StateDrivenPointerInputContext<PointerEventArgs>

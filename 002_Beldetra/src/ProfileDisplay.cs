@@ -1,4 +1,3 @@
-using Calratec.UI;
 using UnityEngine;
 using UnityEngine.UI;
 

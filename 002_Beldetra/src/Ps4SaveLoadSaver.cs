@@ -2,7 +2,6 @@ using Calratec;
 using strange.extensions.signal.impl;
 using UnityEngine;
 using System.Text;
-using Funcs = Calratec.Funcs;
 using Calratec.Data;
 
 /// <summary>

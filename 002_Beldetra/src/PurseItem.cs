@@ -1,9 +1,7 @@
 using UnityEngine;
 using Beldetra.InteractiveItem;
 using Beldetra.InteractiveItem.StandardItem;
-using Beldetra.Common.Jobs;
 using Beldetra.Common;
-using Beldetra.Common.Pivots;
 using Calratec.DialogueTrees;
 
 /// <summary>

@@ -2,7 +2,6 @@ using UnityEngine;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
 using Calratec.DialogueTrees;
-using Beldetra.Common.Jobs;
 using Beldetra.Player.UseEvent;
 
 /// <summary>

@@ -13,10 +13,7 @@ using strange.extensions.injector.api;
 using strange.extensions.mediation.impl;
 using strange.extensions.promise.impl;
 using strange.extensions.injector.impl;
-using Beldetra.Item.InventoryItem;
-using Beldetra.Item;
 
-using Beldetra.Player.Control;
 using Beldetra.Player.Move;
 using Beldetra.Player;
 

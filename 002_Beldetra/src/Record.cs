@@ -2,7 +2,6 @@ using UnityEngine;
 using Beldetra.InteractiveItem.StandardItem;
 using Calratec.Dialog;
 using Beldetra.Common;
-using Beldetra.Common.Pivots;
 using Calratec.Extensions;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Beldetra.VertexColHelp;
 using Beldetra.Common;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using Beldetra.Common;
-using Beldetra.IoC.Cinema.Common;
 using Beldetra.Refactored;
 
 /// <summary>

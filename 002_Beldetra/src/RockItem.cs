@@ -6,20 +6,12 @@ using Beldetra.Player.UseEvent;
 using Beldetra.Refactored;
 using Beldetra.InteractiveItem;
 using Beldetra.Player.Move;
-using Beldetra.MoveProps;
 using Calratec;
 using Calratec.Scripts;
 using UnityEngine.UI;
-using Beldetra.Store;
-using Sprache;
 using Calratec.DialogueTrees;
-using Beldetra.Account;
-using Beldetra.MoveProps.Lids;
-using Beldetra.Cameras;
-using Beldetra.WordExamines;
 using Uween = UnityEngine.Events;
 
-using CalratecImage = Calratec.Image;
 
 /// <summary>
 /// Rock that the player throws at the stop switch or has shot near Antoine; SpecialState 1 means

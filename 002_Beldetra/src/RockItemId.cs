@@ -5,21 +5,6 @@ using Calratec.Scripts;
 
 
 /// <summary>
-/// Objects the rock needs when used, so each level can supply its own.
-/// </summary>
-public interface IOutsideRockDependencies {
-	AntoineItem Antoine {get;set;}
-	RockOnAntoineAE UseOnAntoineAE {get;set;}
-
-    RockOnStopSwitchAE RockStopSwitchAE { get; set; }
-
-	FrenchEncounterSignals TheFrenchEncounterSignals {get;set;}
-
-	EmergencyStopSwitchItem StopSwitch {get;set;}
-
-
-}
-/// <summary>
 /// Filled by injection.
 /// </summary>
 public class OutsideRockDependencies : IOutsideRockDependencies {

@@ -5,9 +5,6 @@ using Beldetra.Common;
 using Calratec;
 using Beldetra.Player;
 using Beldetra.InteractiveItem;
-using Beldetra.MoveProps;
-using Beldetra.MoveProps.Lids;
-using Beldetra.WordExamines;
 
 /// <summary>
 /// Times the throw: grab at 30%, switch hit at 77%, rock parked by the switch at 98%.

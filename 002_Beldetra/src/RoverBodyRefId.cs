@@ -1,6 +1,5 @@
 using UnityEngine;
 using Beldetra.Common;
-using Beldetra.Throwables;
 
 /// <summary>
 /// Declares no members; only its type sets it apart.

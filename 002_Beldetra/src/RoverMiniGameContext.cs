@@ -1,6 +1,5 @@
 using Assets.Beldetra.IoC.Game;
 using Calratec.InputManager.GUI.VirtualStick;
-using Refactor.DI;
 using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using strange.extensions.context.impl;

@@ -1,6 +1,5 @@
 using Assets.Beldetra.IoC;
 using Assets.Beldetra.IoC.Game;
-using Calratec.EntityAndComponent;
 using Calratec.InputManager;
 using Calratec.InputManager.GUI;
 using UnityEngine;

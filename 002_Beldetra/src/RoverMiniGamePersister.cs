@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Utils;
-using ActionPersistence.RoverMinigame;
 
 /// <summary>
 /// Saves story progress and rover minigame progress together through one persister.

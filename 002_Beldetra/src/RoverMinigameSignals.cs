@@ -1,9 +1,6 @@
 using InControl;
-using Beldetra.Octopus.CameraFocus;
-using Beldetra.Octopus.Interactable;
 using strange.extensions.command.api;
 using strange.extensions.signal.impl;
-using Beldetra.Interactive.Basic;
 using UnityEngine;
 
 /// <summary>

@@ -2,7 +2,6 @@ using UnityEngine;
 using strange.extensions.mediation.impl;
 using Calratec.Scripts;
 using UnityEngine.UI;
-using Calratec.Helpers;
 using Calratec.DialogueTrees;
 
 using Beldetra.Common;

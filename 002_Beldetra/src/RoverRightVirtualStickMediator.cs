@@ -1,9 +1,6 @@
-using Calratec.EntityAndComponent;
 using Calratec.InputManager;
 using Calratec.InputManager.GUI.VirtualStick;
-using Beldetra.Clickable;
 using UnityEngine;
-using Calratec.Pooling;
 
 /// <summary>
 /// Right touch stick: each move dispatches the stay event of the auxiliary-move signal.

@@ -5,9 +5,6 @@ using Beldetra.Common;
 using Calratec;
 using Beldetra.Player;
 using Beldetra.InteractiveItem;
-using Beldetra.MoveProps;
-using Beldetra.MoveProps.Lids;
-using Beldetra.WordExamines;
 using Beldetra.Story;
 
 /// <summary>

@@ -2,7 +2,6 @@ using UnityEngine;
 
 using Uween = UnityEngine.Events;
 
-using CalratecImage = Calratec.Image;
 using Beldetra.Common;
 using UnityEngine.UI;
 

@@ -7,7 +7,6 @@ using Beldetra.Inventory;
 using Calratec;
 using Calratec.DialogueTrees;
 using Calratec.Extensions;
-using Beldetra.WordExamines;
 using Beldetra.Player.Move;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using Calratec;
 using Calratec.Extensions;
-using Beldetra.Account;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
 using Beldetra.Loader;

@@ -2,13 +2,11 @@ using System;
 using Beldetra.Loader;
 using Calratec;
 using UnityEngine;
-using Beldetra.Account;
 using strange.extensions.context.impl;
 using Beldetra.Player.UseEvent;
 using Beldetra.InteractiveItem;
 using Beldetra.Player;
 using Beldetra.Player.Move;
-using Beldetra.Player.Tools;
 using Calratec.DialogueTrees;
 using Beldetra.Common;
 using Beldetra.Inventory;
@@ -18,12 +16,8 @@ using Uween = UnityEngine.Events;
 using Beldetra.Story;
 using UnityEngine.UI;
 
-using IOC = Loader;
-using CalratecImage = Calratec.Image;
+using IOC = Beldetra.Loader;
 using strange.extensions.signal.impl;
-using Beldetra.MoveProps;
-using Beldetra.MoveProps.Lids;
-using Beldetra.WordExamines;
 
 /// <summary>
 /// Registered both for the InsideImperialise level and without a level.

@@ -6,9 +6,7 @@ using Calratec.DialogueTrees;
 using Beldetra.Player;
 using Beldetra.Story;
 using Calratec;
-using Beldetra.MoveProps;
-using Beldetra.TriggerAndDialog;
-using IOC = Loader;
+using IOC = Beldetra.Loader;
 using Beldetra.Refactored;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
-using Beldetra.WordExamines;
 using Calratec;
 
 public class SafetyInstructionFactory : IItemFactory

@@ -1,7 +1,6 @@
 using Beldetra.Loader;
 using Calratec;
 using UnityEngine;
-using Beldetra.Account;
 using strange.extensions.context.impl;
 using Beldetra.Player.UseEvent;
 using Beldetra.InteractiveItem;
@@ -14,7 +13,7 @@ using Calratec.Dialogue;
 using Beldetra.Refactored;
 using strange.extensions.signal.impl;
 
-using IOC = Loader;
+using IOC = Beldetra.Loader;
 
 /// <summary>
 /// The third argument true is passed on to the factory link; this is the only registration here

@@ -7,7 +7,6 @@ using Beldetra.Refactored;
 using Beldetra.Player.Move;
 using Calratec;
 using Calratec.DialogueTrees;
-using Beldetra.WordExamines;
 
 /// <summary>
 /// Uses GrabbableItem behaviour unchanged; set up by SafetyInstructionFactory.

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using strange.framework.api;
 using strange.extensions.signal.impl;
-using Funcs = Calratec.Funcs;
 
 /// <summary>
 /// Counts the saving icon by the objects that requested it, and shows it while any remain.

@@ -2,7 +2,6 @@ using UnityEngine;
 using Beldetra.InteractiveItem;
 using Calratec;
 using System.Collections.Generic;
-using Beldetra.Player.Story;
 using strange.extensions.injector.api;
 using Beldetra.Story;
 using Beldetra.Story.Model;

@@ -5,7 +5,6 @@ using Beldetra.InteractiveItem;
 using strange.extensions.injector.api;
 using Beldetra.Common;
 using Beldetra.Story;
-using Beldetra.Player.Story;
 
 [ItemFactoryLinkUp(Levels.InsideImperialise, typeof(ScrewDriverItem), typeof(ScrewdriverFactory), false)]
 [ItemFactoryLinkUp(typeof(ScrewDriverItem), typeof(ScrewdriverFactory), false)]

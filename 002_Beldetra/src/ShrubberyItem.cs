@@ -1,6 +1,5 @@
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
-using Beldetra.Signals;
 using System;
 using System.Collections.Generic;
 

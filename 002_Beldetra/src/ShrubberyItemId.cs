@@ -1,7 +1,6 @@
 using Beldetra.Loader;
 using Calratec;
 using UnityEngine;
-using Beldetra.Account;
 using strange.extensions.context.impl;
 using Beldetra.Player.UseEvent;
 using Beldetra.InteractiveItem;
@@ -14,8 +13,7 @@ using Calratec.Dialogue;
 using Beldetra.Refactored;
 using Uween = UnityEngine.Events;
 
-using IOC = Loader;
-using CalratecImage = Calratec.Image;
+using IOC = Beldetra.Loader;
 using strange.extensions.signal.impl;
 
 [ItemFactoryLinkUpAttribute(Levels.InsideImperialise, typeof(ShrubberyItem), typeof(ShrubberyItemFactory))]

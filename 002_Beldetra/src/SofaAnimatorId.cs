@@ -1,4 +1,3 @@
-using Assets.Scripts.EvteVio.Common;
 using UnityEngine;
 
 /// <summary>

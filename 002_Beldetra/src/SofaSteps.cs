@@ -3,9 +3,6 @@ using Beldetra.Inventory;
 using UnityEngine;
 using Calratec.UnityExtensions;
 using Calratec;
-using Calratec.Bindings;
-using LD10.Test;
-using Beldetra.Animation;
 using Beldetra.InteractiveItem;
 using Calratec.Signals;
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Beldetra.BasicEntities;
-using Calratec.ItemInstantiator;
 using Calratec;
 using System.Collections.Generic;
 using System;

@@ -7,8 +7,6 @@ using Calratec.Common;
 using Beldetra.Common;
 using Beldetra.Loader;
 using strange.extensions.context.api;
-using Beldetra.Loader.Interface;
-using Clouds;
 using System.Xml.Schema;
 
 public class StatueOfLiberty : View

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using strange.extensions.signal.impl;
-using Funcs = Calratec.Funcs;
 using Calratec.Data;
 using Calratec.Extensions;
 

@@ -1,8 +1,4 @@
-using BehaviourMachine;
-using Beldetra.Testing;
 using Beldetra.Story;
-using Beldetra.Branching;
-using Sirenix.Utilities;
 using System.Collections;
 
 /// <summary>

@@ -5,7 +5,6 @@ using strange.extensions.mediation.impl;
 using System.Collections;
 using UnityEngine.UI;
 using Calratec.InputManager.GUI;
-using Beldetra.InventorySystem.Model;
 using Beldetra.Common;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using Calratec;
 using Calratec.InputTest;
-using Calratec.Refactored.Player;
 using Beldetra.Common;
 using Beldetra.Player.Move;
 using UnityEngine;

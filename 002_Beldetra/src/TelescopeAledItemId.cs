@@ -5,7 +5,6 @@ using Beldetra.Common;
 using Beldetra.Loader;
 using Beldetra.InteractiveItem;
 using Beldetra.Player.Move;
-using Beldetra.Player.Story;
 
 public class TelescopeAledItemId : StandardAledItemId 
 {

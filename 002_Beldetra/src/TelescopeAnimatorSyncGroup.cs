@@ -3,7 +3,6 @@ using Calratec;
 using Beldetra;
 using Beldetra.Common;
 using Beldetra.Player.Move;
-using Beldetra.Player.Story;
 
 public class TelescopeAnimatorSyncGroup : DialogueAnimatorSyncGroup 
 {

@@ -5,9 +5,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Calratec.UnityExtensions;
 using Calratec;
-using Calratec.Bindings;
-using LD10.Test;
-using Beldetra.Animation;
 using Beldetra.InteractiveItem;
 using Calratec.Signals;
 

@@ -11,6 +11,7 @@ using Beldetra.ItemNameDisplay;
 using Beldetra.InteractionWheel;
 using Calratec.ValueObjects;
 using Calratec.Extensions;
+using InputManager = Calratec.InputManager;
 
 /// <summary>
 /// Tracks the current (Now), next and locked item of the radial wheel and keeps their highlighting,

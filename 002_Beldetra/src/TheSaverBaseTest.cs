@@ -1,5 +1,4 @@
 using Calratec.Data;
-using Ps4Saver.Scripts;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 

@@ -7,7 +7,6 @@ using Beldetra.UI;
 using UnityEngine.EventSystems;
 using Beldetra.Story;
 using Beldetra.Loader;
-using Beldetra.Save;
 using Calratec;
 using Calratec.Extensions;
 

@@ -1,4 +1,3 @@
-using Ps4Saver.Test;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 

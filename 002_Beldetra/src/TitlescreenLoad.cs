@@ -8,7 +8,6 @@ using Calratec.Menu;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 
-using OVR;
 
 /// <summary>
 /// Load item: usable only with valid save data, ready storage and an enabled menu; it opens the

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using Beldetra;
 using Beldetra.Common;
 using Beldetra.Story;
-using Beldetra.Player.Story;
-using Beldetra.PopAC;
 using Beldetra.InteractiveItem;
 using Beldetra.Loader;
 

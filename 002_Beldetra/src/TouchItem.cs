@@ -1,9 +1,7 @@
-using Assets.Beldetra.IoC.Inputs.Signals;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using Calratec.InputManager;
-using Beldetra.IoC;
 using Calratec.InputManager._View;
 using Beldetra.Player.Move;
 using Beldetra.Common;

@@ -8,7 +8,6 @@ using Beldetra.Loader;
 using Beldetra.Player.Move;
 using Beldetra.Player.UseEvent;
 using Beldetra.Refactored;
-using Beldetra.Signals;
 using Beldetra.Story;
 using System;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Beldetra.IOC;
 using Beldetra.Tutorial;
 using Beldetra.Common;
 using UnityEngine;

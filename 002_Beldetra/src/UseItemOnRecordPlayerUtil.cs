@@ -1,4 +1,3 @@
-using Rotorz.Tile;
 using Beldetra.InteractiveItem;
 using Beldetra.Player.UseEvent;
 

@@ -4,7 +4,6 @@ using Beldetra.Common;
 using Beldetra.InteractiveItem;
 using strange.extensions.injector.api;
 using Calratec;
-using Calratec.GameMenus.Types;
 using Calratec.InputTest;
 using strange.extensions.signal.impl;
 

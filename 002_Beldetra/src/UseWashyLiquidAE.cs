@@ -32,7 +32,7 @@ public class UseWashyLiquidAE : AnimationEventHandler {
     void ParentHand() {
         TheInventorySignals.PlayUseActiveItemAnimation.Dispatch();
         // Marked Removed so the bottle is out of the inventory while it is held.
-        WashyLiquid.TheState = Beldetra.InteractiveItem.StandardItem.ItemState.Removed;
+        WashyLiquid.TheState = Beldetra.InteractiveItem.StandardItem.StandardItem.ItemState.Removed;
         var hand = Beldetra.Common.Finder.FindId<EnglishRightHandId>().transform;
         WashyLiquid.ParentAndZeroOut(hand, true);
     }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Ps4Saver.Test;
 using strange.extensions.mediation.impl;
 
 public class UserTest_Initialise : View {

@@ -1,13 +1,8 @@
-using Story.Hub;
 using Beldetra.Loader;
 using System;
 using System.Xml.Schema;
-using Calratec.Inputs;
-using Calratec.Skinning;
 using Beldetra.Common;
-using Beldetra.Common.ExitToMenu;
 using Beldetra.InteractiveItem;
-using Beldetra.Main.Mediation.PlayState;
 using strange.extensions.injector.impl;
 using strange.extensions.mediation.impl;
 using strange.extensions.signal.impl;

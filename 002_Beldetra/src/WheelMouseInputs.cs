@@ -1,5 +1,4 @@
 using Calratec;
-using Calratec.GameRoot;
 using Calratec.InputManager;
 using Beldetra.InteractionWheel;
 using strange.extensions.signal.impl;

@@ -1,6 +1,5 @@
 using Calratec;
 using Calratec.Data;
-using Funcs = Calratec.Funcs;
 
 /// <summary>
 /// Requests only set a flag. UpdateStorage acts on it during the next update.

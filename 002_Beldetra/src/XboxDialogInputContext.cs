@@ -1,7 +1,6 @@
 using Calratec;
 using Calratec.InputManager;
 using Calratec.Menu;
-using Beldetra.ControlTypes;
 using UnityEngine;
 using Calratec.Scripts;
 

@@ -1,5 +1,5 @@
 using System.Collections;
-using IntegrationTest;
+using static IntegrationTest;
 using UnityEngine;
 
 [DynamicTest(_Scenarios.InsideImperialise_build)]

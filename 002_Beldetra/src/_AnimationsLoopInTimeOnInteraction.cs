@@ -2,8 +2,7 @@ using UnityEngine;
 using Beldetra.Story;
 using Beldetra.Common;
 using Beldetra.Demo;
-using IntegrationTest;
-using Utils;
+using static IntegrationTest;
 
 /// <summary>
 /// Steps back 0.3 units along the tray table's forward direction before interacting, then checks

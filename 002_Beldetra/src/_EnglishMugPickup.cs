@@ -3,8 +3,7 @@ using System.Collections;
 using Beldetra.Story;
 using Beldetra.Common;
 using Beldetra.Demo;
-using IntegrationTest;
-using Utils;
+using static IntegrationTest;
 
 [DynamicTest(_Scenarios.InsideImperialise_build)]
 public class _EnglishMugPickup : _InsideImperialiseTestingComponent

@@ -1,4 +1,4 @@
-using IntegrationTest;
+using static IntegrationTest;
 using UnityEngine;
 
 [DynamicTest(_Scenarios.InsideImperialise_build)]

@@ -1,4 +1,4 @@
-using IntegrationTest;
+using static IntegrationTest;
 
 [DynamicTest(_Scenarios.InsideImperialise_build)]
 public class _HallwayMap : _InsideImperialiseTestingComponent

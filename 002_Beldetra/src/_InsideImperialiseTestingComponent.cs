@@ -2,8 +2,7 @@ using UnityEngine;
 using Beldetra.Story;
 using Beldetra.Common;
 using Beldetra.Demo;
-using IntegrationTest;
-using Utils;
+using static IntegrationTest;
 
 /// <summary>
 /// Shared base that creates every step helper used by the scenes' scenarios.

@@ -2,7 +2,6 @@ using System.Collections;
 using UnityEngine;
 using System;
 using Beldetra.Story;
-using Utils;
 
 /// <summary>
 /// Base for door tests; each door gets two scenarios, one per side.

@@ -1,14 +1,6 @@
 using Beldetra;
-using LD10.Player;
-using NuT.Setting;
 using Calratec;
-using Beldetra.DataStore;
-using Beldetra.Effects;
 using Beldetra.Player;
-using Beldetra.Scene;
-using Beldetra.Settings;
-using Beldetra.Subtitles;
-using Beldetra.Transport;
 using UnityEngine;
 
 [IntegrationTest.DynamicTest("InsideImperialise_build")]

@@ -1,16 +1,8 @@
 using Beldetra;
-using LD10.Player;
-using NuT.Setting;
 using System.Collections;
 using System.Collections.Generic;
 using Calratec;
-using Beldetra.DataStore;
-using Beldetra.Effects;
 using Beldetra.Player;
-using Beldetra.Scene;
-using Beldetra.Settings;
-using Beldetra.Subtitles;
-using Beldetra.Transport;
 using UnityEngine;
 
 [IntegrationTest.DynamicTest("InsideImperialise_build")]

@@ -1,5 +1,5 @@
 using UnityEngine;
-using IntegrationTest;
+using static IntegrationTest;
 
 [DynamicTest(_Scenarios.InsideImperialise_build)]
 public class _ToasterInteraction : _InsideImperialiseTestingComponent

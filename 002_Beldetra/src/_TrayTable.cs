@@ -1,5 +1,5 @@
 using System.Collections;
-using IntegrationTest;
+using static IntegrationTest;
 
 [DynamicTest(_Scenarios.InsideImperialise_build)]
 public class _TrayTable : _InsideImperialiseTestingComponent

@@ -1,6 +1,6 @@
 using System.Collections;
 using UnityEngine;
-using IntegrationTest;
+using static IntegrationTest;
 
 /// <summary>
 /// The timeout is raised for this test.

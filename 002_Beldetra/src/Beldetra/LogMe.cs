@@ -1,13 +1,8 @@
 using UnityEngine;
 using Calratec.Extensions;
 using System;
-using BildGoatLib.BildGoatExtensions;
-using UnityEngine.UI.Extensions;
 using UnityEngine.UI;
 using Beldetra.Common;
-using Beldetra.UI.Common;
-using Beldetra.MessageUi;
-using Beldetra.DebugMenu.UIElements;
 using System.Diagnostics;
 using Debug = UnityEngine.Debug;
 

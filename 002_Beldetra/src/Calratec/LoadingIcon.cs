@@ -4,7 +4,6 @@ using strange.extensions.mediation.impl;
 
 using UnityEngine;
 using System.Collections;
-using Calratec.Utils;
 
 namespace Calratec
 {

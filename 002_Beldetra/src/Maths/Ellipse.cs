@@ -1,4 +1,3 @@
-using CalraTec.DebugUtilities;
 using Calratec.ValueObjects;
 using UnityEngine;
 

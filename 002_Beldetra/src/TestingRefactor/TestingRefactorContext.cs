@@ -17,7 +17,6 @@ using Assets.Telrenia.IoC.UI.SkipAndCancelMenu.Common;
 using Assets.Telrenia.IoC.UI.SkipAndCancelMenu._Model;
 using Assets.Beldetra.IoC.UI.SkipAndCancelMenu.Commands;
 using Assets.Telrenia.IoC.UI.SkipAndCancelMenu._View;
-using Calratec.Components;
 
 namespace TestingRefactor
 {

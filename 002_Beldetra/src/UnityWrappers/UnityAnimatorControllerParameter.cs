@@ -4,22 +4,6 @@ using System;
 
 namespace UnityWrappers
 {
-	public interface IUnityAnimatorControllerParameter
-	{
-		#region Properties
-
-		string name { get; set; }
-		int nameHash { get; }
-		AnimatorControllerParameterType type { get; set; }
-		float defaultFloat { get; set; }
-		int defaultInt { get; set; }
-		bool defaultBool { get; set; }
-
-		#endregion
-	}
-
-
-
 	/// <summary>
 	/// Holds a reference to the engine parameter, so setters change that object directly rather
 	/// than a copy.

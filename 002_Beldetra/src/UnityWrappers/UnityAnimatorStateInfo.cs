@@ -4,22 +4,6 @@ using System;
 
 namespace UnityWrappers
 {
-	public interface IUnityAnimatorStateInfo
-	{
-		#region Methods
-
-		bool IsName(string name);
-		bool IsTag(string tag);
-		int fullPathHash { get; }
-		int shortNameHash { get; }
-		float normalizedTime { get; }
-		float length { get; }
-		int tagHash { get; }
-		bool loop { get; }
-
-		#endregion
-	}
-
 	/// <summary>
 	/// Keeps its own copy of the struct, so it describes the animator state at the time it was
 	/// made.

@@ -1,6 +1,5 @@
 using Assets.Beldetra.IoC.Cinema.Common;
 using Assets.Beldetra.IoC.Cinema._View;
-using Assets.Beldetra.Util;
 using Beldetra.Refactored;
 using UnityEngine;
 

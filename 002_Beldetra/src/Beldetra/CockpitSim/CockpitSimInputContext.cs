@@ -1,7 +1,6 @@
 using UnityEngine;
 using strange.extensions.injector;
 using strange.extensions.signal.impl;
-using Beldetra.Utility;
 using Calratec.InputManager;
 using Assets.Beldetra.IoC;
 

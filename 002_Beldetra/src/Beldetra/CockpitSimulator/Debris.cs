@@ -3,11 +3,8 @@ using System.Collections;
 using strange.extensions.mediation.impl;
 using Beldetra.Achievements;
 using Beldetra.SpecialAction;
-using Beldetra.WarpSystem;
 using Calratec.Scripts;
 using strange.extensions.context.api;
-using Beldetra.GameModes;
-using Calratec.UI;
 
 namespace Beldetra.CockpitSimulator
 {    

@@ -1,8 +1,6 @@
-using calratec.PlayerMove.PM9Volume;
 using Beldetra.Common;
 using Beldetra.Config;
 using Beldetra.InteractiveItem;
-using Beldetra.Model;
 using Beldetra.Player;
 using Beldetra.Refactored;
 using UnityEngine;
@@ -44,7 +42,7 @@ namespace Beldetra.Conductor
 
         [InspectorVar] public Texture2D HandCursor;
 
-        [InspectorVar] public Camera Inv_Camera;
+        [InspectorVar] public UnityEngine.Camera Inv_Camera;
 
         [InspectorVar] public Transform InventoryItemHolding;
 

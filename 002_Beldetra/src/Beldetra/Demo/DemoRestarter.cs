@@ -4,15 +4,8 @@ using strange.extensions.mediation.impl;
 using Calratec;
 using Beldetra.Loader;
 using Beldetra.Story;
-using Beldetra.Level;
-using Beldetra.Game;
 using Calratec.Data;
-using Beldetra.Key;
-using Beldetra.Key.Collector;
 using Beldetra.Refactored;
-using Beldetra.Engine.Level;
-using Beldetra.Player.Inventory;
-using Beldetra.Utility;
 
 
 namespace Beldetra.Demo

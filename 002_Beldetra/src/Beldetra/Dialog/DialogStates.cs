@@ -1,4 +1,3 @@
-using Beldetra.Dialog.Model;
 
 namespace Beldetra.Dialog
 {

@@ -1,6 +1,5 @@
 using Calratec.InputManager.Model;
 using Beldetra.Common;
-using Beldetra.Menu;
 using UnityEngine;
 
 namespace Beldetra.GuiInput

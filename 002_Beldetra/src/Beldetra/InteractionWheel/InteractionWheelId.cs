@@ -1,14 +1,11 @@
 namespace Beldetra.InteractionWheel
 {
-	using Animator;
 	using Calratec;
 	using Calratec.InputManager.Model;
-	using English;
 	using ItemCollector;
 	using strange.extensions.signal.impl;
 	using System;
 	using System.Collections.Generic;
-	using UI.InteractionWheel;
 	using UnityEngine;
 	using UnityWrappers;
 
@@ -19,7 +16,7 @@ namespace Beldetra.InteractionWheel
 	public class InteractionWheelId : Id
 	{
 		[InspectorVar]
-		public Camera GuiCamera;
+		public UnityEngine.Camera GuiCamera;
 
 		[InspectorVar]
 		public Transform HeadLookAtTransform;
@@ -204,7 +201,7 @@ namespace Beldetra.InteractionWheel
 		{
 			// Positions against Camera.main at the moment selection starts, then advances to the
 			// next item.
-			TheInteractionWheel.PositionerUnityI.UpdatePostition(UnityCameraExtension.ToUnity(Camera.main));
+			TheInteractionWheel.PositionerUnityI.UpdatePostition(UnityCameraExtension.ToUnity(UnityEngine.Camera.main));
 			TheInteractionWheel.PositionerUnityI.SetCurrentDestinationToNextDestination();
 			TheInteractionWheel.SetNextItemToCurrent();
 			this.SetJoyPadColor(Color.white);

@@ -21,7 +21,7 @@ namespace Beldetra.InteractiveItem
 
         bool IsMetal { get; set; }
 
-        StandardItem.ItemState TheState { get; set; }
+        StandardItem.StandardItem.ItemState TheState { get; set; }
 
         /// <summary>
         /// An int kept apart from TheState; SetFromSpecialSave restores it.

@@ -14,7 +14,7 @@ using Beldetra.Story;
 using Beldetra.Story.Model;
 using UnityEngine;
 
-namespace Beldetra.InteractiveItem
+namespace Beldetra.InteractiveItem.StandardItem
 {
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Calratec.IoC;
 using Beldetra.Common;
 using UnityEngine;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Calratec.InputTest;
-using previousbuild.base3.Scripts.Coroutine;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
 using Beldetra.ItemCollector;

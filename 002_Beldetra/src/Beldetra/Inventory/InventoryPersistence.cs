@@ -1,4 +1,3 @@
-using Preload.DataPersistence;
 using Beldetra.InteractiveItem;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using Beldetra.Common;
 using Beldetra.InteractiveItem;
 using Beldetra.ItemNameDisplay;
 using Beldetra.Inventory;
-using Beldetra.Menu;
 using Beldetra.Story.Model;
 using strange.extensions.signal.impl;
 using Beldetra.Story;

@@ -6,7 +6,6 @@ using UnityEngine.Scripting;
 using Calratec.Extensions;
 using Calratec.InputManager;
 using Calratec.InputManager.Model;
-using Calratec.IoC;
 using Calratec.InputTest;
 using Beldetra.Inventory;
 using Beldetra.ItemNameDisplay;

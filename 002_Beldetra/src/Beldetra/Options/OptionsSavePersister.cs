@@ -440,14 +440,14 @@ namespace Beldetra.Options {
 		public int TheInputTypeForSerialization {
 			get {
 				int typeAsInt = (int) TheInputType;
-				if (!Enum.IsDefined(typeof(Beldetra.InteractiveItem.StandardItem.ItemState), typeAsInt)) {
+				if (!Enum.IsDefined(typeof(Beldetra.InteractiveItem.StandardItem.StandardItem.ItemState), typeAsInt)) {
 					typeAsInt = 0;
 				}
 				return typeAsInt;
 			}
 
 			set {
-				if (!Enum.IsDefined(typeof(Beldetra.InteractiveItem.StandardItem.ItemState), value)) {
+				if (!Enum.IsDefined(typeof(Beldetra.InteractiveItem.StandardItem.StandardItem.ItemState), value)) {
 					TheInputType = Calratec.InputManager.Model.InputType.Gamepad;
 				}
 				else {

@@ -2,8 +2,6 @@ using Assets.Beldetra.IoC;
 using Calratec;
 using Calratec.InputManager;
 using Calratec.InputTest;
-using Calratec.Minigames;
-using IoCPlus;
 using UnityEngine;
 
 namespace Beldetra.Refactored

@@ -1,5 +1,3 @@
-using Beldetra.CamelotCore.Plot;
-using Beldetra.WorldState;
 using UnityEngine;
 
 namespace Beldetra.Refactored

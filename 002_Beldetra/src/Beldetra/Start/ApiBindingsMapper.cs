@@ -1,6 +1,5 @@
 using Calratec;
 using strange.extensions.injector.api;
-using IxteZo.Helpers;
 using Beldetra.Achievements;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using Calratec;
 using Calratec.Extensions;
-using IxteZo.Helpers;
 using Calratec.Data;
 using strange.extensions.injector.api;
 using Beldetra.Options;

@@ -2,10 +2,8 @@ using Calratec;
 using Calratec.Extensions;
 using Calratec.Data;
 using strange.extensions.injector.api;
-using IxteZo.Helpers;
 using Beldetra.Options;
 using Beldetra.Achievements;
-using Beldetra.Achievements.Ps4;
 
 namespace Beldetra.Start
 {

@@ -2,7 +2,6 @@ using Calratec;
 using Calratec.Extensions;
 using Calratec.Data;
 using strange.extensions.injector.api;
-using IxteZo.Helpers;
 using Beldetra.Options;
 using Beldetra.Achievements;
 using Beldetra.Achievements.Xbox;

@@ -1,6 +1,4 @@
 using Calratec;
-using IxteZo.Extensions;
-using IxteZo.Helpers;
 using Calratec.Data;
 using strange.extensions.injector.api;
 using Beldetra.Options;

@@ -3,7 +3,6 @@ using Calratec.Data;
 using strange.extensions.injector.api;
 using Beldetra.Options;
 using Beldetra.Achievements;
-using Beldetra.Achievements.Ps4;
 
 namespace Beldetra.Start
 {

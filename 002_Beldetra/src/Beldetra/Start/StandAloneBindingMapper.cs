@@ -1,7 +1,6 @@
 using Calratec;
 using Calratec.Data;
 using strange.extensions.injector.api;
-using IxteZo.Helpers;
 using Beldetra.Options;
 using Beldetra.Achievements;
 

@@ -1,5 +1,3 @@
-using IxteZo.Extensions;
-using IxteZo.Helpers;
 using strange.extensions.injector.api;
 using Beldetra.Options;
 using Beldetra.Achievements;

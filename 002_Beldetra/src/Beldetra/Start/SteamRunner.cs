@@ -1,5 +1,4 @@
 using Calratec;
-using IxteZo.Helpers;
 using strange.extensions.injector.api;
 using UnityEngine;
 

@@ -1,7 +1,5 @@
 using Calratec;
-using IxteZo.Extensions;
 using strange.extensions.injector.api;
-using IxteZo.Helpers;
 using Beldetra.Options;
 using Beldetra.Achievements;
 using Beldetra.Achievements.Xbox;

@@ -1,11 +1,12 @@
 namespace Beldetra.Story
 {
     using System.ComponentModel;
-    using Beldetra.Story.View;
 
     /// <summary>
     /// Members take implicit values in declaration order, with Null as 0. Inserting or reordering a
     /// member renumbers every member after it.
+    /// Each value is kept in saves and matched against graph nodes, so renaming a value breaks
+    /// older saves.
     /// </summary>
     public enum StoryStates
     {
@@ -366,5 +367,51 @@ namespace Beldetra.Story
         [Act("First Rencontre")]
         [Description("Finish")]
         Finish,
+
+        TestingCabinMenu,
+        StartCredits,
+        RecieveMessage,
+        SignUp,
+        MakeImperialiseAccount,
+        LearnAboutImperialise,
+        DaisyIntro,
+        CockpitSequenceAfter,
+        CreditsEnd,
+        MigratingAwayPlanet,
+        PartiesPeopleAndAnimals,
+        Clean,
+        CleanPart2,
+        Space,
+        ParkingSpace,
+        EnteringCafe,
+        RecruitmentAgent,
+        EnteringHousing,
+        HouseIsAlreadyTaken,
+        HouseIsLive,
+        WelcomeOnImperialise,
+        JobCentre,
+        Agency,
+        OpportunityKnocks,
+        LeavingAgencyAppointment,
+        Cabin,
+        CabinOne,
+        CabinTwo,
+        CabinThree,
+        CabinFour,
+        CabinFive,
+        Space2,
+        Saturn,
+        First,
+        Policy,
+        GoldenDay,
+        ExecutiveOne,
+        ExecutiveTwo,
+        CareerProgression,
+        Journeyman,
+        Indentured,
+        Loan,
+        Buyout,
+        FinalChoices,
+        GameOver,
     }
 }

@@ -5,7 +5,6 @@ using Calratec.InputManager;
 using Calratec.InputManager.Model;
 using Calratec.Menu;
 using Beldetra.InteractionWheel;
-using Beldetra.InteractiveItem.Mono;
 using Beldetra.Refactored;
 using Beldetra.Story;
 using Beldetra.Story.Model;

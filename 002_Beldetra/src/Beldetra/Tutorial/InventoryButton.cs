@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Calratec;
 using Beldetra.Common;
-using Beldetra.Player.Inventory;
 using strange.extensions.mediation.impl;
 using Beldetra.Story;
 using Calratec.InputTest;

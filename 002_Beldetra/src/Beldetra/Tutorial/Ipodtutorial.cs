@@ -3,24 +3,15 @@ using Calratec;
 using Calratec.InputManager;
 using Calratec.InputManager.Model;
 using Beldetra.Story;
-using Beldetra.Cockpit;
 using Beldetra.Story.Model;
 using Calratec.Dialog;
-using Battlehub.RTHandles;
-using Beldetra.Cockpit.RTHandle;
 using Calratec.InputTest;
-using Beldetra.LevelManager;
-using Calratec.InteractionWheel;
 using Beldetra.InteractionWheel;
-using Beldetra.InteractiveItem.Mono;
 using Beldetra.Player.Move;
 using Beldetra.Refactored;
-using Beldetra.RoverMod;
 using strange.extensions.signal.impl;
 using Calratec.Menu;
-using Beldetra.Saving;
 using Calratec.DialogueTrees;
-using Calratec.Options;
 
 namespace Beldetra.Tutorial
 {

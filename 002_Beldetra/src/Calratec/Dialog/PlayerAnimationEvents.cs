@@ -1,6 +1,4 @@
 using Beldetra.Common;
-using Beldetra.Model;
-using Beldetra.Model.Base;
 using Beldetra.Player;
 using UnityEngine;
 

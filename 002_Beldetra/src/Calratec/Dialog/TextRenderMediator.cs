@@ -1,5 +1,3 @@
-using Assets.Beldetra.Scripts.Game.Dialog.Text;
-using Assets.Beldetra.Scripts.Models.Instances.Messages;
 using Calratec.Scripts.Views.Dialog.CharacterSelection;
 using strange.extensions.mediation.impl;
 

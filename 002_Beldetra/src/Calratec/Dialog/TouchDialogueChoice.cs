@@ -1,10 +1,8 @@
-using Assets.Beldetra.IoC.Inputs.Signals;
 using strange.extensions.signal.impl;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using Calratec.InputManager;
-using Beldetra.IoC;
 using Calratec.InputManager._View;
 using Calratec.Dialog;
 using Calratec.InputManager.GUI;

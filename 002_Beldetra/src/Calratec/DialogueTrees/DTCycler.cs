@@ -1,4 +1,3 @@
-using Calratec.Dialog.Model;
 using NodeCanvas;
 using NodeCanvas.Framework;
 using NodeCanvas.DialogueTrees;

@@ -1,4 +1,3 @@
-using Calratec.Dialog.Model;
 using Beldetra.Story;
 using Beldetra.Story.Model;
 using Calratec.Dialog;

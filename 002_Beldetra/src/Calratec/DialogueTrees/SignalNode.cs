@@ -4,7 +4,6 @@ using NodeCanvas.Framework;
 using UnityEngine;
 using UnityEngine.Events;
 using strange.extensions.signal.impl;
-using Beldetra.IoC.App.Signals.Dialogue;
 
 namespace Calratec.DialogueTrees
 {

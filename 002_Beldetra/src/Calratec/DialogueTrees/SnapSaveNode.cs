@@ -2,8 +2,6 @@ using ParadoxNotion.Design;
 using UnityEngine;
 using NodeCanvas.Framework;
 using Calratec;
-using Beldetra.IoC.App.Paths;
-using Beldetra.IoC.App.Domain;
 using strange.extensions.signal.impl;
 
 namespace Calratec.DialogueTrees

@@ -2,8 +2,6 @@ using UnityEngine;
 using NodeCanvas.Framework;
 using ParadoxNotion;
 using ParadoxNotion.Design;
-using Beldetra.IoC.App.Signals.Dialogue;
-using Beldetra.IoC.App.Signals.Core;
 
 namespace Calratec.DialogueTrees {
 	///Say something using the DialogueActor

@@ -3,7 +3,6 @@ using System.Linq;
 using NodeCanvas.Framework;
 using ParadoxNotion.Design;
 using UnityEngine;
-using Beldetra.IoC.App.Domain;
 
 namespace Calratec.DialogueTrees
 {

@@ -1,7 +1,6 @@
 using ParadoxNotion.Design;
 using UnityEngine;
 using NodeCanvas.Framework;
-using Beldetra.IoC.App.Signals.Dialogue;
 using Assets.Beldetra.IoC.Cinema;
 using Assets.Beldetra.IoC.Cinema.Common;
 

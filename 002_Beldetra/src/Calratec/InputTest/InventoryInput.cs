@@ -6,7 +6,6 @@ using strange.extensions.signal.impl;
 using UnityEngine;
 using System;
 using Beldetra.Refactored;
-using Assets.Scripts.Console;
 
 namespace Calratec.InputTest
 {

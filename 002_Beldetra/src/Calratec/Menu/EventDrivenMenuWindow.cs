@@ -1,12 +1,9 @@
 using System;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
-using Calratec.FSM.Macro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Beldetra.Utility.UI;
-using Calratec.Model;
 using Calratec.Scripts;
 using Calratec.InputManager.Model;
 using Object = UnityEngine.Object;

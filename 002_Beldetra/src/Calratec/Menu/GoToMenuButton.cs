@@ -1,5 +1,4 @@
 using Calratec.Extensions;
-using Rewired;
 using System;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -1,4 +1,3 @@
-using Assets.Beldetra.IoC.InputSchemes;
 using UnityEngine;
 
 namespace Calratec.Menu

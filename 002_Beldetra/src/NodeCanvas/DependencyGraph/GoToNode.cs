@@ -6,7 +6,6 @@ using NodeCanvas.Framework;
 using ParadoxNotion;
 using ParadoxNotion.Design;
 using Beldetra.Common;
-using Beldetra.IoC.IoC.Test;
 using Beldetra.Story;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,30 +1,11 @@
-using CalraTec.ActionPersistence;
-using CalraTec.Direction;
-using CalraTec.Occlusion;
-using Beldetra.Actions.PickupActions;
-using Beldetra.AI;
-using Beldetra.AnimationToMouse;
-using Beldetra.Debug;
 using Beldetra.GuiInput;
 using Beldetra.ItemCollector;
-using Beldetra.ModelEntity;
-using Beldetra.Pathing;
-using Beldetra.Pathing.Visual;
-using Beldetra.Sound.Footsteps;
-using Beldetra.Spoken;
-using Beldetra.TouchInput.Analytics;
-using Beldetra.TouchInput.TouchInput;
-using Beldetra.Tutorial.OldTutorialSystem;
-using Beldetra.UI.Overlay;
-using Beldetra.UI.Overlay.MenuButtons;
 using strange.extensions.injector.api;
 
 namespace Refactor.Context
 {
     using Calratec;
     using CalraTec;
-    using Beldetra.ReactiveSystem.ModelInterfaces;
-    using Beldetra.ReactiveSystem.ModelInterfacesImpl;
     using Beldetra.Tutorial;
     using UnityEngine;
 

@@ -6,12 +6,8 @@ using Beldetra.GuiInput;
 using Beldetra.InsideImperialise;
 using Beldetra.ItemCollector;
 using Beldetra.ItemNameDisplay;
-using Beldetra.ReactiveSystem.ModelInterfaces;
-using Beldetra.Speech;
 using Beldetra.Tutorial;
-using Beldetra.Tutorial.OldTutorialSystem;
 using Beldetra.UI;
-using Beldetra.UI.Overlay;
 using strange.extensions.injector.api;
 using UnityEngine;
 

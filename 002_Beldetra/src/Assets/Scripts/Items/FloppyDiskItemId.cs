@@ -1,12 +1,9 @@
-using Assets.Scripts.Ids.InteractionPivots;
-using NorvaNex.Core.Models;
 using Calratec.DialogueTrees;
 using Beldetra.Common;
 using Beldetra.Loader;
 using Beldetra.Player;
 using Beldetra.Player.Move;
 using Beldetra.Player.UseEvent;
-using Beldetra.Tasks.Jobs;
 using UnityEngine;
 
 namespace Assets.Scripts.Items

@@ -1,6 +1,4 @@
-using Assets.Scripts.Player.Animations;
 using Beldetra.Common;
-using Beldetra.Items;
 using Beldetra.Player.Move;
 using UnityEngine;
 

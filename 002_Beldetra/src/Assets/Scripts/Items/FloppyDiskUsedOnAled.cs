@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using Assets.Scripts.Dialogue;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
-using Beldetra.Items;
 using Beldetra.Player.Move;
 using Beldetra.Story;
-using Beldetra.Tasks.Jobs;
 using UnityEngine;
 
 namespace Assets.Scripts.Items

@@ -1,9 +1,6 @@
-using NorvaNex.Core.Models;
 using Calratec.InputTest;
-using Assets.Scripts.Player.Animations;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
-using Beldetra.Items;
 using Beldetra.Player.Move;
 
 namespace Assets.Scripts.Items

@@ -3,7 +3,6 @@ using Beldetra.Common;
 using Beldetra.InteractiveItem;
 using Beldetra.Player.UseEvent;
 using Beldetra.Story;
-using Beldetra.Tasks.Jobs;
 
 namespace Assets.Scripts.Items
 {

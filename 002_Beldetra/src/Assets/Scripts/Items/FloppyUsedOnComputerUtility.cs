@@ -1,5 +1,4 @@
 using Assets.Scripts.Items;
-using NorvaNex.Core.Models;
 using Calratec;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;

@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using Assets.Scripts.Dialogue;
 using Calratec.InputTest;
-using Assets.Scripts.Player.Animations;
-using NorvaNex.Core.Models;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
-using Beldetra.Items;
 using Beldetra.Loader;
 using Beldetra.Player.Move;
-using Beldetra.Tasks.Jobs;
 using UnityEngine;
 
 namespace Assets.Scripts.Items
@@ -58,7 +54,7 @@ public class EnglishMotorFactory : IItemFactory
 
         _item.TriggerName = "Grab";
         _item.DisplayName = "MOTOR".ToUpper();
-        _item.StoryStateToProgressWhenPickedUp = Beldetra.Story.StoryStates.FindMotor;
+        _item.StoryStateToProgressWhenPickedUp = global::Beldetra.Story.StoryStates.FindMotor;
     }	
 
     public void MakePostItems() 
@@ -120,7 +116,7 @@ public class EnglishMotorTaskGenerator
     public PlayerTaskGenerator ThePlayerTaskGenerator { get; set; }
 
     [Inject]
-    public Beldetra.Story.Model.IStoryManager StoryManager { get; set; }	
+    public global::Beldetra.Story.Model.IStoryManager StoryManager { get; set; }	
 
     /// <summary>
     /// The motor is handed over only while the UseMotorWithAled state is active; in any other state
@@ -128,7 +124,7 @@ public class EnglishMotorTaskGenerator
     /// </summary>
     public void UseOnAled(EnglishMotor item, IBeldetraItem aled)
     {
-        if (StoryManager.isStateActive(Beldetra.Story.StoryStates.UseMotorWithAled))
+        if (StoryManager.isStateActive(global::Beldetra.Story.StoryStates.UseMotorWithAled))
         {
             // The animation events must be set up before the job starts, so that the give
             // animation can attach and release the motor.

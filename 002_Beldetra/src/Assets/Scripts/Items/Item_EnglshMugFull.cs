@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using Assets.Scripts.Dialogue;
 using Beldetra.InteractiveItem;
 using Beldetra.Common;
-using Beldetra.Tasks.Jobs;
 using Beldetra.Loader;
-using Beldetra.Items;
 
 namespace Assets.Scripts.Items
 {

@@ -8,7 +8,6 @@ using UnityEngine;
 using Beldetra.Story;
 using Beldetra.InteractiveItem;
 using Beldetra.Refactored;
-using Calratec.Maps;
 using Beldetra.Loader;
 
 namespace Beldetra.InteractiveItem.Factory {

@@ -6,7 +6,6 @@ using Beldetra.ItemCollector;
 using UnityEngine;
 using Beldetra.InteractiveItem;
 using Beldetra.Loader;
-using Beldetra.Id;
 namespace Beldetra.InteractiveItem.Factory {
     /// <summary>
     /// Registered both for the InsideImperialise level and in general, so the factory is found

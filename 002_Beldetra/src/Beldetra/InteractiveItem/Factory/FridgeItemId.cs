@@ -1,5 +1,4 @@
 using Beldetra.Common;
-using Beldetra.Attach;
 using Beldetra.InteractiveItem;
 using Beldetra.Loader;
 

@@ -1,12 +1,7 @@
-using Assets.__Scripts.ItemCollector;
-using Assets.__Scripts.Refactored;
-using Assets.Beldetra.Util;
 using Calratec;
 using Beldetra.Dialogue;
 using Beldetra.ItemCollector;
 using Beldetra.ItemInteraction;
-using Beldetra.Save;
-using Strangelet.Signal;
 using strange.extensions.signal.impl;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using System;
 using Beldetra.Common;
 using Beldetra.ItemCollector;
 using Beldetra.ItemInteraction;
-using Strangelet.Signal;
 
 namespace Beldetra.InteractiveItem.StandardItem
 {

@@ -3,9 +3,7 @@ using Beldetra.Dialogue;
 using Beldetra.InteractiveItem;
 using Beldetra.ItemCollector;
 using Beldetra.Player.Move;
-using Beldetra.ProneMove;
 using Beldetra.Refactored;
-using Strangelet.Signal;
 using UnityEngine;
 
 namespace Beldetra.InteractiveItem.StandardItem
@@ -14,7 +12,7 @@ namespace Beldetra.InteractiveItem.StandardItem
     /// Tube item: using it puts the player into the tube camera state, and leaving the tube plays
     /// the exit dialogue.
     /// </summary>
-    public class TubemanItem : InteractiveItem
+    public class TubemanItem : global::InteractiveItem
     {
         private SignalHandler _signalHandler;
         

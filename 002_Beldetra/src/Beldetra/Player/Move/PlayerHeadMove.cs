@@ -1,16 +1,7 @@
 using UnityEngine;
-using Beldetra.Sill3a; 
-using Beldetra.Item;
 using Beldetra.InteractiveItem;
 using Calratec;
-using Hydrogen;
-using Beldetra.SceneLoading;
-using Beldetra.Player.Parenting;
-using Beldetra.Player.Input;
-using Beldetra.World;
-using Beldetra.World.Electric;
 using Beldetra.Common;
-using Beldetra.Player.BonusMove;
 
 namespace Beldetra.Player.Move
 {

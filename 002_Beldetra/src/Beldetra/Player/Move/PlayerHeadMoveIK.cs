@@ -1,17 +1,8 @@
 using UnityEngine;
 using RootMotion.FinalIK;
-using Beldetra.World;
 using Beldetra.Common;
-using Beldetra.Sill3a;
-using Beldetra.Player.Parenting;
-using Beldetra.Player.Input;
-using Beldetra.Player.BonusMove;
-using Beldetra.World.Electric;
-using Beldetra.Item;
 using Beldetra.InteractiveItem;
-using Beldetra.SceneLoading;
 using Calratec;
-using Hydrogen;
 
 namespace Beldetra.Player.Move
 {

@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Calratec;
 using Calratec.InputManager;
-using Calratec.Interact;
-using Calratec.Actions;
 using Beldetra.Common;
 using Beldetra.Refactored;
 using Beldetra.GuiInput;
@@ -768,7 +766,7 @@ namespace Beldetra.Player.Move
                 .Clear()
                 .DoAction(delegate
             {
-                    Quaternion cameraRotation = Quaternion.Euler(0, Camera.main.transform.rotation.eulerAngles.y, 0) * Quaternion.Euler(0, 180, 0);
+                    Quaternion cameraRotation = Quaternion.Euler(0, UnityEngine.Camera.main.transform.rotation.eulerAngles.y, 0) * Quaternion.Euler(0, 180, 0);
                     ThePlayerDestinationHandler.SetDestination(GetPlayerTransformObject().TheTransform.position, cameraRotation);
             });
 

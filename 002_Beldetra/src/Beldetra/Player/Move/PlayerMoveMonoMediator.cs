@@ -3,8 +3,6 @@ using UnityEngine;
 using BGLog;
 using Calratec;
 using Calratec.ValueObjects;
-using up.common;
-using up.core;
 
 namespace Beldetra.Player.Move
 {

@@ -1,6 +1,5 @@
 using Calratec;
 using Calratec.InputTest;
-using NGS.Animation.Constraints;
 using Beldetra.Common;
 using Beldetra.InteractiveItem;
 using Beldetra.Player.Move;

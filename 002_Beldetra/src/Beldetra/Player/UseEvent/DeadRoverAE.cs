@@ -1,4 +1,3 @@
-using DT.PlayerMove;
 using Beldetra.Common;
 using Beldetra.Player.Move;
 using Beldetra.Story.Model;

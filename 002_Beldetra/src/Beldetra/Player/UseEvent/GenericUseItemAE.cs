@@ -4,10 +4,7 @@ using Beldetra.Common;
 using Beldetra.Player.Move;
 using Beldetra.ItemCollector;
 using UnityEngine;
-using Strangelet.AE;
-using Assets.__Scripts.InteractiveItem;
 using Beldetra.InteractiveItem.StandardItem;
-using Assets.__Scripts.InteractiveItem.DroppedItem;
 
 namespace Beldetra.Player.UseEvent
 {

@@ -1,6 +1,5 @@
 using Calratec.DialogueTrees;
 using Beldetra.Common;
-using Beldetra.IoC.Cinema.Common;
 using Beldetra.Player.Move;
 using Beldetra.Refactored;
 using Beldetra.Story;

@@ -2,7 +2,6 @@ using UnityEngine;
 using Beldetra.Common;
 using Beldetra.Player.Move;
 using Beldetra.Story;
-using Calratec.ObjectsToCollect;
 
 namespace Beldetra.Player.UseEvent
 {

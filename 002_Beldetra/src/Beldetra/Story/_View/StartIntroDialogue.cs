@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using Beldetra.Common;
-using Beldetra.IOC;
 using Assets.Beldetra.IoC.Cinema.Common;
 using Assets.Beldetra.IoC.Cinema._View;
 using Calratec.InputManager.GUI;
@@ -10,7 +9,6 @@ using Beldetra.Player;
 using Calratec.InputTest;
 using Calratec;
 using Calratec.Dialog;
-using DG.Tweening;
 using Calratec.Scripts;
 using Calratec.Audio;
 
@@ -22,7 +20,7 @@ namespace Beldetra.Story._View
 	/// </summary>
 	public class StartIntroDialogue : BGView
 	{
-		public Camera planetsCamera;
+		public UnityEngine.Camera planetsCamera;
 		public GameObject introObject;
 		public PlayerAnimationEvents playerAnimationEvents;
 		public LipSyncView englishAudio;

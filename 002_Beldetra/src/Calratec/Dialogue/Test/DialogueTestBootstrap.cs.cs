@@ -81,7 +81,6 @@ namespace Calratec.Test
     using ParadoxNotion;
     using ParadoxNotion.Design;
     using Beldetra.Common;
-    using Beldetra.IoC.IoC.Test;
     using Beldetra.Story;
     using UnityEngine;
     using Graph = NodeCanvas.Framework.Graph;

@@ -1,5 +1,4 @@
 using System.Collections;
-using Calratec.InputManager._Signals;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
 using strange.extensions.mediation.impl;

@@ -1,6 +1,5 @@
 using Refactor.Context;
 using Beldetra.Player.Move;
-using Beldetra.Save;
 using Beldetra.Tutorial;
 using Beldetra.UI;
 using strange.extensions.injector.api;

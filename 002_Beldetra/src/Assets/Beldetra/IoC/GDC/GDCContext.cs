@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Diagnostics;
-using Beldetra.Cinema._;
 using strange.framework.api;
 using UnityEngine;
 

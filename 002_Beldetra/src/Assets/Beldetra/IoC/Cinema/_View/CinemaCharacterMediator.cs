@@ -1,9 +1,6 @@
 using Assets.Beldetra.IoC.Cinema.Common;
-using Assets.Beldetra.IoC.Model.Extensions;
 using Assets.Beldetra.IoC.Cinema.Model;
-using Assets.Beldetra.IoC.Extensions;
 using strange.extensions.mediation.impl;
-using Beldetra.Osterich.Game;
 using strange.extensions.command.api;
 using UnityEngine;
 using Beldetra.Assets.IoC.Cinema._View;

@@ -1,5 +1,4 @@
 using Assets.Beldetra.IoC.CockpitSim.Model;
-using Assets.Beldetra.IoC.Inputs._Model;
 using Calratec.Extensions;
 using Calratec.Scripts;
 using UnityEngine;

@@ -1,12 +1,9 @@
-using Calratec.InputManager.Signals;
 using Beldetra.Player.Move;
 using strange.extensions.mediation.impl;
 using Beldetra.InteractionWheel;
 using Beldetra.Refactored;
 using UnityEngine;
 using UnityWrappers;
-using DG.Tweening;
-using Calratec.InteractionWheel;
 using Beldetra.Common;
 using Assets.Beldetra.IoC.CockpitSim.Common;
 using Assets.Beldetra.IoC.CockpitSim._View;

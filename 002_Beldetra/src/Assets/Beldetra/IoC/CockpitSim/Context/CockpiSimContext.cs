@@ -5,11 +5,9 @@ using Assets.Beldetra.IoC.CockpitSim._View;
 using Assets.Beldetra.IoC.Tutorials;
 using Assets.Beldetra.IoC.Tutorials._View;
 using Calratec;
-using CalraTec.CockpitSim.Context;
 using Calratec.DialogueTrees;
 using Refactor.Context;
 using Beldetra.CockpitSim;
-using Beldetra.Component;
 using Beldetra.ItemNameDisplay;
 using Beldetra.Player.Move;
 using Beldetra.Story;
@@ -22,7 +20,6 @@ using UnityEngine;
 using Calratec.InputManager;
 using strange.extensions.dispatcher.api;
 using Assets.Telrenia.IoC.UI.SkipAndCancelMenu._View;
-using Assets.Beldetra.IoC.CockpitSim.Cinema.Scripts;
 
 namespace Assets.Beldetra.IoC.CockpitSim.Context
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using strange.extensions.mediation.impl;
 using Beldetra.CockpitSim;
 using Assets.Scripts;
-using Calratec.Input;
 using Calratec.InputManager;
 using Calratec.InputManager.Model;
 

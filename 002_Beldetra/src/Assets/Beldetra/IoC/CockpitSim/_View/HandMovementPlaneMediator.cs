@@ -1,7 +1,6 @@
 using UnityEngine;
 using strange.extensions.mediation.impl;
 using Beldetra.CockpitSim;
-using Calratec.Input;
 using Calratec.InputManager.Model;
 using Calratec.InputManager;
 

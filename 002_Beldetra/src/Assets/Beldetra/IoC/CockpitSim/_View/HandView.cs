@@ -4,7 +4,6 @@ using Beldetra.CockpitSimulator;
 using Debug = UnityEngine.Debug;
 using Assets.Scripts;
 using Calratec.Scripts;
-using Calratec.Input;
 using Calratec.InputManager.Model;
 
 namespace Assets.Beldetra.IoC.CockpitSim._View {

@@ -13,7 +13,7 @@ namespace Assets.Beldetra.IoC.CockpitSim._View
 	public class InteractableView : PauseableView, IInteractableObj
 	{
 		[Inject]
-		public global::ChangeThreat changeThreat { get; set; }
+		public ChangeThreat changeThreat { get; set; }
 
 		[Inject]
 		public MumbleNo mumbleSignal { get; set; }

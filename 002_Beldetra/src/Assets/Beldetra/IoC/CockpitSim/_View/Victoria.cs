@@ -1,4 +1,3 @@
-using Assets.Scripts.Common;
 using Assets.Beldetra.IoC.CockpitSim.Model;
 using Calratec.Dialog;
 using Calratec.Scripts;

@@ -1,4 +1,3 @@
-using Beldetra.Cinema._;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using Calratec.InputManager;
-using Calratec.InputManager.Signals;
-using Beldetra.IoC;
 using Calratec.InputManager._View;
 using strange.extensions.command.impl;
 using Calratec.Dialog;

@@ -7,11 +7,9 @@ using System.Collections.Generic;
 using Calratec.InputTest;
 using UnityEngine;
 using Calratec.InputManager._View;
-using Beldetra.Game;
 using Beldetra.Common;
 using Calratec.InputManager.GUI.VirtualStick;
 using Beldetra.Refactored;
-using Calratec.InteractionWheel;
 using Calratec.Dialog;
 
 namespace Assets.Beldetra.IoC.Inputs._View

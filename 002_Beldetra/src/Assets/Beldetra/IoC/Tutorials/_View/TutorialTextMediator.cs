@@ -4,8 +4,6 @@ using strange.extensions.mediation.impl;
 using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.UI;
-using Beldetra.Common.Rainbow;
-using Assets.Telrenia.IoC.Cinema.DirectorEntity.LookAt;
 using Calratec.Dialog;
 
 namespace Assets.Beldetra.IoC.Tutorials._View

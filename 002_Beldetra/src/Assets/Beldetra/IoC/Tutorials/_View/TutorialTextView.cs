@@ -1,7 +1,4 @@
-using Assets.Beldetra.IoC.Cinema.DirectorEntity.AnimatEyes._View;
-using Assets.Beldetra.IoC.Cinema.DirectorEntity.LookAt;
 using Calratec.InputManager.GUI;
-using Beldetra.Common.Rainbow;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 using UnityEngine.Assertions;

@@ -25,7 +25,7 @@ namespace Assets.Telrenia.IoC.UI.SkipAndCancelMenu._View
         [Inject] public HideExitMenu hideExit { get; set; }
         [Inject] public PlayerSignals playerSignals { get; set; }
         [Inject] public InteractionWheelSignals WheelSignals { get; set; }
-        [Inject] public Beldetra.InteractionWheel.IWheelGameMachine WheelGameMachine { get; set; }
+        [Inject] public global::Beldetra.InteractionWheel.IWheelGameMachine WheelGameMachine { get; set; }
         [Inject] public InventoryInputMap TheInventoryInputMap { get; set; }
         [Inject] public InventorySignals TheInventorySignals { get; set; }
         [Inject] public MenuSignals TheMenuSignals { get; set; }

@@ -1,0 +1,11 @@
+global using Assets.Scripts.Dialogue;
+global using Assets.Scripts.Items;
+global using Beldetra.Camera;
+global using Beldetra.InteractiveItem.Factory;
+global using Beldetra.InteractiveItem.StandardItem;
+global using Beldetra.ItemCollector;
+global using Beldetra.ItemInteraction;
+global using Beldetra.Loader;
+global using Beldetra.Player.UseEvent;
+global using Beldetra.Refactored;
+global using Beldetra.Start;
