@@ -361,13 +361,6 @@ namespace Beldetra.Story
         [Description("Enter French Ship")]
         EnterFrenchShip,
 
-        /// <summary>
-        /// Finish is the last member and so has the highest value.
-        /// </summary>
-        [Act("First Rencontre")]
-        [Description("Finish")]
-        Finish,
-
         TestingCabinMenu,
         StartCredits,
         RecieveMessage,
@@ -413,5 +406,12 @@ namespace Beldetra.Story
         Buyout,
         FinalChoices,
         GameOver,
+
+        /// <summary>
+        /// Finish is the last member and so has the highest value.
+        /// </summary>
+        [Act("First Rencontre")]
+        [Description("Finish")]
+        Finish,
     }
 }
