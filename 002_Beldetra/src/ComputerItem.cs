@@ -13,7 +13,6 @@ using Beldetra.Spike.InteractiveItem.Category;
 using Beldetra.Story.Save;
 using Beldetra.Story;
 using strange.extensions.context.api;
-using strange.extensions.promise.api;
 using UnityEngine;
 
 public class ComputerItem : InteractiveItem

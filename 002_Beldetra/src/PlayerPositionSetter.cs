@@ -6,12 +6,10 @@ using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using strange.extensions.injector;
 using strange.extensions.mediation.api;
-using strange.extensions.promise.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.impl;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.impl;
-using strange.extensions.promise.impl;
 using strange.extensions.injector.impl;
 
 using Beldetra.Player.Move;

@@ -6,7 +6,6 @@ using Beldetra;
 using Calratec.InputTest;
 using strange.extensions.injector.api;
 using Calratec;
-using strange.extensions.notifier;
 using strange.extensions.signal.impl;
 
 public class ScrewDriverUsedOnAledAE : AnimationEventHandler

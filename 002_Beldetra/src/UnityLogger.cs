@@ -2,7 +2,6 @@ using strange.extensions.command.impl;
 using strange.extensions.context.impl;
 using strange.extensions.mediation.impl;
 using strange.extensions.pool.api;
-using strange.extensions.promise.api;
 using strange.extensions.signal.impl;
 
 
