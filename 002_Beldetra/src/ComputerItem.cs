@@ -3,7 +3,6 @@ using Beldetra.Common;
 using Beldetra.Refactored;
 using Beldetra.Story;
 using strange.extensions.context.api;
-using strange.extensions.promise.api;
 using UnityEngine;
 
 public class ComputerItem : InteractiveItem
