@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Assertions;
 
 /// <summary>
 /// Drives head look angles through the animator parameter wrapper, starting at full weight.

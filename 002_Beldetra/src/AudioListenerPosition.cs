@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Assertions;
 
 /// <summary>
 /// Moves this object onto the camera that is currently rendering, so audio is heard from the active

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Assertions;
 
 /// <summary>
 /// Same as the other head rotation, but weight is left for the controller to raise later.

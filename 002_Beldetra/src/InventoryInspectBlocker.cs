@@ -1,6 +1,5 @@
 using strange.extensions.context.api;
 using UnityEngine;
-using UnityEngine.Scripting;
 using Calratec.InputManager._View;
 using Calratec.IoC;
 using Calratec.InputTest;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Events;
 using strange.extensions.mediation.impl;
 using strange.extensions.injector.impl;
 using Beldetra.Story;

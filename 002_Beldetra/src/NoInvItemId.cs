@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Scripting; 
 using Id = Calratec.IoC.Id;
 using Calratec.InputTest;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Rendering.PostProcessing;
 
 /// <summary>
 /// Debug tool: keys 1 to 8 toggle post effect components on the camera named Cam_LandingZone.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Events;
 using strange.extensions.signal.impl;
 
 /// <summary>

@@ -17,7 +17,6 @@ using Beldetra.Account;
 using Beldetra.MoveProps.Lids;
 using Beldetra.Cameras;
 using Beldetra.WordExamines;
-using Uween = UnityEngine.Events;
 
 using CalratecImage = Calratec.Image;
 

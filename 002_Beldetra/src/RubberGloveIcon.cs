@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Uween = UnityEngine.Events;
 
 using CalratecImage = Calratec.Image;
 using Beldetra.Common;

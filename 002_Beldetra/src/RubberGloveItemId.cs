@@ -14,7 +14,6 @@ using Beldetra.Common;
 using Beldetra.Inventory;
 using Calratec.Dialogue;
 using Beldetra.Refactored;
-using Uween = UnityEngine.Events;
 using Beldetra.Story;
 using UnityEngine.UI;
 

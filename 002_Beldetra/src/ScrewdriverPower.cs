@@ -1,4 +1,3 @@
-using UnityEngine.Events;
 
 using UnityEngine;
 using Calratec;

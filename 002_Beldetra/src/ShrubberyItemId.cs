@@ -12,7 +12,6 @@ using Beldetra.Common;
 using Beldetra.Inventory;
 using Calratec.Dialogue;
 using Beldetra.Refactored;
-using Uween = UnityEngine.Events;
 
 using IOC = Loader;
 using CalratecImage = Calratec.Image;

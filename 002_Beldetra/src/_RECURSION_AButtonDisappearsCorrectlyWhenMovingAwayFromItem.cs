@@ -1,6 +1,5 @@
 using IntegrationTest;
 using UnityEngine;
-using UnityEngine.Assertions;
 
 [DynamicTest(_Scenarios.InsideImperialise_build)]
 public class _RECURSION_AButtonDisappearsCorrectlyWhenMovingAwayFromItem : _InsideImperialiseTestingComponent

@@ -56,6 +56,7 @@ namespace UnityEngine
 			}
 			isQuitting = true;
 			PlayerLoop.Quit();
+			PlayerPrefs.saveIfUsed();
 		}
 
 		public static void OpenURL(string url)

@@ -1,4 +1,4 @@
-// Stands in for the engine's UnityEngine.Debug: the log goes to standard output.
+// Stands in for the engine's UnityEngine.Debug: the log goes to standard output; debug lines draw nothing.
 using System;
 
 namespace UnityEngine
@@ -20,5 +20,9 @@ namespace UnityEngine
 		public static void LogWarningFormat(string format, params object[] args) { write("Warning", string.Format(format, args)); }
 		public static void LogErrorFormat(string format, params object[] args) { write("Error", string.Format(format, args)); }
 		public static void LogException(Exception exception) { write("Exception", exception); }
+		public static void DrawLine(Vector3 start, Vector3 end) { }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+		public static void DrawRay(Vector3 start, Vector3 dir) { }
+		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 	}
 }

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-	public static class EngineHost
+	public static partial class EngineHost
 	{
 		public static float FrameStep = 1f / 60f;
 
@@ -57,6 +57,13 @@ namespace UnityEngine
 			SceneManager.reset();
 			Time.reset();
 			Application.isQuitting = false;
+			Input.reset();
+			GUI.reset();
+			Screen.reset();
+			PlayerPrefs.unload();
+			EventSystems.EventSystem.reset();
+			UI.Selectable.reset();
+			Camera.SetupCurrent(null);
 		}
 	}
 }

@@ -148,7 +148,10 @@ namespace UnityEngine
 
 		public static Object[] FindObjectsOfType(Type type)
 		{
-			return PlayerLoop.FindObjects(type, false).ToArray();
+			Object[] found = PlayerLoop.FindObjects(type, false).ToArray();
+			var typed = (Object[])Array.CreateInstance(type, found.Length);
+			Array.Copy(found, typed, found.Length);
+			return typed;
 		}
 
 		internal virtual Object cloneObject(Dictionary<Object, Object> map)

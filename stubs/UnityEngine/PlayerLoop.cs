@@ -244,7 +244,7 @@ namespace UnityEngine
 			return found;
 		}
 
-		public static object Call(MonoBehaviour behaviour, MethodInfo method, object[] args)
+		public static object Call(Object behaviour, MethodInfo method, object[] args)
 		{
 			try
 			{
@@ -261,22 +261,23 @@ namespace UnityEngine
 			return null;
 		}
 
-		static void report(Exception e)
+		internal static void report(Exception e)
 		{
 			exceptions.Add(e);
 			Debug.LogException(e);
 		}
 
-		public static void Send(MonoBehaviour behaviour, string message)
+		public static void Send(Object target, string message)
 		{
-			MethodInfo method = FindMessage(behaviour.GetType(), message, null);
+			MethodInfo method = FindMessage(target.GetType(), message, null);
 			if (method == null || method.GetParameters().Length != 0)
 			{
 				return;
 			}
-			object result = Call(behaviour, method, null);
+			object result = Call(target, method, null);
 			var routine = result as IEnumerator;
-			if (routine != null && !behaviour.isDestroyed)
+			var behaviour = target as MonoBehaviour;
+			if (routine != null && behaviour != null && !behaviour.isDestroyed)
 			{
 				StartCoroutine(behaviour, routine, null);
 			}
@@ -455,6 +456,7 @@ namespace UnityEngine
 		public static void Frame(float step)
 		{
 			Time.advance(step);
+			Input.beginFrame();
 			foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started && b.awoken && b.isActiveAndEnabled).ToList())
 			{
 				if (!behaviour.isDestroyed && !behaviour.started && behaviour.isActiveAndEnabled)
@@ -474,7 +476,9 @@ namespace UnityEngine
 				|| !(c.waitingFor is YieldInstruction)));
 			SceneManagement.SceneManager.advanceLoads();
 			sendToRunning("LateUpdate");
+			GUI.beginPass();
 			sendToRunning("OnGUI");
+			GUI.endPass();
 			resume(c => c.waitingFor is WaitForEndOfFrame);
 			destroyDue();
 			SceneManagement.SceneManager.performPendingLoad();

@@ -1,7 +1,7 @@
 // Stands in for the engine's UnityEngine.Time: every frame of the stand-in is one fixed step.
 namespace UnityEngine
 {
-	public static class Time
+	public class Time
 	{
 		static float timeScaleValue = 1f;
 

@@ -263,14 +263,29 @@ namespace UnityEngine
 			return Quaternion.Inverse(rotation) * direction;
 		}
 
+		public Vector3 InverseTransformDirection(float x, float y, float z)
+		{
+			return InverseTransformDirection(new Vector3(x, y, z));
+		}
+
 		public Vector3 TransformVector(Vector3 vector)
 		{
 			return localToWorldMatrix.MultiplyVector(vector);
 		}
 
+		public Vector3 TransformVector(float x, float y, float z)
+		{
+			return TransformVector(new Vector3(x, y, z));
+		}
+
 		public Vector3 InverseTransformVector(Vector3 vector)
 		{
 			return worldToLocalMatrix.MultiplyVector(vector);
+		}
+
+		public Vector3 InverseTransformVector(float x, float y, float z)
+		{
+			return InverseTransformVector(new Vector3(x, y, z));
 		}
 
 		public void Translate(Vector3 translation)

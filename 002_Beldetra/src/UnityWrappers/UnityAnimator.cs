@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using UnityEngine;
 using Object = System.Object;
+using Component = UnityEngine.Component;
 
 namespace UnityWrappers 
 {

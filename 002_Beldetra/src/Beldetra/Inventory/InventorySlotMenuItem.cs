@@ -2,7 +2,6 @@ using System;
 using strange.extensions.context.api;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.Scripting;
 using Calratec.Extensions;
 using Calratec.InputManager;
 using Calratec.InputManager.Model;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.Scripting;
 using Id = Calratec.IoC.Id;
 using UnityEngine.UI;
 using strange.extensions.signal.impl;

@@ -2,7 +2,6 @@ using ParadoxNotion.Design;
 using System;
 using NodeCanvas.Framework;
 using UnityEngine;
-using UnityEngine.Events;
 using strange.extensions.signal.impl;
 using Beldetra.IoC.App.Signals.Dialogue;
 

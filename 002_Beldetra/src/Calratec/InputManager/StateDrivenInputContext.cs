@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityEngine.Events;
 
 namespace Calratec.InputManager
 {

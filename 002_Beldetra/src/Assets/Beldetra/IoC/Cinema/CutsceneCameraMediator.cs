@@ -1,7 +1,6 @@
 using Assets.Beldetra.IoC.Cinema._View;
 using Assets.Beldetra.IoC.Cinema.Common;
 using UnityEngine;
-using UnityEngine.Rendering.PostProcessing;
 
 namespace Assets.Beldetra.IoC.Cinema
 {

@@ -2,7 +2,6 @@ using Assets.Beldetra.IoC.Cinema._View;
 using Assets.Beldetra.IoC.Cinema.Common;
 using strange.extensions.signal.impl;
 using UnityEngine;
-using UnityEngine.Rendering.PostProcessing;
 
 namespace Assets.Beldetra.IoC.Cinema
 {

@@ -2,7 +2,6 @@ using strange.extensions.context.impl;
 using UnityEngine;
 using Calratec;
 using Beldetra.Story;
-using UnityEngine.Assertions;
 using Assets.Beldetra.IoC.CockpitSim.Context;
 
 namespace Assets.Beldetra.IoC.CockpitSim.Context

@@ -2,7 +2,6 @@ using Assets.Beldetra.IoC.Cinema._View;
 using Beldetra.Player.Move;
 using strange.extensions.mediation.impl;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.UI;
 using Beldetra.Common.Rainbow;
 using Assets.Telrenia.IoC.Cinema.DirectorEntity.LookAt;

@@ -4,7 +4,6 @@ using Calratec.InputManager.GUI;
 using Beldetra.Common.Rainbow;
 using strange.extensions.mediation.impl;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.UI;
 using Calratec.Dialog;
 

@@ -1,0 +1,18 @@
+// Stands in for the engine's UnityEngine.EventSystems.UIBehaviour: the base of the UI components, whose
+// lifecycle messages are virtual so that the UI parts can extend them.
+namespace UnityEngine.EventSystems
+{
+	public abstract class UIBehaviour : MonoBehaviour
+	{
+		protected virtual void Awake() { }
+		protected virtual void OnEnable() { }
+		protected virtual void Start() { }
+		protected virtual void OnDisable() { }
+		protected virtual void OnDestroy() { }
+
+		public virtual bool IsActive()
+		{
+			return isActiveAndEnabled;
+		}
+	}
+}
