@@ -32,6 +32,8 @@ namespace UnityEngine
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) { }
 		public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode = ForceMode.Force) { }
 		public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { }
+		public void Sleep() { }
+		public void WakeUp() { }
 	}
 
 	public class Joint : Component

@@ -1,7 +1,8 @@
 // Stands in for the engine's UnityEngine.UI.Selectable and Navigation: real for the object model. A
 // selectable keeps whether it is interactable, joins allSelectables while enabled, selects itself through
 // the current EventSystem, moves to its visual state on select, deselect and pointer events, and finds
-// its neighbours from its navigation (explicit targets, or the nearest selectable that way).
+// its neighbours from its navigation (explicit targets, or the nearest selectable that way). Its image
+// is the one it is given, else the Image beside it (as the editor would set it).
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
 
@@ -43,6 +44,14 @@ namespace UnityEngine.UI
 		bool isPointerDown;
 
 		public static List<Selectable> allSelectables { get { return selectables; } }
+
+		Image imageValue;
+
+		public Image image
+		{
+			get { return imageValue != null ? imageValue : GetComponent<Image>(); }
+			set { imageValue = value; }
+		}
 
 		public Navigation navigation { get; set; } = new Navigation { mode = Navigation.Mode.Automatic };
 

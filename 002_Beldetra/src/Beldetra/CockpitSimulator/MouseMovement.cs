@@ -29,7 +29,7 @@ namespace Beldetra.CockpitSimulator
             {
                 joystick.Update();
 
-                Ray r = CSCameraManager.mainCamera.GetComponent<Camera>().ScreenPointToRay(Input.mousePosition);
+                Ray r = CSCameraManager.mainCamera.GetComponent<UnityEngine.Camera>().ScreenPointToRay(Input.mousePosition);
 
                 // Every hit along the ray is checked, so both hand planes can register in the same
                 // frame if the ray crosses both.

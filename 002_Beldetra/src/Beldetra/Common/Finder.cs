@@ -96,7 +96,7 @@ namespace Beldetra.Common
 		{
 			if (CacheId != null)
 			{
-				var listFromCache = (CameraCollection)CacheId.FindAllInCache(typeof(Camera));
+				var listFromCache = (CameraCollection)CacheId.FindAllInCache(typeof(UnityEngine.Camera));
 
 				if (listFromCache != null)
 				{
@@ -175,9 +175,9 @@ namespace Beldetra.Common
 			return list;
 		}
 
-		public static List<Camera> FindAllCameras()
+		public static List<UnityEngine.Camera> FindAllCameras()
 		{
-			var list = new List<Camera>();
+			var list = new List<UnityEngine.Camera>();
 
 			var listFromCache = AttemptAllCacheCameraRetrieveal();
 
@@ -185,12 +185,12 @@ namespace Beldetra.Common
 			{
 				if (listFromCache._list.Count > 0)
 				{
-					list = listFromCache._list.Cast<Camera>().ToList();
+					list = listFromCache._list.Cast<UnityEngine.Camera>().ToList();
 				}
 			}
 			else
 			{
-				list = FindAllCamerasSlowly<Camera>().ToList();
+				list = FindAllCamerasSlowly<UnityEngine.Camera>().ToList();
 			}
 			return list;
 		}

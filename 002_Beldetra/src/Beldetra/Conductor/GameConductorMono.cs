@@ -44,7 +44,7 @@ namespace Beldetra.Conductor
 
         [InspectorVar] public Texture2D HandCursor;
 
-        [InspectorVar] public Camera Inv_Camera;
+        [InspectorVar] public UnityEngine.Camera Inv_Camera;
 
         [InspectorVar] public Transform InventoryItemHolding;
 

@@ -10,7 +10,7 @@ namespace Beldetra.InteractionWheel
 	{
 		[HideInInspector]
 		public Vector2 BottomRight;
-		public Camera TheCamera;
+		public UnityEngine.Camera TheCamera;
 		[HideInInspector]
 		public Vector2 TopLeft;
 		public Transform TransformAsCenter;

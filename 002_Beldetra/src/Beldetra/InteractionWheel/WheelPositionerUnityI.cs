@@ -105,7 +105,7 @@ namespace Beldetra.InteractionWheel
 			if (_nowDestination == null)
 			{
 				// just to have movement as soon as posible
-				UpdatePostition(UnityCameraExtension.ToUnity(Camera.main));
+				UpdatePostition(UnityCameraExtension.ToUnity(UnityEngine.Camera.main));
 			}
 		}
 
@@ -204,7 +204,7 @@ namespace Beldetra.InteractionWheel
 				}
 				// Compared against the position recomputed from the main camera, with a tolerance
 				// of 0.001.
-				return _currentSetPosition.CompareTo(GetNowDestinationPosition(UnityCameraExtension.ToUnity(Camera.main)), 0.001f);
+				return _currentSetPosition.CompareTo(GetNowDestinationPosition(UnityCameraExtension.ToUnity(UnityEngine.Camera.main)), 0.001f);
 			}
 			return false;
 		}

@@ -72,7 +72,7 @@ namespace Beldetra.InteractiveItem.Factory
             // Only reacts if the main camera is this map's camera, so exiting another map view
             // doesn't close this one.
             Action ja = new Action(() => {
-                if (Camera.main == mapView.GetComponent<Camera>()) {
+                if (UnityEngine.Camera.main == mapView.GetComponent<UnityEngine.Camera>()) {
                     _item.FireFullAnimatorTriggerAction(string.Empty, string.Empty);
                     mapView.StopInteractMap.Dispatch();
                 }

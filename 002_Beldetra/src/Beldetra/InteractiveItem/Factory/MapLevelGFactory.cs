@@ -70,7 +70,7 @@ namespace Beldetra.InteractiveItem.Factory
             Action ja = new Action(() => {
                 // Only reacts if the main camera is this map's camera, so another map's exit is
                 // ignored.
-                if (Camera.main == mapView.GetComponent<Camera>()) {
+                if (UnityEngine.Camera.main == mapView.GetComponent<UnityEngine.Camera>()) {
                     _item.FireFullAnimatorTriggerAction(string.Empty, string.Empty);
                     mapView.StopInteractMap.Dispatch();
                 }

@@ -768,7 +768,7 @@ namespace Beldetra.Player.Move
                 .Clear()
                 .DoAction(delegate
             {
-                    Quaternion cameraRotation = Quaternion.Euler(0, Camera.main.transform.rotation.eulerAngles.y, 0) * Quaternion.Euler(0, 180, 0);
+                    Quaternion cameraRotation = Quaternion.Euler(0, UnityEngine.Camera.main.transform.rotation.eulerAngles.y, 0) * Quaternion.Euler(0, 180, 0);
                     ThePlayerDestinationHandler.SetDestination(GetPlayerTransformObject().TheTransform.position, cameraRotation);
             });
 

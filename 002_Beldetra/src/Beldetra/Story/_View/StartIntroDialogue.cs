@@ -22,7 +22,7 @@ namespace Beldetra.Story._View
 	/// </summary>
 	public class StartIntroDialogue : BGView
 	{
-		public Camera planetsCamera;
+		public UnityEngine.Camera planetsCamera;
 		public GameObject introObject;
 		public PlayerAnimationEvents playerAnimationEvents;
 		public LipSyncView englishAudio;
