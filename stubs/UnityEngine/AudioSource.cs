@@ -12,8 +12,6 @@ namespace UnityEngine
 
 	public class AudioSource : AudioBehaviour
 	{
-		internal static readonly List<AudioClip> clipsPlayedAtPoint = new List<AudioClip>();
-
 		public AudioSource()
 		{
 			volume = 1f;
@@ -67,8 +65,8 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip clip) { oneShots.Add(clip); }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { oneShots.Add(clip); }
 
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { clipsPlayedAtPoint.Add(clip); }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { clipsPlayedAtPoint.Add(clip); }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
 
 		public void GetOutputData(float[] samples, int channel) { System.Array.Clear(samples, 0, samples.Length); }
 		public void GetSpectrumData(float[] samples, int channel, FFTWindow window) { System.Array.Clear(samples, 0, samples.Length); }

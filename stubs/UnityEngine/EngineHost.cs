@@ -64,6 +64,12 @@ namespace UnityEngine
 			EventSystems.EventSystem.reset();
 			UI.Selectable.reset();
 			Camera.SetupCurrent(null);
+			Cursor.visible = true;
+			Cursor.lockState = CursorLockMode.None;
+			RenderTexture.active = null;
+			AudioListener.volume = 1f;
+			Social.reportedProgress.Clear();
+			Physics.reset();
 		}
 	}
 }

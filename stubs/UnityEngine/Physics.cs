@@ -16,6 +16,12 @@ namespace UnityEngine
 		public static int defaultSolverIterations { get; set; } = 6;
 		public static float sleepThreshold { get; set; } = 0.005f;
 
+		internal static void reset()
+		{
+			ignoredLayerPairs.Clear();
+			gravity = new Vector3(0f, -9.81f, 0f);
+		}
+
 		static bool none(out RaycastHit hitInfo)
 		{
 			hitInfo = new RaycastHit();

@@ -1,5 +1,5 @@
 // Stands in for the engine's UnityEngine.Audio mixer types: plain. A mixer keeps the exposed values it is
-// given; a snapshot remembers that it was transitioned to.
+// given; a snapshot changes nothing.
 using System.Collections.Generic;
 
 namespace UnityEngine.Audio
@@ -26,11 +26,8 @@ namespace UnityEngine.Audio
 
 	public class AudioMixerSnapshot : Object
 	{
-		internal static AudioMixerSnapshot current;
-
 		public void TransitionTo(float timeToReach)
 		{
-			current = this;
 		}
 	}
 }

@@ -1,5 +1,8 @@
 // The host-facing side of the engine stand-in's devices: the tests and the start press keys, mouse
-// buttons and GUI buttons, set axes, the pointer and touches. The game itself never calls it.
+// buttons and GUI buttons, set axes, the pointer and touches, and read back what the plain devices
+// recorded. The game itself never calls it.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
 	public static partial class EngineHost
@@ -37,6 +40,16 @@ namespace UnityEngine
 		public static void ClickGUIButton(string text)
 		{
 			GUI.click(text);
+		}
+
+		public static IList<AudioClip> OneShotsPlayedBy(AudioSource source)
+		{
+			return source.oneShots.AsReadOnly();
+		}
+
+		public static IList<KeyValuePair<string, double>> ReportedAchievementProgress
+		{
+			get { return Social.reportedProgress.AsReadOnly(); }
 		}
 	}
 }
