@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Scripting; 
 using Calratec.InputTest;
 using UnityEngine.UI;
 

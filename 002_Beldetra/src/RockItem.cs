@@ -10,7 +10,6 @@ using Calratec;
 using Calratec.Scripts;
 using UnityEngine.UI;
 using Calratec.DialogueTrees;
-using Uween = UnityEngine.Events;
 
 
 /// <summary>

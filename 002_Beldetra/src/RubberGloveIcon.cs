@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Uween = UnityEngine.Events;
 
 using Beldetra.Common;
 using UnityEngine.UI;

@@ -11,7 +11,6 @@ using Beldetra.Common;
 using Beldetra.Inventory;
 using Calratec.Dialogue;
 using Beldetra.Refactored;
-using Uween = UnityEngine.Events;
 
 using IOC = Beldetra.Loader;
 using strange.extensions.signal.impl;

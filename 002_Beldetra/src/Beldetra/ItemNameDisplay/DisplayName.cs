@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.Scripting;
 using UnityEngine.UI;
 using strange.extensions.signal.impl;
 

@@ -1,7 +1,6 @@
 using Calratec.InputManager.GUI;
 using strange.extensions.mediation.impl;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.UI;
 using Calratec.Dialog;
 
