@@ -1,0 +1,7 @@
+// Stands in for Standard Assets' UnityStandardAssets.ImageEffects.SunShafts: the sun shafts effect (nothing renders here).
+namespace UnityStandardAssets.ImageEffects
+{
+	public class SunShafts : PostEffectsBase
+	{
+	}
+}
