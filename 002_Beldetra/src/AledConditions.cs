@@ -1,4 +1,3 @@
-using BehaviorTree;
 using NodeCanvas.Framework;
 using ParadoxNotion.Design;
 using Beldetra.Common;

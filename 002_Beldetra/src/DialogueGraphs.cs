@@ -5,7 +5,6 @@ using UnityEngine.SceneManagement;
 using System.Linq;
 using Assets.Scripts.BGLogging;
 using NodeCanvas.Framework;
-using NodeCanvas.StateMachines;
 
 /// <summary>
 /// Hands out one clone per source graph. Every clone is destroyed when any scene unloads.

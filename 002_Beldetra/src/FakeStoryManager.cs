@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Xml.Serialization;
 using NodeCanvas.DependencyGraph;
 using NodeCanvas.BehaviourTrees;
-using NodeCanvas.StateMachines;
 using Beldetra.Story.Model;
 using Beldetra.Story;
 

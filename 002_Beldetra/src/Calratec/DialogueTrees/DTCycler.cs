@@ -2,7 +2,6 @@ using Calratec.Dialog.Model;
 using NodeCanvas;
 using NodeCanvas.Framework;
 using NodeCanvas.DialogueTrees;
-using NodeCanvas.StateMachines;
 using ParadoxNotion.Design;
 using UnityEngine;
 

@@ -52,7 +52,7 @@ namespace Calratec.DialogueTrees
                 }
                 else
                 {
-                    status = global::NodeCanvas.Status.Success;
+                    status = global::NodeCanvas.Framework.Status.Success;
                     ((DTNode)outConnections[0].targetNode).SkipToNextNonSkippableNode();
                 }
             }

@@ -4,7 +4,6 @@ using System.Linq;
 using Calratec.Dialog;
 using NodeCanvas.Framework;
 using NodeCanvas.Framework.Internal;
-using NodeCanvas.StateMachines;
 using Beldetra.Achievements;
 using Beldetra.Story;
 using Beldetra.Story.Model;

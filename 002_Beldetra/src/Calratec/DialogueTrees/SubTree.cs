@@ -76,7 +76,7 @@ namespace Calratec.DialogueTrees
         {
             if ( subTree == null || subTree.primeNode == null )
             {
-                return NodeCanvas.Status.Failure;
+                return NodeCanvas.Framework.Status.Failure;
             }
 
             CheckInstance();
