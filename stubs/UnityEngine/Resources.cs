@@ -46,7 +46,12 @@ namespace UnityEngine
 	{
 		public static T CreateInstance<T>() where T : ScriptableObject
 		{
-			var created = (T)Activator.CreateInstance(typeof(T), true);
+			return (T)CreateInstance(typeof(T));
+		}
+
+		public static ScriptableObject CreateInstance(Type type)
+		{
+			var created = (ScriptableObject)Activator.CreateInstance(type, true);
 			created.name = "";
 			PlayerLoop.Send(created, "Awake");
 			PlayerLoop.Send(created, "OnEnable");

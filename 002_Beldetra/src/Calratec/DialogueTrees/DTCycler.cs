@@ -1,7 +1,6 @@
 using NodeCanvas;
 using NodeCanvas.Framework;
 using NodeCanvas.DialogueTrees;
-using NodeCanvas.StateMachines;
 using ParadoxNotion.Design;
 using UnityEngine;
 
