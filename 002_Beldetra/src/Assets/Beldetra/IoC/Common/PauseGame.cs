@@ -1,6 +1,6 @@
 using strange.extensions.signal.impl;
 
-namespace Assets.Beldetra.IoC.Common
+namespace Calratec.Scripts
 {
 	/// <summary>
 	/// Parameterless signal. Handlers pause the game when it dispatches.
