@@ -313,6 +313,11 @@ namespace UnityEngine
 			Translate(new Vector3(x, y, z), relativeTo);
 		}
 
+		public void Translate(float x, float y, float z, Transform relativeTo)
+		{
+			Translate(new Vector3(x, y, z), relativeTo);
+		}
+
 		public void Rotate(Vector3 eulerAngles)
 		{
 			Rotate(eulerAngles, Space.Self);
