@@ -1,4 +1,4 @@
-using BGLog;
+using BGLog = BGLogging.BGLog;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
 using UnityEngine;

@@ -3,7 +3,7 @@ using Assets.Beldetra.IoC.Cinema.Common;
 using strange.extensions.mediation.impl;
 using strange.extensions.signal.impl;
 using UnityEngine.UI;
-using BGLog;
+using BGLog = BGLogging.BGLog;
 using UnityEngine;
 
 public class BlackScreenView : View

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using System.Linq;
-using Assets.Scripts.BGLogging;
 using NodeCanvas.Framework;
 
 /// <summary>

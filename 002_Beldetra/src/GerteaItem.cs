@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Beldetra.Common;
 using strange.extensions.signal.impl;
-using BGLog;
+using BGLog = BGLogging.BGLog;
 using Beldetra.InteractiveItem;
 
 /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using BGLog;
+using BGLog = BGLogging.BGLog;
 using Beldetra.InteractiveItem;
 using Beldetra.Loader;
 using Beldetra.Common;

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Debug = BGLog;
+using Debug = BGLogging.BGLog;
 using Calratec;
 using Calratec.Scripts;
 

@@ -1,5 +1,5 @@
 using Assets.Beldetra.IoC.Cinema.Common;
-using BGLog;
+using BGLog = BGLogging.BGLog;
 using Beldetra.Common;
 using Beldetra.Player.Move;
 using Beldetra.Refactored;

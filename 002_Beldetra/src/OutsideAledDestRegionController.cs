@@ -9,7 +9,7 @@ using UnityEngine;
 using Assets.Beldetra.IoC.Cinema._View;
 using Assets.Beldetra.IoC.Cinema.Model;
 using Assets.Beldetra.IoC.Cinema.Common;
-using bgLog;
+using BGLog = BGLogging.BGLog;
 using Beldetra.Story;
 using Beldetra.Story.Model;
 using Random = UnityEngine.Random;

@@ -1,5 +1,5 @@
 using Assets.Beldetra.IoC.Cinema._View;
-using BGLog;
+using BGLog = BGLogging.BGLog;
 using Beldetra.Common;
 using Beldetra.Loader;
 using Beldetra.Refactored;

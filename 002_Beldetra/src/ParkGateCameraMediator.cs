@@ -1,6 +1,6 @@
 using Assets.Beldetra.IoC.Cinema._View;
 using Assets.Beldetra.IoC.Cinema.Common;
-using BGLog;
+using BGLog = BGLogging.BGLog;
 using Beldetra.Refactored;
 using UnityEngine;
 

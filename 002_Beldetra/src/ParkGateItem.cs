@@ -4,7 +4,7 @@ using UnityEngine;
 using Calratec;
 using Calratec.DialogueTrees;
 
-using BGLog;
+using BGLog = BGLogging.BGLog;
 
 
 using Beldetra.Player.UseEvent;

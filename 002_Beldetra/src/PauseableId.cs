@@ -1,7 +1,7 @@
 using UnityEngine;
 using Calratec;
 using Calratec.Scripts;
-using Debug = BGLog;
+using Debug = BGLogging.BGLog;
 using strange.extensions.signal.impl;
 
 public class PauseableId : Id {

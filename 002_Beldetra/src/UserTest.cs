@@ -1,4 +1,4 @@
-using BGLog;
+using BGLog = BGLogging.BGLog;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 

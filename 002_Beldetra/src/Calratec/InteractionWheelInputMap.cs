@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using BGLog;
+using BGLog = BGLogging.BGLog;
 using Calratec.InputManager;
 using strange.extensions.signal.impl;
 using Assets.Beldetra.IoC;

@@ -1,7 +1,7 @@
 namespace Beldetra.Refactored
 {
 	using System;
-	using BGLog;
+	using BGLog = BGLogging.BGLog;
 	using Calratec;
 	using Calratec.InputManager;
 	using strange.extensions.signal.impl;

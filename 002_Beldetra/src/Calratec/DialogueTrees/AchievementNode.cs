@@ -6,7 +6,6 @@ using NodeCanvas.Framework;
 using ParadoxNotion.Design;
 using UnityEngine;
 using Beldetra.Achievements;
-using Assets.Scripts.BGLogging;
 
 namespace Calratec.DialogueTrees {
 	/// <summary>

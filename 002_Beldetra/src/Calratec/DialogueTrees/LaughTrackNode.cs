@@ -6,7 +6,6 @@ using NodeCanvas.Framework;
 using ParadoxNotion.Design;
 using UnityEngine;
 using Beldetra.Common;
-using Assets.Scripts.BGLogging;
 
 namespace Calratec.DialogueTrees {
 	/// <summary>

@@ -3,7 +3,7 @@ using NodeCanvas;
 using NodeCanvas.Framework;
 using NodeCanvas.DialogueTrees;
 using NodeCanvas.BehaviourTrees;
-using BGLog;
+using BGLog = BGLogging.BGLog;
 
 namespace Calratec.DialogueTrees
 {

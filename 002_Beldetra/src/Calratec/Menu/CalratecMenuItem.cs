@@ -1,4 +1,4 @@
-using BGLog;
+using BGLog = BGLogging.BGLog;
 using System.Collections.Generic;
 using System.Linq;
 using System;

@@ -1,5 +1,5 @@
 using System;
-using BGLog;
+using BGLog = BGLogging.BGLog;
 using Beldetra.Loader;
 using Calratec.Scripts;
 

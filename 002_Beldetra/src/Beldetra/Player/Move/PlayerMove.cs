@@ -12,7 +12,7 @@ using Beldetra.GuiInput;
 using Beldetra.ItemCollector;
 using Calratec.ValueObjects;
 using Calratec.Dialog;
-using BGLog;
+using BGLog = BGLogging.BGLog;
 
 namespace Beldetra.Player.Move
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BGLog;
+using BGLog = BGLogging.BGLog;
 using Calratec;
 using Calratec.Scripts;
 using Calratec.ValueObjects;

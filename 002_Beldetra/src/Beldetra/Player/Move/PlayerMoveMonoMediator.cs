@@ -1,6 +1,6 @@
 using strange.extensions.mediation.impl;
 using UnityEngine;
-using BGLog;
+using BGLog = BGLogging.BGLog;
 using Calratec;
 using Calratec.ValueObjects;
 

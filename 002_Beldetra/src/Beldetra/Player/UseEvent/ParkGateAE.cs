@@ -1,4 +1,4 @@
-using BGLog;
+using BGLog = BGLogging.BGLog;
 using Beldetra.Common;
 using Beldetra.Player.Move;
 using Beldetra.Refactored;
