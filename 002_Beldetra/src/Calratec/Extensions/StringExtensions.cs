@@ -197,5 +197,14 @@ public static class StringExtensions
             return "NULL".color( ColorExt.GetRainbowColor( 0 ) );
         return obj.ToString().color( ColorExt.GetRainbowColor( obj.GetHashCode() ) );
     }
+
+    /// <summary>
+    /// Puts log tags (see LogTags) in front of the text, e.g. "[CONFIG] [XBOX] text".
+    /// </summary>
+    public static string Tag( this string theString, params string[] tags )
+    {
+        string tagged = string.Join( " ", tags );
+        return string.IsNullOrEmpty( theString ) ? tagged : tagged + " " + theString;
+    }
 }
 }
