@@ -37,7 +37,7 @@ public class AledFactory : IItemFactory
 		_item.ResetAnimatorMachine(_item.ItemAnimators.FirstOrDefault());
 		_item.Init(_item.GetAnimator());
 
-		_item.SetFromSpecialSave(AledItemId.SpecialStates.None);
+		_item.SetFromSpecialSave((int)AledItemId.SpecialStates.None);
 	}
 
 	public void MakePostItems()

@@ -268,7 +268,7 @@ public class AledItem : DialogItem {
 
 		// Clearing IsHeld before reparenting keeps the saved flag consistent with where the
 		// controller sits.
-		_controllerItem.GenericItem.SpecialState &= ~(int)ControllerItemId.SpecialStates.IsHeld;
+		_controllerItem.GenericItem.SpecialState &= ~(int)ControllerItemId.SpecialStates.AledHolding;
 		_controllerItem.GenericItem.ParentAndZeroOut(setDownPivot, false);
 	}
 
@@ -277,7 +277,7 @@ public class AledItem : DialogItem {
 		var controllerAledPivotId = Finder.FindId<ControllerItemId>().FindItemComponentId<ControllerAledPivotId>().transform;
 		var rightHand = Finder.FindId<AledItemId>().FindId<AledRightHandId>().transform;
 		
-		controllerItem.SpecialState |= (int)ControllerItemId.SpecialStates.IsHeld;
+		controllerItem.SpecialState |= (int)ControllerItemId.SpecialStates.AledHolding;
 		controllerItem.SetActivePivot(controllerAledPivotId, rightHand);
 	}
 

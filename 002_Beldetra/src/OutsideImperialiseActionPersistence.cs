@@ -91,7 +91,7 @@ public class OutsideImperialiseActionPersistence : ActionPersister
                     // This reads the special state the item persister already restored, so the
                     // item persister has to load before this one.
                     AledOutsideItemId.SpecialStates specialState = (AledOutsideItemId.SpecialStates)Finder.FindMe<AledOutsideItemId>().GenericItem.SpecialState;
-                    if (specialState == AledOutsideItemId.SpecialStates.Inactive)
+                    if (specialState == AledOutsideItemId.SpecialStates.None)
                     {
                         _setChangeDestination = true;
                     }

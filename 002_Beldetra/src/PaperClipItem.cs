@@ -50,12 +50,12 @@ public class PaperClipFactory : IItemFactory
         // drive and the use action.
         _item.UsedOn.AddItem<FloppyDriveItem>(x =>
         {
-            _item.TheId.ThePaperClipUsedOnComputerAE.Init();
+            ((PaperClipItemId)_item.TheId).ThePaperClipUsedOnComputerAE.Init();
 
             // Assumes the drive is a StandardItem; another type leaves useItem null and the next
             // checks throw.
             var useItem = x as StandardItem;
-            var useableItem = _item.TheId.TheUseableItem;
+            var useableItem = ((PaperClipItemId)_item.TheId).TheUseableItem;
 
             useableItem.PlayerTriggerName = _item.TriggerName;
             // Clears any queued job so an earlier request does not run before this one.
@@ -63,7 +63,7 @@ public class PaperClipFactory : IItemFactory
 
             // With no destination the player uses the item from where they stand.
             if (useItem.ItemDestination != null)
-                _item.TheJobManager += _item.TheId.ThePlayerTaskGenerator.AutoMoveAndPosition(useItem.ItemDestination);
+                _item.TheJobManager += ((PaperClipItemId)_item.TheId).ThePlayerTaskGenerator.AutoMoveAndPosition(useItem.ItemDestination);
 
 			_item.TheJobManager += () => new ItemJobs(_item).UseOnItem(_item, useItem, "Paperclip");
 

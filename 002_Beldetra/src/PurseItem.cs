@@ -17,7 +17,7 @@ public class PurseItem : GrabbableItem
 	[Inject]
     public PlayerTaskGenerator ThePlayerTaskGenerator { get; set; }
 
-	DTOwner UseOnClawMachineDialogue { get { return TheId.UseOnClawMachine; } }
+	DTOwner UseOnClawMachineDialogue { get { return ((PurseItemId)TheId).UseOnClawMachine; } }
 
     /// <summary>
     /// Looks the pivot up on first use and then keeps it.
@@ -90,7 +90,7 @@ public class PurseItem : GrabbableItem
     /// </summary>
     public void UseOnClawMachine(IBeldetraItem clawMachine)
     {
-        var ae = TheId.PurseAE;
+        var ae = ((PurseItemId)TheId).PurseAE;
         ae.Init();
 
         // Clears any queued job so only this walk and dialogue run.

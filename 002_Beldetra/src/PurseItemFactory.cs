@@ -29,10 +29,10 @@ public class PurseItemFactory : IItemFactory
         _item.StoryStateToProgressWhenPickedUp = StoryStates.FindCoins;
 
         _item.UsedOn.AddItem<ClawMachineItem>(x => { _item.UseOnClawMachine(x); }); 
-        _item.UsedOn.AddItem<AntoineItem>(x => { _item.TheId.UseOnAntoine.Play(); });
+        _item.UsedOn.AddItem<AntoineItem>(x => { ((PurseItemId)_item.TheId).UseOnAntoine.Play(); });
         // The same dialogue plays for both Aled items, inside and outside.
-        _item.UsedOn.AddItem<AledItem>(x => { _item.TheId.UseOnAled.Play(); });
-        _item.UsedOn.AddItem<AledOutsideItem>(x => { _item.TheId.UseOnAled.Play(); });
+        _item.UsedOn.AddItem<AledItem>(x => { ((PurseItemId)_item.TheId).UseOnAled.Play(); });
+        _item.UsedOn.AddItem<AledOutsideItem>(x => { ((PurseItemId)_item.TheId).UseOnAled.Play(); });
     }
 
     public void MakePostItems()

@@ -19,12 +19,12 @@ public class Record : GrabbableItem
 
     public DialogDisplay ASide
     {
-        get { return TheId.ASide.Text; }
+        get { return ((RecordItemId)TheId).ASide.Text; }
     }
 
     public DialogDisplay BSide
     {
-        get { return TheId.BSide.Text; }
+        get { return ((RecordItemId)TheId).BSide.Text; }
     }
 
     public override void SetFromSpecialSave(int saveItemState)

@@ -32,8 +32,8 @@ public class RecordFactory : IItemFactory
 
 		_item.UsedOn.AddItem<RecordPlayerItem>(x => { 
 
-			_item.TheId.TheUseItemOnRecordPlayerUtil.Setup(x, _item);
-			_item.TheId.TheUseItemOnRecordPlayerUtil.StartJob();
+			((RecordItemId)_item.TheId).TheUseItemOnRecordPlayerUtil.Setup(x, _item);
+			((RecordItemId)_item.TheId).TheUseItemOnRecordPlayerUtil.StartJob();
 		
 		});
     }

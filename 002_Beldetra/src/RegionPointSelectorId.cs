@@ -9,7 +9,6 @@ using Assets.Beldetra.IoC.Cinema.Common;
 using Beldetra.Loader;
 using Calratec.Extensions;
 using UnityEngine.AI;
-using System.Runtime.Remoting;
 using BGLogging.Extensions;
 using com.eliotlash.core.util;
 

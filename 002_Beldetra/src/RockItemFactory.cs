@@ -46,7 +46,7 @@ public class RockItemFactory : IItemFactory
     {
         _item.UsedOn.AddItem<AntoineItem>(x => { _item.UseOnAntoine(); });
         // Using the rock on Aled outside only plays dialogue.
-        _item.UsedOn.AddItem<AledOutsideItem>(x => { _item.TheId.UseOnAledDialogue.Play(); });
+        _item.UsedOn.AddItem<AledOutsideItem>(x => { ((RockItemId)_item.TheId).UseOnAledDialogue.Play(); });
         _item.UsedOn.AddItem<EmergencyStopSwitchItem>(x => 
 		{
 			_item.UseOnStopSwitch(x);

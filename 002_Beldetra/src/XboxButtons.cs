@@ -3,6 +3,13 @@ using UnityEngine;
 
 public static class XboxButtons {
     /// <summary>
+    /// Joystick button ids of the Xbox pad.
+    /// </summary>
+    public static class XboxButtonDown {
+        public const int B = 1;
+    }
+
+    /// <summary>
     /// Either a joystick button or the number key with the same id triggers it.
     /// </summary>
     public static bool isXboxButtonPressed(int buttonId) {

@@ -187,12 +187,12 @@ namespace Beldetra.Demo
             // Replaces any inspector value of Aled with the item found in the scene.
             Aled = Finder.FindMe<AledItemId>().GenericItem;
 
-            if (Session.TheFile.NowLevel.Player.PlayerLevelState == PlayerLevelState.Intro)
+            if (Session.TheFile.NowLevel.Player.PlayerLevelState == (int)PlayerLevelState.Intro)
             {
                 this.ItemCollector.SetEnabled.Dispatch(false);
                 GameIntroObj.SetActive(true);
             }
-            else if (Session.TheFile.NowLevel.Player.PlayerLevelState == PlayerLevelState.Teaspill)
+            else if (Session.TheFile.NowLevel.Player.PlayerLevelState == (int)PlayerLevelState.TeaSpill)
             {
                 // The agent is disabled before the transform is set so it does not move the player
                 // back to its own position.

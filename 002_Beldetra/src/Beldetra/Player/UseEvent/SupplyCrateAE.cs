@@ -95,7 +95,7 @@ namespace Beldetra.Player.UseEvent
             StateController.ToDevControl();
             TheAled.SetTo(_supplyCrate.AledDestination);
             // Saving Aled's state as BinocularsTaken is what records the hand-over.
-            TheAledOutsideItemId.SpecialState = (int) AledOutsideItem.AledOutsideState.BinocularsTaken;
+            TheAledOutsideItemId.SpecialState = (int) AledOutsideItemId.SpecialStates.AtCliffEdge;
         }
     }
 }

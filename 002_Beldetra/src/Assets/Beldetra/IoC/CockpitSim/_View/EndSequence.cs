@@ -40,7 +40,7 @@ namespace Assets.Beldetra.IoC.CockpitSim._View
 		/// </summary>
 		private void StartSequence()
 		{
-			view.StartEndSequence(model.Status != CockpitStatus.Normal);
+			view.StartEndSequence(model.Status != SystemStatus.Normal);
 		}
 
 		private void SetTarget(Transform target)
