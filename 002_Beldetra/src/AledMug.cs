@@ -82,7 +82,7 @@ public class AledMug : GrabbableItem, IMugItem
     /// </summary>
     public void TipUpsideDown()
     {
-        var valideStates = ThePlayerSignals.GetState() == PlayerState.Editor
+        var valideStates = ThePlayerSignals.GetState() == PlayerState.Normal
             || ThePlayerSignals.GetState() == PlayerState.SofaSitting
             || ThePlayerSignals.GetState() == PlayerState.Cockpit;
         
@@ -92,7 +92,7 @@ public class AledMug : GrabbableItem, IMugItem
             MugTipAE.Init();
             ParentAndZeroOut(thePlayer.RightUnityHand);
 
-            if (ThePlayerSignals.GetState() == PlayerState.Editor)
+            if (ThePlayerSignals.GetState() == PlayerState.Normal)
             {
                 ((AledMugItemId)TheId).TipDialogue.Play();
             }

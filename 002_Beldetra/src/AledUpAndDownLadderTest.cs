@@ -33,7 +33,7 @@ public class AledUpAndDownLadderTest : MonoBehaviour
 
 		// Only acts while the player is inactive, so interactions are not sent again during a
 		// climb.
-		if(player.ThePlayerSignals.GetState() != PlayerState.Inactive)
+		if(player.ThePlayerSignals.GetState() != PlayerState.Normal)
 			return;
 
 		if(aled.StateController.IsAiControlled())

@@ -633,7 +633,7 @@ public class BeldetraContextBody
         {
             new Beldetra.UI.PauseMenuInputContext(),
             new Beldetra.Dialog.DialogInputContext(),
-            new InteractionWheelInputMap(),
+            new Calratec.InteractionWheelInputMap(),
             new PlayerInputContext(),
             new PlayerPointerInputContext(),
             new InteractionWheelPointerInputContext(),

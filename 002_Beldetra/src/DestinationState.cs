@@ -10,5 +10,6 @@ public enum DestinationState
 	auto_rotating,
 	NOT_IMP,
 	auto_inner_positioning,
-	auto_final_positioning
+	auto_final_positioning,
+	normal
 }

@@ -86,7 +86,7 @@ public class EnglishMug : GrabbableItem, IMugItem
 	/// </summary>
 	public void TipUpsideDown()
 	{
-		var playerActive = ThePlayerSignals.GetState() == PlayerState.BaseState ||
+		var playerActive = ThePlayerSignals.GetState() == PlayerState.Normal ||
 			ThePlayerSignals.GetState() == PlayerState.SofaSitting ||
 			ThePlayerSignals.GetState() == PlayerState.Cockpit;
 
@@ -96,7 +96,7 @@ public class EnglishMug : GrabbableItem, IMugItem
 			MugTipAE.Init();
 			ParentAndZeroOut(thePlayer.RightUnityHand, true);
 
-			if (ThePlayerSignals.GetState() == PlayerState.BaseState)
+			if (ThePlayerSignals.GetState() == PlayerState.Normal)
 			{
 				((EnglishMugItemId)TheId).TipDialogue.Play();
 			}

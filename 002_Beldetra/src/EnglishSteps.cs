@@ -50,7 +50,7 @@ public class EnglishSteps
 	public EnglishRightHandId GetRightHand()
 	{
 		EnglishRightHandId rightHandId = Object.FindObjectOfType<EnglishRightHandId>();
-		rightHandId.AssertIsNotNull();
+		rightHandId.AssertIsNotNull<EnglishRightHandId>();
 		return rightHandId;
 	}
 

@@ -34,6 +34,11 @@ public class FileSave
         return NewFileSave.Create();
     }
 
+    public string GetSerializedString()
+    {
+        return this.SerializeToJson();
+    }
+
     /// <summary>
     /// A file counts as saved only when its metadata date is set; IsValid checks the same rule.
     /// </summary>

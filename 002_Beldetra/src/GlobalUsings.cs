@@ -1,5 +1,6 @@
 global using Assets.Scripts.Dialogue;
 global using Assets.Scripts.Items;
+global using AssertionExtensions;
 global using Beldetra.Camera;
 global using Beldetra.InteractiveItem.Factory;
 global using Beldetra.InteractiveItem.StandardItem;

@@ -83,7 +83,7 @@ public class InteractionWheelPointerInputContext : StateDrivenPointerInputContex
 	/// </summary>
 	public void InButtonActive()
 	{
-		var buttonState = new PointerInputHandlingState<PointerEventArgs>((int)InteractionWheelState.UpdateDisplay);
+		var buttonState = new PointerInputHandlingState<PointerEventArgs>((int)InteractionWheelState.ButtonActive);
 		var clickButton = new PointerAction<TouchItemPointerEventArgs>{
 			OnClick = (args) => {
 				// Assumes GetNowItem returns an item here. The item is normally set by the item
@@ -105,7 +105,7 @@ public class InteractionWheelPointerInputContext : StateDrivenPointerInputContex
 	{
 		// While the open animation plays, the wheel still accepts navigation and can be closed,
 		// and inventory clicks go to the inventory.
-		var state = new PointerInputHandlingState<PointerEventArgs>((int)InteractionWheelState.WaitingForAnimatorOpening,6);
+		var state = new PointerInputHandlingState<PointerEventArgs>((int)InteractionWheelState.WaitingForAnimator,6);
 
 		state.AddPointerAction(
 			new PointerAction<InventoryPointerEventArgs>{
@@ -134,7 +134,7 @@ public class InteractionWheelPointerInputContext : StateDrivenPointerInputContex
 
 	private void InWaitingForAnimatorCloseing()
 	{
-		var state = new PointerInputHandlingState<PointerEventArgs>((int)InteractionWheelState.WaitingForAnimatorClosing,6);
+		var state = new PointerInputHandlingState<PointerEventArgs>((int)InteractionWheelState.WaitingforAnimatorClosing,6);
 
 		state.AddPointerAction(
 			new PointerAction<InventoryPointerEventArgs>{
@@ -160,7 +160,7 @@ public class InteractionWheelPointerInputContext : StateDrivenPointerInputContex
 
 	private void InOpenState()
 	{
-		var openState = new PointerInputHandlingState<PointerEventArgs>((int)InteractionWheelState.Waiting,6);
+		var openState = new PointerInputHandlingState<PointerEventArgs>((int)InteractionWheelState.Open,6);
 		openState.AddPointerAction(
 			new PointerAction<InteractionWheelEventArgs>{
 				OnClick = (args) => {

@@ -25,7 +25,7 @@ public class InventorySteps
         // Fails the test at once if no selected-item display exists, rather than returning null to
         // later steps.
         var instance = _host.FindFirstInstance<InventoryItemSelectedId>();
-        instance.AssertIsNotNull();
+        instance.AssertIsNotNull<InventoryItemSelectedId>();
         return instance;
 
     }

@@ -32,7 +32,7 @@ public class MugTipAE : AnimationEventHandler
 
     void SetState()
     {
-        if (ThePlayerSignals.GetState() == PlayerState.Editor)
+        if (ThePlayerSignals.GetState() == PlayerState.Normal)
         {
             SetMachineState(thePlayer.theTestPlayer.TheAnimatorSignals.InteractionGags_SpillMug);
         }

@@ -68,7 +68,7 @@ public class Record : GrabbableItem
         ExaminePivot.PivotTransfrom.rotation = new Vector3(270, 0, 0).ToQuaternion();
         CurrentAudio = TheId.FindId<ASideAudio>();
 
-        Icon.SetToASide();
+        ((RecordIcon)Icon).SetToASide();
     }
 
     public void SetToBSide()
@@ -80,7 +80,7 @@ public class Record : GrabbableItem
         ExaminePivot.PivotTransfrom.rotation = new Vector3(90, 0, 0).ToQuaternion();
         CurrentAudio = TheId.FindId<BSideAudio>();
 
-        Icon.SetToBSide();
+        ((RecordIcon)Icon).SetToBSide();
     }
 
     public void SetOnRecordPlayer()

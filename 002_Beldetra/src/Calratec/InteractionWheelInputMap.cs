@@ -120,7 +120,7 @@ namespace Calratec
 		{
 			/// create a state for when the button is active
 			var state = new InputHandlingState (
-				(int)InteractionWheelState.WaitingForAnimatorHighPri, 
+				(int)InteractionWheelState.WaitingForAnimator, 
 				(int)MenuStateIds.MenuSub
 			);
 
@@ -162,7 +162,7 @@ namespace Calratec
 		{
 			/// create a state for when the button is active
 			var state = new InputHandlingState (
-				(int)InteractionWheelState.WaitingForAnimatorHighPri2, 
+				(int)InteractionWheelState.WaitingforAnimatorClosing, 
 				(int)MenuStateIds.MenuSub
 			);
 
@@ -191,7 +191,7 @@ namespace Calratec
 		void InButtonActiveState()
 		{
 			/// create a state for when the button is active
-			var state = new InputHandlingState ((int)InteractionWheelState.Button);
+			var state = new InputHandlingState ((int)InteractionWheelState.ButtonActive);
 
 			/// input FROM game controller
 			var mouseDownAction = new ButtonAction();

@@ -251,7 +251,7 @@ namespace Beldetra.CockpitSimulator
             lockView = true;
             position = CameraPositions.Window;
 
-            if (CockpitSimulatorManager.WarningLevel == WarningLevel.None)
+            if (CockpitSimulatorManager.WarningLevel == WarningLevel.Normal)
             {
                 StartCoroutine(RegainFocusAfterTime(NORMAL_WINDOW_LOOKAT_TIME));
             }

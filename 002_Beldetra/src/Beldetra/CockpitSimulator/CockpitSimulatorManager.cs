@@ -42,7 +42,7 @@ namespace Beldetra.CockpitSimulator
 
         float _warningValue = 1;
 
-        WarningLevel _warningLevel = WarningLevel.None;
+        WarningLevel _warningLevel = WarningLevel.Normal;
 
         public float maxMinigameDuration;
 

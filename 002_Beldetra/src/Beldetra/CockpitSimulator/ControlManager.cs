@@ -75,7 +75,7 @@ namespace Beldetra.CockpitSimulator
 
 			// Selection only changes while the hand is idle, so a grabbed control stays the target
 			// until the hand returns to idle.
-			if (LeftHand.State == HandMovementStates.Idle)
+			if (LeftHand.State == HandMovementStates.Normal)
 			{
 				_leftHandHighlightedInput = SetHighlightedInput(leftHandObjs, _leftHandHighlightedInput, LeftHand.FingerPosition.transform);
 				// The lock stops only this extra highlight; SetHighlightedInput still highlights
@@ -86,7 +86,7 @@ namespace Beldetra.CockpitSimulator
 				}
 			}
 
-			if (RightHand.State == HandMovementStates.Idle)
+			if (RightHand.State == HandMovementStates.Normal)
 			{
 				_rightHandHighlightedInput = SetHighlightedInput(rightHandObjs, _rightHandHighlightedInput, RightHand.FingerPosition.transform);
 				if (_rightHandHighlightedInput != null && !_rightHandHighlightedInput.highlighted && !controlsLocked)

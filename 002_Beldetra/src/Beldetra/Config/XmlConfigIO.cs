@@ -46,7 +46,7 @@ namespace Beldetra.Config
             // Errors are logged, not rethrown. Callers get null instead.
             try
             {
-                Object o = Calratec.Data.XmlResourceLoader.Load(config.Filename, config.GetType());
+                object o = Calratec.Data.XmlResourceLoader.Load(config.Filename, config.GetType());
 
                 saveConfig = o as Config;
             }

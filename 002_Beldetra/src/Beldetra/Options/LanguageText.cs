@@ -33,7 +33,7 @@ namespace Beldetra.Options
         /// </summary>
         void UpdateFlag()
         {
-            if (this.Options[_selected] == LanguageOptions.Text.English)
+            if (this.Options[_selected] == LanguageOptions.Text.GBEnglish)
             {
                 EnglishFlag.SetActive(true);
                 FrenchFlag.SetActive(false);

@@ -195,7 +195,7 @@ namespace Beldetra.Options
 		{
 			Resolution cachedResolution = new Resolution(_defaultiOsResoultion.width, _defaultiOsResoultion.height);
 
-			if(mobileOptions.RetinaResolution == MobileOptions.RetinaOptions.LowResolution)
+			if(mobileOptions.RetinaResolution == Toggle.Off)
 			{
 				// Low resolution halves each side and rounds down, for example 2048x1536 becomes
 				// 1024x768 and 1125 becomes 562.

@@ -29,6 +29,8 @@ namespace Beldetra.Tutorial
 
         ClawMachine,
 
-        ClawMachineFinished
+        ClawMachineFinished,
+
+        InventoryFinished = InteractGertea
     }
 }

@@ -181,6 +181,11 @@ public static class StringExtensions
         return string.Format( theString, objects );
     }
 
+    public static string Tag( this string theString, params string[] tags )
+    {
+        return string.Concat( tags ) + " " + theString;
+    }
+
     public static string color( this object message, Color color )
     {
         return "<color=#{0}>{1}</color>".format( color.ToHex(), message );

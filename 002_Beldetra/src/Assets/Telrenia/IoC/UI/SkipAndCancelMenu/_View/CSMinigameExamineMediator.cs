@@ -31,7 +31,7 @@ namespace Assets.Telrenia.IoC.UI.SkipAndCancelMenu._View
 
 			foreach(HandView hand in hands)
 			{
-				if(hand.Hand == HandView.HandType.Left)
+				if(hand.Hand == Hand.Left)
 					_lefthand = hand;
 				else
 					_righthand = hand;
