@@ -44,7 +44,7 @@ public class AledMugFullFactory : IItemFactory
 		{
 			_item.TheGameSignals.StopGame.Dispatch();
 			// The player state is written before saving so the loaded level reads it as Cockpit.
-			_item.Session.TheFile.NowLevel.Player.PlayerLevelState = (int)PlayerLevelStates.Cockpit;
+			_item.Session.TheFile.NowLevel.Player.PlayerLevelState = (int)PlayerLevelState.CockpitSitting;
 			_item.SessionController.PrepSessionForSaving();
 			_item.TheLevelLoader.Load(Levels.CockpitSimulator);
 		});

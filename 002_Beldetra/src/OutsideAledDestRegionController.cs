@@ -9,7 +9,6 @@ using UnityEngine;
 using Assets.Beldetra.IoC.Cinema._View;
 using Assets.Beldetra.IoC.Cinema.Model;
 using Assets.Beldetra.IoC.Cinema.Common;
-using bgLog;
 using Beldetra.Story;
 using Beldetra.Story.Model;
 using Random = UnityEngine.Random;

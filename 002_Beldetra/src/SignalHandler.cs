@@ -307,7 +307,7 @@ public class SignalHandler
     /// <summary>
     /// Each signal gets its own undo step; an empty array attaches nothing.
     /// </summary>
-    public void AddActionToSignals(Action theAction, Signal[] theSignals)
+    public void AddActionToSignals(Action theAction, params Signal[] theSignals)
     {
         foreach (var signal in theSignals)
         {
@@ -315,7 +315,7 @@ public class SignalHandler
         }
     }
 
-    public void AddActionToSignals<T>(Action<T> theAction, Signal<T>[] theSignals)
+    public void AddActionToSignals<T>(Action<T> theAction, params Signal<T>[] theSignals)
     {
         foreach (var signal in theSignals)
         {
@@ -323,7 +323,7 @@ public class SignalHandler
         }
     }
 
-    public void AddActionToSignals<T, U>(Action<T, U> theAction, Signal<T, U>[] theSignals)
+    public void AddActionToSignals<T, U>(Action<T, U> theAction, params Signal<T, U>[] theSignals)
     {
         foreach (var signal in theSignals)
         {
@@ -331,7 +331,7 @@ public class SignalHandler
         }
     }
 
-    public void AddActionToSignals<T, U, V>(Action<T, U, V> theAction, Signal<T, U, V>[] theSignals)
+    public void AddActionToSignals<T, U, V>(Action<T, U, V> theAction, params Signal<T, U, V>[] theSignals)
     {
         foreach (var signal in theSignals)
         {
@@ -339,7 +339,7 @@ public class SignalHandler
         }
     }
 
-    public void AddActionToSignals<T, U, V, W>(Action<T, U, V, W> theAction, Signal<T, U, V, W>[] theSignals)
+    public void AddActionToSignals<T, U, V, W>(Action<T, U, V, W> theAction, params Signal<T, U, V, W>[] theSignals)
     {
         foreach (var signal in theSignals)
         {

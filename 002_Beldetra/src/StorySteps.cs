@@ -67,7 +67,7 @@ public class StorySteps
         yield return null;
     }
 
-    public System.Collections.IEnumerator ThenStateIsActive(StoryStates[] states)
+    public System.Collections.IEnumerator ThenStateIsActive(params StoryStates[] states)
     {
         foreach (var state in states)
         {
@@ -86,7 +86,7 @@ public class StorySteps
         yield return null;
     }
 
-    public System.Collections.IEnumerator ThenStateIsInactive(StoryStates[] states)
+    public System.Collections.IEnumerator ThenStateIsInactive(params StoryStates[] states)
     {
         foreach (var state in states)
         {
@@ -103,7 +103,7 @@ public class StorySteps
         yield return null;
     }
 
-    public System.Collections.IEnumerator ThenStateIsComplete(StoryStates[] states)
+    public System.Collections.IEnumerator ThenStateIsComplete(params StoryStates[] states)
     {
         foreach (var state in states)
         {

@@ -82,7 +82,7 @@ public class _TestingComponent : strange.extensions.mediation.impl.View
         FakeInputer = new FakeInputerHandler(context.injectionBinder.GetInstance<IContextManager>());
     }
 
-    protected void AddScenerio(IEnumerator[] scenarioDefinition)
+    protected void AddScenerio(params IEnumerator[] scenarioDefinition)
     {
         Runner.Add(scenarioDefinitionCoroutine(scenarioDefinition));
     }

@@ -212,7 +212,7 @@ public class StandardItem : IBeldetraItem, IIdTracker
 
         if (TheInventorySignals.GetActiveGrabItem() != null)
         {
-            TheInventorySignals.GetActiveGrabItem().UsedOn(this);
+            TheInventorySignals.GetActiveGrabItem().UsedOn.Invoke(this);
         }
         else
         {

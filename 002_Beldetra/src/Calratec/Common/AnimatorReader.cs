@@ -17,18 +17,18 @@ namespace Calratec.Common
         /// <summary>
         /// Full-path hash of the layer's current state, not the short name hash.
         /// </summary>
-        public int GetNowStateHash(int layer)
+        public int GetNowStateHash(int layer = 0)
         {
             return TheAnimator.GetCurrentAnimatorStateInfo(layer).fullPathHash;
         }
 
 
-        public int GetNextTransitionStateHash(int layer)
+        public int GetNextTransitionStateHash(int layer = 0)
         {
             return TheAnimator.GetNextAnimatorStateInfo(layer).fullPathHash;
         }
 
-        public bool isTransition(int layer)
+        public bool isTransition(int layer = 0)
         {
             return TheAnimator.IsInTransition(layer);
         }

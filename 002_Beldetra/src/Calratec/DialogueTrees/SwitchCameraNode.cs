@@ -77,7 +77,7 @@ namespace Calratec.DialogueTrees
 
             // CinemaCamera has its own signal with no payload. Every other CutsceneCameras value
             // is passed to the cutscene signal.
-            if(Camera == CutsceneCameras.CinemaCamera)
+            if(Camera == CutsceneCameras.Cinema)
             {
                 CinemaCameraSignal.Dispatch();
             }

@@ -32,7 +32,7 @@ public class FloppyDiskRemoveFromAledAE : AnimationEventHandler
         {
             var floppy = floppyId.Item as GrabbableItem; 
             // Keeps the current default pivot instead of resetting it.
-            floppy.ReturnItemToHolding(resetDefaultPToDefaultP: false);
+            floppy.ReturnItemToHolding(true);
         }	        
     }		
 

@@ -63,7 +63,7 @@ namespace Beldetra.Player.Move
 		}
 
 
-        public void JoypadInput(Vector2 axis, IUnityCamera nowCamera = null, bool shouldResolveTargetSpeed = true) {
+        public void JoypadInput(Vector2 axis, IUnityCamera nowCamera = null, bool shouldResolveTargetSpeed = true, bool forceUpdateAngle = true) {
 
             OnJoypadInputFired.Dispatch(axis);
             Quaternion cameraRotation = Vector3.zero.ToQuaternion();

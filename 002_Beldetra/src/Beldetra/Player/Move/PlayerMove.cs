@@ -777,7 +777,7 @@ namespace Beldetra.Player.Move
             else
             {
           
-                TheJobManager += delegate
+                TheJobManager += delegate ()
                 {
                     player.ThePlayerHeadMove.SetOverrideTarget(Camera.main.transform);
                 };

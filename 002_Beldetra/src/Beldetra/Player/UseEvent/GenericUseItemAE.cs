@@ -62,7 +62,7 @@ namespace Beldetra.Player.UseEvent
             {
                 // The item is returned without being added back, then stored as its changed form
                 // and marked Removed.
-                _activeItem.ReturnItemToHolding(add:false);
+                _activeItem.ReturnItemToHolding(false);
                 _activeItem.AddChangedItemToInventory();
 
                 ItemCollector.RemoveItem.Dispatch(_activeItem.ItemCollider);

@@ -1,0 +1,8 @@
+namespace Beldetra.Utility.UI
+{
+    public enum ArrowDirection
+    {
+        Left,
+        Right
+    }
+}
