@@ -777,9 +777,9 @@ namespace Beldetra.Player.Move
             else
             {
           
-                TheJobManager += delegate ()
+                TheJobManager += delegate
                 {
-                    player.ThePlayerHeadMove.SetOverrideTarget(Camera.main.transform);
+                    player.ThePlayerHeadMove.SetOverrideTarget(UnityEngine.Camera.main.transform);
                 };
 
             }
