@@ -23,7 +23,7 @@ public class ContinueInputContext : StateDrivenInputContext
 		InputHandlingState loadStartedState = new InputHandlingState (3);
 
 		loadStartedState.AddButtonAction (
-			(int)XBoxButtons.A,
+			(int)XboxButtons.XboxButtonDown.A,
 			new ButtonAction()
 			{
 				OnDown = ()=>{

@@ -6,6 +6,7 @@ public static class XboxButtons {
     /// Joystick button ids of the Xbox pad.
     /// </summary>
     public static class XboxButtonDown {
+        public const int A = 0;
         public const int B = 1;
     }
 
