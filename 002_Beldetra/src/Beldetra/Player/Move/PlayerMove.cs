@@ -779,7 +779,7 @@ namespace Beldetra.Player.Move
           
                 TheJobManager += delegate
                 {
-                    player.ThePlayerHeadMove.SetOverrideTarget(Camera.main.transform);
+                    player.ThePlayerHeadMove.SetOverrideTarget(UnityEngine.Camera.main.transform);
                 };
 
             }
