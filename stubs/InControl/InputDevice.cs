@@ -1,4 +1,4 @@
-// Stands in for InControl's InputDevice: a controller and its controls; InputDevice.Null is the device active when none is attached.
+// Stands in for InControl's InputDevice: a controller, its controls and its sticks; InputDevice.Null is the device active when none is attached.
 using System.Collections.Generic;
 
 namespace InControl
@@ -12,6 +12,9 @@ namespace InControl
 		public InputDevice(string name)
 		{
 			Name = name;
+			LeftStick = new TwoAxisInputControl();
+			RightStick = new TwoAxisInputControl();
+			DPad = new TwoAxisInputControl();
 		}
 
 		public string Name { get; protected set; }
@@ -29,5 +32,8 @@ namespace InControl
 
 		public InputControl LeftStickX { get { return GetControl(InputControlType.LeftStickX); } }
 		public InputControl LeftStickY { get { return GetControl(InputControlType.LeftStickY); } }
+		public TwoAxisInputControl LeftStick { get; protected set; }
+		public TwoAxisInputControl RightStick { get; protected set; }
+		public TwoAxisInputControl DPad { get; protected set; }
 	}
 }

@@ -1,7 +1,7 @@
 // Stands in for the engine's UnityEngine.Input: it reports only what the host sets through EngineHost (a
 // key, mouse button or axis held, the pointer's position, touches); nothing is pressed by default. A
-// press shows in GetKeyDown and GetMouseButtonDown, and a release in GetMouseButtonUp, for the one
-// frame after it happened.
+// press shows in GetKeyDown and GetMouseButtonDown, and a release in GetKeyUp and GetMouseButtonUp, for
+// the one frame after it happened.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +25,7 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyDown(string name) { return GetKeyDown(keyNamed(name)); }
+		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
 		public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
 		public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
 		public static bool GetMouseButtonUp(int button) { return up.Contains(KeyCode.Mouse0 + button); }
@@ -157,6 +158,8 @@ namespace UnityEngine
 		RightControl = 305,
 		LeftControl = 306,
 		Mouse0 = 323,
+		Mouse1 = 324,
+		Mouse2 = 325,
 		JoystickButton0 = 330
 	}
 }
