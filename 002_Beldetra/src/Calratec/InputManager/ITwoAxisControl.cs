@@ -3,6 +3,20 @@ using InControl;
 
 namespace Calratec.InputManager {
 /// <summary>
+/// A stick as the contexts read it for a frame: its direction flags and its vector.
+/// </summary>
+public interface ITwoAxisControl {
+
+    bool Left { get; }
+    bool Right { get; }
+    bool Up { get; }
+    bool Down { get; }
+    Vector2 Value { get; }
+
+    void Merge ( ITwoAxisControl newControl );
+}
+
+/// <summary>
 /// Two-axis control.
 /// Abstract away the specifics of the input mechanism implementation
 /// </summary>

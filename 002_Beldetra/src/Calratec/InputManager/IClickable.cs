@@ -1,0 +1,9 @@
+namespace Calratec.InputManager
+{
+	/// <summary>
+	/// Marks an object that takes pointer input.
+	/// </summary>
+	public interface IClickable
+	{
+	}
+}
