@@ -6,7 +6,6 @@ using Calratec.InputManager.GUI;
 using Calratec.InputManager.Implementations.InControlImpl;
 using Calratec.InputManager.Model;
 using Calratec.InputManager.Model.Impl;
-using Beldetra.IoC.ManualInput;
 using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using strange.extensions.injector.api;
@@ -63,6 +62,9 @@ public class CalratecContextBody
         //Input Context Manager is a centralized object that has all input contexts stored
         //within so that a context can be changed across the entire game.
         injectionBinder.Bind<IContextManager>().To<InputContextManager>().ToSingleton();
+
+        //The input type decides whether input goes to the pointer contexts or the button contexts.
+        injectionBinder.Bind<IInputTypeModel>().To<InputTypeModelImpl>().ToSingleton();
 
         //IInputHandler: A standard implementation of this is expected.
         //One per context.

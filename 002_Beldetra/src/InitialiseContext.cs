@@ -80,7 +80,7 @@ public class InitialiseContext : CalratecContext
         // change.
         foreach (ButtonGameInputs n in Enum.GetValues(typeof(ButtonGameInputs)))
         {
-            IGameButtonInput t = new ActualGameButtonInput(n);
+            IGameButtonInput t = new ActualGameButtonInput((int)n);
             injectionBinder.Bind<IGameButtonInput>().ToName(n).ToValue(t);
             // Values given through ToValue are built with new, so they are injected by hand here
             // to get their own dependencies.
@@ -89,7 +89,7 @@ public class InitialiseContext : CalratecContext
 
         foreach (TwoAxisGameInputs n in Enum.GetValues(typeof(TwoAxisGameInputs)))
         {
-            IGameTwoAxisInput t = new ActualGameTwoAxisInput(n);
+            IGameTwoAxisInput t = new ActualGameTwoAxisInput((int)n);
             injectionBinder.Bind<IGameTwoAxisInput>().ToName(n).ToValue(t);
             injectionBinder.injector.Inject(t);
         }

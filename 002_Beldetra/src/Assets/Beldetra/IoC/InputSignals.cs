@@ -1,9 +1,6 @@
 using Calratec.InputManager;
 using strange.extensions.mediation.impl;
 using strange.extensions.signal.impl;
-using Calratec.InputManager.Signals;
-using Beldetra.IoC;
-using Assets.Beldetra.IoC.Inputs.Signals;
 using Calratec.InputManager._View;
 
 namespace Assets.Beldetra.IoC

@@ -16,6 +16,9 @@ public class XboxInputManagerImpl : IInputManager {
         get;
         private set;
     }
+
+    public void RedetectActiveDevice () {
+    }
 }
 
 }

@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Calratec.InputManager._View;
+using UnityEngine;
+
+namespace Calratec.InputManager
+{
+	/// <summary>
+	/// Casts the mouse and each touch from the main camera into the scene and gives the first
+	/// clickable view that blocks raycasts its enter, over, leave, down and up events. UI views
+	/// get theirs from the event system instead.
+	/// </summary>
+	public class TouchInputRaycaster : IInputRaycaster
+	{
+		ClickableView _mouseOver;
+		readonly Dictionary<int, ClickableView> _touchesOver = new Dictionary<int, ClickableView>();
+		readonly Dictionary<int, Vector2> _touchPositions = new Dictionary<int, Vector2>();
+
+		public void DoRaycast()
+		{
+			Camera camera = Camera.main;
+			if (camera == null)
+			{
+				return;
+			}
+			RaycastMouse(camera);
+			RaycastTouches(camera);
+		}
+
+		static ClickableView ViewAt(Camera camera, Vector3 screenPosition)
+		{
+			RaycastHit[] hits = Physics.RaycastAll(camera.ScreenPointToRay(screenPosition));
+			foreach (RaycastHit hit in hits.OrderBy(h => h.distance))
+			{
+				if (hit.transform == null)
+				{
+					continue;
+				}
+				var view = hit.transform.GetComponent<ClickableView>();
+				if (view != null && !(view is UIClickableView) && view.isActiveAndEnabled && view.BlocksRaycasts)
+				{
+					return view;
+				}
+			}
+			return null;
+		}
+
+		void RaycastMouse(Camera camera)
+		{
+			var args = new PointerEventArgs(Input.mousePosition);
+			ClickableView view = ViewAt(camera, Input.mousePosition);
+			if (view != _mouseOver)
+			{
+				if (_mouseOver != null)
+				{
+					_mouseOver.MouseLeave(args);
+				}
+				_mouseOver = view;
+				if (view != null)
+				{
+					view.MouseEnter(args);
+				}
+			}
+			if (view == null)
+			{
+				return;
+			}
+
+			view.MouseOver(args);
+			for (int button = 0; button < 3; button++)
+			{
+				if (Input.GetMouseButtonDown(button))
+				{
+					view.MouseDown(new PointerEventArgs(args) { MouseButton = (MouseButton)button, ClickNumber = 1 });
+				}
+				if (Input.GetMouseButtonUp(button))
+				{
+					view.MouseUp(new PointerEventArgs(args) { MouseButton = (MouseButton)button, ClickNumber = 1 });
+				}
+			}
+		}
+
+		void RaycastTouches(Camera camera)
+		{
+			var current = new List<int>();
+			foreach (Touch touch in Input.touches)
+			{
+				current.Add(touch.fingerId);
+				var args = new PointerEventArgs(touch.fingerId, touch.position);
+				ClickableView view = ViewAt(camera, touch.position);
+				ClickableView over;
+				bool known = _touchesOver.TryGetValue(touch.fingerId, out over);
+				_touchPositions[touch.fingerId] = touch.position;
+				if (known && view == over)
+				{
+					if (view != null)
+					{
+						view.TouchOver(args);
+					}
+					continue;
+				}
+
+				if (over != null)
+				{
+					over.TouchLeave(args);
+				}
+				_touchesOver[touch.fingerId] = view;
+				if (view != null)
+				{
+					view.TouchEnter(args);
+					if (!known)
+					{
+						view.TouchDown(args);
+					}
+				}
+			}
+
+			foreach (int fingerId in _touchesOver.Keys.Except(current).ToList())
+			{
+				ClickableView over = _touchesOver[fingerId];
+				if (over != null)
+				{
+					var args = new PointerEventArgs(fingerId, _touchPositions[fingerId]);
+					over.TouchUp(args);
+					over.TouchLeave(args);
+				}
+				_touchesOver.Remove(fingerId);
+				_touchPositions.Remove(fingerId);
+			}
+		}
+	}
+}
