@@ -1,0 +1,11 @@
+namespace Calratec.InputManager
+{
+	/// <summary>
+	/// States of a pad input context.
+	/// </summary>
+	public enum GamepadState
+	{
+		Gameplay,
+		Paused
+	}
+}

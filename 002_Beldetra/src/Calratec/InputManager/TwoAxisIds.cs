@@ -1,0 +1,10 @@
+namespace Calratec.InputManager
+{
+	/// <summary>
+	/// Game stick ids by action.
+	/// </summary>
+	public enum TwoAxisIds
+	{
+		InspectObject = 2
+	}
+}
