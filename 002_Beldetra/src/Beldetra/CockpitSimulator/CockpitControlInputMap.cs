@@ -21,7 +21,7 @@ namespace Beldetra.CockpitSimulator
         {
             // Gamepad mappings are built only when the controller type is selected at
             // construction; keyboard and mouse use MouseMovement instead.
-            if (TheInputType.InputType == InputType.XBoxController)
+            if (TheInputType.InputType == Calratec.InputManager.Model.InputType.XBoxController)
             {
                 ControlHandAxisMap leftHandMovmentMap = new ControlHandAxisMap(LeftHand, Inputs.MOVE_X_AXIS, Inputs.MOVE_Y_AXIS);
                 // The left map adds to OnStay, keeping the hand forwarding set in its constructor;

@@ -98,7 +98,7 @@ namespace Beldetra.CockpitSimulator
 			// The hand points only at buttons; other controls, or no control, leave it unpointed.
 			if (_leftHandHighlightedInput != null)
 			{
-				if (_leftHandHighlightedInput.Type == ControlType.Button)
+				if (_leftHandHighlightedInput.Type == InputType.Point)
 				{
 					LeftHand.Point = true;
 				}
@@ -114,7 +114,7 @@ namespace Beldetra.CockpitSimulator
 
 			if (_rightHandHighlightedInput != null)
 			{
-				if (_rightHandHighlightedInput.Type == ControlType.Button)
+				if (_rightHandHighlightedInput.Type == InputType.Point)
 				{
 					RightHand.Point = true;
 				}

@@ -257,7 +257,7 @@ namespace Beldetra.CockpitSimulator
             // maxTime; once the curve passes 1 it stops being moved.
             if (State == HandMovementStates.Normal)
             {
-                if (TheInputType.InputType == InputType.KeyboardAndMouse)
+                if (TheInputType.InputType == Calratec.InputManager.Model.InputType.KeyboardAndMouse)
                 {
                     time += Time.deltaTime;
 

@@ -25,7 +25,7 @@ namespace Beldetra.CockpitSimulator
         /// </summary>
         private void Update()
         {
-            if (TheInputType.InputType == InputType.KeyboardAndMouse)
+            if (TheInputType.InputType == Calratec.InputManager.Model.InputType.KeyboardAndMouse)
             {
                 joystick.Update();
 

@@ -5,6 +5,7 @@ using Debug = UnityEngine.Debug;
 using Assets.Scripts;
 using Calratec.Scripts;
 using Calratec.InputManager.Model;
+using InputType = Calratec.InputManager.Model.InputType;
 
 namespace Assets.Beldetra.IoC.CockpitSim._View {
   /// <summary>
