@@ -1,7 +1,7 @@
 namespace Beldetra.UI
 {
 	/// <summary>
-	/// State ids of PauseMenuInputContext.
+	/// State ids of the pause menu input context.
 	/// </summary>
 	public static class PauseMenuInputStates
 	{
