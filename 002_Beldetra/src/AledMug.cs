@@ -1,4 +1,5 @@
 using Beldetra.InteractiveItem;
+using Beldetra.Common;
 using Beldetra.Refactored;
 using UnityEngine;
 

@@ -21,7 +21,7 @@ public class JobManager<T> : IJobRunner where T : JobManager<T>
         TheJobRunner.AddToJob(jobTask);
     }
 
-    public void AddJobAndStart(IEnumerator[] jobTasks)
+    public void AddJobAndStart(params IEnumerator[] jobTasks)
     {
         TheJobRunner.AddJobAndStart(jobTasks);
     }

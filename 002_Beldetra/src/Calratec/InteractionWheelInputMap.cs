@@ -108,7 +108,7 @@ namespace Calratec
 				WheelSignals.ToButtonActive.Dispatch ();
 				///notify game to de-activate the pouch
 			};
-			state.AddButtonAction (ButtonGameInputs.SelectObject.Id, prevMouseUpAction);
+			state.AddButtonAction ((int)ButtonGameInputs.Select, prevMouseUpAction);
 			AddState (state);
 		}
 
@@ -140,7 +140,7 @@ namespace Calratec
 				//notify game to de-activate the pouch
 				WheelSignals.ToButtonActive.Dispatch ();
 			};
-			state.AddButtonAction (ButtonGameInputs.SelectObject.Id, mouseUpAction);
+			state.AddButtonAction ((int)ButtonGameInputs.Select, mouseUpAction);
 
 
 			var twoAxisAction = new TwoAxisAction ();
@@ -148,7 +148,7 @@ namespace Calratec
 				WheelSignals.Navigator.Dispatch(axis);
 			};
 
-			state.AddTwoAxisAction (TwoAxisGameInputs.InteractWireFrame.Id, twoAxisAction);
+			state.AddTwoAxisAction ((int)TwoAxisGameInputs.Move, twoAxisAction);
 
 
 			AddState (state);
@@ -183,7 +183,7 @@ namespace Calratec
 			twoAxisAction.OnStay += (ITwoAxisControl axis) => {
 			};
 
-			state.AddTwoAxisAction (TwoAxisGameInputs.InteractWireFrame.Id, twoAxisAction);
+			state.AddTwoAxisAction ((int)TwoAxisGameInputs.Move, twoAxisAction);
 
 			AddState (state);
 		}
@@ -204,7 +204,7 @@ namespace Calratec
 			mouseDownAction.OnStay += () => {
 				WheelSignals.Open.Dispatch ();
 			};
-			state.AddButtonAction (ButtonGameInputs.SelectObject.Id, mouseDownAction);
+			state.AddButtonAction ((int)ButtonGameInputs.Select, mouseDownAction);
 
 			/// input FROM game to fire quick scan
 			var tapAction = new ButtonAction();
@@ -240,7 +240,7 @@ namespace Calratec
 				//notify game to de-activate the pouch
 				WheelSignals.ToButtonActive.Dispatch ();
 			};
-			state.AddButtonAction (ButtonGameInputs.SelectObject.Id, mouseUpAction);
+			state.AddButtonAction ((int)ButtonGameInputs.Select, mouseUpAction);
 
 			/// Do Nothing
 			state.AddButtonAction (InputId.LookAt, new ButtonAction ());
@@ -250,7 +250,7 @@ namespace Calratec
 				WheelSignals.Navigator.Dispatch(axis);
 			};
 
-			state.AddTwoAxisAction (TwoAxisGameInputs.InteractWireFrame.Id, twoAxisAction);
+			state.AddTwoAxisAction ((int)TwoAxisGameInputs.Move, twoAxisAction);
 
 
 			AddState (state);

@@ -1,4 +1,3 @@
-using Calratec.Scripts.Views.Dialog.CharacterSelection;
 using strange.extensions.mediation.impl;
 
 namespace Calratec.Dialog

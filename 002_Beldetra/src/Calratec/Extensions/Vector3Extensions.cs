@@ -52,6 +52,14 @@ public static class Vector3Extensions
         vector.z.ComparedTo( other.z, tolerance );
     }
 
+    /// <summary>
+    /// Euler angles from 0 to 360 turned to -180 to 180, so each sign tells a direction.
+    /// </summary>
+    public static Vector3 ToDirectionalAngles( this Vector3 eulerAngles )
+    {
+        return new Vector3( Mathf.DeltaAngle( 0f, eulerAngles.x ), Mathf.DeltaAngle( 0f, eulerAngles.y ), Mathf.DeltaAngle( 0f, eulerAngles.z ) );
+    }
+
     public static string ToStr( this Vector3 vector )
     {
         return "({0:F4}, {1:F4}, {2:F4})".format( vector.x, vector.y, vector.z );

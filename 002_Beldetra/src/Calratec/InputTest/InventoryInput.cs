@@ -176,10 +176,10 @@ public class InventoryInputMap : StateDrivenInputContext
 		};
 			// Both cycle directions send the same TryToQuickSwap, so the direction is not passed
 			// on while waiting.
-			state.AddButtonAction (ButtonGameInputs.CyclePrev.Id, quickSwapAction);
-			state.AddButtonAction (ButtonGameInputs.CycleNext.Id, quickSwapAction);
+			state.AddButtonAction ((int)ButtonGameInputs.LeftAuxiliary, quickSwapAction);
+			state.AddButtonAction ((int)ButtonGameInputs.RightAuxiliary, quickSwapAction);
 		state.AddButtonAction (InputId.Cancel, openAction);
-		state.AddButtonAction (ButtonGameInputs.SelectObject.Id, new ButtonAction ());
+		state.AddButtonAction ((int)ButtonGameInputs.Select, new ButtonAction ());
 		state.AddButtonAction (InputId.LookAt, new ButtonAction ());
 
 		state.AddTwoAxisAction ((int)TwoAxisIds.InspectObject, new TwoAxisAction ()); /// dummy
@@ -211,8 +211,8 @@ public class InventoryInputMap : StateDrivenInputContext
 				InventorySignals.TryToQuickSwap.Dispatch ();
 			};
 
-			state.AddButtonAction (ButtonGameInputs.CyclePrev.Id, quickSwapAction);
-			state.AddButtonAction (ButtonGameInputs.CycleNext.Id, quickSwapAction);
+			state.AddButtonAction ((int)ButtonGameInputs.LeftAuxiliary, quickSwapAction);
+			state.AddButtonAction ((int)ButtonGameInputs.RightAuxiliary, quickSwapAction);
 
 
 		state.AddButtonAction (InputId.Defend, new ButtonAction ());
@@ -237,13 +237,13 @@ public class InventoryInputMap : StateDrivenInputContext
 		quickSwapLeft.OnDown += () => {
 				InventorySignals.QuickSwapLeft.Dispatch ();
 		};
-			state.AddButtonAction (ButtonGameInputs.CyclePrev.Id, quickSwapLeft);
+			state.AddButtonAction ((int)ButtonGameInputs.LeftAuxiliary, quickSwapLeft);
 
 		var quickSwapRight = new ButtonAction ();
 		quickSwapRight.OnDown += () => {
 				InventorySignals.QuickSwapRight.Dispatch ();
 		};
-			state.AddButtonAction (ButtonGameInputs.CycleNext.Id, quickSwapRight);
+			state.AddButtonAction ((int)ButtonGameInputs.RightAuxiliary, quickSwapRight);
 
 		AddState (state);
 	}

@@ -8,5 +8,15 @@ namespace Calratec.Scripts
     /// </summary>
     public class BGView : View
     {
+        /// <summary>
+        /// True once the view's Start has run.
+        /// </summary>
+        public bool Started { get; private set; }
+
+        protected override void Start()
+        {
+            base.Start();
+            Started = true;
+        }
     }
 }

@@ -27,7 +27,7 @@ namespace Assets.Telrenia.IoC.UI.SkipAndCancelMenu._View
         {
 			// Any hand that is not marked Left is used as the right hand, so the last one found
 			// wins.
-			HandView[] hands = Finder.FindAll<HandView>();
+			var hands = Finder.FindAll<HandView>();
 
 			foreach(HandView hand in hands)
 			{
