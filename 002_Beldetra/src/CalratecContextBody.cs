@@ -78,6 +78,7 @@ public class CalratecContextBody
 
         //These are injected into the relevant implementation objects mapped above.
         injectionBinder.Bind<PointerInputSignals<PointerEventArgs>>().ToSingleton();
+        injectionBinder.Bind<Calratec.Menu.MenuSignals>().ToSingleton();
 
         //This is the current map of control layout IGameInputControl objects
         //If this hasn't been set, there may be a generic prefab for each type.

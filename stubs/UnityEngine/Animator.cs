@@ -1,6 +1,8 @@
 // Stands in for the engine's UnityEngine.Animator: plain. It keeps the parameters it is given (by name
 // hash), remembers the state last played or crossfaded to on each layer and reports them back; it
-// moves nothing and evaluates no controller.
+// moves nothing. Only the clock of each current state runs: its normalized time grows by the frame's
+// time times speed, a state lasting one second as no clip ships; and on layer 0 the placeholder
+// controller's transitions are taken, by their trigger or at the end of the state.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -68,7 +70,20 @@ namespace UnityEngine
 		public float recorderStartTime { get; set; }
 		public float recorderStopTime { get; set; }
 		public AnimatorRecorderMode recorderMode { get; private set; }
-		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+		RuntimeAnimatorController controller;
+
+		public RuntimeAnimatorController runtimeAnimatorController
+		{
+			get { return controller; }
+			set
+			{
+				controller = value;
+				if (value != null && value.defaultState != null)
+				{
+					Play(value.defaultState, 0, 0f);
+				}
+			}
+		}
 		public Avatar avatar { get; set; }
 		public bool layersAffectMassCenter { get; set; }
 		public float leftFeetBottomHeight { get { return 0f; } }
@@ -209,7 +224,35 @@ namespace UnityEngine
 		public void CrossFadeInFixedTime(string stateName, float transitionDuration, int layer = -1, float fixedTime = 0f) { enter(stateName, StringToHash(stateName), layer, 0f); }
 		public void CrossFadeInFixedTime(int stateNameHash, float transitionDuration, int layer = -1, float fixedTime = 0f) { enter(null, stateNameHash, layer, 0f); }
 
-		public void Update(float deltaTime) { }
+		public void Update(float deltaTime)
+		{
+			foreach (int layer in layerStates.Keys.ToList())
+			{
+				AnimatorStateInfo state = layerStates[layer];
+				layerStates[layer] = new AnimatorStateInfo(state.fullPathHash, state.shortNameHash, state.normalizedTime + deltaTime * speed / state.length, state.length);
+			}
+			if (controller == null)
+			{
+				return;
+			}
+			AnimatorStateInfo current = GetCurrentAnimatorStateInfo(0);
+			foreach (RuntimeAnimatorController.Transition transition in controller.transitions)
+			{
+				if (!current.IsName(transition.from))
+				{
+					continue;
+				}
+				if (transition.trigger == null ? current.normalizedTime >= 1f : GetBool(transition.trigger))
+				{
+					if (transition.trigger != null)
+					{
+						ResetTrigger(transition.trigger);
+					}
+					Play(transition.to, 0, 0f);
+					return;
+				}
+			}
+		}
 		public void Rebind() { layerStates.Clear(); }
 		public void ApplyBuiltinRootMotion() { }
 		public void StartPlayback() { recorderMode = AnimatorRecorderMode.Playback; }

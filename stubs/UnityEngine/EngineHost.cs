@@ -51,6 +51,22 @@ namespace UnityEngine
 			return condition();
 		}
 
+		/// <summary>
+		/// The placeholder of an animator controller asset: the state it starts in, and transitions
+		/// written "From -trigger-> To", or "From -> To" for one taken at the end of the state.
+		/// </summary>
+		public static RuntimeAnimatorController AnimatorController(string name, string defaultState, params string[] transitions)
+		{
+			var controller = new RuntimeAnimatorController { name = name, defaultState = defaultState };
+			foreach (string transition in transitions)
+			{
+				string[] ends = transition.Split(new[] { "->" }, StringSplitOptions.None);
+				string[] from = ends[0].Split(new[] { " -" }, StringSplitOptions.None);
+				controller.transitions.Add(new RuntimeAnimatorController.Transition { from = from[0].Trim(), trigger = from.Length > 1 ? from[1].Trim() : null, to = ends[1].Trim() });
+			}
+			return controller;
+		}
+
 		public static void Reset()
 		{
 			PlayerLoop.Reset();

@@ -115,6 +115,7 @@ namespace UnityEngine
 				}
 			}
 			var component = (Component)Activator.CreateInstance(componentType, true);
+			SerializedFields.FillDefaults(component);
 			attach(component);
 			PlayerLoop.Added(component);
 			return component;

@@ -475,13 +475,23 @@ namespace UnityEngine
 				|| (c.waitingFor is AsyncOperation && ((AsyncOperation)c.waitingFor).isDone)
 				|| !(c.waitingFor is YieldInstruction)));
 			SceneManagement.SceneManager.advanceLoads();
+			foreach (Animator animator in FindObjects(typeof(Animator), false))
+			{
+				if (animator.enabled)
+				{
+					animator.Update(Time.deltaTime);
+				}
+			}
 			sendToRunning("LateUpdate");
 			GUI.beginPass();
 			sendToRunning("OnGUI");
 			GUI.endPass();
 			resume(c => c.waitingFor is WaitForEndOfFrame);
 			destroyDue();
-			SceneManagement.SceneManager.performPendingLoad();
+			if (SceneManagement.SceneManager.performPendingLoad())
+			{
+				destroyDue();
+			}
 		}
 
 		static void destroyDue()

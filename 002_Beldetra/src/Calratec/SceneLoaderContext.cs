@@ -1,5 +1,8 @@
 using strange.extensions.command.api;
-
+using Beldetra.AudioSystem;
+using Beldetra.Start;
+using Calratec.Audio;
+using Calratec.Scripts;
 using UnityEngine;
 
 namespace Calratec
@@ -37,6 +40,7 @@ namespace Calratec
 
 			instance = this;
 
+			InitializerBindingsMapper.AddInitializer(gameObject);
 			// The context is created only on the surviving instance, after it is recorded as the
 			// singleton.
 			context = new SceneLoaderContext(this);
@@ -81,6 +85,18 @@ namespace Calratec
 		protected override void mapBindings()
 		{
 			base.mapBindings();
+
+			new InitializerBindingsMapper(injectionBinder).ResolveBindings();
+			new ApiBindingsMapper(injectionBinder).ResolveBindings();
+			new PersistenceBindingMapper(injectionBinder).ResolveBindings();
+
+			injectionBinder.Bind<SceneLoaderSignals>().ToSingleton().CrossContext();
+			injectionBinder.Bind<LoadingScreen>().ToValue(Find("LoadingScreen").GetComponent<LoadingScreen>()).CrossContext();
+			injectionBinder.Bind<ISceneLoader>().To<SceneLoader>().ToSingleton().CrossContext();
+			injectionBinder.Bind<AudioSignals>().ToSingleton().CrossContext();
+			injectionBinder.Bind<IAudioSystem>().To<AudioSystemImpl>().ToSingleton().CrossContext();
+			injectionBinder.Bind<PauseGame>().ToSingleton().CrossContext();
+			injectionBinder.Bind<UnpauseGame>().ToSingleton().CrossContext();
 		}
 
 		GameObject Find(string name)

@@ -209,12 +209,12 @@ namespace UnityEngine.SceneManagement
 			}
 		}
 
-		internal static void performPendingLoad()
+		internal static bool performPendingLoad()
 		{
 			PendingLoad load = pending.FirstOrDefault(p => p.operation == null || (p.framesWaited > 0 && p.operation.allowSceneActivation));
 			if (load == null)
 			{
-				return;
+				return false;
 			}
 			pending.Remove(load);
 			Load(load.name, load.mode);
@@ -222,6 +222,7 @@ namespace UnityEngine.SceneManagement
 			{
 				load.operation.complete();
 			}
+			return true;
 		}
 
 		static void unload(Scene scene)

@@ -262,15 +262,29 @@ namespace strange.extensions.context.impl
 		public IImplicitBinder implicitBinder { get; set; }
 		public ISequencer sequencer { get; set; }
 
+		object viewBehaviour;
+
+		/// <summary>
+		/// The context view is the GameObject of the MonoBehaviour the context was made with; the
+		/// MonoBehaviour itself is injected once the context has started.
+		/// </summary>
+		public override IContext SetContextView(object view)
+		{
+			viewBehaviour = view;
+			var behaviour = view as Component;
+			contextView = behaviour != null ? behaviour.gameObject : view;
+			return this;
+		}
+
 		protected override void addCoreComponents()
 		{
 			base.addCoreComponents();
 			injectionBinder.Bind<IInstanceProvider>().Bind<IInjectionBinder>().ToValue(injectionBinder);
 			injectionBinder.Bind<IContext>().ToValue(this).ToName(ContextKeys.CONTEXT);
-			var view = contextView as Component;
+			var view = contextView as GameObject;
 			if (view != null)
 			{
-				injectionBinder.Bind<GameObject>().ToValue(view.gameObject).ToName(ContextKeys.CONTEXT_VIEW);
+				injectionBinder.Bind<GameObject>().ToValue(view).ToName(ContextKeys.CONTEXT_VIEW);
 			}
 			injectionBinder.Bind<ICommandBinder>().To<CommandBinder>().ToSingleton();
 			injectionBinder.Bind<IEventDispatcher>().To<EventDispatcher>().ToSingleton().ToName(ContextKeys.CONTEXT_DISPATCHER);
@@ -303,7 +317,7 @@ namespace strange.extensions.context.impl
 		{
 			mediating = true;
 			mediateViewCache();
-			injectionBinder.injector.Inject(contextView);
+			injectionBinder.injector.Inject(viewBehaviour ?? contextView);
 		}
 
 		public override void Launch()
