@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using Player;
+using strange.extensions.context.api;
+using strange.extensions.context.impl;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Beldetra.Tests
+{
+	/// <summary>
+	/// Starts the game as the player does: a fresh engine, the PlayerPrefs file in a folder of the
+	/// test's own, the scenes registered, and the scene loaded; then runs its frames.
+	/// </summary>
+	public static class Game
+	{
+		public static void Reset()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "beldetra-tests", Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			Environment.SetEnvironmentVariable("BELDETRA_PERSISTENT_DATA", folder);
+			EngineHost.Reset();
+			Scenes.Register();
+		}
+
+		public static void Start(string scene)
+		{
+			Reset();
+			Load(scene);
+		}
+
+		public static void Load(string scene)
+		{
+			EngineHost.LoadScene(scene);
+		}
+
+		public static string Scene
+		{
+			get { return SceneManager.GetActiveScene().name; }
+		}
+
+		public static void Run(int frames)
+		{
+			EngineHost.Run(frames);
+		}
+
+		public static bool RunUntil(Func<bool> condition, int maxFrames = 3000)
+		{
+			return EngineHost.RunUntil(condition, maxFrames);
+		}
+
+		public static void Press(KeyCode key)
+		{
+			EngineHost.SetKey(key, true);
+			EngineHost.Step();
+			EngineHost.SetKey(key, false);
+			EngineHost.Step();
+		}
+
+		public static void Click()
+		{
+			EngineHost.SetMouseButton(0, true);
+			EngineHost.Step();
+			EngineHost.SetMouseButton(0, false);
+			EngineHost.Step();
+		}
+
+		/// <summary>
+		/// What the context of the scene's bootstrap, or the persistent scene loader's, resolves.
+		/// </summary>
+		public static T Get<T>()
+		{
+			var context = (CrossContext)UnityEngine.Object.FindObjectOfType<ContextView>().context;
+			return context.injectionBinder.GetInstance<T>();
+		}
+
+		public static T Get<T>(ContextView view)
+		{
+			return ((CrossContext)view.context).injectionBinder.GetInstance<T>();
+		}
+
+		public static void AssertNoExceptions()
+		{
+			Assert.Empty(EngineHost.Exceptions);
+		}
+	}
+}
