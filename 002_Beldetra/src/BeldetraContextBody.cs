@@ -556,6 +556,8 @@ public class BeldetraContextBody
         injectionBinder.Bind<IGraphicsModel>().To<GraphicsModel>().ToSingleton();
 
 		injectionBinder.Bind<Beldetra.Options.OptionsSaveFile>().ToSingleton();
+        injectionBinder.Bind<ILanguageModel>().To<LanguageModel>().ToSingleton();
+        injectionBinder.Bind<LanguageSignals>().ToSingleton();
 
         injectionBinder.Bind<IExamineMenuModel>().To<ExamineMenuModel>().ToSingleton();
 
