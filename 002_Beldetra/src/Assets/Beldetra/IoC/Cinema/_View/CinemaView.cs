@@ -130,6 +130,7 @@ namespace Assets.Beldetra.IoC.Cinema._View
             }
             set
             {
+                master.SetFloat("masterVol", Mathf.Clamp(value,-80,20));
             }
         }
 
