@@ -29,7 +29,7 @@ namespace Beldetra.Options
             {
                 Options.Add(On.Text);
                 Options.Add(Off.Text);
-                SetText();
+                SetText(false);
             }
         }
     }

@@ -20,7 +20,7 @@ namespace Beldetra.Options
                 Options.Add(ThirtyFPS.Text);
                 Options.Add(SixtyFPS.Text);
                 Options.Add(VSyncOn.Text);
-                SetText();
+                SetText(false);
             }
         }
 

@@ -30,7 +30,7 @@ namespace Beldetra.Options
             if (Application.isPlaying)
             {
                 CreateOptions();
-                SetText();
+                SetText(false);
             }
         }
 
