@@ -13,6 +13,8 @@ using UnityEngine.Audio;
 using UnityEngine.UI;
 using strange.extensions.context.impl;
 using Xunit;
+using Assets.Beldetra.IoC.Context;
+using Object = UnityEngine.Object;
 
 namespace Beldetra.Tests
 {
@@ -204,6 +206,38 @@ namespace Beldetra.Tests
 			Assert.Equal(Quality.Medium, shadows.Quality);
 			Assert.Equal("SixtyFPS", fps.SelectedOption.text);
 			Assert.Equal(Toggle.On, fullscreen.Toggle);
+			Game.AssertNoExceptions();
+		}
+
+		[Fact]
+		public void AppliedGraphicsStayWhenTheNextScenesMenuIsBuilt()
+		{
+			GameObject graphics = Menus.Panel(Menus.Title(), "Graphics");
+			var shadows = Menus.Item<GraphicsShaodwQuality>(graphics, "Shadows");
+			var fps = Menus.Item<GraphicsTargetFPS>(graphics, "TargetFPS");
+			var apply = Menus.Item<GfxApplyChanges>(graphics, "Apply");
+			apply.ApplyTo = graphics;
+			Menus.Open(graphics);
+			Menus.Click(shadows);
+			Menus.Click(fps);
+			Menus.Click(apply);
+			string applied = PlayerPrefs.GetString(OptionsKey);
+			var firstTitle = graphics.transform.parent.gameObject;
+			Game.Get<Calratec.ISceneLoader>().Load(Beldetra.Loader.Levels.TitleScreen);
+			Assert.True(Game.RunUntil(() => firstTitle == null && Game.Scene == "TitleScreen", 900));
+
+			graphics = Menus.Panel(Object.FindObjectOfType<TitleScreenBootstrap>().gameObject, "Graphics");
+			shadows = Menus.Item<GraphicsShaodwQuality>(graphics, "Shadows");
+			fps = Menus.Item<GraphicsTargetFPS>(graphics, "TargetFPS");
+			apply = Menus.Item<GfxApplyChanges>(graphics, "Apply");
+			apply.ApplyTo = graphics;
+			Menus.Open(graphics);
+			Menus.Click(apply);
+
+			Assert.Equal(Quality.Medium, shadows.Quality);
+			Assert.Equal("SixtyFPS", fps.SelectedOption.text);
+			Assert.Equal(applied, PlayerPrefs.GetString(OptionsKey));
+			Assert.Equal(60, Application.targetFrameRate);
 			Game.AssertNoExceptions();
 		}
 
