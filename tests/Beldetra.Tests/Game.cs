@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Calratec;
 using Player;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
@@ -35,6 +36,49 @@ namespace Beldetra.Tests
 		public static void Load(string scene)
 		{
 			EngineHost.LoadScene(scene);
+		}
+
+		/// <summary>
+		/// A restart of the game: a fresh engine that keeps the PlayerPrefs folder, then the scene.
+		/// </summary>
+		public static void Restart(string scene)
+		{
+			EngineHost.Reset();
+			Scenes.Register();
+			Load(scene);
+		}
+
+		/// <summary>
+		/// From the first scene to the title screen as the player goes: the save data loads behind
+		/// the logos, a press goes on to the intro, a click shows the skip prompt and a second skips.
+		/// </summary>
+		public static void Boot()
+		{
+			Load("Initialise");
+			bool saveDataLoaded = false;
+			Get<SavingGUI>().OnLoadComplete.AddOnce(() => saveDataLoaded = true);
+			Assert.True(RunUntil(() => saveDataLoaded && Get<ISceneLoader>().LoadInProgress(), 900));
+			Run(120);
+			Press(KeyCode.Space);
+			Assert.True(RunUntil(() => Scene == "Intro", 300));
+			Run(5);
+			Click();
+			Run(5);
+			Click();
+			Assert.True(RunUntil(() => Scene == "TitleScreen", 300));
+			AssertNoExceptions();
+		}
+
+		/// <summary>
+		/// Runs until the loader loads the scene, with no exception before it: what the level itself
+		/// does once loaded is not looked at.
+		/// </summary>
+		public static bool RunUntilLoaded(string scene, int maxFrames)
+		{
+			bool loaded = false;
+			SceneManager.sceneLoaded += (s, mode) => loaded |= s.name == scene;
+			bool reached = RunUntil(() => { if (!loaded) AssertNoExceptions(); return loaded; }, maxFrames);
+			return reached;
 		}
 
 		public static string Scene
