@@ -94,8 +94,6 @@ namespace Calratec
 			injectionBinder.Bind<LoadingScreen>().ToValue(Find("LoadingScreen").GetComponent<LoadingScreen>()).CrossContext();
 			injectionBinder.Bind<ISceneLoader>().To<SceneLoader>().ToSingleton().CrossContext();
 			injectionBinder.Bind<AudioSignals>().ToSingleton().CrossContext();
-			injectionBinder.Bind<LanguageSignals>().ToSingleton().CrossContext();
-			injectionBinder.Bind<ILanguageModel>().To<LanguageModel>().ToSingleton().CrossContext();
 			injectionBinder.Bind<IAudioSystem>().To<AudioSystemImpl>().ToSingleton().CrossContext();
 			injectionBinder.Bind<PauseGame>().ToSingleton().CrossContext();
 			injectionBinder.Bind<UnpauseGame>().ToSingleton().CrossContext();
