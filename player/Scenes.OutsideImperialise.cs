@@ -1,4 +1,7 @@
+using Beldetra.ItemCollector;
+using NodeCanvas.BehaviourTrees;
 using UnityEngine;
+using UnityEngine.AI;
 
 namespace Player
 {
@@ -6,17 +9,57 @@ namespace Player
 	{
 		static void outsideImperialise()
 		{
-			level<OutsideImperialiseBootstrap>("OutsideImperialise");
+			level<OutsideImperialiseBootstrap>("OutsideImperialise", bootstrap =>
+			{
+				storyGraph(bootstrap);
+				player(bootstrap);
+				standardItem<ImperialiseOutsideItemId>("ImperialiseOutside", bootstrap, typeof(Animator));
+				add("ExitAirlockDestination", bootstrap, typeof(ImpOutExitAirlockDestinationId));
+				GameObject selector = add("RegionPointSelector", bootstrap, typeof(MeshFilter));
+				selector.AddComponent<RegionPointSelectorId>().meshFilter = selector.GetComponent<MeshFilter>();
+
+				// Aled: the item, and under it the companion that walks the planet.
+				GameObject aledItem = item<AledOutsideItemId>("AledItem", bootstrap);
+				add("ItemDestination", aledItem, typeof(ItemDestinationId));
+				add("ItemMouseCollider", aledItem, typeof(BoxCollider), typeof(ItemMouseColliderId));
+				GameObject aled = add("Aled", aledItem, typeof(Animator), typeof(NavMeshAgent), typeof(NavMeshObstacle));
+				add("BehaviourTree", aled, typeof(BehaviourTreeOwner));
+				add("ItemCollider", aled, typeof(BoxCollider), typeof(AledItemColliderId));
+				add("MeshOnCameraChecker", aled, typeof(AledMeshOnCameraChecker));
+				add("LeftHand", aled, typeof(AledLeftHandId));
+				aled.AddComponent<AledMoverId>();
+				aled.AddComponent<AledMoveCloserToPlayerPositionerId>();
+				var aledId = aledItem.GetComponent<AledOutsideItemId>();
+				aledId.DisplayText = ScriptableObject.CreateInstance<MenuTextSO>();
+				aledId.AledTransform = aled.transform;
+				aledId.HeadTransform = add("Head", aled).transform;
+				add("Destination", add("Destinations", bootstrap), typeof(AledRegionDestinationId));
+				add("DummyMeshOnCameraChecker", bootstrap, typeof(DummyAledMeshOnCameraChecker));
+
+				GameObject ladder = standardItem<OutsideLadderId>("OutsideLadder", bootstrap, typeof(Animator));
+				add("OffMeshLink", ladder, typeof(OffMeshLink), typeof(ItemOffMeshLinkId));
+				add("BottomButton", ladder, typeof(OutsideLadderBottomButtonPositionId));
+				add("TopButton", ladder, typeof(OutsideLadderTopButtonPositionId));
+				var ladderId = ladder.GetComponent<OutsideLadderId>();
+				ladderId._animator = ladder.GetComponent<Animator>();
+				ladderId.DoorIn = ScriptableObject.CreateInstance<MenuTextSO>();
+				ladderId.DoorOut = ScriptableObject.CreateInstance<MenuTextSO>();
+			});
 		}
 
 		static void roverMiniGame()
 		{
-			level<RoverMiniGameBootstrap>("Rover-Mini-Game");
+			level<RoverMiniGameBootstrap>("Rover-Mini-Game", storyGraph);
 		}
 
 		static void ending()
 		{
-			level<EndingSceneBootstrap>("Ending");
+			level<EndingSceneBootstrap>("Ending", bootstrap =>
+			{
+				storyGraph(bootstrap);
+				GameObject english = add("English", bootstrap, typeof(Animator));
+				english.AddComponent<CEEnding>()._animator = english.GetComponent<Animator>();
+			});
 		}
 	}
 }

@@ -87,6 +87,19 @@ namespace Player
 			return bootstrap;
 		}
 
+		/// <summary>
+		/// A level: its bootstrap comes after the objects under it, so that they have started when
+		/// the bootstrap's Start loads the saved level into them.
+		/// </summary>
+		static void level<T>(string name, Action<GameObject> objects) where T : Component
+		{
+			sceneLoader();
+			GameObject bootstrap = add(name, null, typeof(FinderRootId));
+			objects(bootstrap);
+			bootstrap.AddComponent<T>();
+			input(bootstrap);
+		}
+
 		public static void Register()
 		{
 			loaderBuilt = false;
