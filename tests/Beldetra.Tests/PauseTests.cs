@@ -1,41 +1,30 @@
-using Assets.Beldetra.IoC.CockpitSim.Context;
+using System;
+using Beldetra.Loader;
 using Beldetra.PauseMenu;
+using Calratec;
+using Calratec.Extensions;
 using Calratec.Menu;
-using strange.extensions.context.impl;
 using UnityEngine;
 using Xunit;
 
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Pause, resume and leaving (job 13), and the pause input context's states. The title screen binds
-	/// no pause context, so these run in the cockpit, whose context binds the pause contexts. The
-	/// cockpit's own start still stops where its scene lacks the story graph (its bootstrap's Start and
-	/// Update throw), so these tests check the pause path's results, not that the frames ran clean.
+	/// Pause, resume and leaving (job 13), and the pause input context's states, in the ship in
+	/// normal play, where the player comes by continuing a save of it.
 	/// </summary>
 	public class PauseTests
 	{
-		static GameObject Cockpit()
+		static Inside Ship()
 		{
-			Game.Start("CockpitSim");
-			Game.Run(2);
-			return Object.FindObjectOfType<CockpitSimBootstrap>().gameObject;
-		}
-
-		static Calratec.Menu.PauseMenu PauseMenu(GameObject scene)
-		{
-			GameObject menus = Menus.Panel(scene, "PauseMenus");
-			var pause = Menus.Item<Calratec.Menu.PauseMenu>(menus, "PauseMenu");
-			pause.pauseMenu = Menus.Item<SubMenu>(menus, "Main");
-			Menus.Item<Resume>(pause.pauseMenu.gameObject, "Resume");
-			Menus.Open(menus);
-			return pause;
+			Game.Reset();
+			return Inside.Continue(Inside.Save(new DateTime(2016, 6, 1))).WithMenus();
 		}
 
 		[Fact]
 		public void ReturnPausesTheGameAndResumeLetsItGoOn()
 		{
-			var pause = PauseMenu(Cockpit());
+			var pause = Ship().Pause;
 
 			Game.Press(KeyCode.Return);
 
@@ -47,12 +36,29 @@ namespace Beldetra.Tests
 
 			Assert.Equal(1f, Time.timeScale);
 			Assert.False(pause.canvasGroup.Visible);
+			Game.AssertNoExceptions();
+		}
+
+		[Fact]
+		public void ExitFromThePauseMenuAutosavesTheShipThenLoadsTheTitleScreen()
+		{
+			var pause = Ship().Pause;
+			Game.Press(KeyCode.Return);
+			Assert.False(PlayerPrefs.HasKey("Beldetra Save AutoSave"));
+
+			Menus.Click(pause.pauseMenu.GetComponentInChildren<Calratec.Menu.ExitGame>());
+
+			FileSave autosave = PlayerPrefs.GetString("Beldetra Save AutoSave").DeserializeJsonToObject<FileSave>();
+			Assert.Equal(Levels.InsideImperialise, autosave.GetSavedLevel());
+			Assert.Equal(DateTime.Now.Date, autosave.TheSaveMetadata.Date.Date);
+			Assert.True(Game.RunUntil(() => Game.Scene == "TitleScreen", 600));
+			Game.AssertNoExceptions();
 		}
 
 		[Fact]
 		public void LegacyPauseMenuElementsGoToTheTitleOrQuit()
 		{
-			GameObject menu = Menus.Panel(Cockpit(), "LegacyPauseMenu");
+			GameObject menu = Menus.Panel(Ship().View.gameObject, "LegacyPauseMenu");
 			var toTitle = Menus.Item<ToTitleScreenElementMono>(menu, "ToTitleScreen");
 			var exit = Menus.Item<ExitGameElementMono>(menu, "ExitGame");
 			Menus.Open(menu);
@@ -68,9 +74,7 @@ namespace Beldetra.Tests
 		[Fact]
 		public void ThePausedStateTakesTheMenuButtonsAndAHeldButtonEndsWhereItStarted()
 		{
-			GameObject cockpit = Cockpit();
-			PauseMenu(cockpit);
-			var menuSignals = Game.Get<MenuSignals>(cockpit.GetComponent<ContextView>());
+			var menuSignals = Ship().Get<MenuSignals>();
 			int downs = 0, ups = 0, cancels = 0;
 			menuSignals.Select.OnDown.AddListener(() => downs++);
 			menuSignals.Select.OnUp.AddListener(() => ups++);

@@ -1,6 +1,6 @@
 using System;
 using Beldetra.Loader;
-using Beldetra.Story;
+using Beldetra.Player.Move;
 using Calratec;
 using Calratec.Extensions;
 using Calratec.Menu;
@@ -11,57 +11,52 @@ namespace Beldetra.Tests
 {
 	public class SaveTests
 	{
-		// No level scene builds yet, so the save menu runs in the title screen's context, which binds
-		// the same save services as a level's BeldetraContextBody.
 		[Fact]
-		public void SavingOverAUsedSlotWarnsThenWritesTheSessionToTheSlotsPref()
+		public void TheTypewriterPausesIntoTheSaveMenuAndAUsedSlotWarnsThenTakesTheSessionWithItsLevelAndDate()
 		{
 			Game.Reset();
 			Saves.Put("Beldetra Save Slot 3", Saves.File(Levels.CockpitSimulator, new DateTime(2016, 5, 1), "Cockpit"));
-			Game.Boot();
-			TitleMenu menu = TitleMenu.Build();
-			Game.Get<GameSession>(menu.View).TheFile.TheStoryProgress.CompleteNodes.Add(StoryStates.GetTea);
+			Inside inside = Inside.Continue(Inside.Save(new DateTime(2016, 6, 1))).WithMenus().WithTypewriter();
 
-			menu.Save.Submit();
-			Assert.True(menu.SaveMenu.Visible);
-			Assert.Equal("COCKPIT", menu.Slots[2].SlotText.text);
-			menu.Slots[2].Submit();
-			menu.Slots[2].Submit();
-			Assert.True(menu.OverwriteWarning.Visible);
-			Assert.Contains("Cockpit", PlayerPrefs.GetString("Beldetra Save Slot 3"));
+			inside.Typewriter.OnInteract();
+			Game.Run(5);
+			Assert.Equal(0f, Time.timeScale);
+			Assert.True(inside.SaveMenu.Visible);
+			Assert.Equal("COCKPIT", inside.Slots[2].SlotText.text);
+			inside.Slots[2].Submit();
+			inside.Slots[2].Submit();
+			Assert.True(inside.OverwriteWarning.Visible);
 
-			menu.OverwriteWarning.GetComponentInChildren<ApplyChanges>().Submit();
+			inside.OverwriteWarning.GetComponentInChildren<ApplyChanges>().Submit();
 			FileSave saved = PlayerPrefs.GetString("Beldetra Save Slot 3").DeserializeJsonToObject<FileSave>();
-			Assert.Equal(new[] { StoryStates.GetTea }, saved.TheStoryProgress.CompleteNodes);
-			Assert.DoesNotContain("Cockpit", PlayerPrefs.GetString("Beldetra Save Slot 3"));
-			Assert.False(menu.OverwriteWarning.Visible);
+			Assert.Equal(Levels.InsideImperialise, saved.GetSavedLevel());
+			Assert.Equal(DateTime.Now.Date, saved.TheSaveMetadata.Date.Date);
+			Assert.Equal(0.1f, saved.GetLevel(Levels.InsideImperialise).Player.TheTransform.PositionZ);
+			Assert.False(inside.OverwriteWarning.Visible);
 			Game.AssertNoExceptions();
 		}
 
-		// No level scene builds yet; the intro is the one scene past the title whose context binds
-		// the wheel, the save-state handler and the session controller.
 		[Fact]
 		public void AnInteractionSnapsTheSessionAndTheAutosavesKeepTheSnapUntilItEnds()
 		{
-			Game.Start("Intro");
-			var view = UnityEngine.Object.FindObjectOfType<IntroBootstrap>();
-			Game.Run(2);
-			var wheel = Game.Get<InteractionWheelSignals>(view);
-			var session = Game.Get<GameSession>(view);
-			Func<FileSave> autosave = () => PlayerPrefs.GetString("Beldetra Save AutoSave").DeserializeJsonToObject<FileSave>();
+			Game.Reset();
+			Inside inside = Inside.Continue(Inside.Save(new DateTime(2016, 6, 1)));
+			var wheel = inside.Get<InteractionWheelSignals>();
+			Transform player = UnityEngine.Object.FindObjectOfType<PlayerMoveMono>().transform;
+			Func<float> autosavedX = () => PlayerPrefs.GetString("Beldetra Save AutoSave").DeserializeJsonToObject<FileSave>().GetLevel(Levels.InsideImperialise).Player.TheTransform.PositionX;
 			Assert.False(PlayerPrefs.HasKey("Beldetra Save AutoSave"));
 
 			wheel.SetState.Dispatch(InteractionWheelState.Open);
 			Game.Run(1);
-			Assert.True(autosave().HasSave);
+			Assert.Equal(0f, autosavedX());
 
-			session.TheFile.TheStoryProgress.CompleteNodes.Add(StoryStates.GetTea);
-			Game.Get<GameSessionController>(view).SaveAutoSave();
-			Assert.Empty(autosave().TheStoryProgress.CompleteNodes);
+			player.position = new Vector3(2f, 0f, 3f);
+			inside.Get<GameSessionController>().SaveAutoSave();
+			Assert.Equal(0f, autosavedX());
 
 			wheel.SetState.Dispatch(InteractionWheelState.Closed);
 			Game.Run(1);
-			Assert.Equal(new[] { StoryStates.GetTea }, autosave().TheStoryProgress.CompleteNodes);
+			Assert.Equal(2f, autosavedX());
 			Game.AssertNoExceptions();
 		}
 	}
