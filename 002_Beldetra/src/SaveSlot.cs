@@ -127,7 +127,7 @@ public class SaveSlot : CalratecMenuItem
     protected void TryToSave()
     {
         // Writing over a used slot first asks for confirmation; ApplyChanges then does the save.
-        if (Metadata != null) DisplayWarning();
+        if (Metadata != null && Metadata.StoryTitle != null) DisplayWarning();
         else OnSave();
     }
 

@@ -19,7 +19,9 @@ namespace UnityEngine
 
 		public static Scene LoadScene(string name)
 		{
-			return SceneManager.Load(name, LoadSceneMode.Single);
+			Scene scene = SceneManager.Load(name, LoadSceneMode.Single);
+			PlayerLoop.DestroyDue();
+			return scene;
 		}
 
 		public static void Step()

@@ -487,14 +487,14 @@ namespace UnityEngine
 			sendToRunning("OnGUI");
 			GUI.endPass();
 			resume(c => c.waitingFor is WaitForEndOfFrame);
-			destroyDue();
+			DestroyDue();
 			if (SceneManagement.SceneManager.performPendingLoad())
 			{
-				destroyDue();
+				DestroyDue();
 			}
 		}
 
-		static void destroyDue()
+		public static void DestroyDue()
 		{
 			List<KeyValuePair<Object, float>> due = toDestroy.Where(d => d.Value <= Time.time).ToList();
 			foreach (KeyValuePair<Object, float> pair in due)
