@@ -75,7 +75,21 @@ namespace UnityEngine.UI
 
 		public virtual bool IsInteractable()
 		{
-			return interactableValue;
+			if (!interactableValue)
+			{
+				return false;
+			}
+			for (Transform t = transform; t != null; t = t.parent)
+			{
+				foreach (CanvasGroup group in t.GetComponents<CanvasGroup>())
+				{
+					if (group.enabled && !group.interactable)
+					{
+						return false;
+					}
+				}
+			}
+			return true;
 		}
 
 		protected SelectionState currentSelectionState
