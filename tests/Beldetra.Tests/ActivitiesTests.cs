@@ -1,0 +1,93 @@
+using Beldetra.Player.Move;
+using Beldetra.Refactored;
+using Beldetra.Story;
+using Beldetra.Story.Model;
+using Calratec.DialogueTrees;
+using UnityEngine;
+using Xunit;
+
+namespace Beldetra.Tests
+{
+	/// <summary>
+	/// Activities on board (job 27).
+	/// </summary>
+	public class ActivitiesTests
+	{
+		/// <summary>
+		/// The treadmill with its belt and sound, how the player's pace and tiredness follow the
+		/// presses, and what the player says stepping off.
+		/// </summary>
+		static void treadmill(GameObject scene)
+		{
+			Level.PlayerAnimator("Base Layer.Movement.Idle -Treadmill-> Base Layer.Treadmill.TreadmillMount", "Base Layer.Treadmill.TreadmillMount -> Base Layer.Treadmill.IdleTreadmill",
+				"Base Layer.Treadmill.TreadmillDismount -> Base Layer.Movement.Idle");
+			var id = Level.Item<TreadmillItemId>("Treadmill", scene, typeof(Animator)).GetComponent<TreadmillItemId>();
+			id.NoFatigue = Level.Dialogue<DTOwner>("NoFatigue", id.gameObject);
+			id.LittleFatigued = Level.Dialogue<DTOwner>("LittleFatigued", id.gameObject);
+			id.LostMass = Level.Dialogue<DTOwner>("LostMass", id.gameObject);
+			var minigame = Level.Add("TreadmillMinigame", id.gameObject).AddComponent<TreadmillMinigame>();
+			minigame.DecayRateToSpeed = AnimationCurve.Linear(0f, 1f, 1f, 1f);
+			minigame.LessThanWalkingSpeed = AnimationCurve.Linear(0f, 0f, 1f, 1f);
+			minigame.MoreThanWalkingSpeed = AnimationCurve.Linear(0f, 0f, 1f, 1f);
+			minigame.FatigueCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
+			minigame.TreadmillBeltSFX = Level.Add("BeltSFX", minigame.gameObject).AddComponent<SFXView>();
+			minigame.Belt = Level.Add("Belt", minigame.gameObject, typeof(MeshRenderer)).AddComponent<TreadmillBelt>();
+			minigame.RunningPaceRateOfChange = 0.5f;
+			minigame.TargetBPM = 120f;
+			minigame.PreFatigueTime = 0.5f;
+			minigame.FatigueTime = 2f;
+		}
+
+		static void click(int button)
+		{
+			EngineHost.SetMouseButton(button, true);
+			EngineHost.Step();
+			EngineHost.SetMouseButton(button, false);
+			EngineHost.Step();
+		}
+
+		[Fact]
+		public void LeftAndRightClicksRunTheTreadmillUntilTiredWhichEndsTheTreadmillTaskAndUnlocksTheWorkout()
+		{
+			Level.Start("InsideImperialise", scene =>
+			{
+				Level.Story(StoryStates.UseTreadmill, StoryStates.UnlockBasement);
+				treadmill(scene);
+			});
+			Game.Run(2);
+			var item = Object.FindObjectOfType<TreadmillItemId>();
+			Level.StandAt(item);
+			var player = Object.FindObjectOfType<PlayerMoveMono>();
+			var minigame = Object.FindObjectOfType<TreadmillMinigame>();
+			var story = Level.Get<IStoryManager>();
+
+			item.GenericItem.OnInteract();
+			Assert.True(Game.RunUntil(() => player.TheAnimator.GetCurrentAnimatorStateInfo(0).IsName("Base Layer.Treadmill.IdleTreadmill"), 300));
+			Game.Run(2);
+			for (int i = 0; i < 5; i++)
+			{
+				click(0);
+				click(1);
+				Game.Run(8);
+			}
+			Assert.True(minigame.Speed > 1f);
+			Assert.True(Game.RunUntil(() =>
+			{
+				click(0);
+				click(1);
+				Game.Run(8);
+				return story.isStateComplete(StoryStates.UseTreadmill);
+			}, 60));
+			Assert.False(player.TheAnimatorParams.Treadmill);
+
+			// The controller dismounts once its Treadmill flag is cleared; the stand-in's
+			// placeholder takes transitions only on a flag being set, so the test plays the state.
+			player.TheAnimator.Play("Base Layer.Treadmill.TreadmillDismount", 0, 0f);
+			Assert.True(Game.RunUntil(() => player.TheAnimator.GetCurrentAnimatorStateInfo(0).IsName("Base Layer.Movement.Idle"), 120));
+			Game.Run(2);
+			Assert.Contains(EngineHost.ReportedAchievementProgress, p => p.Key == "ACHIEVEMENT_ID_WORKOUT_TREADMILL");
+			Assert.Equal(PlayerState.Normal, Level.Get<PlayerSignals>().GetState());
+			Game.AssertNoExceptions();
+		}
+	}
+}

@@ -1,0 +1,98 @@
+using Beldetra.Dialogue;
+using Beldetra.ItemCollector;
+using Beldetra.Loader;
+using Beldetra.Player.Move;
+using Beldetra.Story;
+using Calratec;
+using RootMotion.FinalIK;
+using UnityEngine;
+using Xunit;
+
+namespace Beldetra.Tests
+{
+	/// <summary>
+	/// Leaving the ship for the planet's surface and going back in (job 24).
+	/// </summary>
+	public class AirlockTests
+	{
+		/// <summary>
+		/// The airlock as the ship holds it: the door, the helmet the player puts on in it, the
+		/// player's hand and chest that take the helmet, and where the player comes back in.
+		/// </summary>
+		static void airlock(GameObject scene)
+		{
+			GameObject english = Object.FindObjectOfType<PlayerMoveMono>().gameObject;
+			Level.Add("LeftHand", english, typeof(EnglishLeftHandId));
+			Level.Add("Chest", english, typeof(EnglishChestId));
+			GameObject helmet = Level.Add("Helmet", scene, typeof(HelmetItemId));
+			Level.Add("ActivePivot", Level.Add("PivotArea", helmet, typeof(ItemPivotAreaId)), typeof(ItemActivePivotId));
+			Level.Add("LeftHandPivot", helmet, typeof(HelmetLeftHandPivotId));
+			Level.Add("ChestPivot", helmet, typeof(HelmetChestPivotId));
+			Level.Item<AirlockDoorItemId>("AirlockDoor", scene, typeof(Animator));
+			Level.Add("EnterPosition", scene, typeof(EnterImperialisePositionId)).transform.position = new Vector3(3f, 0f, -2f);
+		}
+
+		[Fact]
+		public void TheAirlockDoorOpensTheOutsideLevelWhenTheExitEndsAndItStartsAtTheShipsDoor()
+		{
+			Level.Start("InsideImperialise", scene =>
+			{
+				Level.Story(StoryStates.LandOnPlanet);
+				Level.PlayerAnimator("ExitShip Base Layer.Open Door.ExitShip");
+				airlock(scene);
+			});
+			Level.With("OutsideImperialise", scene =>
+			{
+				Outside.SupplyCrate(scene);
+				Object.FindObjectOfType<ImpOutExitAirlockDestinationId>().transform.position = new Vector3(4f, 0f, 6f);
+			});
+			Game.Run(2);
+			Level.Get<ProgressStorySignal>().Dispatch(StoryStates.LandOnPlanet);
+			var door = Object.FindObjectOfType<AirlockDoorItemId>();
+			Level.StandAt(door);
+
+			door.GenericItem.OnInteract();
+
+			Assert.True(Game.RunUntil(() => Game.Get<ISceneLoader>().LoadInProgress(), 300));
+			Assert.Equal("InsideImperialise", Game.Scene);
+			Assert.True(Game.RunUntil(() => Game.Scene == "OutsideImperialise", 300));
+			Game.Run(2);
+			Assert.Equal(new Vector3(4f, 0f, 6f), Object.FindObjectOfType<PlayerMoveMono>().transform.position);
+			Assert.True(Object.FindObjectOfType<ImperialiseOutsideItemId>().GenericItem.TheParams.Open);
+			Game.AssertNoExceptions();
+		}
+
+		[Fact]
+		public void BackAtTheShipAfterTheFrenchTheDialogueEndsIntoTheShipsAirlockAndCountsTheExit()
+		{
+			Level.Start("OutsideImperialise", scene =>
+			{
+				Level.Story(StoryStates.EncounterFrench);
+				Level.PlayerAnimator("ShipEnter Base Layer.Outside.ShipEnter");
+				GameObject english = Object.FindObjectOfType<PlayerMoveMono>().gameObject;
+				english.AddComponent<FullBodyBipedIK>();
+				Level.Add("Grounder", english, typeof(PlayerMoveGrounder), typeof(GrounderFBBIK));
+				GameObject ship = Object.FindObjectOfType<ImperialiseOutsideItemId>().gameObject;
+				Level.Dialogue<InteractDialogueTree>("Interact", Level.Add("Dialogue", ship, typeof(ItemDialogue)));
+				Outside.SupplyCrate(scene);
+			});
+			Level.With("InsideImperialise", airlock);
+			Game.Run(2);
+			Level.Get<ProgressStorySignal>().Dispatch(StoryStates.EncounterFrench);
+			var ship = Object.FindObjectOfType<ImperialiseOutsideItemId>();
+			Level.StandAt(ship);
+
+			ship.GenericItem.OnInteract();
+
+			Assert.True(Game.RunUntil(() => Game.Get<ISceneLoader>().LoadInProgress(), 300));
+			Assert.Equal(0, ship.GenericItem.Dialogue.InteractTree.LocalBlackboard.GetValue<int>("Exits"));
+			Assert.True(Game.RunUntil(() => Game.Scene == "InsideImperialise", 300));
+			Game.Run(2);
+			FileSave file = Level.Get<GameSession>().TheFile;
+			Assert.Equal((int)ImperialiseOutsideItemId.SpecialStates.ExitOne, file.GetItemSave(typeof(ImperialiseOutsideItemId).FullName).SpecialState);
+			Assert.Equal(new Vector3(3f, 0f, -2f), Object.FindObjectOfType<PlayerMoveMono>().transform.position);
+			Assert.True(Object.FindObjectOfType<PlayerMoveMono>().TheAnimator.GetBool("EnterShip"));
+			Game.AssertNoExceptions();
+		}
+	}
+}
