@@ -46,6 +46,21 @@ namespace Beldetra.Tests
 			EngineHost.Step();
 		}
 
+		/// <summary>
+		/// The player at the treadmill uses it and is on it, standing still.
+		/// </summary>
+		static PlayerMoveMono mount()
+		{
+			Game.Run(2);
+			var item = Object.FindObjectOfType<TreadmillItemId>();
+			Level.StandAt(item);
+			var player = Object.FindObjectOfType<PlayerMoveMono>();
+			item.GenericItem.OnInteract();
+			Assert.True(Game.RunUntil(() => player.TheAnimator.GetCurrentAnimatorStateInfo(0).IsName("Base Layer.Treadmill.IdleTreadmill"), 300));
+			Game.Run(2);
+			return player;
+		}
+
 		[Fact]
 		public void LeftAndRightClicksRunTheTreadmillUntilTiredWhichEndsTheTreadmillTaskAndUnlocksTheWorkout()
 		{
@@ -54,16 +69,10 @@ namespace Beldetra.Tests
 				Level.Story(StoryStates.UseTreadmill, StoryStates.UnlockBasement);
 				treadmill(scene);
 			});
-			Game.Run(2);
-			var item = Object.FindObjectOfType<TreadmillItemId>();
-			Level.StandAt(item);
-			var player = Object.FindObjectOfType<PlayerMoveMono>();
+			PlayerMoveMono player = mount();
 			var minigame = Object.FindObjectOfType<TreadmillMinigame>();
 			var story = Level.Get<IStoryManager>();
 
-			item.GenericItem.OnInteract();
-			Assert.True(Game.RunUntil(() => player.TheAnimator.GetCurrentAnimatorStateInfo(0).IsName("Base Layer.Treadmill.IdleTreadmill"), 300));
-			Game.Run(2);
 			for (int i = 0; i < 5; i++)
 			{
 				click(0);
@@ -78,7 +87,7 @@ namespace Beldetra.Tests
 				Game.Run(8);
 				return story.isStateComplete(StoryStates.UseTreadmill);
 			}, 60));
-			Assert.False(player.TheAnimatorParams.Treadmill);
+			Assert.Equal(PlayerState.BlockingInteractionWheelAndInventory, Level.Get<PlayerSignals>().GetState());
 
 			// The controller dismounts once its Treadmill flag is cleared; the stand-in's
 			// placeholder takes transitions only on a flag being set, so the test plays the state.
@@ -88,6 +97,24 @@ namespace Beldetra.Tests
 			Assert.Contains(EngineHost.ReportedAchievementProgress, p => p.Key == "ACHIEVEMENT_ID_WORKOUT_TREADMILL");
 			Assert.Equal(PlayerState.Normal, Level.Get<PlayerSignals>().GetState());
 			Game.AssertNoExceptions();
+		}
+
+		[Theory]
+		[InlineData(0)]
+		[InlineData(1)]
+		public void PressingOneButtonOverAndOverDoesNotRun(int button)
+		{
+			Level.Start("InsideImperialise", treadmill);
+			mount();
+
+			for (int i = 0; i < 10; i++)
+			{
+				click(button);
+				click(button);
+				Game.Run(8);
+			}
+
+			Assert.True(Object.FindObjectOfType<TreadmillMinigame>().Speed < 0.1f);
 		}
 	}
 }

@@ -32,6 +32,22 @@ namespace Beldetra.Tests
 			Level.Add("EnterPosition", scene, typeof(EnterImperialisePositionId)).transform.position = new Vector3(3f, 0f, -2f);
 		}
 
+		/// <summary>
+		/// The surface once the French have been met: the player's animator enters the ship, with
+		/// the foot IK it turns off; the ship's entry dialogue.
+		/// </summary>
+		static void shipOutside(GameObject scene)
+		{
+			Level.Story(StoryStates.EncounterFrench);
+			Level.PlayerAnimator("ShipEnter Base Layer.Outside.ShipEnter");
+			GameObject english = Object.FindObjectOfType<PlayerMoveMono>().gameObject;
+			english.AddComponent<FullBodyBipedIK>();
+			Level.Add("Grounder", english, typeof(PlayerMoveGrounder), typeof(GrounderFBBIK));
+			GameObject ship = Object.FindObjectOfType<ImperialiseOutsideItemId>().gameObject;
+			Level.Dialogue<InteractDialogueTree>("Interact", Level.Add("Dialogue", ship, typeof(ItemDialogue)));
+			Outside.SupplyCrate(scene);
+		}
+
 		[Fact]
 		public void TheAirlockDoorOpensTheOutsideLevelWhenTheExitEndsAndItStartsAtTheShipsDoor()
 		{
@@ -65,17 +81,7 @@ namespace Beldetra.Tests
 		[Fact]
 		public void BackAtTheShipAfterTheFrenchTheDialogueEndsIntoTheShipsAirlockAndCountsTheExit()
 		{
-			Level.Start("OutsideImperialise", scene =>
-			{
-				Level.Story(StoryStates.EncounterFrench);
-				Level.PlayerAnimator("ShipEnter Base Layer.Outside.ShipEnter");
-				GameObject english = Object.FindObjectOfType<PlayerMoveMono>().gameObject;
-				english.AddComponent<FullBodyBipedIK>();
-				Level.Add("Grounder", english, typeof(PlayerMoveGrounder), typeof(GrounderFBBIK));
-				GameObject ship = Object.FindObjectOfType<ImperialiseOutsideItemId>().gameObject;
-				Level.Dialogue<InteractDialogueTree>("Interact", Level.Add("Dialogue", ship, typeof(ItemDialogue)));
-				Outside.SupplyCrate(scene);
-			});
+			Level.Start("OutsideImperialise", shipOutside);
 			Level.With("InsideImperialise", airlock);
 			Game.Run(2);
 			Level.Get<ProgressStorySignal>().Dispatch(StoryStates.EncounterFrench);
@@ -85,7 +91,6 @@ namespace Beldetra.Tests
 			ship.GenericItem.OnInteract();
 
 			Assert.True(Game.RunUntil(() => Game.Get<ISceneLoader>().LoadInProgress(), 300));
-			Assert.Equal(0, ship.GenericItem.Dialogue.InteractTree.LocalBlackboard.GetValue<int>("Exits"));
 			Assert.True(Game.RunUntil(() => Game.Scene == "InsideImperialise", 300));
 			Game.Run(2);
 			FileSave file = Level.Get<GameSession>().TheFile;
@@ -93,6 +98,31 @@ namespace Beldetra.Tests
 			Assert.Equal(new Vector3(3f, 0f, -2f), Object.FindObjectOfType<PlayerMoveMono>().transform.position);
 			Assert.True(Object.FindObjectOfType<PlayerMoveMono>().TheAnimator.GetBool("EnterShip"));
 			Game.AssertNoExceptions();
+		}
+
+		/// <summary>
+		/// The ship counts up to three entries in two bits of its saved state, and its dialogue
+		/// hears the count from before the entry.
+		/// </summary>
+		[Theory]
+		[InlineData(ImperialiseOutsideItemId.SpecialStates.Normal, 0, ImperialiseOutsideItemId.SpecialStates.ExitOne)]
+		[InlineData(ImperialiseOutsideItemId.SpecialStates.ExitOne, 1, ImperialiseOutsideItemId.SpecialStates.ExitTwo)]
+		[InlineData(ImperialiseOutsideItemId.SpecialStates.ExitTwo | ImperialiseOutsideItemId.SpecialStates.Open, 2, ImperialiseOutsideItemId.SpecialStates.ExitOne | ImperialiseOutsideItemId.SpecialStates.ExitTwo | ImperialiseOutsideItemId.SpecialStates.Open)]
+		[InlineData(ImperialiseOutsideItemId.SpecialStates.ExitOne | ImperialiseOutsideItemId.SpecialStates.ExitTwo, 3, ImperialiseOutsideItemId.SpecialStates.ExitOne | ImperialiseOutsideItemId.SpecialStates.ExitTwo)]
+		public void EnteringTheShipCountsTheExitsUpToThree(ImperialiseOutsideItemId.SpecialStates saved, int exitsBefore, ImperialiseOutsideItemId.SpecialStates after)
+		{
+			Level.Start("OutsideImperialise", shipOutside);
+			Game.Run(2);
+			Level.Get<ProgressStorySignal>().Dispatch(StoryStates.EncounterFrench);
+			var ship = Object.FindObjectOfType<ImperialiseOutsideItemId>();
+			ship.GenericItem.SetFromSpecialSave((int)saved);
+			Level.StandAt(ship);
+
+			ship.GenericItem.OnInteract();
+
+			Assert.True(Game.RunUntil(() => Game.Get<ISceneLoader>().LoadInProgress(), 300));
+			Assert.Equal(exitsBefore, ship.GenericItem.Dialogue.InteractTree.LocalBlackboard.GetValue<int>("Exits"));
+			Assert.Equal((int)after, ship.GenericItem.SpecialState);
 		}
 	}
 }

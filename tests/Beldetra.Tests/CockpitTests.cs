@@ -22,17 +22,17 @@ namespace Beldetra.Tests
 	public class CockpitTests
 	{
 		/// <summary>
-		/// The cockpit: nine buttons, which take the shuffled actions in turn, the click they
+		/// The cockpit: nine buttons (or as many as asked), which take the shuffled actions in turn, the click they
 		/// make, the fuel pods, cargo doors and warnings that react to the actions, and the end
 		/// sequence with the cow outside the window.
 		/// </summary>
-		static List<Button> cockpit(GameObject scene)
+		static List<Button> cockpit(GameObject scene, int buttonCount = 9)
 		{
 			GameObject audio = Level.Add("ButtonAudio", scene, typeof(AudioSource));
 			audio.AddComponent<PlayRandomAudio>().audioSoure = audio.GetComponent<AudioSource>();
 			audio.AddComponent<ButtonAudioId>();
 			var buttons = new List<Button>();
-			for (int i = 0; i < 9; i++)
+			for (int i = 0; i < buttonCount; i++)
 			{
 				GameObject button = Level.Add("Button" + i, scene);
 				Level.Add("Light", button);
@@ -100,6 +100,62 @@ namespace Beldetra.Tests
 			Assert.True(Game.RunUntil(() => Game.Scene == "InsideImperialise", 60));
 			Assert.Contains(StoryStates.CockpitMinigame, Level.Get<GameSession>().TheFile.TheStoryProgress.CompleteNodes);
 			Game.AssertNoExceptions();
+		}
+
+		[Theory]
+		[InlineData(new[] { 2f }, 2f, SystemStatus.Normal)]
+		[InlineData(new[] { 1f, 1.5f }, 2.5f, SystemStatus.Warning)]
+		[InlineData(new[] { 4.5f }, 4.5f, SystemStatus.Critical)]
+		[InlineData(new[] { 5f, -10f }, 0f, SystemStatus.Critical)]
+		[InlineData(new[] { 3f, -2f }, 1f, SystemStatus.Warning)]
+		[InlineData(new[] { -1f, 1f }, 1f, SystemStatus.Normal)]
+		public void ThreatIsFlooredAtNoneTheStatusOnlyRisesPastTwoAndFourAndTheEndWarnsOfAMeltdownPastNormal(float[] changes, float threat, SystemStatus status)
+		{
+			Level.Start("CockpitSim", scene => cockpit(scene));
+			Game.Run(2);
+			var model = Level.Get<ICockpitSimModel>();
+			var announced = new List<Announcement>();
+			Level.Get<PlayAnnouncement>().AddListener(announced.Add);
+
+			foreach (float change in changes)
+			{
+				Level.Get<ChangeThreat>().Dispatch(change);
+			}
+			Assert.Equal(threat, model.Threat, 3);
+			Assert.Equal(status, model.Status);
+
+			Level.Get<StartEndSequence>().Dispatch();
+			Game.Run(2 * 60);
+			Assert.Equal(status != SystemStatus.Normal, announced.Contains(Object.FindObjectOfType<EndSequence>().daisy));
+		}
+
+		[Fact]
+		public void EachReactionRaisesTheThreatOnceAndTheNinthControlPressedEndsTheFlightOnce()
+		{
+			List<Button> buttons = null;
+			Level.Start("CockpitSim", scene => buttons = cockpit(scene, 10));
+			Game.Run(2);
+			var model = Level.Get<ICockpitSimModel>();
+			int ends = 0;
+			Level.Get<StartEndSequence>().AddListener(() => ends++);
+
+			for (int press = 0; press < 3; press++)
+			{
+				foreach (Button button in buttons.Take(8))
+				{
+					button.InteractDown();
+				}
+			}
+			Assert.Equal(4f, model.Threat);
+			Assert.Equal(0, ends);
+
+			buttons[8].InteractDown();
+			Assert.Equal(1, ends);
+			Assert.True(model.HasEnded);
+			buttons[9].InteractDown();
+			buttons[8].InteractDown();
+			buttons[8].InteractDown();
+			Assert.Equal(1, ends);
 		}
 	}
 }

@@ -116,5 +116,31 @@ namespace Beldetra.Tests
 			Assert.True(Game.RunUntil(() => Game.Scene == "TitleScreen", 300));
 			Game.AssertNoExceptions();
 		}
+
+		/// <summary>
+		/// The stand-in's audio doesn't play on by itself: the test moves the song's time as
+		/// playing it would.
+		/// </summary>
+		[Theory]
+		[InlineData(0, 2f, true)]
+		[InlineData(0, 0.5f, false)]
+		[InlineData(0, 6f, false)]
+		[InlineData(2, 2f, false)]
+		public void TheAnthemIsFoundPlayingAtNormalSpeedBetweenItsFirstSecondAndTheCutoff(int anthemTrack, float time, bool found)
+		{
+			Level.Start("Ending", ipod);
+			var playlist = Object.FindObjectOfType<IpodPlaylist>();
+			playlist.NationalAntemTrackNumber = anthemTrack;
+			var signals = Level.Get<EndingSceneSignals>();
+			bool started = false, anthemFound = false;
+			signals.Start.AddListener(() => started = true);
+			signals.AnthemFound.AddListener(() => anthemFound = true);
+			Assert.True(Game.RunUntil(() => started, 600));
+
+			playlist._audioSource.time = time;
+			Game.Run(10);
+
+			Assert.Equal(found, anthemFound);
+		}
 	}
 }

@@ -21,16 +21,16 @@ namespace Beldetra.Tests
 	/// </summary>
 	public static class Level
 	{
-		public static ContextView Start(string scene, Action<GameObject> objects)
+		public static void Start(string scene, Action<GameObject> objects)
 		{
 			Game.Reset();
 			With(scene, objects);
 			Game.Load(scene);
-			return View();
 		}
 
 		/// <summary>
-		/// From now on the scene holds the objects too.
+		/// From now on the scene holds the objects too: its builder, which the stand-in keeps to
+		/// itself once the start has registered it, builds the scene and then the objects.
 		/// </summary>
 		public static void With(string scene, Action<GameObject> objects)
 		{
@@ -81,7 +81,8 @@ namespace Beldetra.Tests
 		}
 
 		/// <summary>
-		/// The player's animator: idle, a step into place, and the state each trigger starts,
+		/// The player's animator: idle, the step the player takes into a spot they already stand
+		/// on, and the state each trigger starts,
 		/// which goes back to idle when it ends ("Trigger Base Layer.Path.State"); or transitions
 		/// written out ("From -Trigger-> To").
 		/// </summary>
@@ -142,7 +143,8 @@ namespace Beldetra.Tests
 		}
 
 		/// <summary>
-		/// The scene's story graph holds a node for each state, as the graph asset does.
+		/// The scene's story graph holds a node for each state, as the graph asset does; with no
+		/// node before it, each is active from the story's start until it is progressed.
 		/// </summary>
 		public static void Story(params StoryStates[] states)
 		{

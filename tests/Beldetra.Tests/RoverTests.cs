@@ -102,5 +102,38 @@ namespace Beldetra.Tests
 			Assert.True(Object.FindObjectOfType<ImperialiseOutsideItemId>().GenericItem.TheParams.Open);
 			Game.AssertNoExceptions();
 		}
+
+		/// <summary>
+		/// The rover reports each physics step's speed and time; the stand-in's rover never
+		/// moves, so the test reports the steps as the rover would at a given speed.
+		/// </summary>
+		[Theory]
+		[InlineData(false, 3f, 10f, false)]
+		[InlineData(true, 3f, 5.9f, false)]
+		[InlineData(true, 3f, 6.1f, true)]
+		public void TheRoverBreaksDownPastEighteenUnitsDrivenOnlyOnceTheEnglishMotorIsIn(bool motorIn, float speed, float seconds, bool breaksDown)
+		{
+			Level.Start("Rover-Mini-Game", scene => Level.Story(StoryStates.UseMotorWithAled, StoryStates.RoverBreakdown));
+			Game.Run(2);
+			if (motorIn)
+			{
+				Level.Get<ProgressStorySignal>().Dispatch(StoryStates.UseMotorWithAled);
+			}
+			var manager = Level.Get<RoverMinigameManager>();
+			int breakdowns = 0, stops = 0;
+			Level.Get<RoverMinigameSignals>().Breakdown.AddListener(() => breakdowns++);
+			Level.Get<RoverMinigameSignals>().StopRover.AddListener(() => stops++);
+
+			for (float driven = 0f; driven < seconds; driven += 0.02f)
+			{
+				manager.RoverMoved(speed, 0.02f);
+			}
+			manager.RoverMoved(speed, 0.02f);
+
+			Assert.Equal(breaksDown, manager.HasMinigameEnded);
+			Assert.Equal(breaksDown ? 1 : 0, breakdowns);
+			Assert.Equal(breaksDown ? 1 : 0, stops);
+			Assert.Equal(breaksDown, Level.Get<IStoryManager>().isStateComplete(StoryStates.RoverBreakdown));
+		}
 	}
 }
