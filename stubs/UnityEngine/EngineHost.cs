@@ -17,6 +17,14 @@ namespace UnityEngine
 			SceneManager.register(name, build);
 		}
 
+		/// <summary>
+		/// What builds the scene registered under that name.
+		/// </summary>
+		public static Action RegisteredScene(string name)
+		{
+			return SceneManager.builderOf(name);
+		}
+
 		public static Scene LoadScene(string name)
 		{
 			Scene scene = SceneManager.Load(name, LoadSceneMode.Single);

@@ -29,13 +29,12 @@ namespace Beldetra.Tests
 		}
 
 		/// <summary>
-		/// From now on the scene holds the objects too: its builder, which the stand-in keeps to
-		/// itself once the start has registered it, builds the scene and then the objects.
+		/// From now on the scene holds the objects too: the builder the start registered builds the
+		/// scene and then the objects.
 		/// </summary>
 		public static void With(string scene, Action<GameObject> objects)
 		{
-			var registered = (List<KeyValuePair<string, Action>>)typeof(SceneManager).GetField("registered", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-			Action build = registered.First(r => r.Key == scene).Value;
+			Action build = EngineHost.RegisteredScene(scene);
 			EngineHost.RegisterScene(scene, () =>
 			{
 				build();

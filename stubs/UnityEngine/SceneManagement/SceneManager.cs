@@ -67,6 +67,11 @@ namespace UnityEngine.SceneManagement
 			registered.Add(new KeyValuePair<string, Action>(name, build));
 		}
 
+		internal static Action builderOf(string name)
+		{
+			return registered.First(r => r.Key == name).Value;
+		}
+
 		internal static bool isLoading { get { return pending.Count > 0; } }
 
 		public static int sceneCount { get { return loadedScenes().Count(); } }
