@@ -104,8 +104,6 @@ namespace Calratec.Dialog
 
             theSignalHandler.AddActionToSignal<Action>(PlayLaughTrack.Dispatch, DialogueTree.PlayLaughTrack);
 
-            theSignalHandler.AddActionToSignal(OnCancel, dialogSignals.CancelDialog);
-
             theSignalHandler.AddActionToSignal<Beldetra.InteractiveItem.IBeldetraItem, InteractionType>(InteractWithItem, TheGameSignals.ItemInteract);
 
             // Uses the SelectedOption setter, so an out-of-range index wraps round just as
