@@ -84,6 +84,13 @@ namespace Beldetra.Tests
 			GameObject intro = View.GetComponentInChildren<InitIntroSequence>(true).GameIntroObj;
 			var cutscene = Add<StartIntroDialogue>(intro, "IntroCutscene", typeof(Animator));
 			cutscene.planetsCamera = Add<UnityEngine.Camera>(intro, "PlanetsCamera");
+			cutscene.introObject = intro;
+			cutscene.IntroMusic = new AudioClip[0];
+			cutscene.CockpitCinemaStuff = new GameObject[0];
+			// The intro's clip, a minute long, which its animator starts on the intro trigger.
+			Animator camera = cutscene.GetComponent<Animator>();
+			camera.runtimeAnimatorController = EngineHost.AnimatorController("IntroCamera", "Base Layer.idle", "Base Layer.idle -intro-> Base Layer.intro");
+			camera.speed = 1f / 60f;
 			if (scene != null)
 			{
 				scene(View.gameObject);
@@ -102,6 +109,19 @@ namespace Beldetra.Tests
 		public static T Add<T>(GameObject parent, string name, params Type[] components) where T : Component
 		{
 			return Child(parent, name, components).AddComponent<T>();
+		}
+
+		/// <summary>
+		/// A component whose serialized fields are wired before it wakes, as a scene loads it.
+		/// </summary>
+		public static T Add<T>(GameObject parent, string name, Action<T> wire, params Type[] components) where T : Component
+		{
+			GameObject go = Child(parent, name, components);
+			go.SetActive(false);
+			T component = go.AddComponent<T>();
+			wire(component);
+			go.SetActive(true);
+			return component;
 		}
 
 		public static GameObject Child(GameObject parent, string name, params Type[] components)

@@ -1,0 +1,139 @@
+using System.Collections.Generic;
+using System.Reflection;
+using Beldetra.Common;
+using Beldetra.Story;
+using Calratec.Dialog;
+using Calratec.DialogueTrees;
+using Calratec.InputManager.GUI;
+using NodeCanvas.Framework;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+namespace Beldetra.Tests
+{
+	/// <summary>
+	/// Dialogue trees built as their assets hold them, and the dialogue's screen as a level holds it.
+	/// </summary>
+	public static class Dialogues
+	{
+		/// <summary>
+		/// The choice node of the trees' assets (NodeCanvas's multiple choice, which no game code
+		/// names): asks for its options and follows the out connection of the one picked.
+		/// </summary>
+		public class ChoiceNode : Calratec.DialogueTrees.DTNode
+		{
+			public List<Statement> Options = new List<Statement>();
+
+			public override int maxOutConnections { get { return -1; } }
+
+			protected override Status OnExecute(Component agent, IBlackboard bb)
+			{
+				var options = new Dictionary<IStatement, int>();
+				for (int i = 0; i < Options.Count; i++)
+				{
+					options[Options[i]] = i;
+				}
+				CalratecDialogueTree.RequestMultipleChoices(new DialogueOptionsInfo(null, options, 0f, picked =>
+				{
+					status = Status.Success;
+					DLGTree.Continue(picked);
+				}));
+				return Status.Running;
+			}
+		}
+
+		public static Statement Line(string text, float length = 1f, AnimationClip face = null, AudioClip voice = null)
+		{
+			var lipSync = ScriptableObject.CreateInstance<LipSyncSO>();
+			lipSync.Character = Characters.CE;
+			lipSync.Length = length;
+			lipSync.Animation = face;
+			lipSync.Audio = voice;
+			lipSync.Subtitles = new DialogDisplay();
+			lipSync.Subtitles.Add(Language.English, text);
+			lipSync.ChoiceText = new DialogDisplay();
+			lipSync.ChoiceText.Add(Language.English, text);
+			return new Statement { LipSync = lipSync };
+		}
+
+		public static T Node<T>(DialogueTree tree, Node parent) where T : Node
+		{
+			T added = tree.AddNode<T>();
+			if (parent != null)
+			{
+				tree.ConnectNodes(parent, added);
+			}
+			return added;
+		}
+
+		public static StatementNode Say(DialogueTree tree, Node parent, Statement statement)
+		{
+			StatementNode said = Node<StatementNode>(tree, parent);
+			said.statement = statement;
+			return said;
+		}
+
+		public static ProgressStory Progress(DialogueTree tree, Node parent, StoryStates state)
+		{
+			ProgressStory progressed = Node<ProgressStory>(tree, parent);
+			typeof(ProgressStory).GetField("storyState", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(progressed, state);
+			return progressed;
+		}
+
+		/// <summary>
+		/// A dialogue the level holds, played when an item's interaction asks for it.
+		/// </summary>
+		public static DTOwner Owner(GameObject scene)
+		{
+			var owner = Inside.Add<DTOwner>(scene, "Dialogue");
+			owner.enableAction = GraphOwner.EnableAction.DoNothing;
+			owner.behaviour = ScriptableObject.CreateInstance<DialogueTree>();
+			return owner;
+		}
+
+		/// <summary>
+		/// The dialogue's screen as the level holds it: the subtitle line, two choice lines, and
+		/// the player's face with its voice.
+		/// </summary>
+		public class DialogueScreen
+		{
+			public TextRenderView Text;
+			public TouchDialogueChoice[] Choices = new TouchDialogueChoice[2];
+			public LipSyncView Face;
+
+			public DialogueScreen(GameObject scene)
+			{
+				GameObject ui = Inside.Child(scene, "DialogueUI");
+				Text = ui.AddComponent<TextRenderView>();
+				Text._mainTextBox = Inside.Add<Text>(ui, "Subtitle", typeof(RectTransform));
+				Text._reminderTextBox = Inside.Add<Text>(ui, "Reminder", typeof(RectTransform));
+				Text._subtitleRows = 2;
+				Text._textElement = new List<TouchDialogueChoice>();
+				for (int i = 0; i < Choices.Length; i++)
+				{
+					GameObject choice = Inside.Child(ui, "Choice" + i, typeof(RectTransform), typeof(CanvasGroup));
+					Choices[i] = choice.AddComponent<TouchDialogueChoice>();
+					Choices[i].canvasGroup = choice.AddComponent<CanvasGroupFader>();
+					Choices[i].text = Inside.Add<Text>(choice, "Text", typeof(RectTransform));
+					Choices[i].selectionIcon = Inside.Add<Image>(choice, "Icon", typeof(RectTransform));
+					Text._textElement.Add(Choices[i]);
+				}
+				GameObject face = Inside.Child(scene, "EnglishFace", typeof(Animator), typeof(AudioSource));
+				Face = face.AddComponent<LipSyncView>();
+				Face._character = Characters.CE;
+				Face._animator = face.GetComponent<Animator>();
+				Face._audioSource = face.GetComponent<AudioSource>();
+				Face._defaultAnimation = "Idle";
+				Face._faceAnimationLayer = 1;
+			}
+
+			public void Click(int choice)
+			{
+				var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+				Choices[choice].OnPointerDown(click);
+				Choices[choice].OnPointerUp(click);
+			}
+		}
+	}
+}
