@@ -100,9 +100,12 @@ namespace Beldetra.Tests
 		static GameObject started()
 		{
 			Game.Run(5);
-			// The scene's player has its walk target, which the player's destination handler moves.
+			// The scene's player has its walk target, which its destination handler moves, and the
+			// hands it carries items in.
 			PlayerMoveMono player = Player;
 			player.ThePlayerDestinationHandler.WorldUnityDestination = player.WorldDestination = new GameObject("WorldDestination").transform;
+			player.RightUnityHand = player.RightHand = Child(player.gameObject, "RightHand").transform;
+			player.LeftUnityHand = player.LeftHand = Child(player.gameObject, "LeftHand").transform;
 			return View.gameObject;
 		}
 

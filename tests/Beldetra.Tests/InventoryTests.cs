@@ -1,0 +1,104 @@
+using Beldetra.Inventory;
+using Calratec.InputTest;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+namespace Beldetra.Tests
+{
+	/// <summary>
+	/// The inventory (job 17), examining an item up close (job 16) and using one on another
+	/// (job 18). The inventory's animator plays the states its controller would enter on the
+	/// parameters the game sets; the stand-in's placeholder takes only triggers.
+	/// </summary>
+	public class InventoryTests
+	{
+		static void click(Component view)
+		{
+			var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+			((IPointerDownHandler)view).OnPointerDown(click);
+			((IPointerUpHandler)view).OnPointerUp(click);
+		}
+
+		[Fact]
+		public void AnItemPickedUpGoesInASlotAndEquippingItFromTheOpenInventoryMakesItActive()
+		{
+			InventoryMono inventory = null;
+			EnglishMugItemId mug = null;
+			PouchClickableView pouch = null;
+			Inside.Play(scene =>
+			{
+				inventory = Items.Inventory(scene);
+				pouch = Inside.Add<PouchClickableView>(scene, "Pouch", typeof(RectTransform));
+				mug = Items.Grab<EnglishMugItemId, MugIconId>(scene, "EnglishMug");
+			});
+			var signals = Inside.Get<InventorySignals>();
+			var slots = Inside.Get<InventorySlotManager>();
+			GrabbableItem equipped = null;
+			signals.ActiveItemChanged.AddListener(item => equipped = item);
+			Animator animator = inventory.TheAnimator;
+
+			signals.AddGrabItem.Dispatch(mug.GenericItem);
+			Assert.Same(mug.GenericItem, slots.GetSelectedItem());
+			Assert.Null(signals.GetActiveGrabItem());
+
+			click(pouch);
+			Assert.True(animator.GetBool("open"));
+			animator.Play("Base Layer.Open");
+			Game.Run(2);
+			animator.Play("Base Layer.Open-Idle");
+			Game.Run(2);
+			Assert.True(Inside.Get<InventoryPointerInputContext>().IsInExamineState());
+
+			click(inventory.GetComponentInChildren<InventoryItemClickableView>());
+			Assert.True(animator.GetBool("ExamineMenu"));
+			var equip = inventory.GetComponentInChildren<EquipMenuItem>();
+			Menus.Click(equip);
+			Assert.True(animator.GetBool("equip"));
+			animator.Play("Base Layer.Equip");
+			Game.Run(2);
+
+			Assert.Same(mug.GenericItem, signals.GetActiveGrabItem());
+			Assert.Same(mug.GenericItem, equipped);
+			Game.AssertNoExceptions();
+		}
+
+		[Fact]
+		public void AnEmptyMugUsedOnTheTeaMachineIsFilledAndTheStoryGetsTea()
+		{
+			EnglishMugItemId mug = null;
+			GerteaItemId gertea = null;
+			Inside.Play(scene =>
+			{
+				Items.Inventory(scene);
+				mug = Items.Grab<EnglishMugItemId, MugIconId>(scene, "EnglishMug", go =>
+				{
+					Inside.Child(go, "FullPickupPivot", typeof(MugEnglishPickupFullPivotId));
+					go.GetComponent<EnglishMugItemId>().TeaRenderer = Inside.Add<MeshRenderer>(go, "Tea");
+				});
+				gertea = Items.Standard<GerteaItemId>(scene, "Gertea", go => Inside.Child(go, "Slider", typeof(GerteaSliderPivot)));
+			});
+			var signals = Inside.Get<InventorySignals>();
+			var progressed = new System.Collections.Generic.List<Beldetra.Story.StoryStates>();
+			Inside.Get<Beldetra.Story.ProgressStorySignal>().AddListener(progressed.Add);
+			signals.AddGrabItemAndSetActive.Dispatch(mug.GenericItem);
+
+			gertea.GenericItem.OnUse();
+			Assert.Equal(new[] { Beldetra.Story.StoryStates.GetTea }, progressed);
+			// The walk to the tea machine: the stand-in's agent doesn't move, so the player is put
+			// where its walk ends, just short of the machine's spot.
+			Assert.True(Game.RunUntil(() => Inside.Player.NavAgent.hasPath, 30));
+			Inside.Player.NavAgent.Warp(Inside.Player.NavAgent.destination - 0.1f * Vector3.forward);
+			Animator player = Inside.Player.TheAnimator;
+			Assert.True(Game.RunUntil(() => player.GetBool("MakeTea"), 60));
+			player.Play("Base Layer.Interaction Gags.gertea");
+			Game.Run(70);
+
+			Assert.True(mug.GenericItem.IsFull());
+			Assert.Equal("ENGLISH'S TEA", mug.GenericItem.DisplayName);
+			Assert.True(Inside.Get<InventorySlotManager>().HasItem(mug.GenericItem));
+			Assert.Null(signals.GetActiveGrabItem());
+			Game.AssertNoExceptions();
+		}
+	}
+}
