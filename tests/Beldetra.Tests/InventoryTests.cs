@@ -20,6 +20,20 @@ namespace Beldetra.Tests
 			((IPointerUpHandler)view).OnPointerUp(click);
 		}
 
+		/// <summary>
+		/// A click on the pouch opens the inventory.
+		/// </summary>
+		static void open(InventoryMono inventory, PouchClickableView pouch)
+		{
+			Animator animator = inventory.TheAnimator;
+			click(pouch);
+			Assert.True(animator.GetBool("open"));
+			animator.Play("Base Layer.Open");
+			Game.Run(2);
+			animator.Play("Base Layer.Open-Idle");
+			Game.Run(2);
+		}
+
 		[Fact]
 		public void AnItemPickedUpGoesInASlotAndEquippingItFromTheOpenInventoryMakesItActive()
 		{
@@ -30,7 +44,7 @@ namespace Beldetra.Tests
 			{
 				inventory = Items.Inventory(scene);
 				pouch = Inside.Add<PouchClickableView>(scene, "Pouch", typeof(RectTransform));
-				mug = Items.Grab<EnglishMugItemId, MugIconId>(scene, "EnglishMug");
+				mug = Items.Mug(scene);
 			});
 			var signals = Inside.Get<InventorySignals>();
 			var slots = Inside.Get<InventorySlotManager>();
@@ -42,12 +56,7 @@ namespace Beldetra.Tests
 			Assert.Same(mug.GenericItem, slots.GetSelectedItem());
 			Assert.Null(signals.GetActiveGrabItem());
 
-			click(pouch);
-			Assert.True(animator.GetBool("open"));
-			animator.Play("Base Layer.Open");
-			Game.Run(2);
-			animator.Play("Base Layer.Open-Idle");
-			Game.Run(2);
+			open(inventory, pouch);
 			Assert.True(Inside.Get<InventoryPointerInputContext>().IsInExamineState());
 
 			click(inventory.GetComponentInChildren<InventoryItemClickableView>());
@@ -71,11 +80,7 @@ namespace Beldetra.Tests
 			Inside.Play(scene =>
 			{
 				Items.Inventory(scene);
-				mug = Items.Grab<EnglishMugItemId, MugIconId>(scene, "EnglishMug", go =>
-				{
-					Inside.Child(go, "FullPickupPivot", typeof(MugEnglishPickupFullPivotId));
-					go.GetComponent<EnglishMugItemId>().TeaRenderer = Inside.Add<MeshRenderer>(go, "Tea");
-				});
+				mug = Items.Mug(scene);
 				gertea = Items.Standard<GerteaItemId>(scene, "Gertea", go => Inside.Child(go, "Slider", typeof(GerteaSliderPivot)));
 			});
 			var signals = Inside.Get<InventorySignals>();
@@ -98,6 +103,44 @@ namespace Beldetra.Tests
 			Assert.Equal("ENGLISH'S TEA", mug.GenericItem.DisplayName);
 			Assert.True(Inside.Get<InventorySlotManager>().HasItem(mug.GenericItem));
 			Assert.Null(signals.GetActiveGrabItem());
+			Game.AssertNoExceptions();
+		}
+
+		[Fact]
+		public void ExaminingAnItemShowsItUpCloseADragTurnsItAndARightClickPutsItBack()
+		{
+			InventoryMono inventory = null;
+			EnglishMugItemId mug = null;
+			PouchClickableView pouch = null;
+			ExamineMenuMono examine = null;
+			Inside.Play(scene =>
+			{
+				inventory = Items.Inventory(scene);
+				pouch = Inside.Add<PouchClickableView>(scene, "Pouch", typeof(RectTransform));
+				mug = Items.Mug(scene);
+				examine = scene.GetComponentInChildren<ExamineMenuMono>(true);
+			});
+			Transform pivot = examine.GetComponentInChildren<ExamineMenuPivotId>(true).transform;
+			Inside.Get<InventorySignals>().AddGrabItem.Dispatch(mug.GenericItem);
+			open(inventory, pouch);
+			click(inventory.GetComponentInChildren<InventoryItemClickableView>());
+
+			Menus.Click(inventory.GetComponentInChildren<ExamineMenuItem>());
+			Assert.True(examine.gameObject.activeSelf);
+			Assert.Same(pivot, mug.GenericItem.PivotArea.TheActivePivot.parent);
+
+			var drag = examine.GetComponentInChildren<ExamineMenuClickableView>();
+			Game.Run(1);
+			drag.MouseMove(new PointerEventArgs(Vector3.zero));
+			drag.MouseMove(new PointerEventArgs(new Vector3(40f, 0f, 0f)));
+			Game.Run(10);
+			Assert.NotEqual(Quaternion.identity, pivot.rotation);
+
+			var rightClick = new PointerEventArgs(Vector3.zero) { MouseButton = Calratec.InputManager.MouseButton.Right, ClickNumber = 1 };
+			drag.MouseDown(rightClick);
+			drag.MouseUp(rightClick);
+			Assert.False(examine.gameObject.activeSelf);
+			Assert.NotSame(pivot, mug.GenericItem.PivotArea.TheActivePivot.parent);
 			Game.AssertNoExceptions();
 		}
 	}

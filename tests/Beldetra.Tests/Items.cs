@@ -7,6 +7,8 @@ using UnityEngine.UI;
 
 namespace Beldetra.Tests
 {
+	using Camera = UnityEngine.Camera;
+
 	/// <summary>
 	/// Items and the inventory as the inside level holds them, built under its bootstrap.
 	/// </summary>
@@ -46,10 +48,23 @@ namespace Beldetra.Tests
 				Inside.Child(pivots, "ActivePivot", typeof(ItemActivePivotId));
 				pivots.AddComponent<ItemPivotAreaId>();
 				Inside.Child(go, "Icon", typeof(RectTransform), typeof(Image), typeof(TIcon));
+				Inside.Child(go, "ExaminePivot").AddComponent<ItemExaminePivotRefId>().TheExaxminePivot = new ItemExaxminePivot();
 				if (parts != null)
 				{
 					parts(go);
 				}
+			});
+		}
+
+		/// <summary>
+		/// English's mug, with its tea and the pivot it takes when picked up full.
+		/// </summary>
+		public static EnglishMugItemId Mug(GameObject scene)
+		{
+			return Grab<EnglishMugItemId, MugIconId>(scene, "EnglishMug", go =>
+			{
+				Inside.Child(go, "FullPickupPivot", typeof(MugEnglishPickupFullPivotId));
+				go.GetComponent<EnglishMugItemId>().TeaRenderer = Inside.Add<MeshRenderer>(go, "Tea");
 			});
 		}
 
@@ -71,8 +86,14 @@ namespace Beldetra.Tests
 				Inside.Child(go, "Slot0", typeof(RectTransform), typeof(InventoryItemClickableView));
 				GameObject menu = Inside.Child(go, "ExamineMenu", typeof(RectTransform), typeof(ColorScheme));
 				Menus.Item<EquipMenuItem>(menu, "Equip");
+				Menus.Item<ExamineMenuItem>(menu, "Examine");
 				menu.SetActive(false);
-				Inside.Child(scene, "ExamineView", typeof(ExamineMenuMono));
+				Inside.Add<ExamineMenuMono>(scene, "ExamineView", view =>
+				{
+					view.theCamera = Inside.Add<Camera>(view.gameObject, "ExamineCamera");
+					Inside.Child(view.gameObject, "Pivot", typeof(ExamineMenuPivotId));
+					Inside.Child(view.gameObject, "Drag", typeof(ExamineMenuClickableView));
+				});
 				Inside.Child(scene, "ItemHolding", typeof(ItemHoldingId));
 			}, typeof(Animator), typeof(CanvasGroup));
 		}
