@@ -16,13 +16,14 @@ namespace Beldetra.Tests
 	{
 		/// <summary>
 		/// A standard item: its id with its display text and the objects its factory finds under
-		/// it, among them the spot the player walks to, three metres ahead of the player.
+		/// it; it stands four metres ahead of the player, its spot to walk to one metre before it.
 		/// </summary>
 		public static T Standard<T>(GameObject scene, string name, Action<GameObject> parts = null) where T : ItemId
 		{
 			return Inside.Add<T>(scene, name, id =>
 			{
 				GameObject go = id.gameObject;
+				go.transform.position = Inside.Player.transform.position + 4f * Vector3.forward;
 				Inside.Child(go, "ItemTransform", typeof(ItemTransformId));
 				Inside.Child(go, "ItemDestination", typeof(ItemDestinationId)).transform.position = Inside.Player.transform.position + 3f * Vector3.forward;
 				Inside.Child(go, "ItemCollider", typeof(BoxCollider), typeof(ItemColliderId)).tag = "InteractiveItem";
@@ -32,7 +33,7 @@ namespace Beldetra.Tests
 				{
 					parts(go);
 				}
-			}, typeof(Animator));
+			}, typeof(Animator), typeof(HighlightingSystem.Highlighter));
 		}
 
 		/// <summary>
