@@ -1,20 +1,19 @@
 using Beldetra.Dialogue;
-using Beldetra.InteractionWheel;
 using Beldetra.GuiInput;
+using Beldetra.InteractionWheel;
 using Beldetra.ItemCollector;
 using Beldetra.Refactored;
 using Calratec;
 using Calratec.DialogueTrees;
-using NodeCanvas.Framework;
 using Calratec.InputManager;
+using NodeCanvas.Framework;
 using UnityEngine;
 using Xunit;
 
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Walking the ship (job 14), the interaction wheel on its items (job 15) and examining one up
-	/// close (job 16).
+	/// Walking the ship (job 14) and the interaction wheel on its items (job 15).
 	/// </summary>
 	public class ExploreTests
 	{

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using Beldetra.Inventory;
+using Beldetra.Story;
 using Calratec.InputTest;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -52,6 +54,7 @@ namespace Beldetra.Tests
 			signals.ActiveItemChanged.AddListener(item => equipped = item);
 			Animator animator = inventory.TheAnimator;
 
+			// The end of a pick-up: its animation's handler gives the item to the inventory.
 			signals.AddGrabItem.Dispatch(mug.GenericItem);
 			Assert.Same(mug.GenericItem, slots.GetSelectedItem());
 			Assert.Null(signals.GetActiveGrabItem());
@@ -84,12 +87,12 @@ namespace Beldetra.Tests
 				gertea = Items.Standard<GerteaItemId>(scene, "Gertea", go => Inside.Child(go, "Slider", typeof(GerteaSliderPivot)));
 			});
 			var signals = Inside.Get<InventorySignals>();
-			var progressed = new System.Collections.Generic.List<Beldetra.Story.StoryStates>();
-			Inside.Get<Beldetra.Story.ProgressStorySignal>().AddListener(progressed.Add);
+			var progressed = new List<StoryStates>();
+			Inside.Get<ProgressStorySignal>().AddListener(progressed.Add);
 			signals.AddGrabItemAndSetActive.Dispatch(mug.GenericItem);
 
 			gertea.GenericItem.OnUse();
-			Assert.Equal(new[] { Beldetra.Story.StoryStates.GetTea }, progressed);
+			Assert.Equal(new[] { StoryStates.GetTea }, progressed);
 			// The walk to the tea machine: the stand-in's agent doesn't move, so the player is put
 			// where its walk ends, just short of the machine's spot.
 			Assert.True(Game.RunUntil(() => Inside.Player.NavAgent.hasPath, 30));
