@@ -1,4 +1,6 @@
+using Beldetra.Dialogue;
 using Beldetra.ItemCollector;
+using Calratec.DialogueTrees;
 using NodeCanvas.BehaviourTrees;
 using UnityEngine;
 using UnityEngine.AI;
@@ -13,7 +15,8 @@ namespace Player
 			{
 				storyGraph(bootstrap);
 				player(bootstrap);
-				standardItem<ImperialiseOutsideItemId>("ImperialiseOutside", bootstrap, typeof(Animator));
+				GameObject ship = standardItem<ImperialiseOutsideItemId>("ImperialiseOutside", bootstrap, typeof(Animator));
+				dialogue<InteractDialogueTree>("Interact", add("Dialogue", ship, typeof(ItemDialogue)));
 				add("ExitAirlockDestination", bootstrap, typeof(ImpOutExitAirlockDestinationId));
 				GameObject selector = add("RegionPointSelector", bootstrap, typeof(MeshFilter));
 				selector.AddComponent<RegionPointSelectorId>().meshFilter = selector.GetComponent<MeshFilter>();
@@ -44,6 +47,17 @@ namespace Player
 				ladderId._animator = ladder.GetComponent<Animator>();
 				ladderId.DoorIn = ScriptableObject.CreateInstance<MenuTextSO>();
 				ladderId.DoorOut = ScriptableObject.CreateInstance<MenuTextSO>();
+
+				// The supply crate, with the binoculars in it and where it sends Aled.
+				GameObject crate = standardItem<SupplyCrateItemId>("SupplyCrate", bootstrap, typeof(Animator));
+				add("AledDestination", crate, typeof(SupplyCrateAledDestinationId));
+				add("AledDestinationDuringPlayerInteraction", crate, typeof(SupplyCrateAledDestinationDuringPlayerInteractionId));
+				var crateId = crate.GetComponent<SupplyCrateItemId>();
+				crateId.BinocularDialogue = dialogue<DTOwner>("BinocularDialogue", crate);
+				crateId.AlreadyUsedDialogue = dialogue<DTOwner>("AlreadyUsedDialogue", crate);
+				GameObject binoculars = add("Binoculars", crate, typeof(BinocularItemId));
+				add("ActivePivot", add("PivotArea", binoculars, typeof(ItemPivotAreaId)), typeof(ItemActivePivotId));
+				add("DefaultPivot", binoculars, typeof(ItemDefaultPivotRefId));
 			});
 		}
 

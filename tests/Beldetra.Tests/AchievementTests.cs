@@ -1,8 +1,6 @@
-using System;
 using System.Collections.Generic;
 using Calratec.DialogueTrees;
 using Calratec.Menu;
-using NodeCanvas.Framework;
 using UnityEngine;
 using Xunit;
 
@@ -23,18 +21,10 @@ namespace Beldetra.Tests
 		[Fact]
 		public void AnAchievementNodeInADialogueReportsTheUnlockOnceAndTheDialogueGoesOnToItsEnd()
 		{
-			Inside inside = Inside.Start();
-			var tree = ScriptableObject.CreateInstance<Calratec.DialogueTrees.DialogueTree>();
-			var node = tree.AddNode<AchievementNode>();
+			DTOwner owner = Dialogues.Owner(InsideLevel.Start());
+			var node = Dialogues.Node<AchievementNode>(owner.behaviour, null);
 			node.AchievementToUnlock = AchievementID.StareAled;
-			tree.ConnectNodes(node, tree.AddNode<FinishNode>());
-			GameObject go = new GameObject("StareAtAled");
-			go.SetActive(false);
-			go.transform.SetParent(inside.View.transform, false);
-			var owner = go.AddComponent<DTOwner>();
-			owner.behaviour = tree;
-			owner.enableAction = GraphOwner.EnableAction.DoNothing;
-			go.SetActive(true);
+			Dialogues.Node<FinishNode>(owner.behaviour, node);
 			Game.Run(2);
 			bool? finished = null;
 			Calratec.DialogueTrees.DialogueTree.DialogueFinished.AddOnce(success => finished = success);
@@ -45,7 +35,7 @@ namespace Beldetra.Tests
 			Assert.Equal(new[] { unlock("ACHIEVEMENT_ID_STARE_ALED") }, EngineHost.ReportedAchievementProgress);
 			Assert.True(finished);
 			Assert.False(owner.isRunning);
-			Assert.False(inside.Get<UserHandler>().HasEngagedUser);
+			Assert.False(Level.Get<UserHandler>().HasEngagedUser);
 			Game.AssertNoExceptions();
 		}
 
@@ -54,18 +44,18 @@ namespace Beldetra.Tests
 		[InlineData(false, 0)]
 		public void TheTypewriterUnlocksOnlyWhenTheGameWasSavedBeforeGoingBackToIt(bool save, int unlocks)
 		{
-			Game.Reset();
-			Inside inside = Inside.Continue(Inside.Save(new DateTime(2016, 6, 1))).WithMenus().WithTypewriter();
-			inside.Typewriter.OnInteract();
+			GameObject scene = InsideLevel.Play();
+			var menus = new InsideLevel.PauseMenus();
+			Items.Typewriter(scene).OnInteract();
 			Game.Run(5);
 			if (save)
 			{
-				inside.Slots[1].Submit();
-				inside.Slots[1].Submit();
-				inside.OverwriteWarning.GetComponentInChildren<ApplyChanges>().Submit();
+				menus.Slots[1].Submit();
+				menus.Slots[1].Submit();
+				menus.OverwriteWarning.GetComponentInChildren<ApplyChanges>().Submit();
 			}
 
-			Menus.Click(inside.Pause.pauseMenu.GetComponentInChildren<Resume>());
+			Menus.Click(menus.Pause.pauseMenu.GetComponentInChildren<Resume>());
 
 			Assert.Equal(1f, Time.timeScale);
 			Assert.Equal(unlocks, EngineHost.ReportedAchievementProgress.Count);
@@ -77,21 +67,21 @@ namespace Beldetra.Tests
 		public void TheRocksExaminedComeBackWithTheSaveAndTheSixthDistinctRockUnlocks()
 		{
 			Game.Reset();
-			FileSave file = Inside.Save(new DateTime(2016, 6, 1));
+			FileSave file = InsideLevel.Save(PlayerLevelState.Normal);
 			foreach (int rock in new[] { 1, 2, 3, 4, 5 })
 			{
 				file.AchievementProgress.RocksExamined.AddId(rock);
 			}
-			Inside inside = Inside.Continue(file);
-			var rocks = inside.Get<IRockManager>();
+			InsideLevel.Play(file);
+			var rocks = Level.Get<IRockManager>();
 
 			rocks.ExamineRock(5);
 			Assert.Empty(EngineHost.ReportedAchievementProgress);
 			rocks.ExamineRock(6);
 			Assert.Equal(new[] { unlock("ACHIEVEMENT_ID_EXAMINE_ROCKS") }, EngineHost.ReportedAchievementProgress);
 
-			inside.Get<GameSessionController>().SaveAutoSave();
-			FileSave autosave = inside.Get<Beldetra.Options.AutoSavePersister>().Load();
+			Level.Get<GameSessionController>().SaveAutoSave();
+			FileSave autosave = Level.Get<Beldetra.Options.AutoSavePersister>().Load();
 			Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, autosave.AchievementProgress.RocksExamined.ExaminedIds);
 			Game.AssertNoExceptions();
 		}

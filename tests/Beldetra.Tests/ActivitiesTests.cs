@@ -21,7 +21,7 @@ namespace Beldetra.Tests
 		{
 			Level.PlayerAnimator("Base Layer.Movement.Idle -Treadmill-> Base Layer.Treadmill.TreadmillMount", "Base Layer.Treadmill.TreadmillMount -> Base Layer.Treadmill.IdleTreadmill",
 				"Base Layer.Treadmill.TreadmillDismount -> Base Layer.Movement.Idle");
-			var id = Level.Item<TreadmillItemId>("Treadmill", scene, typeof(Animator)).GetComponent<TreadmillItemId>();
+			var id = Items.Standard<TreadmillItemId>(scene, "Treadmill");
 			id.NoFatigue = Level.Dialogue<DTOwner>("NoFatigue", id.gameObject);
 			id.LittleFatigued = Level.Dialogue<DTOwner>("LittleFatigued", id.gameObject);
 			id.LostMass = Level.Dialogue<DTOwner>("LostMass", id.gameObject);
@@ -38,14 +38,6 @@ namespace Beldetra.Tests
 			minigame.FatigueTime = 2f;
 		}
 
-		static void click(int button)
-		{
-			EngineHost.SetMouseButton(button, true);
-			EngineHost.Step();
-			EngineHost.SetMouseButton(button, false);
-			EngineHost.Step();
-		}
-
 		/// <summary>
 		/// The player at the treadmill uses it and is on it, standing still.
 		/// </summary>
@@ -54,7 +46,7 @@ namespace Beldetra.Tests
 			Game.Run(2);
 			var item = Object.FindObjectOfType<TreadmillItemId>();
 			Level.StandAt(item);
-			var player = Object.FindObjectOfType<PlayerMoveMono>();
+			var player = Level.Player;
 			item.GenericItem.OnInteract();
 			Assert.True(Game.RunUntil(() => player.TheAnimator.GetCurrentAnimatorStateInfo(0).IsName("Base Layer.Treadmill.IdleTreadmill"), 300));
 			Game.Run(2);
@@ -75,15 +67,15 @@ namespace Beldetra.Tests
 
 			for (int i = 0; i < 5; i++)
 			{
-				click(0);
-				click(1);
+				Game.Click(0);
+				Game.Click(1);
 				Game.Run(8);
 			}
 			Assert.True(minigame.Speed > 1f);
 			Assert.True(Game.RunUntil(() =>
 			{
-				click(0);
-				click(1);
+				Game.Click(0);
+				Game.Click(1);
 				Game.Run(8);
 				return story.isStateComplete(StoryStates.UseTreadmill);
 			}, 60));
@@ -109,8 +101,8 @@ namespace Beldetra.Tests
 
 			for (int i = 0; i < 10; i++)
 			{
-				click(button);
-				click(button);
+				Game.Click(button);
+				Game.Click(button);
 				Game.Run(8);
 			}
 

@@ -1,10 +1,6 @@
-using Beldetra.Dialogue;
-using Beldetra.ItemCollector;
 using Beldetra.Loader;
-using Beldetra.Player.Move;
 using Beldetra.Story;
 using Calratec;
-using RootMotion.FinalIK;
 using UnityEngine;
 using Xunit;
 
@@ -16,36 +12,12 @@ namespace Beldetra.Tests
 	public class AirlockTests
 	{
 		/// <summary>
-		/// The airlock as the ship holds it: the door, the helmet the player puts on in it, the
-		/// player's hand and chest that take the helmet, and where the player comes back in.
-		/// </summary>
-		static void airlock(GameObject scene)
-		{
-			GameObject english = Object.FindObjectOfType<PlayerMoveMono>().gameObject;
-			Level.Add("LeftHand", english, typeof(EnglishLeftHandId));
-			Level.Add("Chest", english, typeof(EnglishChestId));
-			GameObject helmet = Level.Add("Helmet", scene, typeof(HelmetItemId));
-			Level.Add("ActivePivot", Level.Add("PivotArea", helmet, typeof(ItemPivotAreaId)), typeof(ItemActivePivotId));
-			Level.Add("LeftHandPivot", helmet, typeof(HelmetLeftHandPivotId));
-			Level.Add("ChestPivot", helmet, typeof(HelmetChestPivotId));
-			Level.Item<AirlockDoorItemId>("AirlockDoor", scene, typeof(Animator));
-			Level.Add("EnterPosition", scene, typeof(EnterImperialisePositionId)).transform.position = new Vector3(3f, 0f, -2f);
-		}
-
-		/// <summary>
-		/// The surface once the French have been met: the player's animator enters the ship, with
-		/// the foot IK it turns off; the ship's entry dialogue.
+		/// The surface once the French have been met: the player's animator enters the ship.
 		/// </summary>
 		static void shipOutside(GameObject scene)
 		{
 			Level.Story(StoryStates.EncounterFrench);
 			Level.PlayerAnimator("ShipEnter Base Layer.Outside.ShipEnter");
-			GameObject english = Object.FindObjectOfType<PlayerMoveMono>().gameObject;
-			english.AddComponent<FullBodyBipedIK>();
-			Level.Add("Grounder", english, typeof(PlayerMoveGrounder), typeof(GrounderFBBIK));
-			GameObject ship = Object.FindObjectOfType<ImperialiseOutsideItemId>().gameObject;
-			Level.Dialogue<InteractDialogueTree>("Interact", Level.Add("Dialogue", ship, typeof(ItemDialogue)));
-			Outside.SupplyCrate(scene);
 		}
 
 		[Fact]
@@ -55,13 +27,8 @@ namespace Beldetra.Tests
 			{
 				Level.Story(StoryStates.LandOnPlanet);
 				Level.PlayerAnimator("ExitShip Base Layer.Open Door.ExitShip");
-				airlock(scene);
 			});
-			Level.With("OutsideImperialise", scene =>
-			{
-				Outside.SupplyCrate(scene);
-				Object.FindObjectOfType<ImpOutExitAirlockDestinationId>().transform.position = new Vector3(4f, 0f, 6f);
-			});
+			Level.With("OutsideImperialise", scene => Object.FindObjectOfType<ImpOutExitAirlockDestinationId>().transform.position = new Vector3(4f, 0f, 6f));
 			Game.Run(2);
 			Level.Get<ProgressStorySignal>().Dispatch(StoryStates.LandOnPlanet);
 			var door = Object.FindObjectOfType<AirlockDoorItemId>();
@@ -73,7 +40,7 @@ namespace Beldetra.Tests
 			Assert.Equal("InsideImperialise", Game.Scene);
 			Assert.True(Game.RunUntil(() => Game.Scene == "OutsideImperialise", 300));
 			Game.Run(2);
-			Assert.Equal(new Vector3(4f, 0f, 6f), Object.FindObjectOfType<PlayerMoveMono>().transform.position);
+			Assert.Equal(new Vector3(4f, 0f, 6f), Level.Player.transform.position);
 			Assert.True(Object.FindObjectOfType<ImperialiseOutsideItemId>().GenericItem.TheParams.Open);
 			Game.AssertNoExceptions();
 		}
@@ -82,7 +49,7 @@ namespace Beldetra.Tests
 		public void BackAtTheShipAfterTheFrenchTheDialogueEndsIntoTheShipsAirlockAndCountsTheExit()
 		{
 			Level.Start("OutsideImperialise", shipOutside);
-			Level.With("InsideImperialise", airlock);
+			Level.With("InsideImperialise", scene => Object.FindObjectOfType<EnterImperialisePositionId>().transform.position = new Vector3(3f, 0f, -2f));
 			Game.Run(2);
 			Level.Get<ProgressStorySignal>().Dispatch(StoryStates.EncounterFrench);
 			var ship = Object.FindObjectOfType<ImperialiseOutsideItemId>();
@@ -95,8 +62,8 @@ namespace Beldetra.Tests
 			Game.Run(2);
 			FileSave file = Level.Get<GameSession>().TheFile;
 			Assert.Equal((int)ImperialiseOutsideItemId.SpecialStates.ExitOne, file.GetItemSave(typeof(ImperialiseOutsideItemId).FullName).SpecialState);
-			Assert.Equal(new Vector3(3f, 0f, -2f), Object.FindObjectOfType<PlayerMoveMono>().transform.position);
-			Assert.True(Object.FindObjectOfType<PlayerMoveMono>().TheAnimator.GetBool("EnterShip"));
+			Assert.Equal(new Vector3(3f, 0f, -2f), Level.Player.transform.position);
+			Assert.True(Level.Player.TheAnimator.GetBool("EnterShip"));
 			Game.AssertNoExceptions();
 		}
 

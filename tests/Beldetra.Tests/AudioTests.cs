@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using Beldetra.Options;
-using Beldetra.Player.Move;
 using Calratec.Audio;
 using Calratec.Dialog;
 using Calratec.DialogueTrees;
 using EventToVictoryAudio;
-using NodeCanvas.Framework;
 using UnityEngine;
 using Xunit;
 
@@ -60,23 +58,20 @@ namespace Beldetra.Tests
 		[Fact]
 		public void AStepSoundsTheFootOnceAWhileAndEachStepCountsTowardsTheFirstStep()
 		{
-			Inside inside = Inside.Start();
+			GameObject scene = InsideLevel.Start();
 			AudioClip step = clip("Step", 0.3f);
-			var ground = new GameObject("DefaultFootsteps");
-			ground.transform.SetParent(inside.View.transform, false);
-			ground.AddComponent<DefaultFootstepAudio>().Clip = new[] { step };
-			GameObject player = Object.FindObjectOfType<PlayerMoveMono>().gameObject;
+			Level.Add<DefaultFootstepAudio>("DefaultFootsteps", scene).Clip = new[] { step };
+			GameObject player = Level.Player.gameObject;
 			var feet = new Dictionary<FootType, AudioSource>();
 			foreach (FootType side in new[] { FootType.Left, FootType.Right })
 			{
-				var foot = new GameObject(side + "Foot", typeof(AudioSource));
-				foot.transform.SetParent(player.transform, false);
+				GameObject foot = Level.Add(side + "Foot", player, typeof(AudioSource));
 				foot.AddComponent<FootstepRaycaster>().Foot = side;
 				feet[side] = foot.GetComponent<AudioSource>();
 			}
 			var footsteps = player.AddComponent<PlayerFootsteps>();
 			int steps = 0;
-			inside.Get<Beldetra.Refactored.PlayerSignals>().Footstep.AddListener(() => steps++);
+			Level.Get<Beldetra.Refactored.PlayerSignals>().Footstep.AddListener(() => steps++);
 			Game.Run(2);
 
 			footsteps.Footstep(0);
@@ -102,20 +97,15 @@ namespace Beldetra.Tests
 		[InlineData(LanguageOptions.Voice.English, false)]
 		public void ALaughTrackNodeWaitsForTheLaughOnlyInTheAmericanVoiceAndASkipEndsIt(LanguageOptions.Voice voice, bool laughs)
 		{
-			Inside inside = Inside.Start();
-			inside.Get<OptionsSaveFile>().languageOptions.voice = voice;
-			GameObject go = new GameObject("Laughs", typeof(AudioSource));
-			go.SetActive(false);
-			go.transform.SetParent(inside.View.transform, false);
-			var view = go.AddComponent<LaughTrackView>();
-			view._audioSource = go.GetComponent<AudioSource>();
-			view.LaughterClips.Add(clip("Laugh", 2f));
-			var tree = ScriptableObject.CreateInstance<Calratec.DialogueTrees.DialogueTree>();
-			tree.ConnectNodes(tree.AddNode<LaughTrackNode>(), tree.AddNode<FinishNode>());
-			var owner = go.AddComponent<DTOwner>();
-			owner.behaviour = tree;
-			owner.enableAction = GraphOwner.EnableAction.DoNothing;
-			go.SetActive(true);
+			GameObject scene = InsideLevel.Start();
+			Level.Get<OptionsSaveFile>().languageOptions.voice = voice;
+			var view = Level.Add<LaughTrackView>("Laughs", scene, laughs =>
+			{
+				laughs._audioSource = laughs.GetComponent<AudioSource>();
+				laughs.LaughterClips.Add(clip("Laugh", 2f));
+			}, typeof(AudioSource));
+			DTOwner owner = Dialogues.Owner(scene);
+			Dialogues.Node<FinishNode>(owner.behaviour, Dialogues.Node<LaughTrackNode>(owner.behaviour, null));
 			Game.Run(2);
 
 			owner.Play();
@@ -123,7 +113,7 @@ namespace Beldetra.Tests
 			Assert.Equal(laughs, view._audioSource.isPlaying);
 			Assert.Equal(laughs, owner.isRunning);
 
-			inside.Get<DialogSignals>().SkipDialog.Dispatch();
+			Level.Get<DialogSignals>().SkipDialog.Dispatch();
 			Assert.False(view._audioSource.isPlaying);
 			Assert.False(owner.isRunning);
 			Game.AssertNoExceptions();

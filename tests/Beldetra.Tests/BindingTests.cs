@@ -97,16 +97,16 @@ namespace Beldetra.Tests
 		[Fact]
 		public void TheSkipMenusUpdateSignalRunsItsPooledCommandOnEveryDispatch()
 		{
-			Inside inside = Inside.Start();
+			InsideLevel.Start();
 			int shown = 0;
-			inside.Get<ShowSkipAndCancelMenu>().AddListener(data =>
+			Level.Get<ShowSkipAndCancelMenu>().AddListener(data =>
 			{
 				Assert.False(data.ShowSkipMenu || data.ShowCancelMenu || data.ShowCantSkipMenu);
 				shown++;
 			});
 
-			inside.Get<UpdateSkipAndCancelMenu>().Dispatch();
-			inside.Get<UpdateSkipAndCancelMenu>().Dispatch();
+			Level.Get<UpdateSkipAndCancelMenu>().Dispatch();
+			Level.Get<UpdateSkipAndCancelMenu>().Dispatch();
 			Assert.Equal(2, shown);
 			Game.AssertNoExceptions();
 		}

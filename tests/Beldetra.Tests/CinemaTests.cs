@@ -4,14 +4,12 @@ using Assets.Beldetra.IoC.Cinema.Common;
 using Assets.Beldetra.IoC.Cinema.Model;
 using Beldetra.Demo;
 using Beldetra.Refactored;
-using Beldetra.Story._View;
 using Calratec;
 using Calratec.DialogueTrees;
 using Beldetra.UI;
 using Calratec.InputManager.GUI;
 using Assets.Telrenia.IoC.UI.SkipAndCancelMenu._View;
 using UnityEngine;
-using UnityEngine.Audio;
 using Xunit;
 using static Beldetra.Tests.Dialogues;
 
@@ -36,55 +34,38 @@ namespace Beldetra.Tests
 
 			public Room(GameObject scene, string name, Vector3 position)
 			{
-				GameObject room = InsideLevel.Child(scene, name);
+				GameObject room = Level.Add(name, scene);
 				room.transform.position = position;
 				var zone = room.AddComponent<ZoneView>();
-				Camera = InsideLevel.Add<Camera>(room, "Camera");
-				Lights = InsideLevel.Child(room, "Lights");
-				Region = InsideLevel.Add<BoxCollider>(room, "Region");
+				Camera = Level.Add<Camera>("Camera", room);
+				Lights = Level.Add("Lights", room);
+				Region = Level.Add<BoxCollider>("Region", room);
 				Region.tag = "CineCol";
 				zone.cinemaZone.camera = Camera;
 				zone.cinemaZone.extraCameras = new System.Collections.Generic.List<Camera>();
 				zone.cinemaZone.complexLights.realTimeLighting = Lights.transform;
-				zone.cinemaZone.cinemaRegions.Add(new CinemaRegion { collider = Region, cameraPosition = InsideLevel.Child(room, "CameraPosition").transform, mouseNavigation = new System.Collections.Generic.List<Navigation>() });
+				zone.cinemaZone.cinemaRegions.Add(new CinemaRegion { collider = Region, cameraPosition = Level.Add("CameraPosition", room).transform, mouseNavigation = new System.Collections.Generic.List<Navigation>() });
 			}
-		}
-
-		static void click(GroundAndWallClickableView ground)
-		{
-			var args = new PointerEventArgs(Vector3.zero) { ClickNumber = 1 };
-			ground.MouseDown(args);
-			ground.MouseUp(args);
-		}
-
-		static CinemaView cinema(GameObject scene)
-		{
-			var view = InsideLevel.Add<CinemaView>(scene, "Cinema");
-			view.audioListener = InsideLevel.Add<AudioListener>(scene, "AudioListener");
-			view.Paused = view.Normal = view.NoPower = view.Outside = view.Intro = new AudioMixerSnapshot();
-			view.master = new AudioMixer();
-			return view;
 		}
 
 		[Fact]
 		public void WalkingIntoARoomCutsToItsCameraLightsItAndMovesTheListener()
 		{
 			Room cockpit = null, kitchen = null;
-			CinemaView view = null;
 			InsideLevel.Play(scene =>
 			{
-				view = cinema(scene);
 				cockpit = new Room(scene, "Cockpit", Vector3.zero);
 				kitchen = new Room(scene, "Kitchen", new Vector3(20f, 0f, 0f));
-				InsideLevel.Player.gameObject.AddComponent<CinemaCharacterView>();
+				Level.Player.gameObject.AddComponent<CinemaCharacterView>();
 			});
-			var model = InsideLevel.Get<ICinemaModel>();
+			var model = Level.Get<ICinemaModel>();
+			CinemaView view = Object.FindObjectOfType<CinemaView>();
 			Assert.Same(cockpit.Camera, model.ActiveCamera);
 			Assert.True(cockpit.Lights.activeSelf);
 			Assert.False(kitchen.Lights.activeSelf);
 
 			// The player's trigger meets the region's, which the stand-in's physics doesn't see.
-			InsideLevel.Player.gameObject.SendMessage("OnTriggerEnter", kitchen.Region);
+			Level.Player.gameObject.SendMessage("OnTriggerEnter", kitchen.Region);
 			Game.Run(1);
 
 			Assert.Same(kitchen.Camera, model.ActiveCamera);
@@ -92,7 +73,7 @@ namespace Beldetra.Tests
 			Assert.False(cockpit.Lights.activeSelf);
 			Assert.Same(kitchen.Camera.transform, view.audioListener.transform.parent);
 
-			InsideLevel.Player.gameObject.SendMessage("OnTriggerExit", kitchen.Region);
+			Level.Player.gameObject.SendMessage("OnTriggerExit", kitchen.Region);
 			Game.Run(1);
 			Assert.Same(kitchen.Camera, model.ActiveCamera);
 			Game.AssertNoExceptions();
@@ -100,7 +81,7 @@ namespace Beldetra.Tests
 
 		static SkipAndCancelButtons button(GameObject menu, string name)
 		{
-			return InsideLevel.Add<SkipAndCancelButtons>(menu, name, button =>
+			return Level.Add<SkipAndCancelButtons>(name, menu, button =>
 			{
 				button.CanvasGroup = button.gameObject.AddComponent<CanvasGroupFader>();
 				button.ButtonImage = button.GetComponent<RectTransform>();
@@ -118,13 +99,12 @@ namespace Beldetra.Tests
 			GroundAndWallClickableView ground = null;
 			InsideLevel.Play(scene =>
 			{
-				cinema(scene);
 				cockpit = new Room(scene, "Cockpit", Vector3.zero);
-				cliff = InsideLevel.Add<Camera>(scene, "CliffCamera");
+				cliff = Level.Add<Camera>("CliffCamera", scene);
 				cliff.gameObject.AddComponent<CutsceneCameraView>().Camera = CutsceneCameras.CliffCamera;
 				screen = new DialogueScreen(scene);
-				ground = InsideLevel.Add<GroundAndWallClickableView>(scene, "Ground", typeof(BoxCollider));
-				GameObject skip = InsideLevel.Child(scene, "SkipAndCancelMenu");
+				ground = Level.Add<GroundAndWallClickableView>("Ground", scene, typeof(BoxCollider));
+				GameObject skip = Level.Add("SkipAndCancelMenu", scene);
 				menu = skip.AddComponent<SkipAndCancelMenuView>();
 				menu.SkipMenu = button(skip, "Skip");
 				menu.CancelMenu = button(skip, "Cancel");
@@ -141,15 +121,15 @@ namespace Beldetra.Tests
 			Assert.True(cliff.enabled);
 			Assert.False(menu.SkipMenuVisible);
 
-			click(ground);
+			Level.Click(ground, Vector3.zero);
 			Assert.True(menu.SkipMenuVisible);
 			Assert.Equal("Look at that cliff.", screen.Text._mainTextBox.text);
 
-			click(ground);
+			Level.Click(ground, Vector3.zero);
 			Game.Run(2);
 			Assert.False(owner.isRunning);
 			Assert.False(cliff.enabled);
-			Assert.Same(cockpit.Camera, InsideLevel.Get<ICinemaModel>().ActiveCamera);
+			Assert.Same(cockpit.Camera, Level.Get<ICinemaModel>().ActiveCamera);
 			Game.AssertNoExceptions();
 		}
 
@@ -157,30 +137,19 @@ namespace Beldetra.Tests
 		public void ANewGamePlaysTheIntroCutsceneThenSeatsThePlayerAndStartsTheGame()
 		{
 			Room cockpit = null;
-			GameObject intro = null;
-			InsideLevel.Start(scene =>
-			{
-				cinema(scene);
-				cockpit = new Room(scene, "Cockpit", Vector3.zero);
-				var sequence = scene.GetComponentInChildren<InitIntroSequence>(true);
-				sequence.Player = InsideLevel.Player.gameObject;
-				sequence.PlayerAnimator = InsideLevel.Player.TheAnimator;
-				sequence.IntroAnimation = "CockpitSit";
-				sequence.Location = InsideLevel.Child(scene, "PilotSeat").transform;
-				intro = sequence.GameIntroObj;
-				intro.GetComponentInChildren<StartIntroDialogue>(true).englishAudio = new DialogueScreen(scene).Face;
-			});
+			InsideLevel.Start(scene => cockpit = new Room(scene, "Cockpit", Vector3.zero));
+			GameObject intro = Object.FindObjectOfType<InitIntroSequence>().GameIntroObj;
 			bool started = false;
-			InsideLevel.Get<GameSignals>().StartGame.AddListener(() => started = true);
+			Level.Get<GameSignals>().StartGame.AddListener(() => started = true);
 			Assert.True(intro.activeSelf);
-			Assert.True(InsideLevel.Player.InIntro);
+			Assert.True(Level.Player.InIntro);
 
 			Assert.True(Game.RunUntil(() => started, 4000));
 			Assert.True(Game.RunUntil(() => !intro.activeSelf, 600));
-			Assert.False(InsideLevel.Player.InIntro);
-			Assert.Equal(PlayerState.Cockpit, InsideLevel.Get<PlayerSignals>().GetState());
-			Assert.True(InsideLevel.Player.TheAnimator.GetCurrentAnimatorStateInfo(0).IsName("CockpitSit"));
-			Assert.Same(cockpit.Camera, InsideLevel.Get<ICinemaModel>().ActiveCamera);
+			Assert.False(Level.Player.InIntro);
+			Assert.Equal(PlayerState.Cockpit, Level.Get<PlayerSignals>().GetState());
+			Assert.True(Level.Player.TheAnimator.GetCurrentAnimatorStateInfo(0).IsName("Base Layer.Cockpit Sit.SittingIdle"));
+			Assert.Same(cockpit.Camera, Level.Get<ICinemaModel>().ActiveCamera);
 			Game.AssertNoExceptions();
 		}
 	}

@@ -33,9 +33,9 @@ namespace Beldetra.Tests
 				Progress(tree, choice, StoryStates.ExitChair);
 			});
 			var progressed = new List<StoryStates>();
-			InsideLevel.Get<ProgressStorySignal>().AddListener(progressed.Add);
+			Level.Get<ProgressStorySignal>().AddListener(progressed.Add);
 			bool finished = false;
-			InsideLevel.Get<DialogSignals>().DialogFinished.AddListener(end => finished = end.complete);
+			Level.Get<DialogSignals>().DialogFinished.AddListener(end => finished = end.complete);
 
 			Game.Run(2);
 			Assert.Equal("", screen.Text._mainTextBox.text);
@@ -78,7 +78,7 @@ namespace Beldetra.Tests
 			foreach (StoryStates unused in expected)
 			{
 				StoryStates progressed = StoryStates.Null;
-				InsideLevel.Get<ProgressStorySignal>().AddOnce(state => progressed = state);
+				Level.Get<ProgressStorySignal>().AddOnce(state => progressed = state);
 				owner.Play();
 				Game.Run(1);
 				Assert.False(owner.isRunning);
@@ -101,12 +101,12 @@ namespace Beldetra.Tests
 				Say(tree, Progress(tree, Say(tree, null, Line("A long story.", 10f)), StoryStates.ExitChair), Line("In short, no."));
 			});
 			var progressed = new List<StoryStates>();
-			InsideLevel.Get<ProgressStorySignal>().AddListener(progressed.Add);
+			Level.Get<ProgressStorySignal>().AddListener(progressed.Add);
 			owner.Play();
 			Game.Run(2);
 			Assert.Equal("A long story.", screen.Text._mainTextBox.text);
 
-			InsideLevel.Get<DialogSignals>().CancelDialog.Dispatch();
+			Level.Get<DialogSignals>().CancelDialog.Dispatch();
 
 			Assert.Contains(StoryStates.ExitChair, progressed);
 			Assert.Equal("In short, no.", screen.Text._mainTextBox.text);

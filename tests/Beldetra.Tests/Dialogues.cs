@@ -7,7 +7,6 @@ using Calratec.DialogueTrees;
 using Calratec.InputManager.GUI;
 using NodeCanvas.Framework;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace Beldetra.Tests
@@ -86,15 +85,16 @@ namespace Beldetra.Tests
 		/// </summary>
 		public static DTOwner Owner(GameObject scene)
 		{
-			var owner = InsideLevel.Add<DTOwner>(scene, "Dialogue");
-			owner.enableAction = GraphOwner.EnableAction.DoNothing;
-			owner.behaviour = ScriptableObject.CreateInstance<DialogueTree>();
-			return owner;
+			return Level.Add<DTOwner>("Dialogue", scene, owner =>
+			{
+				owner.enableAction = GraphOwner.EnableAction.DoNothing;
+				owner.behaviour = ScriptableObject.CreateInstance<DialogueTree>();
+			});
 		}
 
 		/// <summary>
-		/// The dialogue's screen as the level holds it: the subtitle line, two choice lines, and
-		/// the player's face with its voice.
+		/// The dialogue's screen as the level holds it: the subtitle line and two choice lines;
+		/// and the face of the scene's player, with its voice.
 		/// </summary>
 		public class DialogueScreen
 		{
@@ -104,35 +104,27 @@ namespace Beldetra.Tests
 
 			public DialogueScreen(GameObject scene)
 			{
-				GameObject ui = InsideLevel.Child(scene, "DialogueUI");
+				GameObject ui = Level.Add("DialogueUI", scene);
 				Text = ui.AddComponent<TextRenderView>();
-				Text._mainTextBox = InsideLevel.Add<Text>(ui, "Subtitle", typeof(RectTransform));
-				Text._reminderTextBox = InsideLevel.Add<Text>(ui, "Reminder", typeof(RectTransform));
+				Text._mainTextBox = Level.Add<Text>("Subtitle", ui, typeof(RectTransform));
+				Text._reminderTextBox = Level.Add<Text>("Reminder", ui, typeof(RectTransform));
 				Text._subtitleRows = 2;
 				Text._textElement = new List<TouchDialogueChoice>();
 				for (int i = 0; i < Choices.Length; i++)
 				{
-					GameObject choice = InsideLevel.Child(ui, "Choice" + i, typeof(RectTransform), typeof(CanvasGroup));
+					GameObject choice = Level.Add("Choice" + i, ui, typeof(RectTransform), typeof(CanvasGroup));
 					Choices[i] = choice.AddComponent<TouchDialogueChoice>();
 					Choices[i].canvasGroup = choice.AddComponent<CanvasGroupFader>();
-					Choices[i].text = InsideLevel.Add<Text>(choice, "Text", typeof(RectTransform));
-					Choices[i].selectionIcon = InsideLevel.Add<Image>(choice, "Icon", typeof(RectTransform));
+					Choices[i].text = Level.Add<Text>("Text", choice, typeof(RectTransform));
+					Choices[i].selectionIcon = Level.Add<Image>("Icon", choice, typeof(RectTransform));
 					Text._textElement.Add(Choices[i]);
 				}
-				GameObject face = InsideLevel.Child(scene, "EnglishFace", typeof(Animator), typeof(AudioSource));
-				Face = face.AddComponent<LipSyncView>();
-				Face._character = Characters.CE;
-				Face._animator = face.GetComponent<Animator>();
-				Face._audioSource = face.GetComponent<AudioSource>();
-				Face._defaultAnimation = "Idle";
-				Face._faceAnimationLayer = 1;
+				Face = Level.Player.GetComponent<LipSyncView>();
 			}
 
 			public void Click(int choice)
 			{
-				var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
-				Choices[choice].OnPointerDown(click);
-				Choices[choice].OnPointerUp(click);
+				Menus.Press(Choices[choice]);
 			}
 		}
 	}

@@ -70,7 +70,7 @@ namespace Beldetra.Tests
 		static void flagpole(GameObject scene)
 		{
 			Level.PlayerAnimator();
-			var id = Level.Item<FlagpoleItemId>("Flagpole", scene, typeof(Animator)).GetComponent<FlagpoleItemId>();
+			var id = Items.Standard<FlagpoleItemId>(scene, "Flagpole");
 			id.Effects = Level.Add("Effects", id.gameObject);
 			id.SFX = Level.Add("SFX", id.gameObject).AddComponent<SFXView>();
 			id.InteractOn = Level.Dialogue<DTOwner>("InteractOn", id.gameObject, Signals.StartIpodMinigame);

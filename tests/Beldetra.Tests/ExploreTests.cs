@@ -5,7 +5,6 @@ using Beldetra.ItemCollector;
 using Beldetra.Refactored;
 using Calratec;
 using Calratec.DialogueTrees;
-using Calratec.InputManager;
 using NodeCanvas.Framework;
 using UnityEngine;
 using Xunit;
@@ -17,27 +16,18 @@ namespace Beldetra.Tests
 	/// </summary>
 	public class ExploreTests
 	{
-		// The pointer's raycaster finds what is under it with physics, which the stand-in doesn't
-		// simulate: the view hit gets the press and release as the raycaster passes them.
-		static void click(Calratec.InputManager._View.ClickableView view, Vector3 position, int clicks = 1)
-		{
-			var args = new PointerEventArgs(position) { MouseButton = MouseButton.Left, ClickNumber = clicks };
-			view.MouseDown(args);
-			view.MouseUp(args);
-		}
-
 		[Fact]
 		public void AClickOnTheGroundSendsThePlayerThere()
 		{
 			GameObject scene = InsideLevel.Play();
-			var ground = InsideLevel.Add<GroundAndWallClickableView>(scene, "Ground", typeof(BoxCollider));
+			var ground = Level.Add<GroundAndWallClickableView>("Ground", scene, typeof(BoxCollider));
 			Game.Run(1);
 
-			click(ground, new Vector3(3f, 0f, 4f));
+			Level.Click(ground, new Vector3(3f, 0f, 4f));
 			Game.Run(2);
 
-			Assert.Equal(new Vector3(3f, 0f, 4f), InsideLevel.Player.NavAgent.destination);
-			Assert.Equal(PlayerState.AutoMove, InsideLevel.Get<PlayerSignals>().GetState());
+			Assert.Equal(new Vector3(3f, 0f, 4f), Level.Player.NavAgent.destination);
+			Assert.Equal(PlayerState.AutoMove, Level.Get<PlayerSignals>().GetState());
 			Game.AssertNoExceptions();
 		}
 
@@ -47,26 +37,25 @@ namespace Beldetra.Tests
 		/// </summary>
 		static InteractionWheelId wheel(GameObject scene)
 		{
-			return InsideLevel.Add<InteractionWheelId>(scene, "InteractionWheel", wheel =>
+			return Level.Add<InteractionWheelId>("InteractionWheel", scene, wheel =>
 			{
 				wheel.TheAnimator = wheel.GetComponent<Animator>();
-				wheel.GuiCamera = InsideLevel.Add<UnityEngine.Camera>(wheel.gameObject, "GuiCamera");
-				wheel.WheelTransform = InsideLevel.Child(wheel.gameObject, "Wheel").transform;
-				wheel.PointerClickTransform = InsideLevel.Child(wheel.gameObject, "PointerClick").transform;
-				wheel.HeadLookAtTransform = InsideLevel.Child(wheel.gameObject, "HeadLookAt").transform;
-				GameObject buttons = InsideLevel.Child(wheel.gameObject, "Buttons", typeof(InteractionWheelButtonCollectionId));
-				InsideLevel.Child(buttons, "Button", typeof(RectTransform), typeof(UIItemClickableView));
-				InsideLevel.Child(wheel.gameObject, "Selection", typeof(InteractionWheelSelectionId));
+				wheel.GuiCamera = Level.Add<UnityEngine.Camera>("GuiCamera", wheel.gameObject);
+				wheel.WheelTransform = Level.Add("Wheel", wheel.gameObject).transform;
+				wheel.PointerClickTransform = Level.Add("PointerClick", wheel.gameObject).transform;
+				wheel.HeadLookAtTransform = Level.Add("HeadLookAt", wheel.gameObject).transform;
+				GameObject buttons = Level.Add("Buttons", wheel.gameObject, typeof(InteractionWheelButtonCollectionId));
+				Level.Add("Button", buttons, typeof(RectTransform), typeof(UIItemClickableView));
+				Level.Add("Selection", wheel.gameObject, typeof(InteractionWheelSelectionId));
 				foreach (System.Type sizer in new[] { typeof(IWButtonNormalSizerId), typeof(IWButtonTutorialSizerId), typeof(IWWheelNormalSizerId), typeof(IWWheelTutorialSizerId) })
 				{
-					var id = (IWPositionerSizerId)InsideLevel.Child(wheel.gameObject, sizer.Name, typeof(MeshRenderer)).AddComponent(sizer);
+					var id = (IWPositionerSizerId)Level.Add(sizer.Name, wheel.gameObject, typeof(MeshRenderer)).AddComponent(sizer);
 					id.TheCamera = wheel.GuiCamera;
 					id.TransformAsCenter = id.transform;
 				}
-				InsideLevel.Child(wheel.gameObject, "UseIcon", typeof(SpriteRenderer), typeof(InteractionWheelActiveIconId));
-				InsideLevel.Child(wheel.gameObject, "NoUseIcon", typeof(SpriteRenderer), typeof(InteractionWheelDeactivatedIconId));
-				InsideLevel.Add<UnityEngine.Camera>(scene, "MainCamera").tag = "MainCamera";
-				InsideLevel.Child(wheel.gameObject, "LookWedge", typeof(IWheelOptionClickableView)).GetComponent<IWheelOptionClickableView>().StayAxis = Vector2.down;
+				Level.Add("UseIcon", wheel.gameObject, typeof(SpriteRenderer), typeof(InteractionWheelActiveIconId));
+				Level.Add("NoUseIcon", wheel.gameObject, typeof(SpriteRenderer), typeof(InteractionWheelDeactivatedIconId));
+				Level.Add("LookWedge", wheel.gameObject, typeof(IWheelOptionClickableView)).GetComponent<IWheelOptionClickableView>().StayAxis = Vector2.down;
 			}, typeof(Animator));
 		}
 
@@ -78,23 +67,23 @@ namespace Beldetra.Tests
 			InsideLevel.Play(scene =>
 			{
 				theWheel = wheel(scene);
-				InsideLevel.Player.gameObject.AddComponent<PlayerItemCollectorMono>();
+				Level.Player.gameObject.AddComponent<PlayerItemCollectorMono>();
 				gertea = Items.Standard<GerteaItemId>(scene, "Gertea", go =>
 				{
-					InsideLevel.Child(go, "Slider", typeof(GerteaSliderPivot));
-					GameObject dialogue = InsideLevel.Child(go, "Dialogue", typeof(ItemDialogue));
-					var examine = InsideLevel.Add<ExamineDialogueTree>(dialogue, "Examine");
+					Level.Add("Slider", go, typeof(GerteaSliderPivot));
+					GameObject dialogue = Level.Add("Dialogue", go, typeof(ItemDialogue));
+					var examine = Level.Add<ExamineDialogueTree>("Examine", dialogue);
 					examine.enableAction = GraphOwner.EnableAction.DoNothing;
 					examine.behaviour = ScriptableObject.CreateInstance<DialogueTree>();
 					examine.behaviour.AddNode<FinishNode>();
 				});
 			});
-			var signals = InsideLevel.Get<InteractionWheelSignals>();
+			var signals = Level.Get<InteractionWheelSignals>();
 			Animator animator = theWheel.TheAnimator;
 			Game.Run(1);
 
 			// The player's trigger meets the item's, which the stand-in's physics doesn't see.
-			InsideLevel.Player.gameObject.SendMessage("OnTriggerStay", gertea.GenericItem.ItemCollider);
+			Level.Player.gameObject.SendMessage("OnTriggerStay", gertea.GenericItem.ItemCollider);
 			Game.Run(2);
 			Assert.Same(gertea.GenericItem, signals.GetNowItem());
 			Assert.True(gertea.GenericItem.getIsHighlighted());
@@ -104,7 +93,7 @@ namespace Beldetra.Tests
 			Assert.True(animator.GetBool("button"));
 			animator.Play("Base Layer.button-in");
 			Game.Run(2);
-			click(theWheel.GetComponentInChildren<UIItemClickableView>(), Vector3.zero);
+			Level.Click(theWheel.GetComponentInChildren<UIItemClickableView>(), Vector3.zero);
 			Assert.True(animator.GetBool("iwheel"));
 			Assert.Equal(InteractionWheelState.WaitingForAnimator, signals.GetState());
 			animator.Play("Base Layer.iWheel-On.iWheel-Idle.idle-select");
@@ -118,7 +107,7 @@ namespace Beldetra.Tests
 			look.MouseEnter(pointer);
 			Assert.Equal(3, animator.GetInteger("option"));
 			bool examined = false;
-			InsideLevel.Get<Calratec.Dialog.DialogSignals>().PlayDialog.AddListener(() => examined = true);
+			Level.Get<Calratec.Dialog.DialogSignals>().PlayDialog.AddListener(() => examined = true);
 			look.MouseDown(pointer);
 			look.MouseUp(pointer);
 			Assert.True(animator.GetBool("ElementExit"));
@@ -126,7 +115,7 @@ namespace Beldetra.Tests
 			Game.Run(2);
 			animator.Play("Base Layer.idle-noselect");
 			Assert.True(Game.RunUntil(() => examined, 30));
-			Assert.Equal(1, InsideLevel.Get<IExaminedItems>().ItemsExamined.Count);
+			Assert.Equal(1, Level.Get<IExaminedItems>().ItemsExamined.Count);
 			Game.AssertNoExceptions();
 		}
 	}

@@ -104,11 +104,11 @@ namespace Beldetra.Tests
 			EngineHost.Step();
 		}
 
-		public static void Click()
+		public static void Click(int button = 0)
 		{
-			EngineHost.SetMouseButton(0, true);
+			EngineHost.SetMouseButton(button, true);
 			EngineHost.Step();
-			EngineHost.SetMouseButton(0, false);
+			EngineHost.SetMouseButton(button, false);
 			EngineHost.Step();
 		}
 

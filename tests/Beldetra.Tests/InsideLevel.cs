@@ -1,40 +1,22 @@
 using System;
 using Assets.Beldetra.IoC.Context;
-using Assets.Beldetra.IoC.GDC;
-using Beldetra.Demo;
 using Beldetra.Loader;
-using Beldetra.Story._View;
-using Beldetra.Player.Move;
-using strange.extensions.context.impl;
+using Beldetra.Options;
+using Calratec.Menu;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// The ship's inside level (GDCBootstrap/GDCContext) as the player reaches it: from the title, a
-	/// slot saved in the level is loaded. A save made in normal play starts the game at once; a
-	/// new file's session starts in the intro. Objects the test adds to the scene go under the
-	/// bootstrap once the scene is built and before its first frame.
+	/// The ship's inside level (GDCBootstrap/GDCContext), started as for a new game or reached as
+	/// the player does with a save of it: from the title, a slot saved in the level is loaded. A
+	/// save made in normal play starts the game at once; a new file's session starts in the intro.
+	/// Objects the test adds to the scene go under the bootstrap with the scene's own, before its
+	/// first frame.
 	/// </summary>
 	public static class InsideLevel
 	{
-		public static ContextView View
-		{
-			get { return UnityEngine.Object.FindObjectOfType<GDCBootstrap>(); }
-		}
-
-		public static T Get<T>()
-		{
-			return Game.Get<T>(View);
-		}
-
-		public static PlayerMoveMono Player
-		{
-			get { return UnityEngine.Object.FindObjectOfType<PlayerMoveMono>(); }
-		}
-
 		public static FileSave Save(PlayerLevelState state)
 		{
 			FileSave file = Saves.File(Levels.InsideImperialise, new DateTime(2016, 5, 1), "Inside");
@@ -43,22 +25,26 @@ namespace Beldetra.Tests
 		}
 
 		/// <summary>
-		/// Loads the level from slot 1 holding the file, as the title's load menu does.
+		/// Loads the level from slot 1 holding the file, as the title's load menu does, on the
+		/// engine the test has reset, with the saves it has put.
 		/// </summary>
 		public static GameObject Play(FileSave file, Action<GameObject> scene = null)
 		{
-			Game.Reset();
 			Saves.Put("Beldetra Save Slot 1", file);
+			Level.With("InsideImperialise", scene ?? (objects => { }));
 			Game.Boot();
-			ContextView title = UnityEngine.Object.FindObjectOfType<TitleScreenBootstrap>();
-			SceneManager.sceneLoaded += (loaded, mode) => built(loaded, scene);
-			Game.Get<GameSessionController>(title).SetSessionToSlotAndLoadSavedLevel(0);
+			Game.Get<GameSessionController>(UnityEngine.Object.FindObjectOfType<TitleScreenBootstrap>()).SetSessionToSlotAndLoadSavedLevel(0);
 			Assert.True(Game.RunUntilLoaded("InsideImperialise", 600));
-			return started();
+			Game.Run(5);
+			return Level.Root();
 		}
 
+		/// <summary>
+		/// On a fresh engine, the level loaded from a save made in normal play.
+		/// </summary>
 		public static GameObject Play(Action<GameObject> scene = null)
 		{
+			Game.Reset();
 			return Play(Save(PlayerLevelState.Normal), scene);
 		}
 
@@ -67,71 +53,49 @@ namespace Beldetra.Tests
 		/// </summary>
 		public static GameObject Start(Action<GameObject> scene = null)
 		{
-			Game.Reset();
-			SceneManager.sceneLoaded += (loaded, mode) => built(loaded, scene);
-			Game.Load("InsideImperialise");
-			return started();
-		}
-
-		static void built(Scene loaded, Action<GameObject> scene)
-		{
-			if (loaded.name != "InsideImperialise")
-			{
-				return;
-			}
-			// The intro's cutscene, under the intro object that the level shows for a new game;
-			// a save asks it whether the camera is the intro's.
-			GameObject intro = View.GetComponentInChildren<InitIntroSequence>(true).GameIntroObj;
-			var cutscene = Add<StartIntroDialogue>(intro, "IntroCutscene", typeof(Animator));
-			cutscene.planetsCamera = Add<UnityEngine.Camera>(intro, "PlanetsCamera");
-			cutscene.introObject = intro;
-			cutscene.IntroMusic = new AudioClip[0];
-			cutscene.CockpitCinemaStuff = new GameObject[0];
-			// The intro's clip, a minute long, which its animator starts on the intro trigger.
-			Animator camera = cutscene.GetComponent<Animator>();
-			camera.runtimeAnimatorController = EngineHost.AnimatorController("IntroCamera", "Base Layer.idle", "Base Layer.idle -intro-> Base Layer.intro");
-			camera.speed = 1f / 60f;
-			if (scene != null)
-			{
-				scene(View.gameObject);
-			}
-		}
-
-		static GameObject started()
-		{
+			Level.Start("InsideImperialise", scene ?? (objects => { }));
 			Game.Run(5);
-			// The scene's player has its walk target, which its destination handler moves, and the
-			// hands it carries items in.
-			PlayerMoveMono player = Player;
-			player.ThePlayerDestinationHandler.WorldUnityDestination = player.WorldDestination = new GameObject("WorldDestination").transform;
-			player.RightUnityHand = player.RightHand = Child(player.gameObject, "RightHand").transform;
-			player.LeftUnityHand = player.LeftHand = Child(player.gameObject, "LeftHand").transform;
-			return View.gameObject;
-		}
-
-		public static T Add<T>(GameObject parent, string name, params Type[] components) where T : Component
-		{
-			return Child(parent, name, components).AddComponent<T>();
+			return Level.Root();
 		}
 
 		/// <summary>
-		/// A component whose serialized fields are wired before it wakes, as a scene loads it.
+		/// The pause menu (Resume, Save, Exit), the save menu with its four slots, the autosave
+		/// slot and the overwrite warning, added to the running level.
 		/// </summary>
-		public static T Add<T>(GameObject parent, string name, Action<T> wire, params Type[] components) where T : Component
+		public class PauseMenus
 		{
-			GameObject go = Child(parent, name, components);
-			go.SetActive(false);
-			T component = go.AddComponent<T>();
-			wire(component);
-			go.SetActive(true);
-			return component;
-		}
+			public Calratec.Menu.PauseMenu Pause;
+			public SubMenu SaveMenu;
+			public SaveSlot[] Slots = new SaveSlot[4];
+			public ApplyChangesWarning OverwriteWarning;
 
-		public static GameObject Child(GameObject parent, string name, params Type[] components)
-		{
-			var go = new GameObject(name, components);
-			go.transform.SetParent(parent.transform, false);
-			return go;
+			public PauseMenus()
+			{
+				GameObject menus = Menus.Panel(Level.Root(), "PauseMenus");
+				Pause = Menus.Item<Calratec.Menu.PauseMenu>(menus, "PauseMenu");
+				Pause.pauseMenu = Menus.Item<SubMenu>(menus, "Main");
+				Pause.canvasGroup.InstandOff();
+				Pause.pauseMenu.canvasGroup.InstandOff();
+				GameObject main = Pause.pauseMenu.gameObject;
+				Menus.Item<Resume>(main, "Resume");
+				Menus.Item<Calratec.Menu.ExitGame>(main, "Exit");
+				var save = Menus.Item<SaveGame>(main, "Save");
+				save.current = Pause.pauseMenu;
+				save.next = SaveMenu = Menus.Item<SubMenu>(menus, "SaveMenu");
+				SaveMenu.canvasGroup.InstandOff();
+				GameObject slots = Level.Add("Slots", SaveMenu.gameObject);
+				for (int i = 0; i < 4; i++)
+				{
+					Slots[i] = Menus.Slot<SaveSlot>(slots, "Slot " + (i + 1), i);
+				}
+				Menus.Slot<AutoSaveSlot>(slots, "AutoSave", 0);
+				OverwriteWarning = Menus.Item<ApplyChangesWarning>(slots, "OverwriteWarning");
+				OverwriteWarning.canvasGroup.InstandOff();
+				Menus.Item<RevertChanges>(OverwriteWarning.gameObject, "Revert");
+				Menus.Item<ApplyChanges>(OverwriteWarning.gameObject, "Apply");
+				Menus.Open(menus);
+				slots.AddComponent<SaveSlots>();
+			}
 		}
 	}
 }

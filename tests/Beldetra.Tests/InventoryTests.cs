@@ -3,7 +3,6 @@ using Beldetra.Inventory;
 using Beldetra.Story;
 using Calratec.InputTest;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Beldetra.Tests
@@ -15,20 +14,13 @@ namespace Beldetra.Tests
 	/// </summary>
 	public class InventoryTests
 	{
-		static void click(Component view)
-		{
-			var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
-			((IPointerDownHandler)view).OnPointerDown(click);
-			((IPointerUpHandler)view).OnPointerUp(click);
-		}
-
 		/// <summary>
 		/// A click on the pouch opens the inventory.
 		/// </summary>
 		static void open(InventoryMono inventory, PouchClickableView pouch)
 		{
 			Animator animator = inventory.TheAnimator;
-			click(pouch);
+			Menus.Press(pouch);
 			Assert.True(animator.GetBool("open"));
 			animator.Play("Base Layer.Open");
 			Game.Run(2);
@@ -45,11 +37,11 @@ namespace Beldetra.Tests
 			InsideLevel.Play(scene =>
 			{
 				inventory = Items.Inventory(scene);
-				pouch = InsideLevel.Add<PouchClickableView>(scene, "Pouch", typeof(RectTransform));
+				pouch = Level.Add<PouchClickableView>("Pouch", scene, typeof(RectTransform));
 				mug = Items.Mug(scene);
 			});
-			var signals = InsideLevel.Get<InventorySignals>();
-			var slots = InsideLevel.Get<InventorySlotManager>();
+			var signals = Level.Get<InventorySignals>();
+			var slots = Level.Get<InventorySlotManager>();
 			GrabbableItem equipped = null;
 			signals.ActiveItemChanged.AddListener(item => equipped = item);
 			Animator animator = inventory.TheAnimator;
@@ -60,9 +52,9 @@ namespace Beldetra.Tests
 			Assert.Null(signals.GetActiveGrabItem());
 
 			open(inventory, pouch);
-			Assert.True(InsideLevel.Get<InventoryPointerInputContext>().IsInExamineState());
+			Assert.True(Level.Get<InventoryPointerInputContext>().IsInExamineState());
 
-			click(inventory.GetComponentInChildren<InventoryItemClickableView>());
+			Menus.Press(inventory.GetComponentInChildren<InventoryItemClickableView>());
 			Assert.True(animator.GetBool("ExamineMenu"));
 			var equip = inventory.GetComponentInChildren<EquipMenuItem>();
 			Menus.Click(equip);
@@ -84,27 +76,27 @@ namespace Beldetra.Tests
 			{
 				Items.Inventory(scene);
 				mug = Items.Mug(scene);
-				gertea = Items.Standard<GerteaItemId>(scene, "Gertea", go => InsideLevel.Child(go, "Slider", typeof(GerteaSliderPivot)));
+				gertea = Items.Standard<GerteaItemId>(scene, "Gertea", go => Level.Add("Slider", go, typeof(GerteaSliderPivot)));
 			});
-			var signals = InsideLevel.Get<InventorySignals>();
+			var signals = Level.Get<InventorySignals>();
 			var progressed = new List<StoryStates>();
-			InsideLevel.Get<ProgressStorySignal>().AddListener(progressed.Add);
+			Level.Get<ProgressStorySignal>().AddListener(progressed.Add);
 			signals.AddGrabItemAndSetActive.Dispatch(mug.GenericItem);
 
 			gertea.GenericItem.OnUse();
 			Assert.Equal(new[] { StoryStates.GetTea }, progressed);
 			// The walk to the tea machine: the stand-in's agent doesn't move, so the player is put
 			// where its walk ends, just short of the machine's spot.
-			Assert.True(Game.RunUntil(() => InsideLevel.Player.NavAgent.hasPath, 30));
-			InsideLevel.Player.NavAgent.Warp(InsideLevel.Player.NavAgent.destination - 0.1f * Vector3.forward);
-			Animator player = InsideLevel.Player.TheAnimator;
+			Assert.True(Game.RunUntil(() => Level.Player.NavAgent.hasPath, 30));
+			Level.Player.NavAgent.Warp(Level.Player.NavAgent.destination - 0.1f * Vector3.forward);
+			Animator player = Level.Player.TheAnimator;
 			Assert.True(Game.RunUntil(() => player.GetBool("MakeTea"), 60));
 			player.Play("Base Layer.Interaction Gags.gertea");
 			Game.Run(70);
 
 			Assert.True(mug.GenericItem.IsFull());
 			Assert.Equal("ENGLISH'S TEA", mug.GenericItem.DisplayName);
-			Assert.True(InsideLevel.Get<InventorySlotManager>().HasItem(mug.GenericItem));
+			Assert.True(Level.Get<InventorySlotManager>().HasItem(mug.GenericItem));
 			Assert.Null(signals.GetActiveGrabItem());
 			Game.AssertNoExceptions();
 		}
@@ -119,14 +111,14 @@ namespace Beldetra.Tests
 			InsideLevel.Play(scene =>
 			{
 				inventory = Items.Inventory(scene);
-				pouch = InsideLevel.Add<PouchClickableView>(scene, "Pouch", typeof(RectTransform));
+				pouch = Level.Add<PouchClickableView>("Pouch", scene, typeof(RectTransform));
 				mug = Items.Mug(scene);
 				examine = scene.GetComponentInChildren<ExamineMenuMono>(true);
 			});
 			Transform pivot = examine.GetComponentInChildren<ExamineMenuPivotId>(true).transform;
-			InsideLevel.Get<InventorySignals>().AddGrabItem.Dispatch(mug.GenericItem);
+			Level.Get<InventorySignals>().AddGrabItem.Dispatch(mug.GenericItem);
 			open(inventory, pouch);
-			click(inventory.GetComponentInChildren<InventoryItemClickableView>());
+			Menus.Press(inventory.GetComponentInChildren<InventoryItemClickableView>());
 
 			Menus.Click(inventory.GetComponentInChildren<ExamineMenuItem>());
 			Assert.True(examine.gameObject.activeSelf);

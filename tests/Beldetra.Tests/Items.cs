@@ -10,7 +10,7 @@ namespace Beldetra.Tests
 	using Camera = UnityEngine.Camera;
 
 	/// <summary>
-	/// Items and the inventory as the inside level holds them, built under its bootstrap.
+	/// Items and the inventory as a level holds them, built under its bootstrap.
 	/// </summary>
 	public static class Items
 	{
@@ -20,14 +20,14 @@ namespace Beldetra.Tests
 		/// </summary>
 		public static T Standard<T>(GameObject scene, string name, Action<GameObject> parts = null) where T : ItemId
 		{
-			return InsideLevel.Add<T>(scene, name, id =>
+			return Level.Add<T>(name, scene, id =>
 			{
 				GameObject go = id.gameObject;
-				go.transform.position = InsideLevel.Player.transform.position + 4f * Vector3.forward;
-				InsideLevel.Child(go, "ItemTransform", typeof(ItemTransformId));
-				InsideLevel.Child(go, "ItemDestination", typeof(ItemDestinationId)).transform.position = InsideLevel.Player.transform.position + 3f * Vector3.forward;
-				InsideLevel.Child(go, "ItemCollider", typeof(BoxCollider), typeof(ItemColliderId)).tag = "InteractiveItem";
-				InsideLevel.Child(go, "ItemMouseCollider", typeof(BoxCollider), typeof(ItemMouseColliderId));
+				go.transform.position = Level.Player.transform.position + 4f * Vector3.forward;
+				Level.Add("ItemTransform", go, typeof(ItemTransformId));
+				Level.Add("ItemDestination", go, typeof(ItemDestinationId)).transform.position = Level.Player.transform.position + 3f * Vector3.forward;
+				Level.Add("ItemCollider", go, typeof(BoxCollider), typeof(ItemColliderId)).tag = "InteractiveItem";
+				Level.Add("ItemMouseCollider", go, typeof(BoxCollider), typeof(ItemMouseColliderId));
 				id.DisplayText = Menus.Text(name.ToUpper());
 				if (parts != null)
 				{
@@ -44,17 +44,30 @@ namespace Beldetra.Tests
 		{
 			return Standard<T>(scene, name, go =>
 			{
-				InsideLevel.Child(go, "ItemRender", typeof(ItemRenderId));
-				GameObject pivots = InsideLevel.Child(go, "PivotArea");
-				InsideLevel.Child(pivots, "ActivePivot", typeof(ItemActivePivotId));
+				Level.Add("ItemRender", go, typeof(ItemRenderId));
+				GameObject pivots = Level.Add("PivotArea", go);
+				Level.Add("ActivePivot", pivots, typeof(ItemActivePivotId));
 				pivots.AddComponent<ItemPivotAreaId>();
-				InsideLevel.Child(go, "Icon", typeof(RectTransform), typeof(Image), typeof(TIcon));
-				InsideLevel.Child(go, "ExaminePivot").AddComponent<ItemExaminePivotRefId>().TheExaxminePivot = new ItemExaxminePivot();
+				Level.Add("Icon", go, typeof(RectTransform), typeof(Image), typeof(TIcon));
+				Level.Add("ExaminePivot", go).AddComponent<ItemExaminePivotRefId>().TheExaxminePivot = new ItemExaxminePivot();
 				if (parts != null)
 				{
 					parts(go);
 				}
 			});
+		}
+
+		/// <summary>
+		/// The typewriter, with the spot the player walks to just in front of where the player
+		/// stands.
+		/// </summary>
+		public static TypewriterItem Typewriter(GameObject scene)
+		{
+			return Standard<TypewriterItemId>(scene, "Typewriter", go =>
+			{
+				go.transform.position = Level.Player.transform.position;
+				go.GetComponentInChildren<ItemDestinationId>(true).transform.localPosition = new Vector3(0f, 0f, 0.1f);
+			}).GenericItem;
 		}
 
 		/// <summary>
@@ -64,8 +77,8 @@ namespace Beldetra.Tests
 		{
 			return Grab<EnglishMugItemId, MugIconId>(scene, "EnglishMug", go =>
 			{
-				InsideLevel.Child(go, "FullPickupPivot", typeof(MugEnglishPickupFullPivotId));
-				go.GetComponent<EnglishMugItemId>().TeaRenderer = InsideLevel.Add<MeshRenderer>(go, "Tea");
+				Level.Add("FullPickupPivot", go, typeof(MugEnglishPickupFullPivotId));
+				go.GetComponent<EnglishMugItemId>().TeaRenderer = Level.Add<MeshRenderer>("Tea", go);
 			});
 		}
 
@@ -75,27 +88,26 @@ namespace Beldetra.Tests
 		/// </summary>
 		public static InventoryMono Inventory(GameObject scene)
 		{
-			return InsideLevel.Add<InventoryMono>(scene, "Inventory", inventory =>
+			return Level.Add<InventoryMono>("Inventory", scene, inventory =>
 			{
 				GameObject go = inventory.gameObject;
 				inventory.TheAnimator = go.GetComponent<Animator>();
-				InsideLevel.Child(go, "Selected", typeof(RectTransform), typeof(InventoryItemSelectedId));
+				Level.Add("Selected", go, typeof(RectTransform), typeof(InventoryItemSelectedId));
 				for (int i = 0; i < 3; i++)
 				{
-					InsideLevel.Child(go, "Slot" + i, typeof(RectTransform), typeof(InventoryItemSlotId)).transform.position = new Vector3(0f, 100f * i, 0f);
+					Level.Add("Slot" + i, go, typeof(RectTransform), typeof(InventoryItemSlotId)).transform.position = new Vector3(0f, 100f * i, 0f);
 				}
-				InsideLevel.Child(go, "Slot0", typeof(RectTransform), typeof(InventoryItemClickableView));
-				GameObject menu = InsideLevel.Child(go, "ExamineMenu", typeof(RectTransform), typeof(ColorScheme));
+				Level.Add("Slot0", go, typeof(RectTransform), typeof(InventoryItemClickableView));
+				GameObject menu = Level.Add("ExamineMenu", go, typeof(RectTransform), typeof(ColorScheme));
 				Menus.Item<EquipMenuItem>(menu, "Equip");
 				Menus.Item<ExamineMenuItem>(menu, "Examine");
 				menu.SetActive(false);
-				InsideLevel.Add<ExamineMenuMono>(scene, "ExamineView", view =>
+				Level.Add<ExamineMenuMono>("ExamineView", scene, view =>
 				{
-					view.theCamera = InsideLevel.Add<Camera>(view.gameObject, "ExamineCamera");
-					InsideLevel.Child(view.gameObject, "Pivot", typeof(ExamineMenuPivotId));
-					InsideLevel.Child(view.gameObject, "Drag", typeof(ExamineMenuClickableView));
+					view.theCamera = Level.Add<Camera>("ExamineCamera", view.gameObject);
+					Level.Add("Pivot", view.gameObject, typeof(ExamineMenuPivotId));
+					Level.Add("Drag", view.gameObject, typeof(ExamineMenuClickableView));
 				});
-				InsideLevel.Child(scene, "ItemHolding", typeof(ItemHoldingId));
 			}, typeof(Animator), typeof(CanvasGroup));
 		}
 	}

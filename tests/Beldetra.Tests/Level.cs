@@ -7,6 +7,8 @@ using Beldetra.Player.Move;
 using Beldetra.Refactored;
 using Beldetra.Story;
 using Calratec.DialogueTrees;
+using Calratec.InputManager;
+using Calratec.InputManager._View;
 using NodeCanvas.DependencyGraph;
 using strange.extensions.context.impl;
 using UnityEngine;
@@ -57,6 +59,11 @@ namespace Beldetra.Tests
 			return Game.Get<T>(View());
 		}
 
+		public static PlayerMoveMono Player
+		{
+			get { return UnityEngine.Object.FindObjectOfType<PlayerMoveMono>(); }
+		}
+
 		public static GameObject Add(string name, GameObject parent, params Type[] components)
 		{
 			var go = new GameObject(name, components);
@@ -64,19 +71,34 @@ namespace Beldetra.Tests
 			return go;
 		}
 
+		public static T Add<T>(string name, GameObject parent, params Type[] components) where T : Component
+		{
+			return Add(name, parent, components).AddComponent<T>();
+		}
+
 		/// <summary>
-		/// A standard item as a scene holds it: its id with its display text, and under it where
-		/// its factory moves it, where the player walks to and its colliders.
+		/// A component whose serialized fields are wired before it wakes, as a scene loads it.
 		/// </summary>
-		public static GameObject Item<T>(string name, GameObject parent, params Type[] components) where T : ItemId
+		public static T Add<T>(string name, GameObject parent, Action<T> wire, params Type[] components) where T : Component
 		{
 			GameObject go = Add(name, parent, components);
-			Add("ItemTransform", go, typeof(ItemTransformId));
-			Add("ItemDestination", go, typeof(ItemDestinationId));
-			Add("ItemCollider", go, typeof(BoxCollider), typeof(ItemColliderId));
-			Add("ItemMouseCollider", go, typeof(BoxCollider), typeof(ItemMouseColliderId));
-			go.AddComponent<T>().DisplayText = Menus.Text(name);
-			return go;
+			go.SetActive(false);
+			T component = go.AddComponent<T>();
+			wire(component);
+			go.SetActive(true);
+			return component;
+		}
+
+		/// <summary>
+		/// A click on a view of the level: the pointer's raycaster finds what is under it with
+		/// physics, which the stand-in doesn't simulate, so the view hit gets the press and
+		/// release as the raycaster passes them.
+		/// </summary>
+		public static void Click(ClickableView view, Vector3 position)
+		{
+			var args = new PointerEventArgs(position) { MouseButton = MouseButton.Left, ClickNumber = 1 };
+			view.MouseDown(args);
+			view.MouseUp(args);
 		}
 
 		/// <summary>
@@ -100,7 +122,7 @@ namespace Beldetra.Tests
 				transitions.Add("Base Layer.Movement.Idle -" + trigger + "-> " + state);
 				transitions.Add(state + " -> Base Layer.Movement.Idle");
 			}
-			UnityEngine.Object.FindObjectOfType<PlayerMoveMono>().TheAnimator.runtimeAnimatorController = EngineHost.AnimatorController("English", "Base Layer.Movement.Idle", transitions.ToArray());
+			Player.TheAnimator.runtimeAnimatorController = EngineHost.AnimatorController("English", "Base Layer.Movement.Idle", transitions.ToArray());
 		}
 
 		/// <summary>

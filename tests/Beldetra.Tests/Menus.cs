@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using Assets.Beldetra.IoC.Context;
 using Beldetra.Utility.UI;
@@ -43,15 +44,15 @@ namespace Beldetra.Tests
 
 		public static T Item<T>(GameObject parent, string name) where T : Component
 		{
-			GameObject go = child(parent, name);
+			GameObject go = Level.Add(name, parent);
 			if (typeof(CalratecOptionSelect).IsAssignableFrom(typeof(T)))
 			{
-				child(go, "Left").AddComponent<CalratecMenuArrow>().direction = ArrowDirection.Left;
-				child(go, "Right").AddComponent<CalratecMenuArrow>().direction = ArrowDirection.Right;
+				Level.Add("Left", go).AddComponent<CalratecMenuArrow>().direction = ArrowDirection.Left;
+				Level.Add("Right", go).AddComponent<CalratecMenuArrow>().direction = ArrowDirection.Right;
 			}
 			if (typeof(CalratecSlider).IsAssignableFrom(typeof(T)))
 			{
-				GameObject bar = child(go, "Bar", typeof(RectTransform));
+				GameObject bar = Level.Add("Bar", go, typeof(RectTransform));
 				bar.AddComponent<CalratecSliderBar>().SelectBar = bar.GetComponent<RectTransform>();
 			}
 			T item = go.AddComponent<T>();
@@ -77,12 +78,7 @@ namespace Beldetra.Tests
 			Type type = field.FieldType;
 			if (type == typeof(ColorScheme))
 			{
-				Transform panel = go.transform;
-				while (panel.GetComponent<ColorScheme>() == null)
-				{
-					panel = panel.parent;
-				}
-				return panel.GetComponent<ColorScheme>();
+				return go.GetComponentsInParent<ColorScheme>(true).FirstOrDefault();
 			}
 			if (type == typeof(MenuTextSO))
 			{
@@ -90,21 +86,21 @@ namespace Beldetra.Tests
 			}
 			if (type == typeof(GameObject))
 			{
-				return child(go, field.Name);
+				return Level.Add(field.Name, go);
 			}
 			if (type == typeof(Text))
 			{
-				return child(go, field.Name).AddComponent<Text>();
+				return Level.Add(field.Name, go).AddComponent<Text>();
 			}
 			if (type == typeof(CanvasGroupFader))
 			{
-				GameObject fader = child(go, field.Name);
+				GameObject fader = Level.Add(field.Name, go);
 				fader.AddComponent<CanvasGroup>();
 				return fader.AddComponent<CanvasGroupFader>();
 			}
 			if (type == typeof(MenuText))
 			{
-				GameObject text = child(go, field.Name);
+				GameObject text = Level.Add(field.Name, go);
 				text.AddComponent<Text>();
 				MenuText menuText = text.AddComponent<MenuText>();
 				menuText.MenuTextSO = Text(field.Name);
@@ -121,11 +117,14 @@ namespace Beldetra.Tests
 			return text;
 		}
 
-		static GameObject child(GameObject parent, string name, params Type[] components)
+		/// <summary>
+		/// A save slot with its number, as the save menus hold them.
+		/// </summary>
+		public static T Slot<T>(GameObject parent, string name, int number) where T : SaveSlot
 		{
-			var go = new GameObject(name, components);
-			go.transform.SetParent(parent.transform, false);
-			return go;
+			var slot = Item<T>(parent, name);
+			slot.SlotNumber = number;
+			return slot;
 		}
 
 		public static void Open(GameObject panel)
@@ -140,6 +139,16 @@ namespace Beldetra.Tests
 		public static void Click(Component item)
 		{
 			((IPointerClickHandler)item).OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left });
+		}
+
+		/// <summary>
+		/// A left press and release on a view that takes the pointer's down and up.
+		/// </summary>
+		public static void Press(Component view)
+		{
+			var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
+			((IPointerDownHandler)view).OnPointerDown(click);
+			((IPointerUpHandler)view).OnPointerUp(click);
 		}
 
 		/// <summary>

@@ -1,4 +1,3 @@
-using Beldetra.Player.Move;
 using Beldetra.Story;
 using Beldetra.Story.Model;
 using UnityEngine;
@@ -18,9 +17,8 @@ namespace Beldetra.Tests
 			{
 				Level.Story(StoryStates.OpenCrate);
 				Level.PlayerAnimator("OpenCrate Base Layer.Interaction Gags.OpenCrate");
-				var english = Object.FindObjectOfType<PlayerMoveMono>();
-				english.LeftHand = Level.Add("LeftHand", english.gameObject, typeof(EnglishLeftHandId)).transform;
-				Outside.SupplyCrate(scene);
+				Object.FindObjectOfType<SupplyCrateAledDestinationId>().transform.position = new Vector3(-5f, 0f, 2f);
+				Object.FindObjectOfType<SupplyCrateAledDestinationDuringPlayerInteractionId>().transform.position = new Vector3(-2f, 0f, 1f);
 			});
 			Game.Run(2);
 			var crate = Object.FindObjectOfType<SupplyCrateItemId>();
@@ -28,7 +26,7 @@ namespace Beldetra.Tests
 
 			crate.GenericItem.OnInteract();
 
-			Assert.True(Game.RunUntil(() => Object.FindObjectOfType<PlayerMoveMono>().TheAnimator.GetCurrentAnimatorStateInfo(0).IsName("Base Layer.Interaction Gags.OpenCrate"), 120));
+			Assert.True(Game.RunUntil(() => Level.Player.TheAnimator.GetCurrentAnimatorStateInfo(0).IsName("Base Layer.Interaction Gags.OpenCrate"), 120));
 			Game.Run(2);
 			var aled = Object.FindObjectOfType<AledMoverId>();
 			Assert.Equal(new Vector3(-2f, 0f, 1f), aled.transform.position);

@@ -1,7 +1,6 @@
 using System;
 using Beldetra.Loader;
 using Beldetra.PauseMenu;
-using Calratec;
 using Calratec.Extensions;
 using Calratec.Menu;
 using UnityEngine;
@@ -11,14 +10,14 @@ namespace Beldetra.Tests
 {
 	/// <summary>
 	/// Pause, resume and leaving (job 13), and the pause input context's states, in the ship in
-	/// normal play, where the player comes by continuing a save of it.
+	/// normal play, where the player comes by loading a save of it.
 	/// </summary>
 	public class PauseTests
 	{
-		static Inside Ship()
+		static InsideLevel.PauseMenus Ship()
 		{
-			Game.Reset();
-			return Inside.Continue(Inside.Save(new DateTime(2016, 6, 1))).WithMenus();
+			InsideLevel.Play();
+			return new InsideLevel.PauseMenus();
 		}
 
 		[Fact]
@@ -58,7 +57,8 @@ namespace Beldetra.Tests
 		[Fact]
 		public void LegacyPauseMenuElementsGoToTheTitleOrQuit()
 		{
-			GameObject menu = Menus.Panel(Ship().View.gameObject, "LegacyPauseMenu");
+			Ship();
+			GameObject menu = Menus.Panel(Level.Root(), "LegacyPauseMenu");
 			var toTitle = Menus.Item<ToTitleScreenElementMono>(menu, "ToTitleScreen");
 			var exit = Menus.Item<ExitGameElementMono>(menu, "ExitGame");
 			Menus.Open(menu);
@@ -74,7 +74,8 @@ namespace Beldetra.Tests
 		[Fact]
 		public void ThePausedStateTakesTheMenuButtonsAndAHeldButtonEndsWhereItStarted()
 		{
-			var menuSignals = Ship().Get<MenuSignals>();
+			Ship();
+			var menuSignals = Level.Get<MenuSignals>();
 			int downs = 0, ups = 0, cancels = 0;
 			menuSignals.Select.OnDown.AddListener(() => downs++);
 			menuSignals.Select.OnUp.AddListener(() => ups++);

@@ -55,12 +55,7 @@ namespace Beldetra.Tests
 		/// </summary>
 		static ScrewdriverItemId screwdriver(GameObject scene)
 		{
-			GameObject go = Level.Item<ScrewdriverItemId>("Screwdriver", scene);
-			Level.Add("Render", go, typeof(ItemRenderId));
-			Level.Add("ActivePivot", Level.Add("PivotArea", go, typeof(ItemPivotAreaId)), typeof(Beldetra.ItemCollector.ItemActivePivotId));
-			Level.Add("Icon", go, typeof(RectTransform), typeof(UnityEngine.UI.Image), typeof(ItemIconId));
-			Level.Dialogue<ScrewdriverOnAledDialogue>("OnAledDialogue", go, Signals.StartRoverCutscene);
-			return go.GetComponent<ScrewdriverItemId>();
+			return Items.Grab<ScrewdriverItemId, ItemIconId>(scene, "Screwdriver", go => Level.Dialogue<ScrewdriverOnAledDialogue>("OnAledDialogue", go, Signals.StartRoverCutscene));
 		}
 
 		[Fact]

@@ -1,6 +1,5 @@
 using System;
 using Beldetra.Loader;
-using Beldetra.Player.Move;
 using Calratec;
 using Calratec.Extensions;
 using Calratec.Menu;
@@ -16,33 +15,34 @@ namespace Beldetra.Tests
 		{
 			Game.Reset();
 			Saves.Put("Beldetra Save Slot 3", Saves.File(Levels.CockpitSimulator, new DateTime(2016, 5, 1), "Cockpit"));
-			Inside inside = Inside.Continue(Inside.Save(new DateTime(2016, 6, 1))).WithMenus().WithTypewriter();
+			GameObject scene = InsideLevel.Play(InsideLevel.Save(PlayerLevelState.Normal));
+			var menus = new InsideLevel.PauseMenus();
+			TypewriterItem typewriter = Items.Typewriter(scene);
 
-			inside.Typewriter.OnInteract();
+			typewriter.OnInteract();
 			Game.Run(5);
 			Assert.Equal(0f, Time.timeScale);
-			Assert.True(inside.SaveMenu.Visible);
-			Assert.Equal("COCKPIT", inside.Slots[2].SlotText.text);
-			inside.Slots[2].Submit();
-			inside.Slots[2].Submit();
-			Assert.True(inside.OverwriteWarning.Visible);
+			Assert.True(menus.SaveMenu.Visible);
+			Assert.Equal("COCKPIT", menus.Slots[2].SlotText.text);
+			menus.Slots[2].Submit();
+			menus.Slots[2].Submit();
+			Assert.True(menus.OverwriteWarning.Visible);
 
-			inside.OverwriteWarning.GetComponentInChildren<ApplyChanges>().Submit();
+			menus.OverwriteWarning.GetComponentInChildren<ApplyChanges>().Submit();
 			FileSave saved = PlayerPrefs.GetString("Beldetra Save Slot 3").DeserializeJsonToObject<FileSave>();
 			Assert.Equal(Levels.InsideImperialise, saved.GetSavedLevel());
 			Assert.Equal(DateTime.Now.Date, saved.TheSaveMetadata.Date.Date);
 			Assert.Equal(0.1f, saved.GetLevel(Levels.InsideImperialise).Player.TheTransform.PositionZ);
-			Assert.False(inside.OverwriteWarning.Visible);
+			Assert.False(menus.OverwriteWarning.Visible);
 			Game.AssertNoExceptions();
 		}
 
 		[Fact]
 		public void AnInteractionSnapsTheSessionAndTheAutosavesKeepTheSnapUntilItEnds()
 		{
-			Game.Reset();
-			Inside inside = Inside.Continue(Inside.Save(new DateTime(2016, 6, 1)));
-			var wheel = inside.Get<InteractionWheelSignals>();
-			Transform player = UnityEngine.Object.FindObjectOfType<PlayerMoveMono>().transform;
+			InsideLevel.Play();
+			var wheel = Level.Get<InteractionWheelSignals>();
+			Transform player = Level.Player.transform;
 			Func<float> autosavedX = () => PlayerPrefs.GetString("Beldetra Save AutoSave").DeserializeJsonToObject<FileSave>().GetLevel(Levels.InsideImperialise).Player.TheTransform.PositionX;
 			Assert.False(PlayerPrefs.HasKey("Beldetra Save AutoSave"));
 
@@ -51,7 +51,7 @@ namespace Beldetra.Tests
 			Assert.Equal(0f, autosavedX());
 
 			player.position = new Vector3(2f, 0f, 3f);
-			inside.Get<GameSessionController>().SaveAutoSave();
+			Level.Get<GameSessionController>().SaveAutoSave();
 			Assert.Equal(0f, autosavedX());
 
 			wheel.SetState.Dispatch(InteractionWheelState.Closed);

@@ -25,9 +25,9 @@ namespace Beldetra.Tests
 			public DependencyGraph Asset;
 			public DependencyNode Start;
 
-			public Graph(GameObject scene)
+			public Graph()
 			{
-				Asset = scene.GetComponentInChildren<DependencyGraphOwner>().behaviour;
+				Asset = Level.Root().GetComponentInChildren<DependencyGraphOwner>().behaviour;
 				Start = (DependencyNode)Asset.primeNode;
 				Start.State = StoryStates.Intro;
 			}
@@ -52,7 +52,7 @@ namespace Beldetra.Tests
 
 		static void progress(StoryStates state)
 		{
-			InsideLevel.Get<ProgressStorySignal>().Dispatch(state);
+			Level.Get<ProgressStorySignal>().Dispatch(state);
 		}
 
 		static StoryProgress saved(string key)
@@ -63,24 +63,25 @@ namespace Beldetra.Tests
 		[Fact]
 		public void ProgressingTheActiveStateActivatesTheNextAndASaveKeepsBoth()
 		{
+			Game.Reset();
 			FileSave file = InsideLevel.Save(PlayerLevelState.Normal);
 			file.TheStoryProgress.CompleteNodes.Add(StoryStates.Intro);
 			file.TheStoryProgress.ActiveNodes.Add(StoryStates.ExitChair);
 			InsideLevel.Play(file, scene =>
 			{
-				var graph = new Graph(scene);
+				var graph = new Graph();
 				graph.State(StoryStates.InteractTutorial, graph.State(StoryStates.ExitChair, graph.Start));
 			});
-			var story = InsideLevel.Get<IStoryManager>();
+			var story = Level.Get<IStoryManager>();
 			var entered = new List<StoryStates>();
-			InsideLevel.Get<StorySignals>().OnStoryStateEnter.AddListener(entered.Add);
+			Level.Get<StorySignals>().OnStoryStateEnter.AddListener(entered.Add);
 			Assert.True(story.isStateActive(StoryStates.ExitChair));
 
 			progress(StoryStates.ExitChair);
 			Assert.Equal(new[] { StoryStates.InteractTutorial }, entered);
 			Assert.True(story.isStateComplete(StoryStates.ExitChair));
 
-			InsideLevel.Get<GameSessionController>().SavePersist(1);
+			Level.Get<GameSessionController>().SavePersist(1);
 			Game.Run(2);
 			StoryProgress slot = saved("Beldetra Save Slot 2");
 			Assert.Equal(new[] { StoryStates.Intro, StoryStates.ExitChair }, slot.CompleteNodes);
@@ -97,10 +98,10 @@ namespace Beldetra.Tests
 		{
 			InsideLevel.Start(scene =>
 			{
-				graph = new Graph(scene);
+				graph = new Graph();
 				nodes(graph);
 			});
-			return InsideLevel.Get<IStoryManager>();
+			return Level.Get<IStoryManager>();
 		}
 
 		static StoryStates[] active(IStoryManager story)

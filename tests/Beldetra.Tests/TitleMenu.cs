@@ -1,4 +1,3 @@
-using System;
 using Assets.Beldetra.IoC.Context;
 using Beldetra.Options;
 using Calratec.InputManager.GUI;
@@ -40,40 +39,40 @@ namespace Beldetra.Tests
 			menu.Signals.EnableMenu.AddListener(() => menu.menuIn = true);
 			menu.Signals.DisableMenu.AddListener(() => menu.menuIn = false);
 
-			GameObject planets = add("Planets", menu.View.gameObject);
+			GameObject planets = Level.Add("Planets", menu.View.gameObject);
 			menu.Planets = animator(planets, "Planets", "Idle", "Idle -go-> menu_to_intro");
 
-			GameObject panel = add("Menu", menu.View.gameObject);
+			GameObject panel = Level.Add("Menu", menu.View.gameObject);
 			Animator panelAnimator = animator(panel, "MainMenu", "MainMenu-Hidden", "MainMenu-Hidden -MenuUp-> MainMenu-In");
 			// The controller leaves MainMenu-In when its MenuUp parameter goes false; the placeholder
 			// takes transitions only on a trigger, so the menu's hide plays the out state here.
 			menu.Signals.HideMenu.AddListener(() => panelAnimator.Play("MainMenu-Out", 0, 0f));
 			panel.AddComponent<MenuUp>().planets = menu.Planets;
 
-			GameObject video = add("IntroVideo", menu.View.gameObject, typeof(RawImage));
+			GameObject video = Level.Add("IntroVideo", menu.View.gameObject, typeof(RawImage));
 			menu.Video = video.AddComponent<IntroVideo>();
 
 			menu.NewGameWarning = warning("NewGameWarning", panel);
-			menu.NewGame = add("NewGame", panel).AddComponent<NewGame>();
+			menu.NewGame = Level.Add("NewGame", panel).AddComponent<NewGame>();
 			menu.NewGame.planets = menu.Planets;
 			menu.NewGame.ShowWarning = menu.NewGameWarning;
-			menu.Continue = add("Continue", panel).AddComponent<Continue>();
+			menu.Continue = Level.Add("Continue", panel).AddComponent<Continue>();
 			menu.Continue.planets = menu.Planets;
 
 			menu.SaveMenu = subMenu("SaveMenu", menu.View.gameObject);
-			GameObject slots = add("Slots", menu.SaveMenu.gameObject);
+			GameObject slots = Level.Add("Slots", menu.SaveMenu.gameObject);
 			for (int i = 0; i < 4; i++)
 			{
-				menu.Slots[i] = slot<SaveSlot>("Slot " + (i + 1), slots, i);
+				menu.Slots[i] = Menus.Slot<SaveSlot>(slots, "Slot " + (i + 1), i);
 			}
-			slot<AutoSaveSlot>("AutoSave", slots, 0);
+			Menus.Slot<AutoSaveSlot>(slots, "AutoSave", 0);
 			menu.OverwriteWarning = warning("OverwriteWarning", slots);
 			slots.AddComponent<SaveSlots>();
 
-			menu.Load = add("Load", panel).AddComponent<TitlescreenLoad>();
+			menu.Load = Level.Add("Load", panel).AddComponent<TitlescreenLoad>();
 			menu.Load.menu = panelAnimator;
 			menu.Load._loadMenu = menu.SaveMenu;
-			menu.Save = add("Save", panel).AddComponent<SaveGame>();
+			menu.Save = Level.Add("Save", panel).AddComponent<SaveGame>();
 			menu.Save.current = subMenu("Pause", menu.View.gameObject);
 			menu.Save.next = menu.SaveMenu;
 			return menu;
@@ -85,13 +84,6 @@ namespace Beldetra.Tests
 		public void WaitUntilIn()
 		{
 			Assert.True(Game.RunUntil(() => menuIn, 600), "the title menu never came in");
-		}
-
-		static GameObject add(string name, GameObject parent, params Type[] components)
-		{
-			var go = new GameObject(name, components);
-			go.transform.SetParent(parent.transform, false);
-			return go;
 		}
 
 		static Animator animator(GameObject go, string controller, string defaultState, params string[] transitions)
@@ -111,7 +103,7 @@ namespace Beldetra.Tests
 
 		static SubMenu subMenu(string name, GameObject parent)
 		{
-			GameObject go = add(name, parent);
+			GameObject go = Level.Add(name, parent);
 			CanvasGroupFader canvasGroup = hidden(go);
 			var sub = go.AddComponent<SubMenu>();
 			sub.canvasGroup = canvasGroup;
@@ -120,23 +112,13 @@ namespace Beldetra.Tests
 
 		static ApplyChangesWarning warning(string name, GameObject parent)
 		{
-			GameObject go = add(name, parent);
-			add("Revert", go).AddComponent<RevertChanges>();
-			add("Apply", go).AddComponent<ApplyChanges>();
+			GameObject go = Level.Add(name, parent);
+			Level.Add("Revert", go).AddComponent<RevertChanges>();
+			Level.Add("Apply", go).AddComponent<ApplyChanges>();
 			CanvasGroupFader canvasGroup = hidden(go);
 			var theWarning = go.AddComponent<ApplyChangesWarning>();
 			theWarning.canvasGroup = canvasGroup;
 			return theWarning;
-		}
-
-		static T slot<T>(string name, GameObject parent, int number) where T : SaveSlot
-		{
-			GameObject go = add(name, parent);
-			var theSlot = go.AddComponent<T>();
-			theSlot.SlotText = add("Text", go).AddComponent<Text>();
-			theSlot.Date = add("Date", go).AddComponent<Text>();
-			theSlot.SlotNumber = number;
-			return theSlot;
 		}
 	}
 }

@@ -34,11 +34,11 @@ namespace Beldetra.Tests
 				choice.Options.Add(Line("Yes"));
 				choice.Options.Add(Line("No"));
 
-				InsideLevel.Add<TutorialTextMono>(scene, "TutorialTexts", texts => texts.TutorialTexts = new AllTutorialTexts { FirstDialogueChoice = hint("Tap a line to answer.") });
-				GameObject text = InsideLevel.Child(scene, "TutorialText", typeof(CanvasGroup));
+				Level.Add<TutorialTextMono>("TutorialTexts", scene, texts => texts.TutorialTexts = new AllTutorialTexts { FirstDialogueChoice = hint("Tap a line to answer.") });
+				GameObject text = Level.Add("TutorialText", scene, typeof(CanvasGroup));
 				text.AddComponent<CanvasGroupFader>();
 				hints = text.AddComponent<TutorialTextView>();
-				hints._reminderTextBox = InsideLevel.Add<Text>(text, "Text", typeof(RectTransform));
+				hints._reminderTextBox = Level.Add<Text>("Text", text, typeof(RectTransform));
 			});
 			var fader = hints.GetComponent<CanvasGroupFader>();
 			Assert.Equal("", hints._reminderTextBox.text);

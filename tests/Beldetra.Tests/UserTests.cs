@@ -1,4 +1,3 @@
-using System;
 using Calratec.InputManager.GUI;
 using strange.extensions.context.impl;
 using UnityEngine;
@@ -30,10 +29,9 @@ namespace Beldetra.Tests
 		[Fact]
 		public void TheSessionUserSigningOutInTheShipShowsTheDialogAndItsReturnLoadsTheTitleScreen()
 		{
-			Game.Reset();
-			Inside inside = Inside.Continue(Inside.Save(new DateTime(2016, 6, 1)));
-			EngagedUserSignOutDialog dialog = signOutDialog(inside.View.gameObject);
-			UserHandler user = inside.Get<UserHandler>();
+			GameObject scene = InsideLevel.Play();
+			EngagedUserSignOutDialog dialog = signOutDialog(scene);
+			UserHandler user = Level.Get<UserHandler>();
 			Assert.False(user.HasEngagedUser);
 
 			user.OnSessionUserSignOut.Dispatch();
