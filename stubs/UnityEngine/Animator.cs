@@ -2,7 +2,8 @@
 // hash), remembers the state last played or crossfaded to on each layer and reports them back; it
 // moves nothing. Only the clock of each current state runs: its normalized time grows by the frame's
 // time times speed, a state lasting one second as no clip ships; and on layer 0 the placeholder
-// controller's transitions are taken, by their trigger or at the end of the state.
+// controller's transitions are taken, by their trigger (which they use up), their bool (or its being
+// false) or at the end of the state.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -242,11 +243,14 @@ namespace UnityEngine
 				{
 					continue;
 				}
-				if (transition.trigger == null ? current.normalizedTime >= 1f : GetBool(transition.trigger))
+				string parameterName = transition.trigger == null ? null : transition.trigger.TrimStart('!');
+				bool unless = parameterName != transition.trigger;
+				if (parameterName == null ? current.normalizedTime >= 1f : GetBool(parameterName) != unless)
 				{
-					if (transition.trigger != null)
+					AnimatorControllerParameter taken = parameterName == null ? null : known(StringToHash(parameterName));
+					if (taken != null && taken.type == AnimatorControllerParameterType.Trigger)
 					{
-						ResetTrigger(transition.trigger);
+						taken.defaultBool = false;
 					}
 					Play(transition.to, 0, 0f);
 					return;
