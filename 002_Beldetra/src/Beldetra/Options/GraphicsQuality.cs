@@ -39,6 +39,7 @@ namespace Beldetra.Options
             {
                 OptionsSaveFile.graphicsOptions.CustomQualitySettings = GraphicsOptions.GraphicsQualitySettings.Low;
             }
+            OptionsSaveFile.graphicsOptions.CustomQualitySettings = OptionsSaveFile.graphicsOptions.Copy().CustomQualitySettings;
 
             // Reset runs after the preset is written, so each locked option shows the preset's
             // values.
