@@ -2,10 +2,11 @@
 // objects each scene holds, loads the first scene and runs the frame loop until the game quits or the
 // frames asked for have run. What the game logs goes to standard output.
 //
-//   dotnet run --project player -- [Scene] [--frames N] [--press Key@Frame ...]
+//   dotnet run --project player -- [Scene] [--frames N] [--press Key@Frame ...] [--mouse X,Y@Frame ...]
 //
 // A key is pressed for one frame: a KeyCode name (Space, Return, Escape, E...) or Mouse0..Mouse2 for a
-// click. In a terminal the keys typed are pressed too.
+// click. The mouse pointer moves to a screen position (pixels from the bottom left of 1920x1080) and
+// stays there. In a terminal the keys typed are pressed too.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -20,6 +21,7 @@ namespace Player
 			string first = "Initialise";
 			int frames = -1;
 			var presses = new List<KeyValuePair<int, string>>();
+			var moves = new List<KeyValuePair<int, Vector3>>();
 			for (int i = 0; i < args.Length; i++)
 			{
 				if (args[i] == "--frames" && i + 1 < args.Length)
@@ -30,6 +32,12 @@ namespace Player
 				{
 					string[] press = args[++i].Split('@');
 					presses.Add(new KeyValuePair<int, string>(press.Length > 1 ? int.Parse(press[1]) : 1, press[0]));
+				}
+				else if (args[i] == "--mouse" && i + 1 < args.Length)
+				{
+					string[] move = args[++i].Split('@');
+					string[] position = move[0].Split(',');
+					moves.Add(new KeyValuePair<int, Vector3>(move.Length > 1 ? int.Parse(move[1]) : 1, new Vector3(int.Parse(position[0]), int.Parse(position[1]), 0f)));
 				}
 				else
 				{
@@ -50,6 +58,13 @@ namespace Player
 					press(key, false);
 				}
 				released.Clear();
+				foreach (KeyValuePair<int, Vector3> move in moves)
+				{
+					if (move.Key == ran + 1)
+					{
+						EngineHost.SetMousePosition(move.Value);
+					}
+				}
 				foreach (KeyValuePair<int, string> scripted in presses)
 				{
 					if (scripted.Key == ran + 1)

@@ -1,17 +1,33 @@
 // What the level scenes share: the story graph's owner, the player character, the cinema, the dialogues
-// and the items.
+// and the items; and the level's UI: the pause menu, the dialogue's screen, the tutorial's text, the
+// cutscene's skip buttons, the sign-out dialog, the inventory with the name of the item in view, and
+// the interaction wheel.
+using System.Collections.Generic;
+using System.Reflection;
 using Assets.Beldetra.IoC.Cinema._View;
+using Assets.Beldetra.IoC.Tutorials._View;
+using Assets.Telrenia.IoC.UI.SkipAndCancelMenu._View;
 using Beldetra.Common;
+using Beldetra.GuiInput;
+using Beldetra.InteractionWheel;
+using Beldetra.Inventory;
 using Beldetra.ItemCollector;
+using Beldetra.ItemNameDisplay;
 using Beldetra.Options;
 using Beldetra.Player.Move;
+using Beldetra.Tutorial;
+using Beldetra.UI;
+using Calratec;
 using Calratec.Dialog;
 using Calratec.DialogueTrees;
+using Calratec.InputManager.GUI;
+using Calratec.Menu;
 using NodeCanvas.DependencyGraph;
 using RootMotion.FinalIK;
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.Audio;
+using UnityEngine.UI;
 
 namespace Player
 {
@@ -19,13 +35,16 @@ namespace Player
 	{
 		/// <summary>
 		/// The owner of the scene's story graph; in place of the asset, a graph holding only its start
-		/// node (the graph starts from it) with the story's first milestone.
+		/// node (the graph starts from it) with the story's first milestone, titled with the level's
+		/// name, which a save of the level shows.
 		/// </summary>
 		static void storyGraph(GameObject parent)
 		{
 			var owner = add("StoryGraph", parent).AddComponent<DependencyGraphOwner>();
 			owner.behaviour = ScriptableObject.CreateInstance<DependencyGraph>();
-			owner.behaviour.AddNode<DependencyNode>()._StoryMetadata = ScriptableObject.CreateInstance<StoryMetadataSO>();
+			var milestone = ScriptableObject.CreateInstance<StoryMetadataSO>();
+			milestone.Title = Text(parent.name).Text;
+			owner.behaviour.AddNode<DependencyNode>()._StoryMetadata = milestone;
 		}
 
 		/// <summary>
@@ -109,6 +128,173 @@ namespace Player
 			add("ItemMouseCollider", go, typeof(BoxCollider), typeof(ItemMouseColliderId));
 			go.AddComponent<T>().DisplayText = ScriptableObject.CreateInstance<MenuTextSO>();
 			return go;
+		}
+
+		/// <summary>
+		/// The UI every level holds: the pause menu, the dialogue's screen, the tutorial's text, the
+		/// cutscene's skip buttons and the sign-out dialog.
+		/// </summary>
+		static void levelUI(GameObject parent)
+		{
+			pauseMenu(parent);
+			dialogueScreen(parent);
+			tutorialText(parent);
+			skipAndCancelMenu(parent);
+			signOutDialog(parent);
+		}
+
+		/// <summary>
+		/// The pause menu: Resume, Save and Exit down the middle of the screen, and the save menu
+		/// that Save (or the typewriter) opens in place of them.
+		/// </summary>
+		static void pauseMenu(GameObject parent)
+		{
+			CanvasGroupFader canvasGroup = hidden("PauseMenu", parent);
+			GameObject menus = canvasGroup.gameObject;
+			menus.AddComponent<ColorScheme>();
+			var pause = menus.AddComponent<Calratec.Menu.PauseMenu>();
+			pause.canvasGroup = canvasGroup;
+			pause.pauseMenu = subMenu("Main", menus);
+			GameObject main = pause.pauseMenu.gameObject;
+			button<Resume>(main, "Resume", 960f, 640f);
+			var save = button<SaveGame>(main, "Save", 960f, 540f);
+			save.current = pause.pauseMenu;
+			save.next = saveMenu(menus);
+			button<Calratec.Menu.ExitGame>(main, "Exit", 960f, 440f);
+		}
+
+		/// <summary>
+		/// The dialogue's screen: the subtitle, the reminder, and two lines to choose from at the
+		/// bottom of the screen.
+		/// </summary>
+		static void dialogueScreen(GameObject parent)
+		{
+			GameObject ui = add("DialogueUI", parent);
+			var text = ui.AddComponent<TextRenderView>();
+			text._mainTextBox = add("Subtitle", ui, typeof(RectTransform), typeof(Text)).GetComponent<Text>();
+			text._reminderTextBox = add("Reminder", ui, typeof(RectTransform), typeof(Text)).GetComponent<Text>();
+			text._subtitleRows = 2;
+			text._textElement = new List<TouchDialogueChoice>();
+			for (int i = 0; i < 2; i++)
+			{
+				GameObject choice = add("Choice" + i, ui, typeof(RectTransform), typeof(CanvasGroup));
+				choice.transform.position = new Vector3(960f, 300f - 100f * i, 0f);
+				((RectTransform)choice.transform).sizeDelta = new Vector2(1200f, 80f);
+				var line = choice.AddComponent<TouchDialogueChoice>();
+				line.canvasGroup = choice.AddComponent<CanvasGroupFader>();
+				line.text = add("Text", choice, typeof(RectTransform), typeof(Text)).GetComponent<Text>();
+				line.selectionIcon = add("Icon", choice, typeof(RectTransform), typeof(Image)).GetComponent<Image>();
+				text._textElement.Add(line);
+			}
+		}
+
+		/// <summary>
+		/// The tutorial's texts, each saying its name, and the text that shows the hint.
+		/// </summary>
+		static void tutorialText(GameObject parent)
+		{
+			var texts = new AllTutorialTexts();
+			foreach (FieldInfo field in typeof(AllTutorialTexts).GetFields())
+			{
+				field.SetValue(texts, new TutorialText { Touch = Text(field.Name) });
+			}
+			add("TutorialTexts", parent).AddComponent<TutorialTextMono>().TutorialTexts = texts;
+			GameObject hint = add("TutorialText", parent, typeof(CanvasGroup), typeof(CanvasGroupFader));
+			hint.AddComponent<TutorialTextView>()._reminderTextBox = add("Text", hint, typeof(RectTransform), typeof(Text)).GetComponent<Text>();
+		}
+
+		/// <summary>
+		/// The cutscene's buttons: skip, cancel, and the one saying it can't be skipped.
+		/// </summary>
+		static void skipAndCancelMenu(GameObject parent)
+		{
+			GameObject go = add("SkipAndCancelMenu", parent);
+			var menu = go.AddComponent<SkipAndCancelMenuView>();
+			menu.SkipMenu = skipButton(go, "Skip");
+			menu.CancelMenu = skipButton(go, "Cancel");
+			menu.CantSkip = skipButton(go, "CantSkip");
+		}
+
+		static SkipAndCancelButtons skipButton(GameObject parent, string name)
+		{
+			GameObject go = add(name, parent, typeof(RectTransform), typeof(CanvasGroup));
+			var skip = go.AddComponent<SkipAndCancelButtons>();
+			skip.CanvasGroup = go.AddComponent<CanvasGroupFader>();
+			skip.ButtonImage = go.GetComponent<RectTransform>();
+			return skip;
+		}
+
+		/// <summary>
+		/// The dialog that says the session's user signed out, with its buttons to sign back in or
+		/// go back to the title.
+		/// </summary>
+		static void signOutDialog(GameObject parent)
+		{
+			CanvasGroupFader canvas = hidden("SignOutDialog", parent);
+			GameObject go = canvas.gameObject;
+			go.AddComponent<ColorScheme>();
+			var dialog = go.AddComponent<EngagedUserSignOutDialog>();
+			dialog.Canvas = canvas;
+			dialog.WarningText = add("WarningText", go, typeof(Text)).GetComponent<Text>();
+			dialog.MenuText = Text("<old_name> has signed out.");
+			button<SignBackInButton>(go, "SignBackIn", 760f, 400f);
+			button<ReturnToMainMenuButton>(go, "ReturnToMainMenu", 1160f, 400f).SignOutDialog = dialog;
+		}
+
+		/// <summary>
+		/// The inventory: its animator, the selected slot and three slots, the examine menu of a
+		/// slot, the pouch that opens it at the bottom right, and the view that shows an item up
+		/// close; and the name of the item in view.
+		/// </summary>
+		static void inventory(GameObject parent)
+		{
+			GameObject go = add("Inventory", parent, typeof(Animator), typeof(CanvasGroup));
+			var theInventory = go.AddComponent<InventoryMono>();
+			theInventory.TheAnimator = go.GetComponent<Animator>();
+			add("Selected", go, typeof(RectTransform), typeof(InventoryItemSelectedId));
+			for (int i = 0; i < 3; i++)
+			{
+				add("Slot" + i, go, typeof(RectTransform), typeof(InventoryItemSlotId)).transform.position = new Vector3(0f, 100f * i, 0f);
+			}
+			add("Slot0", go, typeof(RectTransform), typeof(InventoryItemClickableView));
+			GameObject menu = add("ExamineMenu", go, typeof(RectTransform), typeof(ColorScheme));
+			MenuItem<EquipMenuItem>(menu, "Equip");
+			MenuItem<ExamineMenuItem>(menu, "Examine");
+			menu.SetActive(false);
+			GameObject view = add("ExamineView", parent);
+			view.AddComponent<ExamineMenuMono>().theCamera = add("ExamineCamera", view, typeof(UnityEngine.Camera)).GetComponent<UnityEngine.Camera>();
+			add("Pivot", view, typeof(ExamineMenuPivotId));
+			add("Drag", view, typeof(ExamineMenuClickableView));
+			add("Pouch", parent, typeof(RectTransform), typeof(PouchClickableView)).transform.position = new Vector3(1800f, 100f, 0f);
+			GameObject itemName = add("ItemName", parent, typeof(Text));
+			itemName.AddComponent<ItemNameDisplayId>().DisplayText = itemName.GetComponent<Text>();
+		}
+
+		/// <summary>
+		/// The interaction wheel: its animator, the camera it is seen by, where it sits, its button
+		/// over an item, the sizers of the button and the wheel, the use icons and the Look wedge.
+		/// </summary>
+		static void interactionWheel(GameObject parent)
+		{
+			GameObject go = add("InteractionWheel", parent, typeof(Animator));
+			var wheel = go.AddComponent<InteractionWheelId>();
+			wheel.TheAnimator = go.GetComponent<Animator>();
+			wheel.GuiCamera = add("GuiCamera", go, typeof(UnityEngine.Camera)).GetComponent<UnityEngine.Camera>();
+			wheel.WheelTransform = add("Wheel", go).transform;
+			wheel.PointerClickTransform = add("PointerClick", go).transform;
+			wheel.HeadLookAtTransform = add("HeadLookAt", go).transform;
+			GameObject buttons = add("Buttons", go, typeof(InteractionWheelButtonCollectionId));
+			add("Button", buttons, typeof(RectTransform), typeof(UIItemClickableView));
+			add("Selection", go, typeof(InteractionWheelSelectionId));
+			foreach (System.Type sizer in new[] { typeof(IWButtonNormalSizerId), typeof(IWButtonTutorialSizerId), typeof(IWWheelNormalSizerId), typeof(IWWheelTutorialSizerId) })
+			{
+				var id = (IWPositionerSizerId)add(sizer.Name, go, typeof(MeshRenderer)).AddComponent(sizer);
+				id.TheCamera = wheel.GuiCamera;
+				id.TransformAsCenter = id.transform;
+			}
+			add("UseIcon", go, typeof(SpriteRenderer), typeof(InteractionWheelActiveIconId));
+			add("NoUseIcon", go, typeof(SpriteRenderer), typeof(InteractionWheelDeactivatedIconId));
+			add("LookWedge", go, typeof(IWheelOptionClickableView)).GetComponent<IWheelOptionClickableView>().StayAxis = Vector2.down;
 		}
 	}
 }

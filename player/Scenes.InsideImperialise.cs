@@ -41,7 +41,21 @@ namespace Player
 				cutscene.planetsCamera = add("PlanetsCamera", intro.GameIntroObj, typeof(UnityEngine.Camera)).GetComponent<UnityEngine.Camera>();
 				cutscene.introObject = intro.GameIntroObj;
 				cutscene.englishAudio = english.GetComponent<LipSyncView>();
-			});
+
+				// The typewriter, where the player stands at the start; its spot to walk to is
+				// just in front of it.
+				GameObject typewriter = standardItem<TypewriterItemId>("Typewriter", bootstrap, typeof(Animator), typeof(HighlightingSystem.Highlighter));
+				typewriter.GetComponentInChildren<ItemDestinationId>().transform.localPosition = new Vector3(0f, 0f, 0.1f);
+			}, walkingUI);
+		}
+
+		/// <summary>
+		/// The UI of the levels the player walks: the inventory and the interaction wheel.
+		/// </summary>
+		static void walkingUI(GameObject bootstrap)
+		{
+			inventory(bootstrap);
+			interactionWheel(bootstrap);
 		}
 
 		/// <summary>

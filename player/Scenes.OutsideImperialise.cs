@@ -15,6 +15,7 @@ namespace Player
 			{
 				storyGraph(bootstrap);
 				player(bootstrap);
+				add("MainCamera", bootstrap, typeof(UnityEngine.Camera)).tag = "MainCamera";
 				GameObject ship = standardItem<ImperialiseOutsideItemId>("ImperialiseOutside", bootstrap, typeof(Animator));
 				dialogue<InteractDialogueTree>("Interact", add("Dialogue", ship, typeof(ItemDialogue)));
 				add("ExitAirlockDestination", bootstrap, typeof(ImpOutExitAirlockDestinationId));
@@ -58,7 +59,7 @@ namespace Player
 				GameObject binoculars = add("Binoculars", crate, typeof(BinocularItemId));
 				add("ActivePivot", add("PivotArea", binoculars, typeof(ItemPivotAreaId)), typeof(ItemActivePivotId));
 				add("DefaultPivot", binoculars, typeof(ItemDefaultPivotRefId));
-			});
+			}, walkingUI);
 		}
 
 		static void roverMiniGame()

@@ -1,6 +1,8 @@
 // The scenes of the game, by the names the Levels enum gives them, and the root objects each holds: the
 // persistent scene loader with its loading screen, the scene's bootstrap, and under the bootstrap the
-// objects that run its flow. No art: an animator gets the blank placeholder of its controller.
+// objects that run its flow and the UI the player uses. No art: an animator that the code waits on gets
+// the blank placeholder of its controller; a UI item the pointer finds has a plain rectangle on the
+// screen.
 using System;
 using Assets.Beldetra.IoC.GDC;
 using Beldetra.UI;
@@ -89,15 +91,20 @@ namespace Player
 
 		/// <summary>
 		/// A level: its bootstrap comes after the objects under it, so that they have started when
-		/// the bootstrap's Start loads the saved level into them.
+		/// the bootstrap's Start loads the saved level into them; its UI comes after the bootstrap.
 		/// </summary>
-		static void level<T>(string name, Action<GameObject> objects) where T : Component
+		static void level<T>(string name, Action<GameObject> objects, Action<GameObject> ui = null) where T : Component
 		{
 			sceneLoader();
 			GameObject bootstrap = add(name, null, typeof(FinderRootId));
 			objects(bootstrap);
 			bootstrap.AddComponent<T>();
 			input(bootstrap);
+			levelUI(bootstrap);
+			if (ui != null)
+			{
+				ui(bootstrap);
+			}
 		}
 
 		public static void Register()

@@ -44,9 +44,9 @@ namespace Beldetra.Tests
 		[InlineData(false, 0)]
 		public void TheTypewriterUnlocksOnlyWhenTheGameWasSavedBeforeGoingBackToIt(bool save, int unlocks)
 		{
-			GameObject scene = InsideLevel.Play();
+			InsideLevel.Play();
 			var menus = new InsideLevel.PauseMenus();
-			Items.Typewriter(scene).OnInteract();
+			InsideLevel.Typewriter().OnInteract();
 			Game.Run(5);
 			if (save)
 			{

@@ -25,10 +25,10 @@ namespace Beldetra.Tests
 		public void TheTitleMusicPlaysAndTheIntroClipCrossfadesInAsTheMenuGoesToTheIntroThenEnds()
 		{
 			Game.Start("TitleScreen");
-			TitleMenu menu = TitleMenu.Build();
+			TitleMenu menu = TitleMenu.Find();
 			AudioClip title = clip("Title", 60f), toIntro = clip("ToIntro", 2f);
 			menu.View.GetComponentInChildren<MenuUp>().introMusic = new[] { title };
-			var planets = menu.Planets.gameObject.AddComponent<Planets>();
+			var planets = menu.Planets.GetComponent<Planets>();
 			planets.toIntroMusic = toIntro;
 			var music = Game.Get<IAudioSystem>(menu.View);
 			Game.Run(60);

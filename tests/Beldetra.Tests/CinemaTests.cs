@@ -6,8 +6,6 @@ using Beldetra.Demo;
 using Beldetra.Refactored;
 using Calratec;
 using Calratec.DialogueTrees;
-using Beldetra.UI;
-using Calratec.InputManager.GUI;
 using Assets.Telrenia.IoC.UI.SkipAndCancelMenu._View;
 using UnityEngine;
 using Xunit;
@@ -79,36 +77,19 @@ namespace Beldetra.Tests
 			Game.AssertNoExceptions();
 		}
 
-		static SkipAndCancelButtons button(GameObject menu, string name)
-		{
-			return Level.Add<SkipAndCancelButtons>(name, menu, button =>
-			{
-				button.CanvasGroup = button.gameObject.AddComponent<CanvasGroupFader>();
-				button.ButtonImage = button.GetComponent<RectTransform>();
-			}, typeof(RectTransform), typeof(CanvasGroup));
-		}
-
 		[Fact]
 		public void ACutsceneTakesTheCameraAndASecondClickSkipsItsLineBackToTheRoomCamera()
 		{
 			Room cockpit = null;
 			Camera cliff = null;
-			DialogueScreen screen = null;
 			DTOwner owner = null;
-			SkipAndCancelMenuView menu = null;
 			GroundAndWallClickableView ground = null;
 			InsideLevel.Play(scene =>
 			{
 				cockpit = new Room(scene, "Cockpit", Vector3.zero);
 				cliff = Level.Add<Camera>("CliffCamera", scene);
 				cliff.gameObject.AddComponent<CutsceneCameraView>().Camera = CutsceneCameras.CliffCamera;
-				screen = new DialogueScreen(scene);
 				ground = Level.Add<GroundAndWallClickableView>("Ground", scene, typeof(BoxCollider));
-				GameObject skip = Level.Add("SkipAndCancelMenu", scene);
-				menu = skip.AddComponent<SkipAndCancelMenuView>();
-				menu.SkipMenu = button(skip, "Skip");
-				menu.CancelMenu = button(skip, "Cancel");
-				menu.CantSkip = button(skip, "CantSkip");
 
 				owner = Owner(scene);
 				DialogueTree tree = owner.behaviour;
@@ -116,6 +97,8 @@ namespace Beldetra.Tests
 				toCliff.Camera = CutsceneCameras.CliffCamera;
 				Node<SwitchCameraNode>(tree, Say(tree, toCliff, Line("Look at that cliff.", 10f))).Camera = CutsceneCameras.Cinema;
 			});
+			var screen = new DialogueScreen();
+			var menu = Object.FindObjectOfType<SkipAndCancelMenuView>();
 			owner.Play();
 			Game.Run(2);
 			Assert.True(cliff.enabled);

@@ -17,13 +17,11 @@ namespace Beldetra.Tests
 		[Fact]
 		public void ALineIsSubtitledAndLipSyncedAndTheChoiceClickedPicksTheBranch()
 		{
-			DialogueScreen screen = null;
 			DTOwner owner = null;
 			var face = new AnimationClip { name = "WhereTo" };
 			var voice = new AudioClip { name = "WhereTo" };
 			InsideLevel.Play(scene =>
 			{
-				screen = new DialogueScreen(scene);
 				owner = Owner(scene);
 				DialogueTree tree = owner.behaviour;
 				ChoiceNode choice = Node<ChoiceNode>(tree, Say(tree, null, Line("Where to?", 1f, face, voice)));
@@ -32,6 +30,7 @@ namespace Beldetra.Tests
 				Say(tree, Progress(tree, choice, StoryStates.LeaveCockpit), Line("Off we go."));
 				Progress(tree, choice, StoryStates.ExitChair);
 			});
+			var screen = new DialogueScreen();
 			var progressed = new List<StoryStates>();
 			Level.Get<ProgressStorySignal>().AddListener(progressed.Add);
 			bool finished = false;
@@ -91,15 +90,14 @@ namespace Beldetra.Tests
 		[Fact]
 		public void CancellingALineSkipsToTheNextNodeThatCantBeSkippedProgressingTheStoryOnTheWay()
 		{
-			DialogueScreen screen = null;
 			DTOwner owner = null;
 			InsideLevel.Start(scene =>
 			{
-				screen = new DialogueScreen(scene);
 				owner = Owner(scene);
 				DialogueTree tree = owner.behaviour;
 				Say(tree, Progress(tree, Say(tree, null, Line("A long story.", 10f)), StoryStates.ExitChair), Line("In short, no."));
 			});
+			var screen = new DialogueScreen();
 			var progressed = new List<StoryStates>();
 			Level.Get<ProgressStorySignal>().AddListener(progressed.Add);
 			owner.Play();

@@ -4,15 +4,13 @@ using Beldetra.Common;
 using Beldetra.Story;
 using Calratec.Dialog;
 using Calratec.DialogueTrees;
-using Calratec.InputManager.GUI;
 using NodeCanvas.Framework;
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Dialogue trees built as their assets hold them, and the dialogue's screen as a level holds it.
+	/// Dialogue trees built as their assets hold them, and the dialogue's screen a level holds.
 	/// </summary>
 	public static class Dialogues
 	{
@@ -99,26 +97,13 @@ namespace Beldetra.Tests
 		public class DialogueScreen
 		{
 			public TextRenderView Text;
-			public TouchDialogueChoice[] Choices = new TouchDialogueChoice[2];
+			public TouchDialogueChoice[] Choices;
 			public LipSyncView Face;
 
-			public DialogueScreen(GameObject scene)
+			public DialogueScreen()
 			{
-				GameObject ui = Level.Add("DialogueUI", scene);
-				Text = ui.AddComponent<TextRenderView>();
-				Text._mainTextBox = Level.Add<Text>("Subtitle", ui, typeof(RectTransform));
-				Text._reminderTextBox = Level.Add<Text>("Reminder", ui, typeof(RectTransform));
-				Text._subtitleRows = 2;
-				Text._textElement = new List<TouchDialogueChoice>();
-				for (int i = 0; i < Choices.Length; i++)
-				{
-					GameObject choice = Level.Add("Choice" + i, ui, typeof(RectTransform), typeof(CanvasGroup));
-					Choices[i] = choice.AddComponent<TouchDialogueChoice>();
-					Choices[i].canvasGroup = choice.AddComponent<CanvasGroupFader>();
-					Choices[i].text = Level.Add<Text>("Text", choice, typeof(RectTransform));
-					Choices[i].selectionIcon = Level.Add<Image>("Icon", choice, typeof(RectTransform));
-					Text._textElement.Add(Choices[i]);
-				}
+				Text = Object.FindObjectOfType<TextRenderView>();
+				Choices = Text._textElement.ToArray();
 				Face = Level.Player.GetComponent<LipSyncView>();
 			}
 

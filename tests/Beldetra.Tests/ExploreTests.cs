@@ -1,5 +1,4 @@
 using Beldetra.Dialogue;
-using Beldetra.GuiInput;
 using Beldetra.InteractionWheel;
 using Beldetra.ItemCollector;
 using Beldetra.Refactored;
@@ -31,42 +30,12 @@ namespace Beldetra.Tests
 			Game.AssertNoExceptions();
 		}
 
-		/// <summary>
-		/// The interaction wheel: its animator, where it sits, its button over the item and the
-		/// Look wedge.
-		/// </summary>
-		static InteractionWheelId wheel(GameObject scene)
-		{
-			return Level.Add<InteractionWheelId>("InteractionWheel", scene, wheel =>
-			{
-				wheel.TheAnimator = wheel.GetComponent<Animator>();
-				wheel.GuiCamera = Level.Add<UnityEngine.Camera>("GuiCamera", wheel.gameObject);
-				wheel.WheelTransform = Level.Add("Wheel", wheel.gameObject).transform;
-				wheel.PointerClickTransform = Level.Add("PointerClick", wheel.gameObject).transform;
-				wheel.HeadLookAtTransform = Level.Add("HeadLookAt", wheel.gameObject).transform;
-				GameObject buttons = Level.Add("Buttons", wheel.gameObject, typeof(InteractionWheelButtonCollectionId));
-				Level.Add("Button", buttons, typeof(RectTransform), typeof(UIItemClickableView));
-				Level.Add("Selection", wheel.gameObject, typeof(InteractionWheelSelectionId));
-				foreach (System.Type sizer in new[] { typeof(IWButtonNormalSizerId), typeof(IWButtonTutorialSizerId), typeof(IWWheelNormalSizerId), typeof(IWWheelTutorialSizerId) })
-				{
-					var id = (IWPositionerSizerId)Level.Add(sizer.Name, wheel.gameObject, typeof(MeshRenderer)).AddComponent(sizer);
-					id.TheCamera = wheel.GuiCamera;
-					id.TransformAsCenter = id.transform;
-				}
-				Level.Add("UseIcon", wheel.gameObject, typeof(SpriteRenderer), typeof(InteractionWheelActiveIconId));
-				Level.Add("NoUseIcon", wheel.gameObject, typeof(SpriteRenderer), typeof(InteractionWheelDeactivatedIconId));
-				Level.Add("LookWedge", wheel.gameObject, typeof(IWheelOptionClickableView)).GetComponent<IWheelOptionClickableView>().StayAxis = Vector2.down;
-			}, typeof(Animator));
-		}
-
 		[Fact]
 		public void NearAnItemTheWheelOpensOnItsButtonAndTheLookWedgeExaminesIt()
 		{
-			InteractionWheelId theWheel = null;
 			GerteaItemId gertea = null;
 			InsideLevel.Play(scene =>
 			{
-				theWheel = wheel(scene);
 				Level.Player.gameObject.AddComponent<PlayerItemCollectorMono>();
 				gertea = Items.Standard<GerteaItemId>(scene, "Gertea", go =>
 				{
@@ -79,6 +48,7 @@ namespace Beldetra.Tests
 				});
 			});
 			var signals = Level.Get<InteractionWheelSignals>();
+			var theWheel = Object.FindObjectOfType<InteractionWheelId>();
 			Animator animator = theWheel.TheAnimator;
 			Game.Run(1);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Assets.Beldetra.IoC.Context;
 using Beldetra.Loader;
 using Beldetra.Options;
@@ -59,43 +60,31 @@ namespace Beldetra.Tests
 		}
 
 		/// <summary>
-		/// The pause menu (Resume, Save, Exit), the save menu with its four slots, the autosave
-		/// slot and the overwrite warning, added to the running level.
+		/// The level's pause menu (Resume, Save, Exit) and the save menu with its four slots and
+		/// the overwrite warning.
 		/// </summary>
 		public class PauseMenus
 		{
 			public Calratec.Menu.PauseMenu Pause;
 			public SubMenu SaveMenu;
-			public SaveSlot[] Slots = new SaveSlot[4];
+			public SaveSlot[] Slots;
 			public ApplyChangesWarning OverwriteWarning;
 
 			public PauseMenus()
 			{
-				GameObject menus = Menus.Panel(Level.Root(), "PauseMenus");
-				Pause = Menus.Item<Calratec.Menu.PauseMenu>(menus, "PauseMenu");
-				Pause.pauseMenu = Menus.Item<SubMenu>(menus, "Main");
-				Pause.canvasGroup.InstandOff();
-				Pause.pauseMenu.canvasGroup.InstandOff();
-				GameObject main = Pause.pauseMenu.gameObject;
-				Menus.Item<Resume>(main, "Resume");
-				Menus.Item<Calratec.Menu.ExitGame>(main, "Exit");
-				var save = Menus.Item<SaveGame>(main, "Save");
-				save.current = Pause.pauseMenu;
-				save.next = SaveMenu = Menus.Item<SubMenu>(menus, "SaveMenu");
-				SaveMenu.canvasGroup.InstandOff();
-				GameObject slots = Level.Add("Slots", SaveMenu.gameObject);
-				for (int i = 0; i < 4; i++)
-				{
-					Slots[i] = Menus.Slot<SaveSlot>(slots, "Slot " + (i + 1), i);
-				}
-				Menus.Slot<AutoSaveSlot>(slots, "AutoSave", 0);
-				OverwriteWarning = Menus.Item<ApplyChangesWarning>(slots, "OverwriteWarning");
-				OverwriteWarning.canvasGroup.InstandOff();
-				Menus.Item<RevertChanges>(OverwriteWarning.gameObject, "Revert");
-				Menus.Item<ApplyChanges>(OverwriteWarning.gameObject, "Apply");
-				Menus.Open(menus);
-				slots.AddComponent<SaveSlots>();
+				Pause = UnityEngine.Object.FindObjectOfType<Calratec.Menu.PauseMenu>();
+				SaveMenu = Pause.GetComponentInChildren<SaveGame>().next;
+				Slots = SaveMenu.GetComponentsInChildren<SaveSlot>().Where(slot => !(slot is AutoSaveSlot)).ToArray();
+				OverwriteWarning = SaveMenu.GetComponentInChildren<ApplyChangesWarning>();
 			}
+		}
+
+		/// <summary>
+		/// The ship's typewriter.
+		/// </summary>
+		public static TypewriterItem Typewriter()
+		{
+			return UnityEngine.Object.FindObjectOfType<TypewriterItemId>().GenericItem;
 		}
 	}
 }

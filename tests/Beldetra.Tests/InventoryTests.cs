@@ -17,10 +17,10 @@ namespace Beldetra.Tests
 		/// <summary>
 		/// A click on the pouch opens the inventory.
 		/// </summary>
-		static void open(InventoryMono inventory, PouchClickableView pouch)
+		static void open(InventoryMono inventory)
 		{
 			Animator animator = inventory.TheAnimator;
-			Menus.Press(pouch);
+			Menus.Press(Object.FindObjectOfType<PouchClickableView>());
 			Assert.True(animator.GetBool("open"));
 			animator.Play("Base Layer.Open");
 			Game.Run(2);
@@ -31,15 +31,9 @@ namespace Beldetra.Tests
 		[Fact]
 		public void AnItemPickedUpGoesInASlotAndEquippingItFromTheOpenInventoryMakesItActive()
 		{
-			InventoryMono inventory = null;
 			EnglishMugItemId mug = null;
-			PouchClickableView pouch = null;
-			InsideLevel.Play(scene =>
-			{
-				inventory = Items.Inventory(scene);
-				pouch = Level.Add<PouchClickableView>("Pouch", scene, typeof(RectTransform));
-				mug = Items.Mug(scene);
-			});
+			InsideLevel.Play(scene => mug = Items.Mug(scene));
+			var inventory = Object.FindObjectOfType<InventoryMono>();
 			var signals = Level.Get<InventorySignals>();
 			var slots = Level.Get<InventorySlotManager>();
 			GrabbableItem equipped = null;
@@ -51,7 +45,7 @@ namespace Beldetra.Tests
 			Assert.Same(mug.GenericItem, slots.GetSelectedItem());
 			Assert.Null(signals.GetActiveGrabItem());
 
-			open(inventory, pouch);
+			open(inventory);
 			Assert.True(Level.Get<InventoryPointerInputContext>().IsInExamineState());
 
 			Menus.Press(inventory.GetComponentInChildren<InventoryItemClickableView>());
@@ -74,7 +68,6 @@ namespace Beldetra.Tests
 			GerteaItemId gertea = null;
 			InsideLevel.Play(scene =>
 			{
-				Items.Inventory(scene);
 				mug = Items.Mug(scene);
 				gertea = Items.Standard<GerteaItemId>(scene, "Gertea", go => Level.Add("Slider", go, typeof(GerteaSliderPivot)));
 			});
@@ -104,20 +97,13 @@ namespace Beldetra.Tests
 		[Fact]
 		public void ExaminingAnItemShowsItUpCloseADragTurnsItAndARightClickPutsItBack()
 		{
-			InventoryMono inventory = null;
 			EnglishMugItemId mug = null;
-			PouchClickableView pouch = null;
-			ExamineMenuMono examine = null;
-			InsideLevel.Play(scene =>
-			{
-				inventory = Items.Inventory(scene);
-				pouch = Level.Add<PouchClickableView>("Pouch", scene, typeof(RectTransform));
-				mug = Items.Mug(scene);
-				examine = scene.GetComponentInChildren<ExamineMenuMono>(true);
-			});
+			InsideLevel.Play(scene => mug = Items.Mug(scene));
+			var inventory = Object.FindObjectOfType<InventoryMono>();
+			var examine = Level.Root().GetComponentInChildren<ExamineMenuMono>(true);
 			Transform pivot = examine.GetComponentInChildren<ExamineMenuPivotId>(true).transform;
 			Level.Get<InventorySignals>().AddGrabItem.Dispatch(mug.GenericItem);
-			open(inventory, pouch);
+			open(inventory);
 			Menus.Press(inventory.GetComponentInChildren<InventoryItemClickableView>());
 
 			Menus.Click(inventory.GetComponentInChildren<ExamineMenuItem>());

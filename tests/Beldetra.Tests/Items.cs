@@ -1,7 +1,6 @@
 using System;
-using Beldetra.Inventory;
 using Beldetra.ItemCollector;
-using Calratec.Menu;
+using Player;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -10,7 +9,7 @@ namespace Beldetra.Tests
 	using Camera = UnityEngine.Camera;
 
 	/// <summary>
-	/// Items and the inventory as a level holds them, built under its bootstrap.
+	/// Items as a level holds them, built under its bootstrap.
 	/// </summary>
 	public static class Items
 	{
@@ -28,7 +27,7 @@ namespace Beldetra.Tests
 				Level.Add("ItemDestination", go, typeof(ItemDestinationId)).transform.position = Level.Player.transform.position + 3f * Vector3.forward;
 				Level.Add("ItemCollider", go, typeof(BoxCollider), typeof(ItemColliderId)).tag = "InteractiveItem";
 				Level.Add("ItemMouseCollider", go, typeof(BoxCollider), typeof(ItemMouseColliderId));
-				id.DisplayText = Menus.Text(name.ToUpper());
+				id.DisplayText = Scenes.Text(name.ToUpper());
 				if (parts != null)
 				{
 					parts(go);
@@ -58,19 +57,6 @@ namespace Beldetra.Tests
 		}
 
 		/// <summary>
-		/// The typewriter, with the spot the player walks to just in front of where the player
-		/// stands.
-		/// </summary>
-		public static TypewriterItem Typewriter(GameObject scene)
-		{
-			return Standard<TypewriterItemId>(scene, "Typewriter", go =>
-			{
-				go.transform.position = Level.Player.transform.position;
-				go.GetComponentInChildren<ItemDestinationId>(true).transform.localPosition = new Vector3(0f, 0f, 0.1f);
-			}).GenericItem;
-		}
-
-		/// <summary>
 		/// English's mug, with its tea and the pivot it takes when picked up full.
 		/// </summary>
 		public static EnglishMugItemId Mug(GameObject scene)
@@ -80,35 +66,6 @@ namespace Beldetra.Tests
 				Level.Add("FullPickupPivot", go, typeof(MugEnglishPickupFullPivotId));
 				go.GetComponent<EnglishMugItemId>().TeaRenderer = Level.Add<MeshRenderer>("Tea", go);
 			});
-		}
-
-		/// <summary>
-		/// The inventory: its animator, the selected slot and three slots, its examine menu and
-		/// the menu's 3D view.
-		/// </summary>
-		public static InventoryMono Inventory(GameObject scene)
-		{
-			return Level.Add<InventoryMono>("Inventory", scene, inventory =>
-			{
-				GameObject go = inventory.gameObject;
-				inventory.TheAnimator = go.GetComponent<Animator>();
-				Level.Add("Selected", go, typeof(RectTransform), typeof(InventoryItemSelectedId));
-				for (int i = 0; i < 3; i++)
-				{
-					Level.Add("Slot" + i, go, typeof(RectTransform), typeof(InventoryItemSlotId)).transform.position = new Vector3(0f, 100f * i, 0f);
-				}
-				Level.Add("Slot0", go, typeof(RectTransform), typeof(InventoryItemClickableView));
-				GameObject menu = Level.Add("ExamineMenu", go, typeof(RectTransform), typeof(ColorScheme));
-				Menus.Item<EquipMenuItem>(menu, "Equip");
-				Menus.Item<ExamineMenuItem>(menu, "Examine");
-				menu.SetActive(false);
-				Level.Add<ExamineMenuMono>("ExamineView", scene, view =>
-				{
-					view.theCamera = Level.Add<Camera>("ExamineCamera", view.gameObject);
-					Level.Add("Pivot", view.gameObject, typeof(ExamineMenuPivotId));
-					Level.Add("Drag", view.gameObject, typeof(ExamineMenuClickableView));
-				});
-			}, typeof(Animator), typeof(CanvasGroup));
 		}
 	}
 }

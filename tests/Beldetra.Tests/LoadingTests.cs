@@ -20,7 +20,7 @@ namespace Beldetra.Tests
 			Game.Reset();
 			Game.Boot();
 			var screen = Game.Get<LoadingScreen>();
-			TitleMenu menu = TitleMenu.Build();
+			TitleMenu menu = TitleMenu.Find();
 			menu.WaitUntilIn();
 
 			menu.NewGame.Submit();

@@ -9,9 +9,9 @@ using Calratec.InputManager._View;
 using Calratec.InputManager.Model;
 using Calratec.Menu;
 using UnityEngine;
-using UnityEngine.Audio;
 using UnityEngine.UI;
 using strange.extensions.context.impl;
+using Player;
 using Xunit;
 using Assets.Beldetra.IoC.Context;
 using Object = UnityEngine.Object;
@@ -31,19 +31,30 @@ namespace Beldetra.Tests
 			return PlayerPrefs.GetString(OptionsKey).DeserializeJsonToObject<OptionsSave>();
 		}
 
+		/// <summary>
+		/// One of the title's options menus (Main, Graphics, Audio or Language).
+		/// </summary>
+		static SubMenu menu(string name)
+		{
+			return Object.FindObjectOfType<global::Options>()._optionMenu.transform.parent.Find(name).GetComponent<SubMenu>();
+		}
+
+		static T item<T>(SubMenu menu) where T : Component
+		{
+			return menu.GetComponentInChildren<T>();
+		}
+
 		[Fact]
 		public void AppliedGraphicsOptionsReachTheScreenAndQualitySettingsAndAreSaved()
 		{
-			GameObject graphics = Menus.Panel(Menus.Title(), "Graphics");
-			var resolution = Menus.Item<GraphicsResolution>(graphics, "Resolution");
-			var fullscreen = Menus.Item<GraphicsFullscreen>(graphics, "Fullscreen");
-			var antialiasing = Menus.Item<GraphicsAntialiasing>(graphics, "Antialiasing");
-			var quality = Menus.Item<GraphicsQuality>(graphics, "Quality");
-			quality.ControlledOptions.Add(antialiasing);
-			var fps = Menus.Item<GraphicsTargetFPS>(graphics, "TargetFPS");
-			var apply = Menus.Item<GfxApplyChanges>(graphics, "Apply");
-			apply.ApplyTo = graphics;
-			Menus.Open(graphics);
+			Menus.Title();
+			SubMenu graphics = menu("Graphics");
+			var resolution = item<GraphicsResolution>(graphics);
+			var fullscreen = item<GraphicsFullscreen>(graphics);
+			var antialiasing = item<GraphicsAntialiasing>(graphics);
+			var quality = item<GraphicsQuality>(graphics);
+			var fps = item<GraphicsTargetFPS>(graphics);
+			var apply = item<GfxApplyChanges>(graphics);
 
 			Menus.Click(resolution);
 			Menus.Click(fullscreen);
@@ -70,23 +81,17 @@ namespace Beldetra.Tests
 		[Fact]
 		public void VolumesSetInTheAudioMenuReachTheMixerAndAreSavedOnLeavingIt()
 		{
-			GameObject options = Menus.Panel(Menus.Title(), "Options");
-			var cinema = Menus.Item<CinemaView>(options, "Cinema");
-			cinema.master = new AudioMixer();
-			cinema.Normal = new AudioMixerSnapshot();
-			var tester = cinema.dialogueVolumeTester = cinema.gameObject.AddComponent<DialogueTester>();
-			var speaker = tester.AudioSource = cinema.gameObject.AddComponent<AudioSource>();
+			Menus.Title();
+			var cinema = Object.FindObjectOfType<CinemaView>();
+			var tester = cinema.dialogueVolumeTester;
+			var speaker = tester.AudioSource;
 			tester.TestClips.Add(AudioClip.Create("TestLine", 44100, 1, 44100, false));
-			var main = Menus.Item<SubMenu>(options, "Main");
-			var audio = Menus.Item<SubMenu>(options, "Audio");
-			audio.back = main;
-			audio.SaveOptionsOnExit = true;
-			var master = Menus.Item<MasterVolume>(audio.gameObject, "Master");
-			var music = Menus.Item<MusicVolume>(audio.gameObject, "Music");
-			var sfx = Menus.Item<SFXVolume>(audio.gameObject, "SFX");
-			var dialogue = Menus.Item<DialogueVolume>(audio.gameObject, "Dialogue");
-			var back = Menus.Item<GoBackButton>(audio.gameObject, "Back");
-			Menus.Open(options);
+			SubMenu main = menu("Main"), audio = menu("Audio");
+			var master = item<MasterVolume>(audio);
+			var music = item<MusicVolume>(audio);
+			var sfx = item<SFXVolume>(audio);
+			var dialogue = item<DialogueVolume>(audio);
+			var back = item<GoBackButton>(audio);
 			audio.Visible = true;
 
 			Menus.RightClick(master);
@@ -114,20 +119,14 @@ namespace Beldetra.Tests
 		[Fact]
 		public void ChosenLanguageRelabelsTheMenusAndIsSavedWithVoiceAndSubtitlesOnLeaving()
 		{
-			GameObject options = Menus.Panel(Menus.Title(), "Options");
-			var label = Menus.Item<MenuText>(options, "NewGameLabel");
-			label.gameObject.AddComponent<Text>();
-			label.MenuTextSO = Menus.Text("New game");
+			Menus.Title();
+			var label = Object.FindObjectOfType<NewGame>().GetComponentInChildren<MenuText>();
 			label.MenuTextSO.Text.Add(Language.German, "Neues Spiel");
-			var main = Menus.Item<SubMenu>(options, "Main");
-			var language = Menus.Item<SubMenu>(options, "Language");
-			language.back = main;
-			language.SaveOptionsOnExit = true;
-			var text = Menus.Item<LanguageText>(language.gameObject, "Text");
-			var voice = Menus.Item<LanguageVoice>(language.gameObject, "Voice");
-			var subtitles = Menus.Item<LanguageSubtitles>(language.gameObject, "Subtitles");
-			var back = Menus.Item<GoBackButton>(language.gameObject, "Back");
-			Menus.Open(options);
+			SubMenu language = menu("Language");
+			var text = item<LanguageText>(language);
+			var voice = item<LanguageVoice>(language);
+			var subtitles = item<LanguageSubtitles>(language);
+			var back = item<GoBackButton>(language);
 			language.Visible = true;
 
 			Menus.Click(text);
@@ -148,12 +147,17 @@ namespace Beldetra.Tests
 		[Fact]
 		public void TheScenesControlLayoutDrivesTheKeysAndTheChosenDeviceShowsItsLayout()
 		{
-			GameObject title = Menus.Title();
-			GameObject options = Menus.Panel(title, "Options");
-			var layout = Menus.Item<ControlLayout>(options, "ControlLayout");
-			layout.MappingSaveFile = new ControlLayoutPersistance();
-			layout.MappingSaveFile.KeyboardMap.Add(new KeyboardInputMapping { gameInput = (int)ButtonName.SELECT, keyboardButton = KeyCode.F });
-			var device = Menus.Item<InputSetup>(options, "Device");
+			Game.Reset();
+			Level.With("TitleScreen", scene =>
+			{
+				var layout = Object.FindObjectOfType<ControlLayout>();
+				layout.MappingSaveFile = new ControlLayoutPersistance();
+				layout.MappingSaveFile.KeyboardMap.Add(new KeyboardInputMapping { gameInput = (int)ButtonName.SELECT, keyboardButton = KeyCode.F });
+			});
+			GameObject title = Menus.Title(false);
+			// The device item saves the inputs as soon as it starts, so the scene doesn't hold it.
+			GameObject options = Menus.Panel(title, "Controls");
+			var device = Scenes.MenuItem<InputSetup>(options, "Device");
 			Menus.Open(options);
 			int selects = 0;
 			Game.Get<MenuSignals>(title.GetComponent<ContextView>()).Select.OnDown.AddListener(() => selects++);
@@ -175,14 +179,15 @@ namespace Beldetra.Tests
 		[Fact]
 		public void GraphicsChangesWaitForApplyAndRevertBringsBackTheSavedOnes()
 		{
-			GameObject graphics = Menus.Panel(Menus.Title(), "Graphics");
-			var shadows = Menus.Item<GraphicsShaodwQuality>(graphics, "Shadows");
-			var fps = Menus.Item<GraphicsTargetFPS>(graphics, "TargetFPS");
-			var fullscreen = Menus.Item<GraphicsFullscreen>(graphics, "Fullscreen");
-			var apply = Menus.Item<GfxApplyChanges>(graphics, "Apply");
-			var revert = Menus.Item<RevertChanges>(graphics, "Revert");
-			apply.ApplyTo = revert.ApplyTo = graphics;
-			Menus.Open(graphics);
+			Menus.Title();
+			SubMenu graphics = menu("Graphics");
+			var shadows = item<GraphicsShaodwQuality>(graphics);
+			var fps = item<GraphicsTargetFPS>(graphics);
+			var fullscreen = item<GraphicsFullscreen>(graphics);
+			var apply = item<GfxApplyChanges>(graphics);
+			var revert = item<RevertChanges>(graphics);
+			// Shadows of their own stand only with the custom quality; a preset brings its own.
+			Menus.RightClick(item<GraphicsQuality>(graphics));
 			Menus.Click(shadows);
 			Menus.Click(fps);
 			Menus.Click(apply);
@@ -212,26 +217,24 @@ namespace Beldetra.Tests
 		[Fact]
 		public void AppliedGraphicsStayWhenTheNextScenesMenuIsBuilt()
 		{
-			GameObject graphics = Menus.Panel(Menus.Title(), "Graphics");
-			var shadows = Menus.Item<GraphicsShaodwQuality>(graphics, "Shadows");
-			var fps = Menus.Item<GraphicsTargetFPS>(graphics, "TargetFPS");
-			var apply = Menus.Item<GfxApplyChanges>(graphics, "Apply");
-			apply.ApplyTo = graphics;
-			Menus.Open(graphics);
+			Menus.Title();
+			SubMenu graphics = menu("Graphics");
+			var shadows = item<GraphicsShaodwQuality>(graphics);
+			var fps = item<GraphicsTargetFPS>(graphics);
+			var apply = item<GfxApplyChanges>(graphics);
+			Menus.RightClick(item<GraphicsQuality>(graphics));
 			Menus.Click(shadows);
 			Menus.Click(fps);
 			Menus.Click(apply);
 			string applied = PlayerPrefs.GetString(OptionsKey);
-			var firstTitle = graphics.transform.parent.gameObject;
+			var firstTitle = Object.FindObjectOfType<TitleScreenBootstrap>().gameObject;
 			Game.Get<Calratec.ISceneLoader>().Load(Beldetra.Loader.Levels.TitleScreen);
 			Assert.True(Game.RunUntil(() => firstTitle == null && Game.Scene == "TitleScreen", 900));
 
-			graphics = Menus.Panel(Object.FindObjectOfType<TitleScreenBootstrap>().gameObject, "Graphics");
-			shadows = Menus.Item<GraphicsShaodwQuality>(graphics, "Shadows");
-			fps = Menus.Item<GraphicsTargetFPS>(graphics, "TargetFPS");
-			apply = Menus.Item<GfxApplyChanges>(graphics, "Apply");
-			apply.ApplyTo = graphics;
-			Menus.Open(graphics);
+			graphics = menu("Graphics");
+			shadows = item<GraphicsShaodwQuality>(graphics);
+			fps = item<GraphicsTargetFPS>(graphics);
+			apply = item<GfxApplyChanges>(graphics);
 			Menus.Click(apply);
 
 			Assert.Equal(Quality.Medium, shadows.Quality);

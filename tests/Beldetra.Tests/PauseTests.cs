@@ -3,6 +3,7 @@ using Beldetra.Loader;
 using Beldetra.PauseMenu;
 using Calratec.Extensions;
 using Calratec.Menu;
+using Player;
 using UnityEngine;
 using Xunit;
 
@@ -59,8 +60,8 @@ namespace Beldetra.Tests
 		{
 			Ship();
 			GameObject menu = Menus.Panel(Level.Root(), "LegacyPauseMenu");
-			var toTitle = Menus.Item<ToTitleScreenElementMono>(menu, "ToTitleScreen");
-			var exit = Menus.Item<ExitGameElementMono>(menu, "ExitGame");
+			var toTitle = Scenes.MenuItem<ToTitleScreenElementMono>(menu, "ToTitleScreen");
+			var exit = Scenes.MenuItem<ExitGameElementMono>(menu, "ExitGame");
 			Menus.Open(menu);
 
 			toTitle.ExecuteElement();

@@ -15,9 +15,9 @@ namespace Beldetra.Tests
 		{
 			Game.Reset();
 			Saves.Put("Beldetra Save Slot 3", Saves.File(Levels.CockpitSimulator, new DateTime(2016, 5, 1), "Cockpit"));
-			GameObject scene = InsideLevel.Play(InsideLevel.Save(PlayerLevelState.Normal));
+			InsideLevel.Play(InsideLevel.Save(PlayerLevelState.Normal));
 			var menus = new InsideLevel.PauseMenus();
-			TypewriterItem typewriter = Items.Typewriter(scene);
+			TypewriterItem typewriter = InsideLevel.Typewriter();
 
 			typewriter.OnInteract();
 			Game.Run(5);

@@ -13,7 +13,7 @@ namespace Beldetra.Tests
 		public void TheAttractVideoPlaysAfterThirtySecondsIdleAndAClickBringsTheMenuBack()
 		{
 			Game.Start("TitleScreen");
-			TitleMenu menu = TitleMenu.Build();
+			TitleMenu menu = TitleMenu.Find();
 			RawImage video = menu.Video.GetComponent<RawImage>();
 			menu.WaitUntilIn();
 
@@ -33,7 +33,7 @@ namespace Beldetra.Tests
 			Game.Reset();
 			Saves.Put("Beldetra Save Slot 2", Saves.File(Levels.OutsideImperialise, new DateTime(2016, 5, 1), "Outside"));
 			Game.Boot();
-			TitleMenu menu = TitleMenu.Build();
+			TitleMenu menu = TitleMenu.Find();
 			var loader = Game.Get<ISceneLoader>(menu.View);
 			menu.WaitUntilIn();
 
@@ -57,7 +57,7 @@ namespace Beldetra.Tests
 			Game.Reset();
 			Saves.Put("Beldetra Save Slot 4", Saves.File(Levels.OutsideImperialise, new DateTime(2016, 5, 1), "Outside"));
 			Game.Boot();
-			TitleMenu menu = TitleMenu.Build();
+			TitleMenu menu = TitleMenu.Find();
 			menu.WaitUntilIn();
 
 			menu.Continue.Submit();
@@ -70,7 +70,7 @@ namespace Beldetra.Tests
 			Game.Reset();
 			Saves.Put("Beldetra Save Slot 2", Saves.File(Levels.CockpitSimulator, new DateTime(2016, 5, 1), "Cockpit"));
 			Game.Boot();
-			TitleMenu menu = TitleMenu.Build();
+			TitleMenu menu = TitleMenu.Find();
 			menu.WaitUntilIn();
 
 			Assert.False(menu.SaveMenu.Visible);

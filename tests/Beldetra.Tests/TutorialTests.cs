@@ -2,8 +2,8 @@ using Assets.Beldetra.IoC.Tutorials._View;
 using Beldetra.Tutorial;
 using Calratec.DialogueTrees;
 using Calratec.InputManager.GUI;
+using Player;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using static Beldetra.Tests.Dialogues;
 
@@ -17,29 +17,23 @@ namespace Beldetra.Tests
 	{
 		static TutorialText hint(string touch)
 		{
-			return new TutorialText { Touch = Menus.Text(touch) };
+			return new TutorialText { Touch = Scenes.Text(touch) };
 		}
 
 		[Fact]
 		public void TheFirstDialogueChoiceShowsItsHintUntilALineIsPicked()
 		{
-			DialogueScreen screen = null;
 			DTOwner owner = null;
-			TutorialTextView hints = null;
 			InsideLevel.Play(scene =>
 			{
-				screen = new DialogueScreen(scene);
 				owner = Owner(scene);
 				ChoiceNode choice = Node<ChoiceNode>(owner.behaviour, null);
 				choice.Options.Add(Line("Yes"));
 				choice.Options.Add(Line("No"));
-
-				Level.Add<TutorialTextMono>("TutorialTexts", scene, texts => texts.TutorialTexts = new AllTutorialTexts { FirstDialogueChoice = hint("Tap a line to answer.") });
-				GameObject text = Level.Add("TutorialText", scene, typeof(CanvasGroup));
-				text.AddComponent<CanvasGroupFader>();
-				hints = text.AddComponent<TutorialTextView>();
-				hints._reminderTextBox = Level.Add<Text>("Text", text, typeof(RectTransform));
+				Object.FindObjectOfType<TutorialTextMono>().TutorialTexts.FirstDialogueChoice = hint("Tap a line to answer.");
 			});
+			var screen = new DialogueScreen();
+			var hints = Object.FindObjectOfType<TutorialTextView>();
 			var fader = hints.GetComponent<CanvasGroupFader>();
 			Assert.Equal("", hints._reminderTextBox.text);
 

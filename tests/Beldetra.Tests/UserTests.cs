@@ -1,7 +1,6 @@
 using Calratec.InputManager.GUI;
 using strange.extensions.context.impl;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace Beldetra.Tests
@@ -14,23 +13,11 @@ namespace Beldetra.Tests
 	/// </summary>
 	public class UserTests
 	{
-		static EngagedUserSignOutDialog signOutDialog(GameObject scene)
-		{
-			GameObject panel = Menus.Panel(scene, "SignOutDialog");
-			var dialog = Menus.Item<EngagedUserSignOutDialog>(panel, "Dialog");
-			dialog.MenuText = Menus.Text("<old_name> has signed out.");
-			dialog.Canvas.InstandOff();
-			Menus.Item<SignBackInButton>(panel, "SignBackIn");
-			Menus.Item<ReturnToMainMenuButton>(panel, "ReturnToMainMenu").SignOutDialog = dialog;
-			Menus.Open(panel);
-			return dialog;
-		}
-
 		[Fact]
 		public void TheSessionUserSigningOutInTheShipShowsTheDialogAndItsReturnLoadsTheTitleScreen()
 		{
-			GameObject scene = InsideLevel.Play();
-			EngagedUserSignOutDialog dialog = signOutDialog(scene);
+			InsideLevel.Play();
+			var dialog = Object.FindObjectOfType<EngagedUserSignOutDialog>();
 			UserHandler user = Level.Get<UserHandler>();
 			Assert.False(user.HasEngagedUser);
 
@@ -51,7 +38,7 @@ namespace Beldetra.Tests
 		public void OnTheTitleScreenASignOutWaitsAndIsDroppedAsTheSessionUserCountsAsSignedIn()
 		{
 			GameObject title = Menus.Title();
-			EngagedUserSignOutDialog dialog = signOutDialog(title);
+			var dialog = Object.FindObjectOfType<EngagedUserSignOutDialog>();
 
 			Game.Get<UserHandler>(title.GetComponent<ContextView>()).OnSessionUserSignOut.Dispatch();
 			Assert.False(dialog.Canvas.Visible);
@@ -64,17 +51,9 @@ namespace Beldetra.Tests
 		public void TheProfileButtonPressesOnReleaseAndTheDisplayKeepsSayingNobodyIsSignedIn()
 		{
 			Game.Start("TitleScreen");
-			TitleMenu menu = TitleMenu.Build();
-			GameObject userPanel = Menus.Panel(menu.View.gameObject, "User");
-			GameObject button = new GameObject("ChangeUser", typeof(RectTransform));
-			button.transform.SetParent(userPanel.transform, false);
-			button.AddComponent<ChangeUserButton>().ButtonImage = button.GetComponent<RectTransform>();
-			var display = Menus.Item<CurrentUserDisplay>(userPanel, "CurrentUser");
-			display.UserNameText = display.gameObject.AddComponent<Text>();
-			display.NoUserSignedInText = Menus.Text("NOT SIGNED IN");
-			display.gameObject.AddComponent<CanvasGroup>();
-			display.gameObject.AddComponent<CanvasGroupFader>().InstandOff();
-			Menus.Open(userPanel);
+			TitleMenu menu = TitleMenu.Find();
+			GameObject button = Object.FindObjectOfType<ChangeUserButton>().gameObject;
+			var display = Object.FindObjectOfType<CurrentUserDisplay>();
 			menu.WaitUntilIn();
 			Assert.True(display.GetComponent<CanvasGroupFader>().Visible);
 
