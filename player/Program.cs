@@ -3,14 +3,19 @@
 // frames asked for have run. What the game logs goes to standard output.
 //
 //   dotnet run --project player -- [Scene] [--frames N] [--press Key@Frame ...] [--mouse X,Y@Frame ...]
+//                                  [--show Name@Frame ...]
 //
 // A key is pressed for one frame: a KeyCode name (Space, Return, Escape, E...) or Mouse0..Mouse2 for a
 // click. The mouse pointer moves to a screen position (pixels from the bottom left of 1920x1080) and
-// stays there. In a terminal the keys typed are pressed too.
+// stays there. In a terminal the keys typed are pressed too. Nothing is drawn, so --show prints, after
+// that frame (or at the end), what the screen would show of the object of that name: where it is,
+// whether it is inactive, how opaque its canvas group is and its text.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 namespace Player
 {
@@ -22,6 +27,7 @@ namespace Player
 			int frames = -1;
 			var presses = new List<KeyValuePair<int, string>>();
 			var moves = new List<KeyValuePair<int, Vector3>>();
+			var shows = new List<KeyValuePair<int, string>>();
 			for (int i = 0; i < args.Length; i++)
 			{
 				if (args[i] == "--frames" && i + 1 < args.Length)
@@ -38,6 +44,11 @@ namespace Player
 					string[] move = args[++i].Split('@');
 					string[] position = move[0].Split(',');
 					moves.Add(new KeyValuePair<int, Vector3>(move.Length > 1 ? int.Parse(move[1]) : 1, new Vector3(int.Parse(position[0]), int.Parse(position[1]), 0f)));
+				}
+				else if (args[i] == "--show" && i + 1 < args.Length)
+				{
+					string[] shown = args[++i].Split('@');
+					shows.Add(new KeyValuePair<int, string>(shown.Length > 1 ? int.Parse(shown[1]) : -1, shown[0]));
 				}
 				else
 				{
@@ -84,9 +95,43 @@ namespace Player
 				}
 				EngineHost.Step();
 				ran++;
+				foreach (KeyValuePair<int, string> shown in shows.Where(s => s.Key == ran))
+				{
+					show(shown.Value);
+				}
+			}
+			foreach (KeyValuePair<int, string> shown in shows.Where(s => s.Key < 0))
+			{
+				show(shown.Value);
 			}
 			Console.WriteLine(string.Format("player: {0} frames, scene {1}, {2} exceptions", ran, SceneManager.GetActiveScene().name, EngineHost.Exceptions.Count));
 			return EngineHost.Exceptions.Count == 0 ? 0 : 1;
+		}
+
+		static void show(string name)
+		{
+			GameObject go = Resources.FindObjectsOfTypeAll<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name);
+			if (go == null)
+			{
+				Console.WriteLine(string.Format("player: frame {0}, no {1}", Time.frameCount, name));
+				return;
+			}
+			var seen = new List<string> { "at " + go.transform.position };
+			if (!go.activeInHierarchy)
+			{
+				seen.Add("inactive");
+			}
+			CanvasGroup group = go.GetComponentInParent<CanvasGroup>();
+			if (group != null)
+			{
+				seen.Add("alpha " + group.alpha);
+			}
+			Text text = go.GetComponentInChildren<Text>(true);
+			if (text != null)
+			{
+				seen.Add("text \"" + text.text + "\"");
+			}
+			Console.WriteLine(string.Format("player: frame {0}, {1} {2}", Time.frameCount, name, string.Join(", ", seen)));
 		}
 
 		static void press(string key, bool down)

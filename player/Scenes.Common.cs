@@ -75,6 +75,27 @@ namespace Player
 		}
 
 		/// <summary>
+		/// The level's main camera, at a height looking down at the given angle toward +z.
+		/// </summary>
+		static UnityEngine.Camera mainCamera(GameObject parent, Vector3 position, float pitch)
+		{
+			GameObject camera = add("MainCamera", parent, typeof(UnityEngine.Camera));
+			camera.tag = "MainCamera";
+			camera.transform.position = position;
+			camera.transform.rotation = Quaternion.Euler(pitch, 0f, 0f);
+			return camera.GetComponent<UnityEngine.Camera>();
+		}
+
+		/// <summary>
+		/// The floor the player walks, size across at the origin: a click on it sends the player
+		/// there.
+		/// </summary>
+		static void floor(GameObject parent, Vector3 size)
+		{
+			add("Floor", parent, typeof(BoxCollider), typeof(GroundAndWallClickableView)).GetComponent<BoxCollider>().size = size;
+		}
+
+		/// <summary>
 		/// The level's cinema: the audio listener it takes to the camera in use, the line it plays
 		/// to try the dialogue volume, and the mixer with its snapshots, in place of the assets.
 		/// </summary>

@@ -16,7 +16,8 @@ namespace Player
 			{
 				storyGraph(bootstrap);
 				PlayerMoveMono english = player(bootstrap);
-				add("MainCamera", bootstrap, typeof(UnityEngine.Camera)).tag = "MainCamera";
+				mainCamera(bootstrap, new Vector3(0f, 8f, -8f), 45f);
+				floor(bootstrap, new Vector3(20f, 0f, 20f));
 				add("ItemHolding", bootstrap, typeof(ItemHoldingId));
 				cinema(bootstrap);
 				GameObject aled = item<AledItemId>("Aled", bootstrap, typeof(Animator), typeof(PreserveAnimatorOnDisable));

@@ -1,6 +1,7 @@
 // Stands in for the engine's UnityEngine.AudioSource and AudioListener: plain. A source keeps its clip
 // and settings, Play makes isPlaying true and Stop or Pause false, PlayOneShot is recorded; no sound is
-// made and no time passes in a clip.
+// made. While a source plays a clip, its time goes on with the frames (at its pitch, whatever the time
+// scale, as the engine's audio does) until the clip ends: a looping clip starts again, any other stops.
 using System.Collections.Generic;
 using UnityEngine.Audio;
 
@@ -64,6 +65,27 @@ namespace UnityEngine
 		public void UnPause() { isPlaying = true; }
 		public void PlayOneShot(AudioClip clip) { oneShots.Add(clip); }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { oneShots.Add(clip); }
+
+		internal void advance(float deltaTime)
+		{
+			if (!isPlaying || clip == null || clip.length <= 0f)
+			{
+				return;
+			}
+			time += deltaTime * pitch;
+			if (time < clip.length)
+			{
+				return;
+			}
+			if (loop)
+			{
+				time %= clip.length;
+			}
+			else
+			{
+				Stop();
+			}
+		}
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }

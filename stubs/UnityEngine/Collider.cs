@@ -1,6 +1,7 @@
 // Stands in for the engine's colliders (Collider, BoxCollider, MeshCollider, WheelCollider):
-// plain. They keep what they are given; there is no physics world, so a collider's bounds are a point at
-// its position and a wheel never touches the ground.
+// plain. They keep what they are given. A box's bounds are its box (center and size) in the world, a
+// mesh collider's those of its mesh, any other collider's a point at its position; rays hit those bounds
+// (Physics), and a wheel never touches the ground.
 namespace UnityEngine
 {
 	public class Collider : Component
@@ -16,7 +17,23 @@ namespace UnityEngine
 		public PhysicMaterial material { get; set; }
 		public PhysicMaterial sharedMaterial { get; set; }
 		public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+		public Bounds bounds { get { return worldBounds(localBounds); } }
+
+		internal virtual Bounds localBounds { get { return new Bounds(Vector3.zero, Vector3.zero); } }
+
+		/// <summary>
+		/// The box around the local bounds as the transform places, turns and scales them.
+		/// </summary>
+		Bounds worldBounds(Bounds local)
+		{
+			var world = new Bounds(transform.TransformPoint(local.center), Vector3.zero);
+			Vector3 e = local.extents;
+			for (int i = 0; i < 8; i++)
+			{
+				world.Encapsulate(transform.TransformPoint(local.center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z)));
+			}
+			return world;
+		}
 
 		public Vector3 ClosestPointOnBounds(Vector3 position)
 		{
@@ -25,17 +42,28 @@ namespace UnityEngine
 
 		public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
 		{
-			hitInfo = new RaycastHit();
-			return false;
+			return Physics.hit(this, ray, maxDistance, out hitInfo);
 		}
 	}
 
 	public class BoxCollider : Collider
 	{
+		public BoxCollider()
+		{
+			size = Vector3.one;
+		}
+
+		public Vector3 center { get; set; }
+		public Vector3 size { get; set; }
+
+		internal override Bounds localBounds { get { return new Bounds(center, size); } }
 	}
 
 	public class MeshCollider : Collider
 	{
+		public Mesh sharedMesh { get; set; }
+
+		internal override Bounds localBounds { get { return sharedMesh != null ? sharedMesh.bounds : base.localBounds; } }
 	}
 
 	public class WheelCollider : Collider

@@ -466,6 +466,7 @@ namespace UnityEngine
 				}
 			}
 			sendToRunning("FixedUpdate");
+			Physics.simulateTriggers();
 			resume(c => c.waitingFor is WaitForFixedUpdate && c.yieldFrame < Time.frameCount);
 			sendToRunning("Update");
 			runInvocations();
@@ -475,6 +476,20 @@ namespace UnityEngine
 				|| (c.waitingFor is AsyncOperation && ((AsyncOperation)c.waitingFor).isDone)
 				|| !(c.waitingFor is YieldInstruction)));
 			SceneManagement.SceneManager.advanceLoads();
+			foreach (AI.NavMeshAgent agent in FindObjects(typeof(AI.NavMeshAgent), false))
+			{
+				if (agent.enabled)
+				{
+					agent.simulate(Time.deltaTime);
+				}
+			}
+			foreach (AudioSource source in FindObjects(typeof(AudioSource), false))
+			{
+				if (source.enabled)
+				{
+					source.advance(Time.unscaledDeltaTime);
+				}
+			}
 			foreach (Animator animator in FindObjects(typeof(Animator), false))
 			{
 				if (animator.enabled)

@@ -16,17 +16,19 @@ namespace Beldetra.Tests
 	public class ExploreTests
 	{
 		[Fact]
-		public void AClickOnTheGroundSendsThePlayerThere()
+		public void AClickOnTheFloorWalksThePlayerThere()
 		{
-			GameObject scene = InsideLevel.Play();
-			var ground = Level.Add<GroundAndWallClickableView>("Ground", scene, typeof(BoxCollider));
-			Game.Run(1);
-
-			Level.Click(ground, new Vector3(3f, 0f, 4f));
+			InsideLevel.Play();
+			var pointer = new Vector3(1400f, 700f, 0f);
+			RaycastHit floor;
+			Assert.True(Physics.Raycast(UnityEngine.Camera.main.ScreenPointToRay(pointer), out floor));
+			EngineHost.SetMousePosition(pointer);
 			Game.Run(2);
 
-			Assert.Equal(new Vector3(3f, 0f, 4f), Level.Player.NavAgent.destination);
-			Assert.Equal(PlayerState.AutoMove, Level.Get<PlayerSignals>().GetState());
+			Game.Click();
+			Assert.True(Game.RunUntil(() => Level.Get<PlayerSignals>().GetState() == PlayerState.AutoMove, 10));
+			Assert.True(Game.RunUntil(() => Level.Get<PlayerSignals>().GetState() == PlayerState.Normal, 600));
+			Assert.True(Vector3.Distance(floor.point, Level.Player.transform.position) < 0.2f);
 			Game.AssertNoExceptions();
 		}
 

@@ -1,12 +1,15 @@
 // Stands in for the engine's UnityEngine.AI.NavMeshAgent: plain. It keeps its destination and settings;
-// SetDestination succeeds at once with a straight path, and remainingDistance is the distance left to the
-// destination. The agent never moves by itself: only Warp and Move place it.
+// SetDestination succeeds at once with a straight path. Each frame its simulated position (nextPosition)
+// goes straight toward the destination at its speed until it is within stoppingDistance, unless it is
+// stopped; velocity and remainingDistance follow it. It moves its transform there, and turns it toward
+// where it goes, only while updatePosition (updateRotation) is on; Warp and Move place it at once.
 namespace UnityEngine.AI
 {
 	public class NavMeshAgent : Behaviour
 	{
 		Vector3 destinationValue;
 		Vector3? nextPositionValue;
+		bool updatePositionValue;
 
 		public NavMeshAgent()
 		{
@@ -39,7 +42,12 @@ namespace UnityEngine.AI
 		internal bool isStopped;
 		public float stoppingDistance { get; set; }
 		public Vector3 velocity { get; set; }
-		public Vector3 desiredVelocity { get { return Vector3.zero; } }
+
+		public Vector3 desiredVelocity
+		{
+			get { return hasPath && !isStopped && remainingDistance > stoppingDistance ? (destinationValue - nextPosition).normalized * speed : Vector3.zero; }
+		}
+
 		public Vector3 steeringTarget { get { return hasPath ? destinationValue : transform.position; } }
 		public float baseOffset { get; set; }
 		public bool isOnOffMeshLink { get { return false; } }
@@ -52,7 +60,19 @@ namespace UnityEngine.AI
 		public float speed { get; set; }
 		public float angularSpeed { get; set; }
 		public float acceleration { get; set; }
-		public bool updatePosition { get; set; }
+		public bool updatePosition
+		{
+			get { return updatePositionValue; }
+			set
+			{
+				if (value && !updatePositionValue)
+				{
+					nextPositionValue = null;
+				}
+				updatePositionValue = value;
+			}
+		}
+
 		public bool updateRotation { get; set; }
 		public float radius { get; set; }
 		public float height { get; set; }
@@ -62,7 +82,7 @@ namespace UnityEngine.AI
 
 		public float remainingDistance
 		{
-			get { return hasPath ? Vector3.Distance(transform.position, destinationValue) : 0f; }
+			get { return hasPath ? Vector3.Distance(nextPosition, destinationValue) : 0f; }
 		}
 
 		public Vector3 nextPosition
@@ -123,6 +143,34 @@ namespace UnityEngine.AI
 		{
 			transform.position += offset;
 			nextPositionValue = null;
+		}
+
+		/// <summary>
+		/// A frame of the agent: its simulated position goes toward the destination, and the
+		/// transform with it while updatePosition is on.
+		/// </summary>
+		internal void simulate(float deltaTime)
+		{
+			Vector3 from = nextPosition;
+			Vector3 to = from;
+			float left = Vector3.Distance(from, destinationValue) - stoppingDistance;
+			if (hasPath && !isStopped && left > 0f)
+			{
+				to = Vector3.MoveTowards(from, destinationValue, Mathf.Min(speed * deltaTime, left));
+			}
+			velocity = deltaTime > 0f ? (to - from) / deltaTime : Vector3.zero;
+			if (!updatePosition)
+			{
+				nextPositionValue = to;
+				return;
+			}
+			transform.position = to;
+			nextPositionValue = null;
+			var heading = new Vector3(velocity.x, 0f, velocity.z);
+			if (updateRotation && heading.sqrMagnitude > 1e-6f)
+			{
+				transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.LookRotation(heading), angularSpeed * deltaTime);
+			}
 		}
 
 		public void ActivateCurrentOffMeshLink(bool activated) { }

@@ -8,14 +8,14 @@ namespace Calratec.InputManager
 {
 	/// <summary>
 	/// Casts the mouse and each touch from the main camera into the scene and gives the first
-	/// clickable view that blocks raycasts its enter, over, leave, down and up events. UI views
-	/// get theirs from the event system instead.
+	/// clickable view that blocks raycasts its enter, over, leave, down and up events, at the point
+	/// in the world where the ray hits it. UI views get theirs from the event system instead.
 	/// </summary>
 	public class TouchInputRaycaster : IInputRaycaster
 	{
 		ClickableView _mouseOver;
 		readonly Dictionary<int, ClickableView> _touchesOver = new Dictionary<int, ClickableView>();
-		readonly Dictionary<int, Vector2> _touchPositions = new Dictionary<int, Vector2>();
+		readonly Dictionary<int, Vector3> _touchPositions = new Dictionary<int, Vector3>();
 
 		public void DoRaycast()
 		{
@@ -28,8 +28,9 @@ namespace Calratec.InputManager
 			RaycastTouches(camera);
 		}
 
-		static ClickableView ViewAt(Camera camera, Vector3 screenPosition)
+		static ClickableView ViewAt(Camera camera, Vector3 screenPosition, out Vector3 point)
 		{
+			point = screenPosition;
 			RaycastHit[] hits = Physics.RaycastAll(camera.ScreenPointToRay(screenPosition));
 			foreach (RaycastHit hit in hits.OrderBy(h => h.distance))
 			{
@@ -40,6 +41,7 @@ namespace Calratec.InputManager
 				var view = hit.transform.GetComponent<ClickableView>();
 				if (view != null && !(view is UIClickableView) && view.isActiveAndEnabled && view.BlocksRaycasts)
 				{
+					point = hit.point;
 					return view;
 				}
 			}
@@ -48,8 +50,9 @@ namespace Calratec.InputManager
 
 		void RaycastMouse(Camera camera)
 		{
-			var args = new PointerEventArgs(Input.mousePosition);
-			ClickableView view = ViewAt(camera, Input.mousePosition);
+			Vector3 point;
+			ClickableView view = ViewAt(camera, Input.mousePosition, out point);
+			var args = new PointerEventArgs(point);
 			if (view != _mouseOver)
 			{
 				if (_mouseOver != null)
@@ -87,11 +90,12 @@ namespace Calratec.InputManager
 			foreach (Touch touch in Input.touches)
 			{
 				current.Add(touch.fingerId);
-				var args = new PointerEventArgs(touch.fingerId, touch.position);
-				ClickableView view = ViewAt(camera, touch.position);
+				Vector3 point;
+				ClickableView view = ViewAt(camera, touch.position, out point);
+				var args = new PointerEventArgs(touch.fingerId, touch.position) { Position = point };
 				ClickableView over;
 				bool known = _touchesOver.TryGetValue(touch.fingerId, out over);
-				_touchPositions[touch.fingerId] = touch.position;
+				_touchPositions[touch.fingerId] = point;
 				if (known && view == over)
 				{
 					if (view != null)
@@ -121,7 +125,7 @@ namespace Calratec.InputManager
 				ClickableView over = _touchesOver[fingerId];
 				if (over != null)
 				{
-					var args = new PointerEventArgs(fingerId, _touchPositions[fingerId]);
+					var args = new PointerEventArgs(fingerId, Vector2.zero) { Position = _touchPositions[fingerId] };
 					over.TouchUp(args);
 					over.TouchLeave(args);
 				}
