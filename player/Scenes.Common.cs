@@ -203,6 +203,7 @@ namespace Player
 				((RectTransform)choice.transform).sizeDelta = new Vector2(1200f, 80f);
 				var line = choice.AddComponent<TouchDialogueChoice>();
 				line.canvasGroup = choice.AddComponent<CanvasGroupFader>();
+				line.canvasGroup.InstandOff();
 				line.text = add("Text", choice, typeof(RectTransform), typeof(Text)).GetComponent<Text>();
 				line.selectionIcon = add("Icon", choice, typeof(RectTransform), typeof(Image)).GetComponent<Image>();
 				text._textElement.Add(line);

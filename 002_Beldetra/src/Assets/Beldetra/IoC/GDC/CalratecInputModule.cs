@@ -193,7 +193,8 @@ namespace Assets.Beldetra.IoC.GDC
 
         /// <summary>
         /// The last active UI object with a pointer handler whose screen rectangle holds the
-        /// position, skipping those in a CanvasGroup that does not block raycasts.
+        /// position, skipping a clickable view that does not block raycasts and those in a
+        /// CanvasGroup that does not.
         /// </summary>
         private static GameObject ObjectUnder(Vector3 position)
         {
@@ -206,7 +207,8 @@ namespace Assets.Beldetra.IoC.GDC
                     continue;
                 }
                 var rectTransform = behaviour.GetComponent<RectTransform>();
-                if (rectTransform == null || !BlocksRaycasts(behaviour.transform) || !rectTransform.GetScreenRect().Contains(position))
+                var clickable = behaviour as Calratec.InputManager._View.IClickableView;
+                if (rectTransform == null || (clickable != null && !clickable.BlocksRaycasts) || !BlocksRaycasts(behaviour.transform) || !rectTransform.GetScreenRect().Contains(position))
                 {
                     continue;
                 }
