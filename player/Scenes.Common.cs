@@ -75,15 +75,24 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The level's main camera, at a height looking down at the given angle toward +z.
+		/// A camera of a level, at a position looking down at the given angle toward +z.
 		/// </summary>
-		static UnityEngine.Camera mainCamera(GameObject parent, Vector3 position, float pitch)
+		static UnityEngine.Camera levelCamera(string name, GameObject parent, Vector3 position, float pitch)
 		{
-			GameObject camera = add("MainCamera", parent, typeof(UnityEngine.Camera));
-			camera.tag = "MainCamera";
+			GameObject camera = add(name, parent, typeof(UnityEngine.Camera));
 			camera.transform.position = position;
 			camera.transform.rotation = Quaternion.Euler(pitch, 0f, 0f);
 			return camera.GetComponent<UnityEngine.Camera>();
+		}
+
+		/// <summary>
+		/// The level's main camera.
+		/// </summary>
+		static UnityEngine.Camera mainCamera(GameObject parent, Vector3 position, float pitch)
+		{
+			UnityEngine.Camera camera = levelCamera("MainCamera", parent, position, pitch);
+			camera.tag = "MainCamera";
+			return camera;
 		}
 
 		/// <summary>
