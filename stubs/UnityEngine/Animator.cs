@@ -3,7 +3,7 @@
 // moves nothing. Only the clock of each current state runs: its normalized time grows by the frame's
 // time times speed, a state lasting one second as no clip ships; and on layer 0 the placeholder
 // controller's transitions are taken, by their trigger (which they use up), their bool (or its being
-// false) or at the end of the state.
+// false) or at the end of the state. A bone is the transform under the animator named for it.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -186,7 +186,28 @@ namespace UnityEngine
 		public AnimatorClipInfo[] GetNextAnimatorClipInfo(int layerIndex) { return new AnimatorClipInfo[0]; }
 		public bool IsInTransition(int layerIndex) { return false; }
 		public bool HasState(int layerIndex, int stateID) { return true; }
-		public Transform GetBoneTransform(HumanBodyBones humanBoneId) { return null; }
+		/// <summary>
+		/// The transform of a bone: the one under the animator's object named for the bone, as the
+		/// avatar of a humanoid rig maps it.
+		/// </summary>
+		public Transform GetBoneTransform(HumanBodyBones humanBoneId)
+		{
+			return bone(transform, humanBoneId.ToString());
+		}
+
+		static Transform bone(Transform parent, string name)
+		{
+			for (int i = 0; i < parent.childCount; i++)
+			{
+				Transform child = parent.GetChild(i);
+				Transform found = child.name == name ? child : bone(child, name);
+				if (found != null)
+				{
+					return found;
+				}
+			}
+			return null;
+		}
 
 		public void MatchTarget(Vector3 matchPosition, Quaternion matchRotation, AvatarTarget targetBodyPart, MatchTargetWeightMask weightMask, float startNormalizedTime)
 		{
