@@ -31,7 +31,7 @@ namespace Assets.Beldetra.IoC.CockpitSim._View {
     {
       // Leaving the plane counts as release as well as pointer up, so a throttle is let go when
       // the pointer slides off.
-      this.OnTouchOverSignal.AddListener(TouchOver);
+      this.OnPointerOverSignal.AddListener(TouchOver);
       this.OnPointerDownSignal.AddListener(OnDown);
       this.OnPointerLeaveSignal.AddListener(OnUp);
       this.OnPointerUpSignal.AddListener(OnUp);
@@ -39,7 +39,7 @@ namespace Assets.Beldetra.IoC.CockpitSim._View {
 
     public void OnDestroy()
     {
-      this.OnTouchOverSignal.RemoveListener(TouchOver);
+      this.OnPointerOverSignal.RemoveListener(TouchOver);
       this.OnPointerDownSignal.RemoveListener(OnDown);
       this.OnPointerLeaveSignal.RemoveListener(OnUp);
       this.OnPointerUpSignal.RemoveListener(OnUp);
