@@ -74,10 +74,5 @@ namespace Player
 			add("ChestPivot", helmet, typeof(HelmetChestPivotId));
 			add("EnterPosition", parent, typeof(EnterImperialisePositionId));
 		}
-
-		static void cockpitSim()
-		{
-			level<Assets.Beldetra.IoC.CockpitSim.Context.CockpitSimBootstrap>("CockpitSim", storyGraph);
-		}
 	}
 }

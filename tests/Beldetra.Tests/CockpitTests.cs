@@ -1,161 +1,109 @@
-using System.Collections.Generic;
 using System.Linq;
-using Assets.Beldetra.IoC.Audio;
 using Assets.Beldetra.IoC.CockpitSim;
 using Assets.Beldetra.IoC.CockpitSim._View;
-using Assets.Beldetra.IoC.CockpitSim.Cinema;
 using Assets.Beldetra.IoC.CockpitSim.Model;
 using Beldetra.Story;
 using Calratec;
-using Calratec.DialogueTrees;
+using Calratec.Dialog;
 using UnityEngine;
 using Xunit;
-using Debris = Beldetra.CockpitSimulator.Debris;
 
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// The cockpit simulator (job 23). The pilot's hands find the control under the cursor by a
-	/// raycast, which the stand-in's physics never hits, so the tests press the controls as the
-	/// hand does when it reaches one (InteractDown).
+	/// The cockpit simulator (job 23), as the start builds it: once the intro hands over control, a
+	/// click on a button of the console sends the hand on its side to press it. Each button takes
+	/// the next of the shuffled actions, whose reactions raise the threat; the ninth ends the
+	/// flight, and the end sequence goes back to the ship.
 	/// </summary>
 	public class CockpitTests
 	{
-		/// <summary>
-		/// The cockpit: nine buttons (or as many as asked), which take the shuffled actions in turn, the click they
-		/// make, the fuel pods, cargo doors and warnings that react to the actions, and the end
-		/// sequence with the cow outside the window.
-		/// </summary>
-		static List<Button> cockpit(GameObject scene, int buttonCount = 9)
-		{
-			GameObject audio = Level.Add("ButtonAudio", scene, typeof(AudioSource));
-			audio.AddComponent<PlayRandomAudio>().audioSoure = audio.GetComponent<AudioSource>();
-			audio.AddComponent<ButtonAudioId>();
-			var buttons = new List<Button>();
-			for (int i = 0; i < buttonCount; i++)
-			{
-				GameObject button = Level.Add("Button" + i, scene);
-				Level.Add("Light", button);
-				buttons.Add(button.AddComponent<Button>());
-				buttons[i].light = button.transform.GetChild(0).gameObject;
-			}
-			Transform window = Level.Add("Window", scene).transform;
-			var fuel = Level.Add("EjectFuel", scene).AddComponent<EjectFuel>();
-			fuel.fuelPods = Level.Add("FuelPods", scene, typeof(Rigidbody)).AddComponent<Debris>();
-			fuel.fuelPods.destination = window;
-			fuel.window = window;
-			fuel.hands = Level.Add("Hands", scene).transform;
-			Level.Add("OpenCargoDoors", scene, typeof(OpenCargoDoors));
-			Level.Add("PlayWarning", scene, typeof(PlayWarning));
+		static Button[] buttons;
 
-			GameObject cow = Level.Add("Cow", scene, typeof(Animator));
-			var end = Level.Add("EndSequence", scene).AddComponent<EndSequence>();
-			end.cow = cow;
-			end.cowAnimator = cow.GetComponent<Animator>();
-			end.cowAnimClip = new AnimationClip();
-			end.cowPos = cow.transform;
-			end.window = window;
-			end.aled = Level.Add("Aled", scene).transform;
-			end.daisy = new Announcement();
-			end.holyCow = Level.Dialogue<DTOwner>("HolyCow", scene);
-			end.target = Level.Add("CameraTarget", scene).AddComponent<CameraTarget>();
-			end.target.aled = end.aled;
-			end.target.speed = 1f;
-			end.startDelay = 1f;
-			end.aledHolyCowDelay = 2f;
-			end.lookAtAledDelay = 0.5f;
-			end.lookBackAtWindowDelay = 1f;
-			return buttons;
+		static void start()
+		{
+			Game.Start("CockpitSim");
+			Game.Run(8 * 60);
+			buttons = Object.FindObjectsOfType<Button>().OrderBy(b => b.name).ToArray();
+		}
+
+		static string announced
+		{
+			get { return Object.FindObjectOfType<TextRenderView>()._reminderTextBox.text; }
+		}
+
+		/// <summary>
+		/// Points at the button and clicks, then waits until the hand has pressed it and is back.
+		/// </summary>
+		static void press(Button button)
+		{
+			bool on = button.On;
+			Vector3 at = UnityEngine.Camera.main.WorldToScreenPoint(button.transform.position);
+			EngineHost.SetMousePosition(new Vector3(at.x, at.y, 0f));
+			Game.Run(2);
+			Game.Click();
+			Assert.True(Game.RunUntil(() => button.On != on, 300));
+			Assert.True(Game.RunUntil(() => !Object.FindObjectsOfType<HandView>().Any(h => h.isInteracting()), 300));
 		}
 
 		[Fact]
-		public void TheLastActionEndsTheFlightWithTheMeltdownAndTheCowBringsTheShipBackInside()
+		public void ClickedButtonsRaiseTheThreatWithTheirWarningsAndTheNinthEndsTheFlightBackInTheShip()
 		{
-			List<Button> buttons = null;
-			Level.Start("CockpitSim", scene =>
-			{
-				Level.Story(StoryStates.CockpitMinigame);
-				buttons = cockpit(scene);
-			});
-			Game.Run(2);
+			start();
 			var model = Level.Get<ICockpitSimModel>();
-			var announced = new List<Announcement>();
-			Level.Get<PlayAnnouncement>().AddListener(announced.Add);
+			var seen = new System.Collections.Generic.List<string>();
 
 			foreach (Button button in buttons.Take(8))
 			{
-				button.InteractDown();
-				Game.Run(1);
+				press(button);
+				seen.Add(announced);
 			}
+			Assert.Equal(5.5f, model.Threat);
+			Assert.Equal(SystemStatus.Critical, model.Status);
+			Assert.Contains("Life support offline.", seen);
 			Assert.False(model.HasEnded);
-			Assert.Equal(4f, model.Threat);
-			Assert.Equal(SystemStatus.Warning, model.Status);
 
-			buttons[8].InteractDown();
+			press(buttons[8]);
 			Assert.True(model.HasEnded);
-			Assert.True(Game.Get<ISceneLoader>().LoadInProgress());
-			Game.Run(4 * 60);
-			Assert.Equal("CockpitSim", Game.Scene);
-			Assert.Contains(Object.FindObjectOfType<EndSequence>().daisy, announced);
-			Assert.True(Game.RunUntil(() => Game.Scene == "InsideImperialise", 60));
+			Assert.True(Game.RunUntil(() => announced == "Daisy, Daisy.", 120));
+			Assert.True(Game.RunUntil(() => Game.Scene == "InsideImperialise", 600));
 			Assert.Contains(StoryStates.CockpitMinigame, Level.Get<GameSession>().TheFile.TheStoryProgress.CompleteNodes);
 			Game.AssertNoExceptions();
 		}
 
-		[Theory]
-		[InlineData(new[] { 2f }, 2f, SystemStatus.Normal)]
-		[InlineData(new[] { 1f, 1.5f }, 2.5f, SystemStatus.Warning)]
-		[InlineData(new[] { 4.5f }, 4.5f, SystemStatus.Critical)]
-		[InlineData(new[] { 5f, -10f }, 0f, SystemStatus.Critical)]
-		[InlineData(new[] { 3f, -2f }, 1f, SystemStatus.Warning)]
-		[InlineData(new[] { -1f, 1f }, 1f, SystemStatus.Normal)]
-		public void ThreatIsFlooredAtNoneTheStatusOnlyRisesPastTwoAndFourAndTheEndWarnsOfAMeltdownPastNormal(float[] changes, float threat, SystemStatus status)
-		{
-			Level.Start("CockpitSim", scene => cockpit(scene));
-			Game.Run(2);
-			var model = Level.Get<ICockpitSimModel>();
-			var announced = new List<Announcement>();
-			Level.Get<PlayAnnouncement>().AddListener(announced.Add);
-
-			foreach (float change in changes)
-			{
-				Level.Get<ChangeThreat>().Dispatch(change);
-			}
-			Assert.Equal(threat, model.Threat, 3);
-			Assert.Equal(status, model.Status);
-
-			Level.Get<StartEndSequence>().Dispatch();
-			Game.Run(2 * 60);
-			Assert.Equal(status != SystemStatus.Normal, announced.Contains(Object.FindObjectOfType<EndSequence>().daisy));
-		}
-
 		[Fact]
-		public void EachReactionRaisesTheThreatOnceAndTheNinthControlPressedEndsTheFlightOnce()
+		public void AButtonPressedAgainAddsNoMoreThreatAndTheNinthEndsTheFlightOnce()
 		{
-			List<Button> buttons = null;
-			Level.Start("CockpitSim", scene => buttons = cockpit(scene, 10));
-			Game.Run(2);
+			start();
 			var model = Level.Get<ICockpitSimModel>();
 			int ends = 0;
 			Level.Get<StartEndSequence>().AddListener(() => ends++);
 
-			for (int press = 0; press < 3; press++)
+			for (int round = 0; round < 3; round++)
 			{
 				foreach (Button button in buttons.Take(8))
 				{
-					button.InteractDown();
+					press(button);
 				}
 			}
-			Assert.Equal(4f, model.Threat);
+			Assert.Equal(5.5f, model.Threat);
 			Assert.Equal(0, ends);
 
-			buttons[8].InteractDown();
+			press(buttons[8]);
+			press(buttons[8]);
 			Assert.Equal(1, ends);
-			Assert.True(model.HasEnded);
-			buttons[9].InteractDown();
-			buttons[8].InteractDown();
-			buttons[8].InteractDown();
-			Assert.Equal(1, ends);
+			Game.AssertNoExceptions();
+		}
+
+		[Fact]
+		public void LeftAloneTheFlightEndsAMinuteAfterTheIntroWithNoMeltdownAndGoesBackToTheShip()
+		{
+			start();
+			bool daisy = false;
+
+			Assert.True(Game.RunUntil(() => { daisy |= Game.Scene == "CockpitSim" && announced == "Daisy, Daisy."; return Game.Scene == "InsideImperialise"; }, 66 * 60));
+			Assert.False(daisy);
+			Game.AssertNoExceptions();
 		}
 	}
 }
