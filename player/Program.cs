@@ -9,7 +9,7 @@
 // click. The mouse pointer moves to a screen position (pixels from the bottom left of 1920x1080) and
 // stays there. In a terminal the keys typed are pressed too. Nothing is drawn, so --show prints, after
 // that frame (or at the end), what the screen would show of the object of that name: where it is,
-// whether it is inactive, how opaque its canvas group is and its text.
+// whether it is inactive, the state its animator is in, how opaque its canvas group is and its text.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -120,6 +120,11 @@ namespace Player
 			if (!go.activeInHierarchy)
 			{
 				seen.Add("inactive");
+			}
+			Animator animator = go.GetComponent<Animator>();
+			if (animator != null && EngineHost.AnimatorState(animator) != null)
+			{
+				seen.Add("state " + EngineHost.AnimatorState(animator));
 			}
 			CanvasGroup group = go.GetComponentInParent<CanvasGroup>();
 			if (group != null)

@@ -66,15 +66,5 @@ namespace Player
 		{
 			level<RoverMiniGameBootstrap>("Rover-Mini-Game", storyGraph);
 		}
-
-		static void ending()
-		{
-			level<EndingSceneBootstrap>("Ending", bootstrap =>
-			{
-				storyGraph(bootstrap);
-				GameObject english = add("English", bootstrap, typeof(Animator));
-				english.AddComponent<CEEnding>()._animator = english.GetComponent<Animator>();
-			});
-		}
 	}
 }

@@ -3,7 +3,7 @@
 // moves nothing. Only the clock of each current state runs: its normalized time grows by the frame's
 // time times speed, a state lasting one second as no clip ships; and on layer 0 the placeholder
 // controller's transitions are taken, by their trigger (which they use up), their bool (or its being
-// false) or at the end of the state.
+// false) or at the end of the state. The host can ask the base layer's state by name.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -13,6 +13,7 @@ namespace UnityEngine
 	{
 		readonly Dictionary<int, AnimatorControllerParameter> parameterValues = new Dictionary<int, AnimatorControllerParameter>();
 		readonly Dictionary<int, AnimatorStateInfo> layerStates = new Dictionary<int, AnimatorStateInfo>();
+		readonly Dictionary<int, string> layerStateNames = new Dictionary<int, string>();
 		readonly Dictionary<int, float> layerWeights = new Dictionary<int, float>();
 		readonly Dictionary<int, Vector3> ikPositions = new Dictionary<int, Vector3>();
 		readonly Dictionary<int, Quaternion> ikRotations = new Dictionary<int, Quaternion>();
@@ -214,6 +215,13 @@ namespace UnityEngine
 			}
 			var state = new AnimatorStateInfo(stateNameHash, shortHash, float.IsInfinity(normalizedTime) ? 0f : normalizedTime, 1f);
 			layerStates[layer < 0 ? 0 : layer] = state;
+			layerStateNames[layer < 0 ? 0 : layer] = stateName;
+		}
+
+		internal string stateName(int layer)
+		{
+			string name;
+			return layerStateNames.TryGetValue(layer, out name) ? name : null;
 		}
 
 		public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) { enter(stateName, StringToHash(stateName), layer, normalizedTime); }
@@ -257,7 +265,7 @@ namespace UnityEngine
 				}
 			}
 		}
-		public void Rebind() { layerStates.Clear(); }
+		public void Rebind() { layerStates.Clear(); layerStateNames.Clear(); }
 		public void ApplyBuiltinRootMotion() { }
 		public void StartPlayback() { recorderMode = AnimatorRecorderMode.Playback; }
 		public void StopPlayback() { recorderMode = AnimatorRecorderMode.Offline; }

@@ -78,6 +78,15 @@ namespace UnityEngine
 			return controller;
 		}
 
+		/// <summary>
+		/// The name of the state the animator's base layer is in, as played or reached by a
+		/// transition; null for none.
+		/// </summary>
+		public static string AnimatorState(Animator animator)
+		{
+			return animator.stateName(0);
+		}
+
 		public static void Reset()
 		{
 			PlayerLoop.Reset();

@@ -1,146 +1,99 @@
-using System.Collections.Generic;
-using Beldetra.Story;
-using Calratec;
-using Calratec.DialogueTrees;
-using RootMotion.FinalIK;
 using UnityEngine;
-using UnityEngine.EventSystems;
-using UnityEngine.UI;
 using Xunit;
-using Signals = Calratec.DialogueTrees.DialogueSignalNodeSignals.SignalNodeSignals;
 
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// The ending (job 28).
+	/// The ending (job 28), played as the start builds it: the pointer turns the iPod's click wheel
+	/// in the middle of the screen, a click at a time, a quarter turn from the last.
 	/// </summary>
 	public class EndingTests
 	{
-		static IpodTrack track(string name)
+		static readonly Vector3[] wheel = { new Vector3(960f, 640f), new Vector3(1060f, 540f), new Vector3(960f, 440f), new Vector3(860f, 540f) };
+
+		IpodPlaylist playlist;
+		bool found;
+		int at;
+
+		/// <summary>
+		/// Loads the Ending and waits until the iPod is out and playing.
+		/// </summary>
+		void start()
 		{
-			return new IpodTrack { TrackName = name, Clip = AudioClip.Create(name, 10 * 1000, 1, 1000, false) };
+			Game.Start("Ending");
+			var signals = Level.Get<EndingSceneSignals>();
+			bool started = false;
+			signals.Start.AddListener(() => started = true);
+			signals.AnthemFound.AddListener(() => found = true);
+			Assert.True(Game.RunUntil(() => started, 300));
+			playlist = Object.FindObjectOfType<IpodPlaylist>();
 		}
 
 		/// <summary>
-		/// The ending's iPod: the player's hands taking it out, its playlist of three songs with
-		/// the anthem last, its screen and click wheel; and the credits.
+		/// A click on the wheel a quarter turn on from the last, clockwise (forward) or back.
 		/// </summary>
-		static void ipod(GameObject scene)
+		void turn(bool clockwise = true)
 		{
-			GameObject english = Object.FindObjectOfType<CEEnding>().gameObject;
-			english.GetComponent<Animator>().runtimeAnimatorController = EngineHost.AnimatorController("English", "Idle", "Idle -Start-> iPodStart", "iPodStart -> iPodIdle");
-			var hands = english.AddComponent<CEIpod>();
-			hands._animator = english.GetComponent<Animator>();
-			hands.IK = english.AddComponent<FullBodyBipedIK>();
-			hands.Dialogue = Level.Dialogue<DTOwner>("IpodDialogue", scene);
-			GameObject ipod = Level.Add("Ipod", scene, typeof(AudioSource));
-			var playlist = ipod.AddComponent<IpodPlaylist>();
-			playlist._audioSource = ipod.GetComponent<AudioSource>();
-			playlist.Tracks = new List<IpodTrack> { track("Song"), track("Another song"), track("Anthem") };
-			playlist.NationalAntemTrackNumber = 2;
-			playlist.NationalAnthemCutoffTime = 5f;
-			playlist.MaxPitch = 3f;
-			playlist.SkipRate = 10f;
-			playlist.SkipThreshold = 2f;
-			playlist.RightFingerPosition = Level.Add("Finger", ipod).transform;
-			playlist.RightFingerPosition.localPosition = Vector3.right;
-			playlist.EndDialogue = Level.Dialogue<DTOwner>("EndDialogue", scene, Signals.StartCredits);
-			hands.rightHandPositon = Level.Add("RightHand", english).AddComponent<IPodFingerPositioner>();
-			hands.rightHandPositon.enabled = false;
-			hands.rightHandPositon.ipod = playlist;
-			hands.rightHandPositon.FingerPosition = hands.rightHandPositon.transform;
-			hands.rightHandPositon.Target = playlist.RightFingerPosition;
-			hands.rightHandPositon.RestingPosition = ipod.transform;
-			var screen = Level.Add("Screen", ipod).AddComponent<IpodScreen>();
-			screen.BarRectTransform = Level.Add("Bar", screen.gameObject, typeof(RectTransform)).GetComponent<RectTransform>();
-			screen.Startup = Level.Add("Startup", screen.gameObject);
-			screen.CoverImage = Level.Add("Cover", screen.gameObject).AddComponent<Image>();
-			screen.TrackName = Level.Add("TrackName", screen.gameObject).AddComponent<Text>();
-			screen.BandName = Level.Add("BandName", screen.gameObject).AddComponent<Text>();
-			screen.AlbumTitle = Level.Add("AlbumTitle", screen.gameObject).AddComponent<Text>();
-			var wheel = Level.Add("ClickWheel", scene, typeof(RectTransform), typeof(CanvasGroup)).AddComponent<IpodVirtualStick>();
-			wheel.PoVCamera = Level.Add("PoVCamera", scene, typeof(UnityEngine.Camera)).GetComponent<UnityEngine.Camera>();
-			wheel.PoVCamera.transform.position = new Vector3(0f, 0f, -10f);
-			wheel.CenterPoint = ipod.transform;
-			GameObject credits = Level.Add("Credits", scene);
-			credits.AddComponent<Animator>().runtimeAnimatorController = EngineHost.AnimatorController("Credits", "Roll");
-			credits.AddComponent<Credits>();
+			at += clockwise ? 1 : 3;
+			EngineHost.SetMousePosition(wheel[at % 4]);
+			Game.Click();
 		}
 
-		static void flagpole(GameObject scene)
+		bool anthemPlaying
 		{
-			Level.PlayerAnimator();
-			var id = Items.Standard<FlagpoleItemId>(scene, "Flagpole");
-			id.Effects = Level.Add("Effects", id.gameObject);
-			id.SFX = Level.Add("SFX", id.gameObject).AddComponent<SFXView>();
-			id.InteractOn = Level.Dialogue<DTOwner>("InteractOn", id.gameObject, Signals.StartIpodMinigame);
-			id.InteractOff = Level.Dialogue<DTOwner>("InteractOff", id.gameObject);
+			get { return playlist._audioSource.clip == playlist.Tracks[playlist.NationalAntemTrackNumber].Clip; }
 		}
 
 		[Fact]
-		public void TheFlagpoleTakesThePlayerToTheEndingWhereScrubbingTheIpodToTheAnthemEndsTheGameOnTheTitle()
+		public void TurningTheIpodToTheAnthemHoistsTheFlagAndEndsTheGameWithTheCreditsOnTheTitle()
 		{
-			Level.Start("OutsideImperialise", flagpole);
-			Level.With("Ending", ipod);
-			Game.Run(2);
-			var pole = Object.FindObjectOfType<FlagpoleItemId>();
-			Level.StandAt(pole);
-
-			pole.GenericItem.OnInteract();
-			Assert.True(Game.RunUntil(() => Game.Scene == "Ending", 300));
-
-			var signals = Level.Get<EndingSceneSignals>();
-			bool started = false, found = false;
-			IpodTrack playing = null;
-			signals.Start.AddListener(() => started = true);
-			signals.AnthemFound.AddListener(() => found = true);
-			signals.NewTrack.AddListener(t => playing = t);
-			Assert.True(Game.RunUntil(() => started, 600));
-			var wheel = Object.FindObjectOfType<IpodVirtualStick>();
-			var playlist = Object.FindObjectOfType<IpodPlaylist>();
-			Vector3 centre = wheel.PoVCamera.WorldToScreenPoint(wheel.CenterPoint.position);
-			EngineHost.SetMousePosition(centre + new Vector3(wheel.Radius, 0f, 0f));
-			wheel.OnPointerDown(new PointerEventData(EventSystem.current) { pointerId = -1 });
-			for (float angle = 0f; !(playing == playlist.Tracks[2] && playlist._audioSource.time > 1f); angle -= 20f)
+			start();
+			for (int clicks = 0; !anthemPlaying; clicks++)
 			{
-				Assert.False(found);
-				Assert.True(angle > -360f * 20f);
-				EngineHost.SetMousePosition(centre + wheel.Radius * new Vector3(Mathf.Cos(angle * Mathf.Deg2Rad), Mathf.Sin(angle * Mathf.Deg2Rad), 0f));
-				Game.Run(1);
+				Assert.True(clicks < 20);
+				turn();
+				Game.Run(8);
 			}
-			Assert.Equal(3f, playlist._audioSource.pitch);
-			wheel.OnPointerUp(new PointerEventData(EventSystem.current) { pointerId = -1 });
-			Assert.True(Game.RunUntil(() => found, 60));
-			Assert.Equal(1f, playlist._audioSource.pitch);
+			Assert.True(Game.RunUntil(() => found, 120));
 
-			Assert.True(Game.RunUntil(() => Game.Scene == "TitleScreen", 300));
+			GameObject credits = Resources.FindObjectsOfTypeAll<Credits>()[0].gameObject;
+			Assert.True(Game.RunUntil(() => credits.activeSelf, 2400));
+			Assert.True(Object.FindObjectOfType<FlagEnding>().GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("FlagHoistIdle"));
+			Assert.Same(playlist.EndAudio, playlist._audioSource.clip);
+			Assert.False(playlist.gameObject.activeInHierarchy);
+			Assert.False(Object.FindObjectOfType<ABEnding>()._frogAnimator.gameObject.activeSelf);
+			foreach (CharacterMover walker in Object.FindObjectsOfType<CharacterMover>())
+			{
+				Assert.True(walker.HasDestination, walker.name);
+			}
+			Assert.False(Game.RunUntil(() => Game.Scene != "Ending", 1000));
+			Assert.True(Game.RunUntil(() => Game.Scene == "TitleScreen", 600));
 			Game.AssertNoExceptions();
 		}
 
 		/// <summary>
-		/// The stand-in's audio doesn't play on by itself: the test moves the song's time as
-		/// playing it would.
+		/// Spun through at speed, the anthem's opening passes unheard, and past the cutoff it plays on
+		/// without counting; turning back into the opening finds it.
 		/// </summary>
-		[Theory]
-		[InlineData(0, 2f, true)]
-		[InlineData(0, 0.5f, false)]
-		[InlineData(0, 6f, false)]
-		[InlineData(2, 2f, false)]
-		public void TheAnthemIsFoundPlayingAtNormalSpeedBetweenItsFirstSecondAndTheCutoff(int anthemTrack, float time, bool found)
+		[Fact]
+		public void TheAnthemCountsOnlyHeardAtNormalSpeedBeforeItsCutoff()
 		{
-			Level.Start("Ending", ipod);
-			var playlist = Object.FindObjectOfType<IpodPlaylist>();
-			playlist.NationalAntemTrackNumber = anthemTrack;
-			var signals = Level.Get<EndingSceneSignals>();
-			bool started = false, anthemFound = false;
-			signals.Start.AddListener(() => started = true);
-			signals.AnthemFound.AddListener(() => anthemFound = true);
-			Assert.True(Game.RunUntil(() => started, 600));
+			start();
+			for (int clicks = 0; !(anthemPlaying && playlist._audioSource.time > 6f); clicks++)
+			{
+				Assert.True(clicks < 40);
+				turn();
+			}
+			Game.Run(60);
+			Assert.False(found);
+			Assert.True(anthemPlaying);
 
-			playlist._audioSource.time = time;
-			Game.Run(10);
-
-			Assert.Equal(found, anthemFound);
+			for (int clicks = 0; !found; clicks++)
+			{
+				Assert.True(clicks < 4);
+				turn(false);
+				Game.Run(30);
+			}
 		}
 	}
 }

@@ -23,8 +23,21 @@ namespace Beldetra.Tests
 			string folder = Path.Combine(Path.GetTempPath(), "beldetra-tests", Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			Environment.SetEnvironmentVariable("BELDETRA_PERSISTENT_DATA", folder);
+			Leave();
 			EngineHost.Reset();
 			Scenes.Register();
+		}
+
+		/// <summary>
+		/// Leaves the scene a test ran in as a scene change does, its objects destroyed with their
+		/// OnDestroy, so that nothing of it goes on listening to the game's static signals.
+		/// </summary>
+		static void Leave()
+		{
+			if (SceneManager.GetActiveScene().name != null)
+			{
+				EngineHost.LoadScene("LoadingScene");
+			}
 		}
 
 		public static void Start(string scene)

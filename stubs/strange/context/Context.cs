@@ -1,6 +1,7 @@
 // Replaces StrangeIoC's contexts (strange.extensions.context.impl): Context, CrossContext,
 // MVCSContext and ContextView. A context made with its view adds its core parts, then (unless its
-// flags say otherwise) makes them, maps its bindings, runs postBindings and launches. The first
+// flags say otherwise) makes them, maps its bindings, runs postBindings (where an MVCSContext also takes
+// the views on inactive objects under its view, which get no Awake) and launches. The first
 // context made is Context.firstContext; when it goes, the oldest context still alive takes its
 // place. Every CrossContext shares one bridge for the bindings marked CrossContext(); the bridge
 // outlives the contexts that filled it, unless the engine was reset (every context's view gone
@@ -234,7 +235,8 @@ namespace strange.extensions.context.impl
 	/// an implicit binder, each bound in its injector, as are the injector itself
 	/// (IInjectionBinder, IInstanceProvider), the context (ContextKeys.CONTEXT) and its view's
 	/// GameObject (ContextKeys.CONTEXT_VIEW). Views added before it has started are kept and
-	/// mediated in postBindings, which then injects the ContextView itself.
+	/// mediated in postBindings, with the views on inactive objects under its view, which then
+	/// injects the ContextView itself.
 	public class MVCSContext : CrossContext
 	{
 		readonly List<object> viewCache = new List<object>();
@@ -317,6 +319,7 @@ namespace strange.extensions.context.impl
 		{
 			mediating = true;
 			mediateViewCache();
+			mediateInactiveViews();
 			injectionBinder.injector.Inject(viewBehaviour ?? contextView);
 		}
 
@@ -358,6 +361,36 @@ namespace strange.extensions.context.impl
 			foreach (object view in cached)
 			{
 				mediationBinder.Trigger(MediationEvent.AWAKE, view as IView);
+			}
+		}
+
+		/// Injects and mediates the views on inactive objects under the context view, which get no
+		/// Awake to add themselves: StrangeIoC takes every view under its ContextView, inactive ones
+		/// included, when the context starts.
+		protected virtual void mediateInactiveViews()
+		{
+			var root = contextView as GameObject;
+			if (root == null)
+			{
+				return;
+			}
+			foreach (Component component in root.GetComponentsInChildren(typeof(IView), true))
+			{
+				var view = (IView)component;
+				if (component.gameObject.activeInHierarchy || view.registeredWithContext)
+				{
+					continue;
+				}
+				var ownView = view as View;
+				if (ownView != null)
+				{
+					ownView.register(this, ownView);
+				}
+				else
+				{
+					view.registeredWithContext = true;
+					AddView(view);
+				}
 			}
 		}
 

@@ -103,7 +103,7 @@ namespace strange.extensions.mediation.impl
 			}
 		}
 
-		void register(IContext context, MonoBehaviour view)
+		internal void register(IContext context, MonoBehaviour view)
 		{
 			registeredContext = context;
 			registeredWithContext = true;
