@@ -101,8 +101,12 @@ namespace Player
 				credits.AddComponent<Credits>();
 				credits.SetActive(false);
 
+				// What finding the anthem starts: Aled goes to the flagpole and hoists the flag, English
+				// salutes, Antoine and Pierre arrive (the frog's leg follows Antoine's lines), English
+				// says goodbye and puts the iPod away, all retreat, the camera cuts to the eagle's view,
+				// and the credits roll, the dialogue waiting for them to end.
 				playlist.EndDialogue = endingDialogue("EndDialogue", bootstrap,
-					endingLine(Characters.CE, "There it is! Stand to attention, Jones.", 3f),
+					endingLine(Characters.CE, "There it is! Stand to attention, Aled.", 3f),
 					endingSignal(Signals.AledWalkDest, false),
 					endingLine(Characters.AJ, "Right you are, sir. Up she goes.", 2f),
 					endingAnimation(Characters.AJ, "HoistStart", 0, 2f),
