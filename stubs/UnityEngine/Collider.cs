@@ -1,7 +1,8 @@
 // Stands in for the engine's colliders (Collider, BoxCollider, MeshCollider, WheelCollider):
 // plain. They keep what they are given. A box's bounds are its box (center and size) in the world, a
 // mesh collider's those of its mesh, any other collider's a point at its position; rays hit those bounds
-// (Physics), and a wheel never touches the ground.
+// (Physics). A wheel reports no ground under it and no spin; its torques and steer angle drive the body
+// it stands under (Rigidbody).
 namespace UnityEngine
 {
 	public class Collider : Component

@@ -466,6 +466,10 @@ namespace UnityEngine
 				}
 			}
 			sendToRunning("FixedUpdate");
+			foreach (Rigidbody body in FindObjects(typeof(Rigidbody), false))
+			{
+				body.simulate(Time.fixedDeltaTime);
+			}
 			Physics.simulateTriggers();
 			resume(c => c.waitingFor is WaitForFixedUpdate && c.yieldFrame < Time.frameCount);
 			sendToRunning("Update");
