@@ -3,13 +3,14 @@
 // frames asked for have run. What the game logs goes to standard output.
 //
 //   dotnet run --project player -- [Scene] [--frames N] [--press Key@Frame ...] [--mouse X,Y@Frame ...]
-//                                  [--show Name@Frame ...]
+//                                  [--show Name@Frame ...] [--hold Key@From-To ...]
 //
 // A key is pressed for one frame: a KeyCode name (Space, Return, Escape, E...) or Mouse0..Mouse2 for a
 // click. The mouse pointer moves to a screen position (pixels from the bottom left of 1920x1080) and
 // stays there. In a terminal the keys typed are pressed too. Nothing is drawn, so --show prints, after
 // that frame (or at the end), what the screen would show of the object of that name: where it is,
-// whether it is inactive, how opaque its canvas group is and its text.
+// whether it is inactive, how opaque its canvas group is and its text. --hold keeps a key down from one
+// frame through another, as a finger held on an on-screen stick.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,6 +29,7 @@ namespace Player
 			var presses = new List<KeyValuePair<int, string>>();
 			var moves = new List<KeyValuePair<int, Vector3>>();
 			var shows = new List<KeyValuePair<int, string>>();
+			var holds = new List<KeyValuePair<string, int[]>>();
 			for (int i = 0; i < args.Length; i++)
 			{
 				if (args[i] == "--frames" && i + 1 < args.Length)
@@ -49,6 +51,12 @@ namespace Player
 				{
 					string[] shown = args[++i].Split('@');
 					shows.Add(new KeyValuePair<int, string>(shown.Length > 1 ? int.Parse(shown[1]) : -1, shown[0]));
+				}
+				else if (args[i] == "--hold" && i + 1 < args.Length)
+				{
+					string[] hold = args[++i].Split('@');
+					string[] span = hold[1].Split('-');
+					holds.Add(new KeyValuePair<string, int[]>(hold[0], new[] { int.Parse(span[0]), int.Parse(span[1]) }));
 				}
 				else
 				{
@@ -82,6 +90,13 @@ namespace Player
 					{
 						press(scripted.Value, true);
 						released.Add(scripted.Value);
+					}
+				}
+				foreach (KeyValuePair<string, int[]> held in holds)
+				{
+					if (held.Value[0] == ran + 1 || held.Value[1] == ran)
+					{
+						press(held.Key, held.Value[0] == ran + 1);
 					}
 				}
 				while (!Console.IsInputRedirected && Console.KeyAvailable)
