@@ -62,11 +62,6 @@ namespace Player
 			}, walkingUI);
 		}
 
-		static void roverMiniGame()
-		{
-			level<RoverMiniGameBootstrap>("Rover-Mini-Game", storyGraph);
-		}
-
 		static void ending()
 		{
 			level<EndingSceneBootstrap>("Ending", bootstrap =>
