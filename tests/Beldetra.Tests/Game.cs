@@ -23,6 +23,9 @@ namespace Beldetra.Tests
 			string folder = Path.Combine(Path.GetTempPath(), "beldetra-tests", Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			Environment.SetEnvironmentVariable("BELDETRA_PERSISTENT_DATA", folder);
+			// The last game's listeners on the game's static signals go, as its contexts' removal
+			// takes them when a scene ends.
+			CleanUpSignalHandler.Instance.RemoveAll();
 			EngineHost.Reset();
 			Scenes.Register();
 		}
