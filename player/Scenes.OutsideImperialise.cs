@@ -61,10 +61,5 @@ namespace Player
 				add("DefaultPivot", binoculars, typeof(ItemDefaultPivotRefId));
 			}, walkingUI);
 		}
-
-		static void roverMiniGame()
-		{
-			level<RoverMiniGameBootstrap>("Rover-Mini-Game", storyGraph);
-		}
 	}
 }
