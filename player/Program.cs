@@ -9,7 +9,7 @@
 // click. The mouse pointer moves to a screen position (pixels from the bottom left of 1920x1080) and
 // stays there. In a terminal the keys typed are pressed too. Nothing is drawn, so --show prints, after
 // that frame (or at the end), what the screen would show of the object of that name: where it is,
-// whether it is inactive, how opaque its canvas group is and its text.
+// whether it is inactive, how opaque its canvas group is, its text and the clips its audio sources play.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -130,6 +130,10 @@ namespace Player
 			if (text != null)
 			{
 				seen.Add("text \"" + text.text + "\"");
+			}
+			foreach (AudioSource source in go.GetComponents<AudioSource>().Where(s => s.isPlaying && s.clip != null))
+			{
+				seen.Add(string.Format("playing \"{0}\" at {1:0.0} s, volume {2:0.00}", source.clip.name, source.time, source.volume));
 			}
 			Console.WriteLine(string.Format("player: frame {0}, {1} {2}", Time.frameCount, name, string.Join(", ", seen)));
 		}

@@ -1,10 +1,12 @@
-// What the level scenes share: the story graph's owner, the player character, the cinema, the dialogues
-// and the items; and the level's UI: the pause menu, the dialogue's screen, the tutorial's text, the
+// What the level scenes share: the story graph's owner, the player character with its footsteps, the
+// cameras with their post effects, the level's sounds, the cinema, the dialogues and the items; and the
+// level's UI: the pause menu, the dialogue's screen, the tutorial's text, the
 // cutscene's skip buttons, the sign-out dialog, the inventory with the name of the item in view, and
 // the interaction wheel.
 using System.Collections.Generic;
 using System.Reflection;
 using Assets.Beldetra.IoC.Cinema._View;
+using Assets.Beldetra.IoC.Cinema.Common;
 using Assets.Beldetra.IoC.Tutorials._View;
 using Assets.Telrenia.IoC.UI.SkipAndCancelMenu._View;
 using Beldetra.Common;
@@ -22,12 +24,15 @@ using Calratec.Dialog;
 using Calratec.DialogueTrees;
 using Calratec.InputManager.GUI;
 using Calratec.Menu;
+using HighlightingSystem;
 using NodeCanvas.DependencyGraph;
 using RootMotion.FinalIK;
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.Audio;
 using UnityEngine.UI;
+using UnityStandardAssets.CinematicEffects;
+using UnityStandardAssets.ImageEffects;
 
 namespace Player
 {
@@ -71,15 +76,56 @@ namespace Player
 			face._audioSource = english.GetComponent<AudioSource>();
 			face._defaultAnimation = "Idle";
 			face._faceAnimationLayer = 1;
+			footsteps(english);
 			return mover;
 		}
 
 		/// <summary>
-		/// A camera of a level, at a position looking down at the given angle toward +z.
+		/// The player's footsteps: a sound at each foot, which the walk sounds in turn.
+		/// </summary>
+		static void footsteps(GameObject english)
+		{
+			foreach (FootType side in new[] { FootType.Left, FootType.Right })
+			{
+				add(side + "Foot", english, typeof(AudioSource)).AddComponent<FootstepRaycaster>().Foot = side;
+			}
+			var steps = english.AddComponent<PlayerFootsteps>();
+			steps.AveragePitch = 1f;
+			steps.AverageVolume = 0.8f;
+			steps.PitchDeviation = steps.VolumeDeviation = 0.1f;
+		}
+
+		/// <summary>
+		/// The level's sounds at its root: the hum its rooms fade in and out (each room with no
+		/// audio zone of its own takes it), and the step heard where the floor has no sound of
+		/// its own.
+		/// </summary>
+		static void levelAudio(GameObject parent)
+		{
+			GameObject ambience = add("Ambience", parent);
+			var zone = ambience.AddComponent<AudioZone>();
+			var hum = add("Hum", ambience, typeof(AudioSource)).AddComponent<SFXView>();
+			hum.Clip = clip(parent.name + "Hum", 30f);
+			hum.AudioSettings = hum.gameObject.AddComponent<AudioSourceSettings>();
+			hum.AudioSettings.Loop = true;
+			zone.ambientSounds.Add(hum);
+			foreach (ZoneView room in parent.GetComponentsInChildren<ZoneView>(true))
+			{
+				if (room.cinemaZone.audioZone == null)
+				{
+					room.cinemaZone.audioZone = zone;
+				}
+			}
+			add("DefaultFootsteps", parent).AddComponent<DefaultFootstepAudio>().Clip = new[] { clip("Step", 0.3f) };
+		}
+
+		/// <summary>
+		/// A camera of a level, at a position looking down at the given angle toward +z, with the
+		/// post effects the graphics options switch.
 		/// </summary>
 		static UnityEngine.Camera levelCamera(string name, GameObject parent, Vector3 position, float pitch)
 		{
-			GameObject camera = add(name, parent, typeof(UnityEngine.Camera));
+			GameObject camera = add(name, parent, typeof(UnityEngine.Camera), typeof(SENaturalBloomAndDirtyLens), typeof(Bloom), typeof(VignetteAndChromaticAberration), typeof(DepthOfField), typeof(Antialiasing), typeof(CameraMotionBlur), typeof(ScreenSpaceReflection), typeof(ScreenSpaceAmbientOcclusion), typeof(HighlightingRenderer), typeof(CameraView));
 			camera.transform.position = position;
 			camera.transform.rotation = Quaternion.Euler(pitch, 0f, 0f);
 			return camera.GetComponent<UnityEngine.Camera>();
@@ -104,6 +150,23 @@ namespace Player
 			add("Floor", parent, typeof(BoxCollider), typeof(GroundAndWallClickableView)).GetComponent<BoxCollider>().size = size;
 		}
 
+		static readonly Dictionary<string, AudioClip> clips = new Dictionary<string, AudioClip>();
+
+		/// <summary>
+		/// A sound the scenes share by its name, as they share an asset: in place of its content,
+		/// silence of its length.
+		/// </summary>
+		static AudioClip clip(string name, float seconds)
+		{
+			AudioClip sound;
+			if (!clips.TryGetValue(name, out sound))
+			{
+				sound = AudioClip.Create(name, (int)(seconds * 44100), 2, 44100, false);
+				clips.Add(name, sound);
+			}
+			return sound;
+		}
+
 		/// <summary>
 		/// The level's cinema: the audio listener it takes to the camera in use, the line it plays
 		/// to try the dialogue volume, and the mixer with its snapshots, in place of the assets.
@@ -115,6 +178,7 @@ namespace Player
 			view.audioListener = add("AudioListener", go, typeof(AudioListener)).GetComponent<AudioListener>();
 			view.dialogueVolumeTester = add("DialogueTester", go, typeof(AudioSource), typeof(DialogueTester)).GetComponent<DialogueTester>();
 			view.dialogueVolumeTester.AudioSource = view.dialogueVolumeTester.GetComponent<AudioSource>();
+			view.dialogueVolumeTester.TestClips.Add(clip("TestLine", 2f));
 			view.master = new AudioMixer();
 			view.Paused = new AudioMixerSnapshot();
 			view.Normal = new AudioMixerSnapshot();
@@ -174,8 +238,9 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The pause menu: Resume, Save and Exit down the middle of the screen, and the save menu
-		/// that Save (or the typewriter) opens in place of them.
+		/// The pause menu: Resume, Save, Load and Exit down the middle of the screen, and the save
+		/// menu that Save (or the typewriter) and Load open in place of them, which goes back to
+		/// them.
 		/// </summary>
 		static void pauseMenu(GameObject parent)
 		{
@@ -186,22 +251,29 @@ namespace Player
 			pause.canvasGroup = canvasGroup;
 			pause.pauseMenu = subMenu("Main", menus);
 			GameObject main = pause.pauseMenu.gameObject;
-			button<Resume>(main, "Resume", 960f, 640f);
+			SubMenu slots = saveMenu(menus, pause.pauseMenu);
+			var resume = button<Resume>(main, "Resume", 960f, 640f);
 			var save = button<SaveGame>(main, "Save", 960f, 540f);
 			save.current = pause.pauseMenu;
-			save.next = saveMenu(menus);
-			button<Calratec.Menu.ExitGame>(main, "Exit", 960f, 440f);
+			save.next = slots;
+			var load = button<LoadGame>(main, "Load", 960f, 440f);
+			load.current = pause.pauseMenu;
+			load.next = slots;
+			button<Calratec.Menu.ExitGame>(main, "Exit", 960f, 340f);
+			pause.FirstSelectable = pause.pauseMenu.FirstSelectable = resume.gameObject;
 		}
 
 		/// <summary>
-		/// The dialogue's screen: the subtitle, the reminder, and two lines to choose from at the
-		/// bottom of the screen.
+		/// The dialogue's screen: the subtitle, shown while the subtitles are on, the reminder, and
+		/// two lines to choose from at the bottom of the screen.
 		/// </summary>
 		static void dialogueScreen(GameObject parent)
 		{
 			GameObject ui = add("DialogueUI", parent);
 			var text = ui.AddComponent<TextRenderView>();
-			text._mainTextBox = add("Subtitle", ui, typeof(RectTransform), typeof(Text)).GetComponent<Text>();
+			CanvasGroupFader subtitle = fader("Subtitle", ui, typeof(RectTransform), typeof(Text));
+			subtitle.gameObject.AddComponent<SubtitleText>();
+			text._mainTextBox = subtitle.GetComponent<Text>();
 			text._reminderTextBox = add("Reminder", ui, typeof(RectTransform), typeof(Text)).GetComponent<Text>();
 			text._subtitleRows = 2;
 			text._textElement = new List<TouchDialogueChoice>();

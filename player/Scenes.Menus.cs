@@ -138,32 +138,36 @@ namespace Player
 		}
 
 		/// <summary>
-		/// A warning that asks before changes apply: Revert and Apply side by side at height y.
+		/// A warning that asks before changes apply: Revert and Apply side by side at height y; it
+		/// goes back to the menu it is in.
 		/// </summary>
 		static ApplyChangesWarning warning(string name, GameObject parent, float y)
 		{
 			CanvasGroupFader canvasGroup = hidden(name, parent);
 			GameObject go = canvasGroup.gameObject;
 			button<RevertChanges>(go, "Revert", 760f, y);
-			button<ApplyChanges>(go, "Apply", 1160f, y);
+			var apply = button<ApplyChanges>(go, "Apply", 1160f, y);
 			var theWarning = go.AddComponent<ApplyChangesWarning>();
 			theWarning.canvasGroup = canvasGroup;
+			theWarning.back = parent.GetComponentInParent<SubMenu>();
+			theWarning.FirstSelectable = apply.gameObject;
 			return theWarning;
 		}
 
 		/// <summary>
 		/// The save menu: four slots, the autosave slot and the overwrite warning, down the right of
-		/// the screen.
+		/// the screen; back is the menu it goes back to, if any.
 		/// </summary>
-		static SubMenu saveMenu(GameObject parent)
+		static SubMenu saveMenu(GameObject parent, SubMenu back = null)
 		{
-			SubMenu menu = subMenu("SaveMenu", parent);
+			SubMenu menu = subMenu("SaveMenu", parent, back);
 			menu.gameObject.AddComponent<ColorScheme>();
 			GameObject slots = add("Slots", menu.gameObject);
 			for (int i = 0; i < 4; i++)
 			{
 				button<SaveSlot>(slots, "Slot " + (i + 1), 1500f, 800f - 120f * i).SlotNumber = i;
 			}
+			menu.FirstSelectable = slots.transform.GetChild(0).gameObject;
 			button<AutoSaveSlot>(slots, "AutoSave", 1500f, 320f);
 			warning("OverwriteWarning", slots, 160f);
 			slots.AddComponent<SaveSlots>();

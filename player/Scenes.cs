@@ -98,6 +98,7 @@ namespace Player
 			sceneLoader();
 			GameObject bootstrap = add(name, null, typeof(FinderRootId));
 			objects(bootstrap);
+			levelAudio(bootstrap);
 			bootstrap.AddComponent<T>();
 			input(bootstrap);
 			levelUI(bootstrap);
@@ -110,6 +111,7 @@ namespace Player
 		public static void Register()
 		{
 			loaderBuilt = false;
+			clips.Clear();
 			EngineHost.RegisterScene("Initialise", initialise);
 			EngineHost.RegisterScene("LoadingScene", () => { });
 			EngineHost.RegisterScene("Intro", intro);
@@ -128,6 +130,7 @@ namespace Player
 			animator(logos, "Logos", "Logos");
 			var obb = logos.AddComponent<InitAndroidOBB>();
 			obb.Logos = logos.AddComponent<InitialiseTitleScreen>();
+			obb.Logos.IntroMusic.Add(clip("Theme", 180f));
 		}
 
 		static void intro()
@@ -136,7 +139,8 @@ namespace Player
 			GameObject camera = add("IntroCamera", bootstrap);
 			animator(camera, "IntroCamera", "CameraMovement");
 			camera.AddComponent<IntroSkip>();
-			camera.AddComponent<IntroMusic>();
+			camera.AddComponent<IntroMusic>().MusicClips.Add(clip("Theme", 180f));
+			skipAndCancelMenu(bootstrap);
 		}
 	}
 }

@@ -95,7 +95,7 @@ namespace UnityEngine
 			Cursor.lockState = CursorLockMode.None;
 			RenderTexture.active = null;
 			AudioListener.volume = 1f;
-			Social.reportedProgress.Clear();
+			Social.reset();
 			Physics.reset();
 		}
 	}

@@ -1,6 +1,7 @@
-// Stands in for the engine's UnityEngine.Social and its SocialPlatforms interfaces: a sign-in stand-in
-// that answers that nobody is signed in; authentication and progress reports call back false and no
-// achievements load. The reports are recorded, not sent.
+// Stands in for the engine's UnityEngine.Social and its SocialPlatforms interfaces: a plain sign-in
+// stand-in with one local user, whom Authenticate signs in. Progress reported while the user is signed
+// in is kept for the session (a report before sign-in calls back false) and LoadAchievements answers
+// the achievements kept; nothing is sent anywhere.
 using System;
 using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
@@ -11,16 +12,20 @@ namespace UnityEngine
 	{
 		internal static readonly List<KeyValuePair<string, double>> reportedProgress = new List<KeyValuePair<string, double>>();
 
-		static readonly ILocalUser nobody = new LocalUser();
+		static readonly LocalUser user = new LocalUser();
 
-		public static ILocalUser localUser { get { return nobody; } }
+		public static ILocalUser localUser { get { return user; } }
 
 		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
 		{
 			reportedProgress.Add(new KeyValuePair<string, double>(achievementID, progress));
+			if (user.authenticated && !user.achievements.ContainsKey(achievementID))
+			{
+				user.achievements.Add(achievementID, new Achievement());
+			}
 			if (callback != null)
 			{
-				callback(false);
+				callback(user.authenticated);
 			}
 		}
 
@@ -28,7 +33,7 @@ namespace UnityEngine
 		{
 			if (callback != null)
 			{
-				callback(new IAchievement[0]);
+				callback(new List<IAchievement>(user.achievements.Values).ToArray());
 			}
 		}
 
@@ -36,17 +41,31 @@ namespace UnityEngine
 		{
 		}
 
+		internal static void reset()
+		{
+			reportedProgress.Clear();
+			user.authenticated = false;
+			user.achievements.Clear();
+		}
+
 		class LocalUser : ILocalUser
 		{
-			public bool authenticated { get { return false; } }
+			internal readonly Dictionary<string, IAchievement> achievements = new Dictionary<string, IAchievement>();
+
+			public bool authenticated { get; internal set; }
 
 			public void Authenticate(Action<bool> callback)
 			{
+				authenticated = true;
 				if (callback != null)
 				{
-					callback(false);
+					callback(true);
 				}
 			}
+		}
+
+		class Achievement : IAchievement
+		{
 		}
 	}
 }

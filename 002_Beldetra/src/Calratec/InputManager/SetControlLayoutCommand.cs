@@ -5,7 +5,8 @@ namespace Calratec.InputManager
 {
 	/// <summary>
 	/// Makes the layout saved under the view's PlayerPref, else the view's own MappingSaveFile, the
-	/// game input map's layout. With neither, the map keeps the layout it has.
+	/// game input map's layout; the view's own is then saved under its PlayerPref. With neither,
+	/// the map keeps the layout it has.
 	/// </summary>
 	public class SetControlLayoutCommand : Command
 	{
@@ -21,6 +22,10 @@ namespace Calratec.InputManager
 			if (Layout.MappingSaveFile != null)
 			{
 				saved = Layout.MappingSaveFile.Load(Layout.PlayerPref) as ControlLayoutPersistance;
+				if (saved == null)
+				{
+					Layout.MappingSaveFile.Save(Layout.MappingSaveFile, Layout.PlayerPref);
+				}
 			}
 
 			ControlLayoutPersistance layout = saved ?? Layout.MappingSaveFile;
