@@ -97,8 +97,8 @@ namespace Player
 
 		/// <summary>
 		/// The level's sounds at its root: the hum its rooms fade in and out (each room with no
-		/// audio zone of its own takes it), and the step heard where the floor has no sound of
-		/// its own.
+		/// audio zone of its own takes it), the step heard where the floor has no sound of its
+		/// own, and the laughter a dialogue's laugh track plays.
 		/// </summary>
 		static void levelAudio(GameObject parent)
 		{
@@ -117,6 +117,9 @@ namespace Player
 				}
 			}
 			add("DefaultFootsteps", parent).AddComponent<DefaultFootstepAudio>().Clip = new[] { clip("Step", 0.3f) };
+			var laughs = add("LaughTrack", parent, typeof(AudioSource)).AddComponent<LaughTrackView>();
+			laughs._audioSource = laughs.GetComponent<AudioSource>();
+			laughs.LaughterClips.Add(clip("Laugh", 2f));
 		}
 
 		/// <summary>

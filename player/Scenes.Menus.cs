@@ -17,9 +17,10 @@ namespace Player
 	public static partial class Scenes
 	{
 		/// <summary>
-		/// A menu item: an option select with its arrows, a slider with its bar, and its serialized
-		/// fields left empty wired to the panel's colour scheme or to an object under it (a text, a
-		/// fader, a label, or an object of the field's name); a text asset says the field's name.
+		/// A menu item: an option select with its arrows, a slider with its bar and the bar's fill,
+		/// and its serialized fields left empty wired to the panel's colour scheme or to an object
+		/// under it (a text, a fader, a label, or an object of the field's name); a text asset says
+		/// the field's name.
 		/// </summary>
 		public static T MenuItem<T>(GameObject parent, string name) where T : Component
 		{
@@ -46,8 +47,12 @@ namespace Player
 			}
 			if (typeof(CalratecSlider).IsAssignableFrom(typeof(T)))
 			{
-				GameObject bar = add("Bar", go, typeof(RectTransform));
-				bar.AddComponent<CalratecSliderBar>().SelectBar = bar.GetComponent<RectTransform>();
+				// The bar takes the right of the item: a click on the item's middle steps it, a
+				// press on the bar sets it where the pointer is.
+				var bar = add("Bar", go, typeof(RectTransform)).GetComponent<RectTransform>();
+				bar.localPosition = new Vector3(110f, 0f, 0f);
+				bar.sizeDelta = new Vector2(180f, 40f);
+				bar.gameObject.AddComponent<CalratecSliderBar>().SelectBar = add("Fill", bar.gameObject, typeof(RectTransform)).GetComponent<RectTransform>();
 			}
 			T item = go.AddComponent<T>();
 			for (Type type = typeof(T); type != typeof(MonoBehaviour); type = type.BaseType)

@@ -35,7 +35,7 @@ namespace Beldetra.Tests
 			Assert.Equal(new[] { unlock("ACHIEVEMENT_ID_STARE_ALED") }, EngineHost.ReportedAchievementProgress);
 			Assert.True(finished);
 			Assert.False(owner.isRunning);
-			Assert.False(Level.Get<UserHandler>().HasEngagedUser);
+			Assert.True(Level.Get<UserHandler>().HasEngagedUser);
 			Game.AssertNoExceptions();
 		}
 

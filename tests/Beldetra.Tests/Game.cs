@@ -20,6 +20,12 @@ namespace Beldetra.Tests
 	{
 		public static void Reset()
 		{
+			// The last game's scene goes as a scene change takes it, so that its objects let go
+			// of the game's static signals.
+			if (Scene != null)
+			{
+				EngineHost.LoadScene("LoadingScene");
+			}
 			string folder = Path.Combine(Path.GetTempPath(), "beldetra-tests", Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			Environment.SetEnvironmentVariable("BELDETRA_PERSISTENT_DATA", folder);

@@ -1,3 +1,4 @@
+using Assets.Telrenia.IoC.UI.SkipAndCancelMenu._View;
 using UnityEngine;
 using Xunit;
 
@@ -6,18 +7,21 @@ namespace Beldetra.Tests
 	public class IntroTests
 	{
 		[Fact]
-		public void AClickSkipsTheIntroToTheTitleScreenBeforeTheCameraMoveEnds()
+		public void AClickShowsTheSkipPromptAndASecondSkipsTheIntroToTheTitleScreenBeforeTheCameraMoveEnds()
 		{
 			Game.Start("Intro");
 			var camera = Object.FindObjectOfType<IntroSkip>().GetComponent<Animator>();
+			var prompt = Object.FindObjectOfType<SkipAndCancelMenuView>();
+			var loader = Game.Get<Calratec.ISceneLoader>();
 			Game.Run(10);
-			Assert.False(Game.Get<Calratec.ISceneLoader>().LoadInProgress());
+			Assert.False(prompt.SkipMenuVisible);
 
 			Game.Click();
 			Game.Run(5);
-			Assert.False(Game.Get<Calratec.ISceneLoader>().LoadInProgress());
+			Assert.True(prompt.SkipMenuVisible);
+			Assert.False(loader.LoadInProgress());
 			Game.Click();
-			Assert.True(Game.RunUntil(() => Game.Get<Calratec.ISceneLoader>().LoadInProgress(), 3));
+			Assert.True(Game.RunUntil(() => loader.LoadInProgress(), 3));
 			Assert.True(camera.GetCurrentAnimatorStateInfo(0).normalizedTime < 0.5f);
 			Assert.True(Game.RunUntil(() => Game.Scene == "TitleScreen", 300));
 			Game.AssertNoExceptions();

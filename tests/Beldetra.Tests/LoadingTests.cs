@@ -18,12 +18,10 @@ namespace Beldetra.Tests
 		public void ANewGameLoadsTheShipsBundlesBehindTheLoadingTextAndOnlyAPressAfterThePromptGoesIn()
 		{
 			Game.Reset();
-			Game.Boot();
+			TitleMenu.Boot();
 			var screen = Game.Get<LoadingScreen>();
-			TitleMenu menu = TitleMenu.Find();
-			menu.WaitUntilIn();
 
-			menu.NewGame.Submit();
+			Menus.ClickAt(TitleMenu.Middle, TitleMenu.NewGame);
 			Assert.True(Game.RunUntil(() => screen.LoadInProgress(), 300));
 			Assert.True(screen._loadingText.Visible);
 			Assert.True(AssetBundleManager.IsAssetBundleLoaded("inside-scene"));

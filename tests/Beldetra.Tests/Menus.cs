@@ -1,44 +1,21 @@
-using Assets.Beldetra.IoC.Context;
-using Calratec.Menu;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// The title screen loaded for its menus, a panel for menu items no scene holds (its items are
-	/// built with the start's Scenes.MenuItem; it stays inactive until Open), and the pointer's
-	/// clicks and presses on menu items.
+	/// The pointer on the menus: a click at a screen position (pixels from the bottom left of
+	/// 1920x1080), where the scenes place the menu items, which the game's input module takes to
+	/// the item there. Click and Press hand a click straight to an item, for tests that don't yet
+	/// go through the pointer.
 	/// </summary>
 	public static class Menus
 	{
-		/// <summary>
-		/// Loads the title screen, on a fresh engine unless the test has reset it and seeded the saves.
-		/// </summary>
-		public static GameObject Title(bool fresh = true)
+		public static void ClickAt(float x, float y, int button = 0)
 		{
-			if (fresh)
-			{
-				Game.Reset();
-			}
-			Game.Load("TitleScreen");
-			Game.Run(2);
-			return UnityEngine.Object.FindObjectOfType<TitleScreenBootstrap>().gameObject;
-		}
-
-		public static GameObject Panel(GameObject parent, string name)
-		{
-			var panel = new GameObject(name);
-			panel.SetActive(false);
-			panel.transform.SetParent(parent.transform, false);
-			panel.AddComponent<ColorScheme>();
-			return panel;
-		}
-
-		public static void Open(GameObject panel)
-		{
-			panel.SetActive(true);
-			Game.Run(2);
+			EngineHost.SetMousePosition(new Vector3(x, y, 0f));
+			EngineHost.Step();
+			Game.Click(button);
 		}
 
 		/// <summary>
@@ -57,14 +34,6 @@ namespace Beldetra.Tests
 			var click = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
 			((IPointerDownHandler)view).OnPointerDown(click);
 			((IPointerUpHandler)view).OnPointerUp(click);
-		}
-
-		/// <summary>
-		/// A right click: an option select steps back to its previous value.
-		/// </summary>
-		public static void RightClick(Component item)
-		{
-			((IPointerClickHandler)item).OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Right });
 		}
 	}
 }

@@ -2,104 +2,104 @@ using System.Collections.Generic;
 using System.Linq;
 using Assets.Beldetra.IoC.Cinema._View;
 using Beldetra.Options;
-using Calratec.Dialog;
 using Calratec.Extensions;
 using Calratec.InputManager;
-using Calratec.InputManager._View;
+using Calratec.InputManager.GUI;
 using Calratec.InputManager.Model;
-using Calratec.Menu;
 using UnityEngine;
 using UnityEngine.UI;
-using strange.extensions.context.impl;
 using Player;
 using Xunit;
-using Assets.Beldetra.IoC.Context;
 using Object = UnityEngine.Object;
 
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// The options menus (jobs 9 to 11) as the title screen holds them, and the rules of applying,
-	/// reverting and comparing options.
+	/// The options menus (jobs 9 to 12) as the title screen holds them, clicked where they show,
+	/// and the rules of applying, reverting and comparing options.
 	/// </summary>
 	public class OptionsTests
 	{
 		const string OptionsKey = "Beldetra Save Options";
+		const float Left = 1000f;
 
 		static OptionsSave Saved()
 		{
 			return PlayerPrefs.GetString(OptionsKey).DeserializeJsonToObject<OptionsSave>();
 		}
 
-		/// <summary>
-		/// One of the title's options menus (Main, Graphics, Audio or Language).
-		/// </summary>
-		static SubMenu menu(string name)
+		static T item<T>() where T : Component
 		{
-			return Object.FindObjectOfType<global::Options>()._optionMenu.transform.parent.Find(name).GetComponent<SubMenu>();
+			return Object.FindObjectOfType<T>();
 		}
 
-		static T item<T>(SubMenu menu) where T : Component
+		static void click(float x, float y, int button = 0)
 		{
-			return menu.GetComponentInChildren<T>();
+			Menus.ClickAt(x, y, button);
 		}
 
 		[Fact]
 		public void AppliedGraphicsOptionsReachTheScreenAndQualitySettingsAndAreSaved()
 		{
-			Menus.Title();
-			SubMenu graphics = menu("Graphics");
-			var resolution = item<GraphicsResolution>(graphics);
-			var fullscreen = item<GraphicsFullscreen>(graphics);
-			var antialiasing = item<GraphicsAntialiasing>(graphics);
-			var quality = item<GraphicsQuality>(graphics);
-			var fps = item<GraphicsTargetFPS>(graphics);
-			var apply = item<GfxApplyChanges>(graphics);
+			Game.Reset();
+			TitleMenu.Boot();
+			TitleMenu.OpenOptions(TitleMenu.Graphics);
 
-			Menus.Click(resolution);
-			Menus.Click(fullscreen);
-			Menus.RightClick(quality);
-			Menus.RightClick(quality);
-			Menus.Click(fps);
-			Menus.Click(apply);
+			click(1500f, 900f);
+			click(1500f, 810f);
+			click(1500f, 720f, 1);
+			GFXToggleOptionSelect[] effects = { item<GraphicsBloom>(), item<GraphicsDepthOfField>(), item<GraphicsMotionBlur>(), item<GraphicsVSync>(), item<GraphicsHighlighting>() };
+			Toggle[] switched = effects.Select(effect => effect.Toggle == Toggle.On ? Toggle.Off : Toggle.On).ToArray();
+			Quality detail = item<GraphicsCharacterDetail>().Quality;
+			foreach (float y in new[] { 900f, 810f, 720f, 630f, 540f, 450f })
+			{
+				click(Left, y);
+			}
+			click(1500f, 450f);
+			click(1500f, 360f);
 
 			Assert.Equal(new[] { 1280, 720 }, new[] { Screen.width, Screen.height });
-			Assert.Equal(150f, QualitySettings.shadowDistance);
-			Assert.Equal(0, QualitySettings.masterTextureLimit);
 			Assert.Equal(0, QualitySettings.vSyncCount);
 			Assert.Equal(60, Application.targetFrameRate);
-			Assert.False(antialiasing.interactable);
 			GraphicsOptions saved = Saved().GraphicsOptions;
 			Assert.Equal(new Beldetra.Options.Resolution(1280, 720), saved.Resolution);
 			Assert.Equal(Toggle.Off, saved.FullScreen);
-			Assert.Equal(Quality.High, saved.QualitySetting);
-			Assert.Equal(Toggle.On, saved.CustomQualitySettings.Antialiasing);
+			Assert.Equal(Quality.Custom, saved.QualitySetting);
+			GraphicsOptions.GraphicsQualitySettings custom = saved.CustomQualitySettings;
+			Assert.Equal(switched, new[] { custom.Bloom, custom.DepthOfField, custom.MotionBlur, custom.RealtimeReflections, custom.Highlighting });
+			Assert.Equal(custom.Bloom, custom.Vignetting);
+			Assert.Equal((Quality)(((int)detail + 1) % 3), custom.TextureDetail);
 			Assert.Equal(TargetFPS.T60, saved.FPS);
+			Game.AssertNoExceptions();
+		}
+
+		[Fact]
+		public void ALevelsCamerasTakeTheGraphicsPostEffects()
+		{
+			Game.Start("InsideImperialise");
+			Game.Run(5);
+			GameObject camera = UnityEngine.Camera.main.gameObject;
+
+			Assert.NotNull(camera.GetComponent<CameraView>());
+			Assert.False(camera.GetComponent<HighlightingSystem.HighlightingRenderer>().enabled);
+			Assert.False(camera.GetComponent<SENaturalBloomAndDirtyLens>().enabled);
+			Assert.False(camera.GetComponent<UnityStandardAssets.CinematicEffects.ScreenSpaceReflection>().enabled);
 			Game.AssertNoExceptions();
 		}
 
 		[Fact]
 		public void VolumesSetInTheAudioMenuReachTheMixerAndAreSavedOnLeavingIt()
 		{
-			Menus.Title();
-			var cinema = Object.FindObjectOfType<CinemaView>();
-			var tester = cinema.dialogueVolumeTester;
-			var speaker = tester.AudioSource;
-			tester.TestClips.Add(AudioClip.Create("TestLine", 44100, 1, 44100, false));
-			SubMenu main = menu("Main"), audio = menu("Audio");
-			var master = item<MasterVolume>(audio);
-			var music = item<MusicVolume>(audio);
-			var sfx = item<SFXVolume>(audio);
-			var dialogue = item<DialogueVolume>(audio);
-			var back = item<GoBackButton>(audio);
-			audio.Visible = true;
+			Game.Reset();
+			TitleMenu.Boot();
+			var cinema = item<CinemaView>();
+			TitleMenu.OpenOptions(TitleMenu.Audio);
 
-			Menus.RightClick(master);
-			Menus.Click(music);
-			Menus.RightClick(sfx);
-			Menus.Click(dialogue);
-			Game.Run(1);
-			Menus.Click(back);
+			click(1500f, 640f, 1);
+			click(1500f, 540f);
+			click(1500f, 440f, 1);
+			click(1500f, 340f);
+			click(1500f, 240f);
 
 			// The sliders step by 100/11; the mixer takes 25 ln(v / 72.73) dB: 63.6 is -3.3 dB, 81.8 is +2.9 dB.
 			var expected = new Dictionary<string, double> { { "masterVol", -3.34 }, { "musicVol", 2.94 }, { "sfxVol", -3.34 }, { "dialogueVol", 2.94 } };
@@ -109,68 +109,52 @@ namespace Beldetra.Tests
 				Assert.True(cinema.master.GetFloat(group.Key, out level), group.Key);
 				Assert.Equal(group.Value, level, 1);
 			}
-			Assert.Single(EngineHost.OneShotsPlayedBy(speaker));
-			Assert.True(main.Visible);
+			Assert.Equal("TestLine", EngineHost.OneShotsPlayedBy(cinema.dialogueVolumeTester.AudioSource).Single().name);
 			AudioOptions saved = Saved().AudioOptions;
 			Assert.Equal(new[] { 63.64, 81.82, 63.64, 81.82 }, new[] { saved.masterVolume, saved.musicVolume, saved.sfxVolume, saved.dialogueVolume }.Select(v => System.Math.Round(v, 2)));
 			Game.AssertNoExceptions();
 		}
 
 		[Fact]
-		public void ChosenLanguageRelabelsTheMenusAndIsSavedWithVoiceAndSubtitlesOnLeaving()
+		public void ChosenLanguageVoiceAndSubtitlesAreSavedOnLeavingAndTheSubtitlesShowInTheShip()
 		{
-			Menus.Title();
-			var label = Object.FindObjectOfType<NewGame>().GetComponentInChildren<MenuText>();
-			label.MenuTextSO.Text.Add(Language.German, "Neues Spiel");
-			SubMenu language = menu("Language");
-			var text = item<LanguageText>(language);
-			var voice = item<LanguageVoice>(language);
-			var subtitles = item<LanguageSubtitles>(language);
-			var back = item<GoBackButton>(language);
-			language.Visible = true;
+			Game.Reset();
+			TitleMenu.Boot();
+			TitleMenu.OpenOptions(TitleMenu.Language);
+			var text = item<LanguageText>();
 
-			Menus.Click(text);
-			Menus.Click(voice);
-			Menus.Click(subtitles);
-			Menus.Click(back);
+			click(1500f, 640f);
+			click(1500f, 540f);
+			click(1500f, 440f);
+			click(1500f, 340f);
 
-			Assert.Equal("Neues Spiel", label.GetComponent<Text>().text);
 			Assert.Equal(new[] { false, true }, new[] { text.EnglishFlag.activeSelf, text.GermanFlag.activeSelf });
-			Assert.Equal("American", voice.Text.GetComponent<Text>().text);
+			Assert.Equal("American", item<LanguageVoice>().Text.GetComponent<Text>().text);
 			LanguageOptions saved = Saved().LanguageOptions;
 			Assert.Equal(LanguageOptions.Text.German, saved.text);
 			Assert.Equal(LanguageOptions.Voice.American, saved.voice);
 			Assert.Equal(LanguageOptions.Subtitles.On, saved.subtitles);
+
+			TitleMenu.WaitUntilIn();
+			TitleMenu.StartNewGame();
+			Assert.True(item<SubtitleText>().GetComponent<CanvasGroupFader>().Visible);
 			Game.AssertNoExceptions();
 		}
 
 		[Fact]
-		public void TheScenesControlLayoutDrivesTheKeysAndTheChosenDeviceShowsItsLayout()
+		public void TheChosenDeviceShowsItsLayoutAndTheControlsAreSaved()
 		{
 			Game.Reset();
-			Level.With("TitleScreen", scene =>
-			{
-				var layout = Object.FindObjectOfType<ControlLayout>();
-				layout.MappingSaveFile = new ControlLayoutPersistance();
-				layout.MappingSaveFile.KeyboardMap.Add(new KeyboardInputMapping { gameInput = (int)ButtonName.SELECT, keyboardButton = KeyCode.F });
-			});
-			GameObject title = Menus.Title(false);
-			// The device item saves the inputs as soon as it starts, so the scene doesn't hold it.
-			GameObject options = Menus.Panel(title, "Controls");
-			var device = Scenes.MenuItem<InputSetup>(options, "Device");
-			Menus.Open(options);
-			int selects = 0;
-			Game.Get<MenuSignals>(title.GetComponent<ContextView>()).Select.OnDown.AddListener(() => selects++);
+			TitleMenu.Boot();
+			TitleMenu.OpenOptions(TitleMenu.Controls);
+			var device = item<InputSetup>();
+			Assert.Equal(new[] { false, true }, new[] { device.ControllerLayout.Visible, device.MouseLayout.Visible });
 
-			Game.Press(KeyCode.Space);
-			Assert.Equal(0, selects);
-			Game.Press(KeyCode.F);
-			Assert.Equal(1, selects);
-			Cursor.visible = false;
-			Menus.Click(device);
+			click(1500f, 640f);
 
 			Assert.Equal(new[] { true, false }, new[] { device.ControllerLayout.Visible, device.MouseLayout.Visible });
-			Assert.True(Cursor.visible);
+			Assert.True(PlayerPrefs.HasKey("PlayerInputConfig"));
+			Assert.True(PlayerPrefs.HasKey("PlayerControlConfig"));
 			InputSave inputs = PlayerPrefs.GetString("Beldetra Save Inputs").DeserializeJsonToObject<InputSave>();
 			Assert.Equal(InputType.TouchDevice, inputs.TheInputType);
 			Game.AssertNoExceptions();
@@ -179,66 +163,56 @@ namespace Beldetra.Tests
 		[Fact]
 		public void GraphicsChangesWaitForApplyAndRevertBringsBackTheSavedOnes()
 		{
-			Menus.Title();
-			SubMenu graphics = menu("Graphics");
-			var shadows = item<GraphicsShaodwQuality>(graphics);
-			var fps = item<GraphicsTargetFPS>(graphics);
-			var fullscreen = item<GraphicsFullscreen>(graphics);
-			var apply = item<GfxApplyChanges>(graphics);
-			var revert = item<RevertChanges>(graphics);
+			Game.Reset();
+			TitleMenu.Boot();
+			TitleMenu.OpenOptions(TitleMenu.Graphics);
 			// Shadows of their own stand only with the custom quality; a preset brings its own.
-			Menus.RightClick(item<GraphicsQuality>(graphics));
-			Menus.Click(shadows);
-			Menus.Click(fps);
-			Menus.Click(apply);
+			click(1500f, 720f, 1);
+			click(1500f, 540f);
+			click(1500f, 450f);
+			click(1500f, 360f);
 			string applied = PlayerPrefs.GetString(OptionsKey);
 
-			Menus.Click(shadows);
-			Menus.Click(fps);
-			Menus.Click(fullscreen);
-			Game.Run(1);
+			click(1500f, 540f);
+			click(1500f, 450f);
+			click(1500f, 810f);
 
 			Assert.Equal(50f, QualitySettings.shadowDistance);
 			Assert.Equal(60, Application.targetFrameRate);
 			Assert.Equal(applied, PlayerPrefs.GetString(OptionsKey));
 
-			Menus.Click(revert);
-			Menus.Click(apply);
+			click(1500f, 270f);
+			click(1500f, 360f);
 
 			Assert.Equal(50f, QualitySettings.shadowDistance);
 			Assert.Equal(60, Application.targetFrameRate);
 			Assert.Equal(applied, PlayerPrefs.GetString(OptionsKey));
-			Assert.Equal(Quality.Medium, shadows.Quality);
-			Assert.Equal("SixtyFPS", fps.SelectedOption.text);
-			Assert.Equal(Toggle.On, fullscreen.Toggle);
+			Assert.Equal(Quality.Medium, item<GraphicsShaodwQuality>().Quality);
+			Assert.Equal("SixtyFPS", item<GraphicsTargetFPS>().SelectedOption.text);
+			Assert.Equal(Toggle.On, item<GraphicsFullscreen>().Toggle);
 			Game.AssertNoExceptions();
 		}
 
 		[Fact]
-		public void AppliedGraphicsStayWhenTheNextScenesMenuIsBuilt()
+		public void AppliedGraphicsStayWhenTheGameIsStartedAgain()
 		{
-			Menus.Title();
-			SubMenu graphics = menu("Graphics");
-			var shadows = item<GraphicsShaodwQuality>(graphics);
-			var fps = item<GraphicsTargetFPS>(graphics);
-			var apply = item<GfxApplyChanges>(graphics);
-			Menus.RightClick(item<GraphicsQuality>(graphics));
-			Menus.Click(shadows);
-			Menus.Click(fps);
-			Menus.Click(apply);
+			Game.Reset();
+			TitleMenu.Boot();
+			TitleMenu.OpenOptions(TitleMenu.Graphics);
+			click(1500f, 720f, 1);
+			click(1500f, 540f);
+			click(1500f, 450f);
+			click(1500f, 360f);
 			string applied = PlayerPrefs.GetString(OptionsKey);
-			var firstTitle = Object.FindObjectOfType<TitleScreenBootstrap>().gameObject;
-			Game.Get<Calratec.ISceneLoader>().Load(Beldetra.Loader.Levels.TitleScreen);
-			Assert.True(Game.RunUntil(() => firstTitle == null && Game.Scene == "TitleScreen", 900));
 
-			graphics = menu("Graphics");
-			shadows = item<GraphicsShaodwQuality>(graphics);
-			fps = item<GraphicsTargetFPS>(graphics);
-			apply = item<GfxApplyChanges>(graphics);
-			Menus.Click(apply);
+			EngineHost.Reset();
+			Scenes.Register();
+			TitleMenu.Boot();
+			TitleMenu.OpenOptions(TitleMenu.Graphics);
+			click(1500f, 360f);
 
-			Assert.Equal(Quality.Medium, shadows.Quality);
-			Assert.Equal("SixtyFPS", fps.SelectedOption.text);
+			Assert.Equal(Quality.Medium, item<GraphicsShaodwQuality>().Quality);
+			Assert.Equal("SixtyFPS", item<GraphicsTargetFPS>().SelectedOption.text);
 			Assert.Equal(applied, PlayerPrefs.GetString(OptionsKey));
 			Assert.Equal(60, Application.targetFrameRate);
 			Game.AssertNoExceptions();

@@ -1,30 +1,35 @@
 using System;
 using Beldetra.Loader;
-using Beldetra.PauseMenu;
+using Beldetra.Options;
 using Calratec.Extensions;
 using Calratec.Menu;
-using Player;
 using UnityEngine;
 using Xunit;
 
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Pause, resume and leaving (job 13), and the pause input context's states, in the ship in
-	/// normal play, where the player comes by loading a save of it.
+	/// Pause, resume, leaving, and saving and loading from the pause menu (jobs 6, 7 and 13) in the
+	/// ship, loaded from a save made in normal play, and the pause input context's states. The
+	/// pause menu is down the middle of the screen, its save menu's slots down the right.
 	/// </summary>
 	public class PauseTests
 	{
-		static InsideLevel.PauseMenus Ship()
+		const float Middle = 960f, Resume = 640f, Save = 540f, Load = 440f, Exit = 340f;
+
+		static Calratec.Menu.PauseMenu ship()
 		{
-			InsideLevel.Play();
-			return new InsideLevel.PauseMenus();
+			Game.Reset();
+			Saves.Put("Beldetra Save Slot 2", InsideLevel.Save(PlayerLevelState.Normal));
+			TitleMenu.Boot();
+			TitleMenu.LoadSlot(1, "InsideImperialise");
+			return UnityEngine.Object.FindObjectOfType<Calratec.Menu.PauseMenu>();
 		}
 
 		[Fact]
 		public void ReturnPausesTheGameAndResumeLetsItGoOn()
 		{
-			var pause = Ship().Pause;
+			var pause = ship();
 
 			Game.Press(KeyCode.Return);
 
@@ -32,7 +37,7 @@ namespace Beldetra.Tests
 			Assert.True(pause.canvasGroup.Visible);
 			Assert.True(pause.pauseMenu.Visible);
 
-			Menus.Click(pause.pauseMenu.GetComponentInChildren<Resume>());
+			Menus.ClickAt(Middle, Resume);
 
 			Assert.Equal(1f, Time.timeScale);
 			Assert.False(pause.canvasGroup.Visible);
@@ -42,11 +47,11 @@ namespace Beldetra.Tests
 		[Fact]
 		public void ExitFromThePauseMenuAutosavesTheShipThenLoadsTheTitleScreen()
 		{
-			var pause = Ship().Pause;
+			ship();
 			Game.Press(KeyCode.Return);
 			Assert.False(PlayerPrefs.HasKey("Beldetra Save AutoSave"));
 
-			Menus.Click(pause.pauseMenu.GetComponentInChildren<Calratec.Menu.ExitGame>());
+			Menus.ClickAt(Middle, Exit);
 
 			FileSave autosave = PlayerPrefs.GetString("Beldetra Save AutoSave").DeserializeJsonToObject<FileSave>();
 			Assert.Equal(Levels.InsideImperialise, autosave.GetSavedLevel());
@@ -56,26 +61,45 @@ namespace Beldetra.Tests
 		}
 
 		[Fact]
-		public void LegacyPauseMenuElementsGoToTheTitleOrQuit()
+		public void SaveAndLoadOpenTheSlotsWhichCancelLeavesForThePauseMenuAndTheOverwritesApplyTakesTheClick()
 		{
-			Ship();
-			GameObject menu = Menus.Panel(Level.Root(), "LegacyPauseMenu");
-			var toTitle = Scenes.MenuItem<ToTitleScreenElementMono>(menu, "ToTitleScreen");
-			var exit = Scenes.MenuItem<ExitGameElementMono>(menu, "ExitGame");
-			Menus.Open(menu);
+			var pause = ship();
+			SubMenu slots = pause.GetComponentInChildren<LoadGame>().next;
+			Vector3 standing = Level.Player.transform.position;
+			Game.Press(KeyCode.Return);
 
-			toTitle.ExecuteElement();
-			Game.Run(1);
-			Assert.Equal("TitleScreen", Game.Scene);
+			Menus.ClickAt(Middle, Load);
+			Assert.True(slots.Visible);
+			Assert.Equal("INSIDE", slots.GetComponentsInChildren<SaveSlot>()[1].SlotText.text);
+			Game.Press(KeyCode.R);
+			Assert.False(slots.Visible);
+			Assert.True(pause.pauseMenu.Visible);
 
-			exit.ExecuteElement();
-			Assert.True(Application.isQuitting);
+			Menus.ClickAt(Middle, Save);
+			Menus.ClickAt(TitleMenu.Right, TitleMenu.Slot(0));
+			Menus.ClickAt(TitleMenu.Right, TitleMenu.Slot(0));
+			Assert.True(PlayerPrefs.HasKey("Beldetra Save Slot 1"));
+			PlayerPrefs.DeleteKey("Beldetra Save Slot 1");
+			Menus.ClickAt(TitleMenu.Right, TitleMenu.Slot(0));
+			Menus.ClickAt(TitleMenu.Right, TitleMenu.Slot(0));
+			ApplyChangesWarning warning = slots.GetComponentInChildren<ApplyChangesWarning>();
+			Assert.True(warning.Visible);
+			Menus.ClickAt(1160f, 160f);
+			Assert.False(warning.Visible);
+			Assert.True(PlayerPrefs.HasKey("Beldetra Save Slot 1"));
+
+			Game.Press(KeyCode.R);
+			Assert.True(pause.pauseMenu.Visible);
+			Game.Press(KeyCode.Return);
+			Game.Run(60);
+			Assert.Equal(standing, Level.Player.transform.position);
+			Game.AssertNoExceptions();
 		}
 
 		[Fact]
 		public void ThePausedStateTakesTheMenuButtonsAndAHeldButtonEndsWhereItStarted()
 		{
-			Ship();
+			ship();
 			var menuSignals = Level.Get<MenuSignals>();
 			int downs = 0, ups = 0, cancels = 0;
 			menuSignals.Select.OnDown.AddListener(() => downs++);

@@ -22,7 +22,7 @@ namespace Beldetra.Tests
 		[Fact]
 		public void AFileTheOptionsAndTheInputsComeBackFromTheirPersistersAfterARestart()
 		{
-			Game.Start("TitleScreen");
+			Game.Start("Initialise");
 			FileSave file = Saves.File(Levels.RoverMiniGame, new DateTime(2016, 5, 1, 13, 45, 10), "Rover");
 			file.TheSaveMetadata.StoryTitle.Add(Language.German, "Rover DE");
 			file.TheSaveMetadata.CompletionPercent = 42.5f;
@@ -49,7 +49,7 @@ namespace Beldetra.Tests
 			Game.Get<OptionsSavePersister>().SaveTheObj();
 			Game.Get<InputSavePersister>().TheInputSave = new InputSave { TheInputType = InputType.KeyboardAndMouse };
 			Game.Get<InputSavePersister>().SaveTheObj();
-			Game.Restart("TitleScreen");
+			Game.Restart("Initialise");
 
 			FileSave loaded = Game.Get<Slot3Persister>().Load();
 			Assert.Equal(json, loaded.SerializeToJson());
@@ -74,7 +74,7 @@ namespace Beldetra.Tests
 		[InlineData(typeof(AutoSavePersister), "Beldetra Save AutoSave")]
 		public void EachPersisterWritesUnderItsOwnPlayerPrefsKey(Type persister, string key)
 		{
-			Game.Start("TitleScreen");
+			Game.Start("Initialise");
 			var context = (CrossContext)UnityEngine.Object.FindObjectOfType<ContextView>().context;
 			object instance = context.injectionBinder.GetInstance(persister);
 			persister.GetMethod("SaveTheObj").Invoke(instance, null);

@@ -1,5 +1,6 @@
 using System;
 using Beldetra.Loader;
+using Beldetra.Options;
 using Calratec;
 using UnityEngine;
 using UnityEngine.UI;
@@ -7,15 +8,18 @@ using Xunit;
 
 namespace Beldetra.Tests
 {
+	/// <summary>
+	/// The title screen (jobs 3 to 6): the attract video, New game, Continue and Load, clicked where
+	/// the menu shows them.
+	/// </summary>
 	public class TitleScreenTests
 	{
 		[Fact]
 		public void TheAttractVideoPlaysAfterThirtySecondsIdleAndAClickBringsTheMenuBack()
 		{
-			Game.Start("TitleScreen");
-			TitleMenu menu = TitleMenu.Find();
-			RawImage video = menu.Video.GetComponent<RawImage>();
-			menu.WaitUntilIn();
+			Game.Reset();
+			TitleMenu.Boot();
+			RawImage video = UnityEngine.Object.FindObjectOfType<IntroVideo>().GetComponent<RawImage>();
 
 			Game.Run(60 * 29);
 			Assert.False(video.enabled);
@@ -23,27 +27,25 @@ namespace Beldetra.Tests
 
 			Game.Click();
 			Assert.True(Game.RunUntil(() => !video.enabled, 120));
-			menu.WaitUntilIn();
+			TitleMenu.WaitUntilIn();
 			Game.AssertNoExceptions();
 		}
 
 		[Fact]
-		public void NewGameOverASaveWarnsFirstThenLoadsInsideImperialiseOnAPress()
+		public void NewGameOverASaveWarnsFirstThenItsApplyLoadsInsideImperialiseOnAPress()
 		{
 			Game.Reset();
 			Saves.Put("Beldetra Save Slot 2", Saves.File(Levels.OutsideImperialise, new DateTime(2016, 5, 1), "Outside"));
-			Game.Boot();
-			TitleMenu menu = TitleMenu.Find();
-			var loader = Game.Get<ISceneLoader>(menu.View);
-			menu.WaitUntilIn();
+			TitleMenu.Boot();
+			var warning = UnityEngine.Object.FindObjectOfType<NewGame>().ShowWarning;
+			var loader = Game.Get<ISceneLoader>();
 
-			Assert.False(menu.NewGameWarning.Visible);
-			menu.NewGame.Submit();
+			Menus.ClickAt(TitleMenu.Middle, TitleMenu.NewGame);
 			Game.Run(120);
-			Assert.True(menu.NewGameWarning.Visible);
+			Assert.True(warning.Visible);
 			Assert.False(loader.LoadInProgress());
 
-			menu.NewGameWarning.GetComponentInChildren<Calratec.Menu.ApplyChanges>().Submit();
+			Menus.ClickAt(1160f, 200f);
 			Assert.True(Game.RunUntil(() => loader.LoadInProgress(), 300));
 			Game.Run(60 * 9);
 			Assert.Equal("TitleScreen", Game.Scene);
@@ -56,11 +58,9 @@ namespace Beldetra.Tests
 		{
 			Game.Reset();
 			Saves.Put("Beldetra Save Slot 4", Saves.File(Levels.OutsideImperialise, new DateTime(2016, 5, 1), "Outside"));
-			Game.Boot();
-			TitleMenu menu = TitleMenu.Find();
-			menu.WaitUntilIn();
+			TitleMenu.Boot();
 
-			menu.Continue.Submit();
+			Menus.ClickAt(TitleMenu.Middle, TitleMenu.Continue);
 			Assert.True(Game.RunUntilLoaded("OutsideImperialise", 600));
 		}
 
@@ -69,20 +69,17 @@ namespace Beldetra.Tests
 		{
 			Game.Reset();
 			Saves.Put("Beldetra Save Slot 2", Saves.File(Levels.CockpitSimulator, new DateTime(2016, 5, 1), "Cockpit"));
-			Game.Boot();
-			TitleMenu menu = TitleMenu.Find();
-			menu.WaitUntilIn();
+			TitleMenu.Boot();
+			SaveSlot[] slots = UnityEngine.Object.FindObjectOfType<TitlescreenLoad>()._loadMenu.GetComponentsInChildren<SaveSlot>();
 
-			Assert.False(menu.SaveMenu.Visible);
-			menu.Load.Submit();
+			Menus.ClickAt(TitleMenu.Middle, TitleMenu.Load);
 			Game.Run(90);
-			Assert.True(menu.SaveMenu.Visible);
-			Assert.Equal("EMPTY SLOT", menu.Slots[0].SlotText.text);
-			Assert.False(menu.Slots[0].interactable);
-			Assert.Equal("COCKPIT", menu.Slots[1].SlotText.text);
+			Assert.Equal("EMPTY SLOT", slots[0].SlotText.text);
+			Assert.False(slots[0].interactable);
+			Assert.Equal("COCKPIT", slots[1].SlotText.text);
 
-			menu.Slots[1].Submit();
-			menu.Slots[1].Submit();
+			Menus.ClickAt(TitleMenu.Right, TitleMenu.Slot(1));
+			Menus.ClickAt(TitleMenu.Right, TitleMenu.Slot(1));
 			Assert.True(Game.RunUntilLoaded("CockpitSim", 600));
 		}
 	}
