@@ -18,8 +18,8 @@ namespace Player
 		/// <summary>
 		/// The title screen: the planets, the menu that comes in over them (New game with its
 		/// warning, Continue, Load, Options) down the middle of the screen, the attract video, the
-		/// save menu the load opens, the options menus, the control layout, the user's profile and
-		/// the sign-out dialog. New game is selected first.
+		/// save menu the load opens, the options menus, the control layout and the pad's mappings,
+		/// the user's profile and the sign-out dialog. New game is selected first.
 		/// </summary>
 		static void titleScreen()
 		{
