@@ -170,11 +170,6 @@ namespace Player
 			});
 		}
 
-		static AudioClip clip(string name, float length)
-		{
-			return AudioClip.Create(name, (int)(length * 44100), 1, 44100, false);
-		}
-
 		/// <summary>
 		/// What the ship's voice says: a clip of the length and its subtitle.
 		/// </summary>

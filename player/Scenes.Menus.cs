@@ -17,9 +17,10 @@ namespace Player
 	public static partial class Scenes
 	{
 		/// <summary>
-		/// A menu item: an option select with its arrows, a slider with its bar, and its serialized
-		/// fields left empty wired to the panel's colour scheme or to an object under it (a text, a
-		/// fader, a label, or an object of the field's name); a text asset says the field's name.
+		/// A menu item: an option select with its arrows, a slider with its bar and the bar's fill,
+		/// and its serialized fields left empty wired to the panel's colour scheme or to an object
+		/// under it (a text, a fader, a label, or an object of the field's name); a text asset says
+		/// the field's name.
 		/// </summary>
 		public static T MenuItem<T>(GameObject parent, string name) where T : Component
 		{
@@ -46,8 +47,12 @@ namespace Player
 			}
 			if (typeof(CalratecSlider).IsAssignableFrom(typeof(T)))
 			{
-				GameObject bar = add("Bar", go, typeof(RectTransform));
-				bar.AddComponent<CalratecSliderBar>().SelectBar = bar.GetComponent<RectTransform>();
+				// The bar takes the right of the item: a click on the item's middle steps it, a
+				// press on the bar sets it where the pointer is.
+				var bar = add("Bar", go, typeof(RectTransform)).GetComponent<RectTransform>();
+				bar.localPosition = new Vector3(110f, 0f, 0f);
+				bar.sizeDelta = new Vector2(180f, 40f);
+				bar.gameObject.AddComponent<CalratecSliderBar>().SelectBar = add("Fill", bar.gameObject, typeof(RectTransform)).GetComponent<RectTransform>();
 			}
 			T item = go.AddComponent<T>();
 			for (Type type = typeof(T); type != typeof(MonoBehaviour); type = type.BaseType)
@@ -138,32 +143,36 @@ namespace Player
 		}
 
 		/// <summary>
-		/// A warning that asks before changes apply: Revert and Apply side by side at height y.
+		/// A warning that asks before changes apply: Revert and Apply side by side at height y; it
+		/// goes back to the menu it is in.
 		/// </summary>
 		static ApplyChangesWarning warning(string name, GameObject parent, float y)
 		{
 			CanvasGroupFader canvasGroup = hidden(name, parent);
 			GameObject go = canvasGroup.gameObject;
 			button<RevertChanges>(go, "Revert", 760f, y);
-			button<ApplyChanges>(go, "Apply", 1160f, y);
+			var apply = button<ApplyChanges>(go, "Apply", 1160f, y);
 			var theWarning = go.AddComponent<ApplyChangesWarning>();
 			theWarning.canvasGroup = canvasGroup;
+			theWarning.back = parent.GetComponentInParent<SubMenu>();
+			theWarning.FirstSelectable = apply.gameObject;
 			return theWarning;
 		}
 
 		/// <summary>
 		/// The save menu: four slots, the autosave slot and the overwrite warning, down the right of
-		/// the screen.
+		/// the screen; back is the menu it goes back to, if any.
 		/// </summary>
-		static SubMenu saveMenu(GameObject parent)
+		static SubMenu saveMenu(GameObject parent, SubMenu back = null)
 		{
-			SubMenu menu = subMenu("SaveMenu", parent);
+			SubMenu menu = subMenu("SaveMenu", parent, back);
 			menu.gameObject.AddComponent<ColorScheme>();
 			GameObject slots = add("Slots", menu.gameObject);
 			for (int i = 0; i < 4; i++)
 			{
 				button<SaveSlot>(slots, "Slot " + (i + 1), 1500f, 800f - 120f * i).SlotNumber = i;
 			}
+			menu.FirstSelectable = slots.transform.GetChild(0).gameObject;
 			button<AutoSaveSlot>(slots, "AutoSave", 1500f, 320f);
 			warning("OverwriteWarning", slots, 160f);
 			slots.AddComponent<SaveSlots>();
