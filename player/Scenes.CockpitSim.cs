@@ -1,7 +1,8 @@
 // The cockpit simulator: the pilot with a hand on each side, and in front of each hand the plane the
 // pointer moves its cursor over; behind the planes the console's buttons, the throttle and the nodding
 // dog, where the cursor's ray finds them; what the buttons set off (the fuel pods, the oxygen vent and
-// its monitor, the cargo doors, the warnings) and the ship's voice that announces it; the camera rig
+// its monitor, the cargo doors, the warnings, the cabin's pressure, the steam vent and the lights) and
+// the ship's voice that announces it; Aled's mumbling; the camera rig
 // with its shake and g-force; the intro that hands over control; and the end sequence with the cow
 // outside the window, which goes back to the ship.
 using Assets.Beldetra.IoC.Audio;
@@ -67,6 +68,16 @@ namespace Player
 				HandView right = hand("RightHand", bootstrap, Hand.Right, ik, new Vector3(0.6f, -0.9f, 1.6f));
 				left.OtherHand = right;
 				right.OtherHand = left;
+
+				// Aled mumbles now and then while the player has control, and says no when
+				// something goes wrong.
+				var mumble = aled.AddComponent<Mumble>();
+				mumble.leftHand = left;
+				mumble.rightHand = right;
+				mumble.mumbleIdle = mumbling("MumbleIdle", aled, "Mumble");
+				mumble.mumbleNo = mumbling("MumbleNo", aled, "No");
+				mumble.minTime = 3f;
+				mumble.maxTime = 6f;
 				ik.leftHandObj = left.transform;
 				ik.rightHandObj = right.transform;
 				handPlane("LeftHandPlane", bootstrap, left, new Vector3(-1f, 0f, 2.01f));
@@ -139,6 +150,18 @@ namespace Player
 				warning.lifeSupport = announcement("Life support offline.", 2f);
 				warning.flightSafeMode = announcement("Flight safe mode disabled.", 2f);
 
+				var depressurise = add("DepressuriseCabin", bootstrap, typeof(AudioSource)).AddComponent<DepressuriseCabin>();
+				depressurise.SFX = depressurise.GetComponent<AudioSource>();
+				depressurise.announcement = announcement("Cabin depressurising.", 2f);
+
+				GameObject steam = add("VentSteam", bootstrap, typeof(AudioSource));
+				var ventSteam = add("VentSteamButton", bootstrap).AddComponent<VentSteamButton>();
+				ventSteam.steam = steam.AddComponent<VentSteam>();
+				ventSteam.steam.audioSource = steam.GetComponent<AudioSource>();
+
+				var lights = add("Lights", bootstrap).AddComponent<Lights>();
+				lights.lights.Add(add("CabinLight", lights.gameObject));
+
 				// The intro looks at Aled while he says to go easy, then at the hands, and hands
 				// over control for a minute at most.
 				var intro = add("IntroSequence", bootstrap).AddComponent<IntroSequence>();
@@ -168,6 +191,18 @@ namespace Player
 				end.lookAtAledDelay = 0.5f;
 				end.lookBackAtWindowDelay = 1f;
 			});
+		}
+
+		/// <summary>
+		/// Aled's mumbles of a kind, picked at random.
+		/// </summary>
+		static PlayRandomAudio mumbling(string name, GameObject parent, string line)
+		{
+			GameObject go = add(name, parent, typeof(AudioSource));
+			var mumbles = go.AddComponent<PlayRandomAudio>();
+			mumbles.audioSoure = go.GetComponent<AudioSource>();
+			mumbles.audioClips.Add(clip(line, 1f));
+			return mumbles;
 		}
 
 		/// <summary>

@@ -58,7 +58,7 @@ namespace Beldetra.Tests
 				press(button);
 				seen.Add(announced);
 			}
-			Assert.Equal(5.5f, model.Threat);
+			Assert.Equal(7.5f, model.Threat);
 			Assert.Equal(SystemStatus.Critical, model.Status);
 			Assert.Contains("Life support offline.", seen);
 			Assert.False(model.HasEnded);
@@ -86,7 +86,7 @@ namespace Beldetra.Tests
 					press(button);
 				}
 			}
-			Assert.Equal(5.5f, model.Threat);
+			Assert.Equal(7.5f, model.Threat);
 			Assert.Equal(0, ends);
 
 			press(buttons[8]);
