@@ -150,7 +150,7 @@ public class TitleLoadGameMenuItem : TitleScreenMenuItem
 			var startingLevel = Beldetra.Loader.Levels.InsideImperialise.ToDescription();
 
 			var level1 =  Session.TheFile.GetLevel(startingLevel);
-			level1.Player.PlayerLevelState = (int)Beldetra.Refactored.PlayerState.Normal;
+			level1.Player.PlayerLevelState = (int)InsideImperialisePlayerStates.Start;
 			
             TheGameSessionController.PrepSessionForSaving();
         }
