@@ -26,11 +26,12 @@ namespace UnityEngine
 		/// </summary>
 		Bounds worldBounds(Bounds local)
 		{
-			var world = new Bounds(transform.TransformPoint(local.center), Vector3.zero);
+			Matrix4x4 toWorld = transform.localToWorldMatrix;
+			var world = new Bounds(toWorld.MultiplyPoint3x4(local.center), Vector3.zero);
 			Vector3 e = local.extents;
 			for (int i = 0; i < 8; i++)
 			{
-				world.Encapsulate(transform.TransformPoint(local.center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z)));
+				world.Encapsulate(toWorld.MultiplyPoint3x4(local.center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z)));
 			}
 			return world;
 		}

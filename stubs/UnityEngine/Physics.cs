@@ -146,6 +146,8 @@ namespace UnityEngine
 		internal static void simulateTriggers()
 		{
 			List<Collider> colliders = PlayerLoop.FindObjects(typeof(Collider), false).Cast<Collider>().Where(c => c.enabled).ToList();
+			Rigidbody[] bodies = colliders.Select(c => c.attachedRigidbody).ToArray();
+			Bounds[] bounds = colliders.Select(c => c.bounds).ToArray();
 			var now = new HashSet<KeyValuePair<Collider, Collider>>();
 			for (int i = 0; i < colliders.Count; i++)
 			{
@@ -153,7 +155,7 @@ namespace UnityEngine
 				{
 					Collider a = colliders[i];
 					Collider b = colliders[j];
-					if ((a.isTrigger || b.isTrigger) && (a.attachedRigidbody != null || b.attachedRigidbody != null) && a.attachedRigidbody != b.attachedRigidbody && a.bounds.Intersects(b.bounds))
+					if ((a.isTrigger || b.isTrigger) && (bodies[i] != null || bodies[j] != null) && bodies[i] != bodies[j] && bounds[i].Intersects(bounds[j]))
 					{
 						now.Add(new KeyValuePair<Collider, Collider>(a, b));
 					}
