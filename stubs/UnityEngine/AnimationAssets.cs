@@ -1,7 +1,7 @@
 // Stands in for the engine's animation assets (AnimationClip, RuntimeAnimatorController, Avatar): named
 // objects the stand-in's Animator holds; they carry no curves. A controller is the blank placeholder of
 // the missing asset: the name of its first state and the transitions between named states that a
-// trigger, or the end of a state, takes.
+// trigger, a bool, an integer's value, or the end of a state, takes.
 using System.Collections.Generic;
 
 namespace UnityEngine

@@ -3,7 +3,7 @@
 // moves nothing. Only the clock of each current state runs: its normalized time grows by the frame's
 // time times speed, a state lasting one second as no clip ships; and on layer 0 the placeholder
 // controller's transitions are taken, by their trigger (which they use up), their bool (or its being
-// false) or at the end of the state.
+// false), their integer having a value, or at the end of the state.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -245,7 +245,8 @@ namespace UnityEngine
 				}
 				string parameterName = transition.trigger == null ? null : transition.trigger.TrimStart('!');
 				bool unless = parameterName != transition.trigger;
-				if (parameterName == null ? current.normalizedTime >= 1f : GetBool(parameterName) != unless)
+				string[] equals = parameterName == null ? null : parameterName.Split('=');
+				if (equals != null && equals.Length == 2 ? GetInteger(equals[0]) == int.Parse(equals[1]) : parameterName == null ? current.normalizedTime >= 1f : GetBool(parameterName) != unless)
 				{
 					AnimatorControllerParameter taken = parameterName == null ? null : known(StringToHash(parameterName));
 					if (taken != null && taken.type == AnimatorControllerParameterType.Trigger)

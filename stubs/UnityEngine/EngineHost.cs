@@ -64,7 +64,7 @@ namespace UnityEngine
 		/// <summary>
 		/// The placeholder of an animator controller asset: the state it starts in, and transitions
 		/// written "From -trigger-> To" (or "-bool->", or "-!bool->" for one taken while the bool is
-		/// false), or "From -> To" for one taken at the end of the state.
+		/// false, or "-integer=value->"), or "From -> To" for one taken at the end of the state.
 		/// </summary>
 		public static RuntimeAnimatorController AnimatorController(string name, string defaultState, params string[] transitions)
 		{
