@@ -1,6 +1,7 @@
 // Stands in for the engine's UnityEngine.EventSystems.EventSystem and input modules: the object model is
 // real. The last enabled EventSystem is current; it keeps the selected object, telling the old one it was
-// deselected and the new one it was selected, and each frame it lets its input module process input.
+// deselected and the new one it was selected, and each frame it lets its input module process input. Its
+// input module says whether the pointer is over a UI object.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -32,6 +33,17 @@ namespace UnityEngine.EventSystems
 		}
 
 		public bool alreadySelecting { get { return selecting; } }
+
+		public bool IsPointerOverGameObject()
+		{
+			return IsPointerOverGameObject(-1);
+		}
+
+		public bool IsPointerOverGameObject(int pointerId)
+		{
+			BaseInputModule module = currentInputModule;
+			return module != null && module.IsPointerOverGameObject(pointerId);
+		}
 
 		public void SetSelectedGameObject(GameObject selected)
 		{
@@ -102,6 +114,8 @@ namespace UnityEngine.EventSystems
 		protected EventSystem eventSystem { get { return GetComponent<EventSystem>(); } }
 
 		public virtual void UpdateModule() { }
+
+		public virtual bool IsPointerOverGameObject(int pointerId) { return false; }
 
 		public abstract void Process();
 	}

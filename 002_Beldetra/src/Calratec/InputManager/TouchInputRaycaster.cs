@@ -3,13 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using Calratec.InputManager._View;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 namespace Calratec.InputManager
 {
 	/// <summary>
-	/// Casts the mouse and each touch from the main camera into the scene and gives the first
-	/// clickable view that blocks raycasts its enter, over, leave, down and up events, at the point
-	/// in the world where the ray hits it. UI views get theirs from the event system instead.
+	/// Casts the mouse and each touch from the main camera, and from the cameras drawn over it,
+	/// into the scene and gives the first clickable view that blocks raycasts its enter, over,
+	/// leave, down and up events, at the point in the world where the ray hits it. UI views get
+	/// theirs from the event system instead.
 	/// </summary>
 	public class TouchInputRaycaster : IInputRaycaster
 	{
@@ -28,10 +30,26 @@ namespace Calratec.InputManager
 			RaycastTouches(camera);
 		}
 
+		/// <summary>
+		/// The cameras drawn over the main camera are cast from first, the one drawn last first,
+		/// each hitting only the layers it shows.
+		/// </summary>
 		static ClickableView ViewAt(Camera camera, Vector3 screenPosition, out Vector3 point)
 		{
+			foreach (Camera overlay in Camera.allCameras.Where(c => c.depth > camera.depth).OrderByDescending(c => c.depth))
+			{
+				ClickableView view = ViewAt(Physics.RaycastAll(overlay.ScreenPointToRay(screenPosition), Mathf.Infinity, overlay.cullingMask), screenPosition, out point);
+				if (view != null)
+				{
+					return view;
+				}
+			}
+			return ViewAt(Physics.RaycastAll(camera.ScreenPointToRay(screenPosition)), screenPosition, out point);
+		}
+
+		static ClickableView ViewAt(RaycastHit[] hits, Vector3 screenPosition, out Vector3 point)
+		{
 			point = screenPosition;
-			RaycastHit[] hits = Physics.RaycastAll(camera.ScreenPointToRay(screenPosition));
 			foreach (RaycastHit hit in hits.OrderBy(h => h.distance))
 			{
 				if (hit.transform == null)
@@ -48,10 +66,14 @@ namespace Calratec.InputManager
 			return null;
 		}
 
+		/// <summary>
+		/// A mouse over a UI object reaches no view behind it.
+		/// </summary>
 		void RaycastMouse(Camera camera)
 		{
-			Vector3 point;
-			ClickableView view = ViewAt(camera, Input.mousePosition, out point);
+			Vector3 point = Input.mousePosition;
+			EventSystem events = EventSystem.current;
+			ClickableView view = events != null && events.IsPointerOverGameObject() ? null : ViewAt(camera, Input.mousePosition, out point);
 			var args = new PointerEventArgs(point);
 			if (view != _mouseOver)
 			{

@@ -45,6 +45,14 @@ namespace Assets.Beldetra.IoC.GDC
             }
         }
 
+        /// <summary>
+        /// The mouse (pointer -1) is over a UI object that takes its events.
+        /// </summary>
+        public override bool IsPointerOverGameObject(int pointerId)
+        {
+            return pointerId < 0 && _hovered != null;
+        }
+
         private void ListenToMenuSignals()
         {
             if (_listenedMenuSignals == MenuSignals)
