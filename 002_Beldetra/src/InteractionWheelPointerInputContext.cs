@@ -166,6 +166,7 @@ public class InteractionWheelPointerInputContext : StateDrivenPointerInputContex
 				OnClick = (args) => {
 					WheelSignals.WheelAboutToClose.Dispatch();
 					WheelSignals.ToButtonActive.Dispatch();
+					args.handled=true;
 				},
 				OnEnter = (args) => {
 					WheelSignals.PointerNavigator.Dispatch(args.axis);
