@@ -44,6 +44,17 @@ namespace Calratec.DialogueTrees {
 			return status;
 		}
 
+		/// <summary>
+		/// A choice that leads here is shown with this node's statement.
+		/// </summary>
+		public override Statement ChoiceStatement
+		{
+			get
+			{
+				return statement;
+			}
+		}
+
 		public override bool AllowSkip
 		{
 			get
