@@ -4,7 +4,9 @@
 // the interaction wheel.
 using System.Collections.Generic;
 using System.Reflection;
+using Assets.Beldetra.IoC.Cinema;
 using Assets.Beldetra.IoC.Cinema._View;
+using Assets.Beldetra.IoC.Cinema.Common;
 using Assets.Beldetra.IoC.Tutorials._View;
 using Assets.Telrenia.IoC.UI.SkipAndCancelMenu._View;
 using Beldetra.Common;
@@ -71,7 +73,45 @@ namespace Player
 			face._audioSource = english.GetComponent<AudioSource>();
 			face._defaultAnimation = "Idle";
 			face._faceAnimationLayer = 1;
+			english.AddComponent<PlayerItemCollectorMono>();
+			var reach = english.AddComponent<BoxCollider>();
+			reach.isTrigger = true;
+			reach.size = new Vector3(3f, 2f, 3f);
+			reach.center = new Vector3(0f, 1f, 0f);
+			english.AddComponent<Rigidbody>().isKinematic = true;
+			english.AddComponent<CinemaCharacterView>();
+			mover.TheAnimator.runtimeAnimatorController = englishController();
 			return mover;
+		}
+
+		/// <summary>
+		/// The player's animator controller: standing idle, turning on the spot and the step into
+		/// a spot; sitting down
+		/// in the pilot's chair, getting out of it and handing the mug from it; picking up, using,
+		/// and making tea at the tea machine. Each action goes back to where it started.
+		/// </summary>
+		static RuntimeAnimatorController englishController()
+		{
+			const string idle = "Base Layer.Movement.Idle";
+			const string seated = "Base Layer.Cockpit Sit.SittingIdle";
+			var transitions = new List<string>
+			{
+				seated + " -!Sitting-> Base Layer.Cockpit Sit.SittingOutChair",
+				"Base Layer.Cockpit Sit.SittingOutChair -> " + idle,
+				seated + " -HandCup-> Base Layer.Cockpit Sit.SpecialCases.HandMug",
+				"Base Layer.Cockpit Sit.SpecialCases.HandMug -> " + seated,
+				idle + " -Sitting-> Base Layer.Cockpit Sit.SittingInChair",
+				"Base Layer.Cockpit Sit.SittingInChair -> " + seated,
+				"Base Layer.Movement.WalkingOnSpot -!TurnOnSpot-> " + idle,
+				idle + " -Step-> Base Layer.Movement.step.shortstep",
+				"Base Layer.Movement.step.shortstep -> " + idle
+			};
+			foreach (string[] action in new[] { new[] { "Grab", "Inventory.grab" }, new[] { "Use", "Inventory.use1" }, new[] { "MakeTea", "Interaction Gags.gertea" } })
+			{
+				transitions.Add(idle + " -" + action[0] + "-> Base Layer." + action[1]);
+				transitions.Add("Base Layer." + action[1] + " -> " + idle);
+			}
+			return EngineHost.AnimatorController("English", idle, transitions.ToArray());
 		}
 
 		/// <summary>
@@ -273,49 +313,113 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The inventory: its animator, the selected slot and three slots, the examine menu of a
-		/// slot, the pouch that opens it at the bottom right, and the view that shows an item up
-		/// close; and the name of the item in view.
+		/// The inventory: its animator, the pouch that opens it at the bottom right, the selected
+		/// slot left of it and three slots up above it, the menu of a slot (Equip and Examine) to
+		/// their left at the slot's height, and the view that shows an item up close, out of the
+		/// level, with its camera drawn over the others and the box its rays hit to turn the item;
+		/// and the name of the item in view.
 		/// </summary>
 		static void inventory(GameObject parent)
 		{
-			GameObject go = add("Inventory", parent, typeof(Animator), typeof(CanvasGroup));
+			GameObject go = add("Inventory", parent, typeof(CanvasGroup));
+			animator(go, "Inventory", "Base Layer.Idle",
+				"Base Layer.Idle -open-> Base Layer.Open",
+				"Base Layer.Open -> Base Layer.Open-Idle",
+				"Base Layer.Open-Idle -equip-> Base Layer.Equip",
+				"Base Layer.Open-Idle -ExamineMenu-> Base Layer.Selection.ExamineMenu.Open-ExamineMenu",
+				"Base Layer.Open-Idle -!open-> Base Layer.Close",
+				"Base Layer.Selection.ExamineMenu.Open-ExamineMenu -equip-> Base Layer.Equip",
+				"Base Layer.Selection.ExamineMenu.Open-ExamineMenu -!ExamineMenu-> Base Layer.Selection.ExamineMenu.Open-ExamineMenuExit",
+				"Base Layer.Selection.ExamineMenu.Open-ExamineMenuExit -> Base Layer.Open-Idle",
+				"Base Layer.Equip -> Base Layer.Close",
+				"Base Layer.Close -> Base Layer.Idle",
+				"Base Layer.Idle -use-> Base Layer.Use",
+				"Base Layer.Use -> Base Layer.Idle",
+				"Base Layer.Idle -empty-> Base Layer.Open-Moth",
+				"Base Layer.Open-Moth -> Base Layer.Idle",
+				"Base Layer.Idle -emptyWithActive-> Base Layer.Open-Nothing",
+				"Base Layer.Open-Nothing -> Base Layer.Idle",
+				"Base Layer.Idle -PopActiveItem-> Base Layer.Pop Active Item",
+				"Base Layer.Pop Active Item -> Base Layer.Idle");
 			var theInventory = go.AddComponent<InventoryMono>();
 			theInventory.TheAnimator = go.GetComponent<Animator>();
-			add("Selected", go, typeof(RectTransform), typeof(InventoryItemSelectedId));
+			add("Selected", go, typeof(RectTransform), typeof(InventoryItemSelectedId)).transform.position = new Vector3(1650f, 100f, 0f);
 			for (int i = 0; i < 3; i++)
 			{
-				add("Slot" + i, go, typeof(RectTransform), typeof(InventoryItemSlotId)).transform.position = new Vector3(0f, 100f * i, 0f);
+				GameObject slot = add("Slot" + i, go, typeof(RectTransform), typeof(InventoryItemSlotId), typeof(InventoryItemClickableView));
+				slot.transform.position = new Vector3(1800f, 250f + 120f * i, 0f);
 			}
-			add("Slot0", go, typeof(RectTransform), typeof(InventoryItemClickableView));
 			GameObject menu = add("ExamineMenu", go, typeof(RectTransform), typeof(ColorScheme));
-			MenuItem<EquipMenuItem>(menu, "Equip");
-			MenuItem<ExamineMenuItem>(menu, "Examine");
+			menu.transform.position = new Vector3(1550f, 0f, 0f);
+			button<EquipMenuItem>(menu, "Equip", 1550f, 40f, 250f, 70f);
+			button<ExamineMenuItem>(menu, "Examine", 1550f, -40f, 250f, 70f);
 			menu.SetActive(false);
 			GameObject view = add("ExamineView", parent);
-			view.AddComponent<ExamineMenuMono>().theCamera = add("ExamineCamera", view, typeof(UnityEngine.Camera)).GetComponent<UnityEngine.Camera>();
-			add("Pivot", view, typeof(ExamineMenuPivotId));
-			add("Drag", view, typeof(ExamineMenuClickableView));
+			view.transform.position = new Vector3(0f, -200f, 0f);
+			UnityEngine.Camera examineCamera = add("ExamineCamera", view, typeof(UnityEngine.Camera)).GetComponent<UnityEngine.Camera>();
+			examineCamera.depth = 2f;
+			examineCamera.cullingMask = 1 << 5;
+			view.AddComponent<ExamineMenuMono>().theCamera = examineCamera;
+			add("Pivot", view, typeof(ExamineMenuPivotId)).transform.localPosition = new Vector3(0f, 0f, 2f);
+			GameObject drag = guiBox(add("Drag", view), 20f);
+			drag.transform.localPosition = new Vector3(0f, 0f, 5f);
+			drag.AddComponent<ExamineMenuClickableView>();
 			add("Pouch", parent, typeof(RectTransform), typeof(PouchClickableView)).transform.position = new Vector3(1800f, 100f, 0f);
 			GameObject itemName = add("ItemName", parent, typeof(Text));
 			itemName.AddComponent<ItemNameDisplayId>().DisplayText = itemName.GetComponent<Text>();
 		}
 
 		/// <summary>
-		/// The interaction wheel: its animator, the camera it is seen by, where it sits, its button
-		/// over an item, the sizers of the button and the wheel, the use icons and the Look wedge.
+		/// The arrows at the edges of the screen that lead out of a seat or a view: left, right,
+		/// at the bottom and at the top, each with its arrow and the marker shown before the
+		/// pointer is over it.
+		/// </summary>
+		static void navigationArrows(GameObject parent)
+		{
+			navigationArrow(parent, ArrowPosition.Left, new Vector3(100f, 540f, 0f));
+			navigationArrow(parent, ArrowPosition.Right, new Vector3(1820f, 540f, 0f));
+			navigationArrow(parent, ArrowPosition.Bottom, new Vector3(960f, 100f, 0f));
+			navigationArrow(parent, ArrowPosition.Top, new Vector3(960f, 980f, 0f));
+		}
+
+		static void navigationArrow(GameObject parent, ArrowPosition position, Vector3 at)
+		{
+			CanvasGroupFader canvas = fader(position + "Arrow", parent, typeof(RectTransform));
+			canvas.transform.position = at;
+			((RectTransform)canvas.transform).sizeDelta = new Vector2(150f, 150f);
+			GameObject go = canvas.gameObject;
+			go.SetActive(false);
+			var arrow = go.AddComponent<NavigationCollider>();
+			arrow.ArrowPosition = position;
+			arrow.canvas = canvas;
+			arrow.Arrow = add("Arrow", go, typeof(RectTransform)).GetComponent<RectTransform>();
+			arrow.Marker = add("Marker", go, typeof(RectTransform)).GetComponent<RectTransform>();
+			go.SetActive(true);
+		}
+
+		/// <summary>
+		/// The interaction wheel: its animator, the camera it is seen by, drawn over the level's,
+		/// which shows one pixel of the screen per unit, where it sits, its button over an item,
+		/// the sizers of the button and the wheel, the use icons, and its four wedges around the
+		/// button: Interact above, Talk right, Look below, Use left. The button and the wedges are
+		/// boxes its camera's rays hit.
 		/// </summary>
 		static void interactionWheel(GameObject parent)
 		{
-			GameObject go = add("InteractionWheel", parent, typeof(Animator));
+			GameObject go = add("InteractionWheel", parent);
 			var wheel = go.AddComponent<InteractionWheelId>();
-			wheel.TheAnimator = go.GetComponent<Animator>();
+			wheel.TheAnimator = animator(go, "InteractionWheel", "Base Layer.idle-noselect", wheelTransitions());
 			wheel.GuiCamera = add("GuiCamera", go, typeof(UnityEngine.Camera)).GetComponent<UnityEngine.Camera>();
+			wheel.GuiCamera.transform.position = new Vector3(960f, 540f, 0f);
+			wheel.GuiCamera.orthographic = true;
+			wheel.GuiCamera.orthographicSize = 540f;
+			wheel.GuiCamera.depth = 1f;
+			wheel.GuiCamera.cullingMask = 1 << 5;
 			wheel.WheelTransform = add("Wheel", go).transform;
 			wheel.PointerClickTransform = add("PointerClick", go).transform;
 			wheel.HeadLookAtTransform = add("HeadLookAt", go).transform;
-			GameObject buttons = add("Buttons", go, typeof(InteractionWheelButtonCollectionId));
-			add("Button", buttons, typeof(RectTransform), typeof(UIItemClickableView));
+			GameObject buttons = add("Buttons", wheel.WheelTransform.gameObject, typeof(InteractionWheelButtonCollectionId));
+			guiBox(add("Button", buttons), 120f).AddComponent<UIItemClickableView>();
 			add("Selection", go, typeof(InteractionWheelSelectionId));
 			foreach (System.Type sizer in new[] { typeof(IWButtonNormalSizerId), typeof(IWButtonTutorialSizerId), typeof(IWWheelNormalSizerId), typeof(IWWheelTutorialSizerId) })
 			{
@@ -325,7 +429,67 @@ namespace Player
 			}
 			add("UseIcon", go, typeof(SpriteRenderer), typeof(InteractionWheelActiveIconId));
 			add("NoUseIcon", go, typeof(SpriteRenderer), typeof(InteractionWheelDeactivatedIconId));
-			add("LookWedge", go, typeof(IWheelOptionClickableView)).GetComponent<IWheelOptionClickableView>().StayAxis = Vector2.down;
+			wedge("InteractWedge", wheel.WheelTransform, Vector2.up);
+			wedge("TalkWedge", wheel.WheelTransform, Vector2.right);
+			wedge("LookWedge", wheel.WheelTransform, Vector2.down);
+			wedge("UseWedge", wheel.WheelTransform, Vector2.left);
+		}
+
+		static void wedge(string name, Transform wheel, Vector2 axis)
+		{
+			GameObject go = guiBox(add(name, wheel.gameObject), 140f);
+			go.transform.localPosition = new Vector3(axis.x, axis.y, 0f) * 150f;
+			go.AddComponent<IWheelOptionClickableView>().StayAxis = axis;
+		}
+
+		/// <summary>
+		/// A square the GUI camera's rays hit, on the UI layer, size pixels across.
+		/// </summary>
+		static GameObject guiBox(GameObject go, float size)
+		{
+			go.layer = 5;
+			go.AddComponent<BoxCollider>().size = new Vector3(size, size, 10f);
+			return go;
+		}
+
+		/// <summary>
+		/// The wheel's controller: the button comes in over an item and goes out without one; the
+		/// wheel opens from it, its option picks a wedge (1 up, 2 right, 3 down, 4 left), and the
+		/// exit trigger plays that wedge's way out, or the wheel closes with none picked.
+		/// </summary>
+		static string[] wheelTransitions()
+		{
+			const string wheel = "Base Layer.iWheel-On.";
+			const string idle = wheel + "iWheel-Idle.idle-select";
+			var transitions = new List<string>
+			{
+				"Base Layer.idle-noselect -button-> Base Layer.button-in",
+				"Base Layer.button-in -> Base Layer.button-idle",
+				"Base Layer.button-idle -iwheel-> " + wheel + "iWheel-Idle.in",
+				"Base Layer.button-idle -Rerun-> Base Layer.button-out",
+				"Base Layer.button-idle -!button-> Base Layer.button-out",
+				"Base Layer.button-out -> Base Layer.idle-noselect",
+				wheel + "iWheel-Idle.in -> " + idle,
+				wheel + "iWheel-Idle.out -> Base Layer.idle-noselect"
+			};
+			string[] wedges = { "GrabOrInteract.interact", "Talk.talk", "Look.look", "Use.use" };
+			string[] exits = { "out-active", "talk-out", "look-out", "use-out" };
+			for (int i = 0; i < wedges.Length; i++)
+			{
+				transitions.Add(idle + " -option=" + (i + 1) + "-> " + wheel + wedges[i]);
+				transitions.Add(wheel + wedges[i] + " -ElementExit-> " + wheel + "iWheel-Idle." + exits[i]);
+				transitions.Add(wheel + wedges[i] + " -option=0-> " + idle);
+				for (int j = 0; j < wedges.Length; j++)
+				{
+					if (j != i)
+					{
+						transitions.Add(wheel + wedges[i] + " -option=" + (j + 1) + "-> " + wheel + wedges[j]);
+					}
+				}
+				transitions.Add(wheel + "iWheel-Idle." + exits[i] + " -> Base Layer.idle-noselect");
+			}
+			transitions.Add(idle + " -!iwheel-> " + wheel + "iWheel-Idle.out");
+			return transitions.ToArray();
 		}
 	}
 }
