@@ -10,14 +10,15 @@ namespace Calratec.InputManager
 	/// <summary>
 	/// Casts the mouse and each touch from the main camera, and from the cameras drawn over it,
 	/// into the scene and gives the first clickable view that blocks raycasts its enter, over,
-	/// leave, down and up events, at the point in the world where the ray hits it. UI views get
-	/// theirs from the event system instead.
+	/// leave, down and up events, at the point in the world where the ray hits it, and the mouse's
+	/// moves over it on the screen. UI views get theirs from the event system instead.
 	/// </summary>
 	public class TouchInputRaycaster : IInputRaycaster
 	{
 		ClickableView _mouseOver;
 		readonly Dictionary<int, ClickableView> _touchesOver = new Dictionary<int, ClickableView>();
 		readonly Dictionary<int, Vector3> _touchPositions = new Dictionary<int, Vector3>();
+		Vector3 _lastMousePosition;
 
 		public void DoRaycast()
 		{
@@ -32,19 +33,22 @@ namespace Calratec.InputManager
 
 		/// <summary>
 		/// The cameras drawn over the main camera are cast from first, the one drawn last first,
-		/// each hitting only the layers it shows.
+		/// each hitting only the layers it shows; a view one of them shows is at the point of the
+		/// level behind it.
 		/// </summary>
 		static ClickableView ViewAt(Camera camera, Vector3 screenPosition, out Vector3 point)
 		{
+			ClickableView levelView = ViewAt(Physics.RaycastAll(camera.ScreenPointToRay(screenPosition)), screenPosition, out point);
 			foreach (Camera overlay in Camera.allCameras.Where(c => c.depth > camera.depth).OrderByDescending(c => c.depth))
 			{
-				ClickableView view = ViewAt(Physics.RaycastAll(overlay.ScreenPointToRay(screenPosition), Mathf.Infinity, overlay.cullingMask), screenPosition, out point);
+				Vector3 overlayPoint;
+				ClickableView view = ViewAt(Physics.RaycastAll(overlay.ScreenPointToRay(screenPosition), Mathf.Infinity, overlay.cullingMask), screenPosition, out overlayPoint);
 				if (view != null)
 				{
 					return view;
 				}
 			}
-			return ViewAt(Physics.RaycastAll(camera.ScreenPointToRay(screenPosition)), screenPosition, out point);
+			return levelView;
 		}
 
 		static ClickableView ViewAt(RaycastHit[] hits, Vector3 screenPosition, out Vector3 point)
@@ -71,6 +75,8 @@ namespace Calratec.InputManager
 		/// </summary>
 		void RaycastMouse(Camera camera)
 		{
+			Vector3 lastMousePosition = _lastMousePosition;
+			_lastMousePosition = Input.mousePosition;
 			Vector3 point = Input.mousePosition;
 			EventSystem events = EventSystem.current;
 			ClickableView view = events != null && events.IsPointerOverGameObject() ? null : ViewAt(camera, Input.mousePosition, out point);
@@ -93,6 +99,10 @@ namespace Calratec.InputManager
 			}
 
 			view.MouseOver(args);
+			if (Input.mousePosition != lastMousePosition)
+			{
+				view.MouseMove(new PointerEventArgs(Input.mousePosition));
+			}
 			for (int button = 0; button < 3; button++)
 			{
 				if (Input.GetMouseButtonDown(button))
