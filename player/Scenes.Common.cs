@@ -52,7 +52,9 @@ namespace Player
 		/// <summary>
 		/// The player character: its mover with the animator, nav agent and obstacle, its head, hands
 		/// and chest, the walk target its destination handler moves, the rubber glove it finds under
-		/// it, its body and foot IK, and its face that says its lines.
+		/// it, its body and foot IK, and its face that says its lines; the item collector with the
+		/// reach it collects items in, the kinematic body that takes trigger messages, and its body
+		/// that walks into the rooms' camera zones.
 		/// </summary>
 		static PlayerMoveMono player(GameObject parent)
 		{
@@ -79,7 +81,11 @@ namespace Player
 			reach.size = new Vector3(3f, 2f, 3f);
 			reach.center = new Vector3(0f, 1f, 0f);
 			english.AddComponent<Rigidbody>().isKinematic = true;
-			english.AddComponent<CinemaCharacterView>();
+			GameObject body = add("Body", english, typeof(CinemaCharacterView));
+			var bodyCollider = body.AddComponent<BoxCollider>();
+			bodyCollider.isTrigger = true;
+			bodyCollider.size = new Vector3(0.5f, 2f, 0.5f);
+			bodyCollider.center = new Vector3(0f, 1f, 0f);
 			mover.TheAnimator.runtimeAnimatorController = englishController();
 			return mover;
 		}
@@ -419,7 +425,7 @@ namespace Player
 			wheel.PointerClickTransform = add("PointerClick", go).transform;
 			wheel.HeadLookAtTransform = add("HeadLookAt", go).transform;
 			GameObject buttons = add("Buttons", wheel.WheelTransform.gameObject, typeof(InteractionWheelButtonCollectionId));
-			guiBox(add("Button", buttons), 120f).AddComponent<UIItemClickableView>();
+			guiBox(add("WheelButton", buttons), 120f).AddComponent<UIItemClickableView>();
 			add("Selection", go, typeof(InteractionWheelSelectionId));
 			foreach (System.Type sizer in new[] { typeof(IWButtonNormalSizerId), typeof(IWButtonTutorialSizerId), typeof(IWWheelNormalSizerId), typeof(IWWheelTutorialSizerId) })
 			{

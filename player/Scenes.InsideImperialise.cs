@@ -118,8 +118,8 @@ namespace Player
 
 		/// <summary>
 		/// The ship's story, in place of the graph asset's nodes: the start node is the intro,
-		/// which the tutorial follows; the tea break leads to the cockpit simulator and on to the
-		/// rest of Aled's story up to the landing.
+		/// which the tutorial follows; the tea break leads to the cockpit simulator and on through
+		/// Aled's story; the landing stands on its own.
 		/// </summary>
 		static void shipStory(GameObject parent)
 		{
@@ -128,7 +128,8 @@ namespace Player
 			intro.State = StoryStates.Intro;
 			storyChain(graph, intro, StoryStates.ExitChair, StoryStates.LeaveCockpit, StoryStates.InteractTutorial, StoryStates.InventoryOpened);
 			storyChain(graph, null, StoryStates.FindCup, StoryStates.GetTea, StoryStates.HandCup, StoryStates.AledCup, StoryStates.CockpitMinigame,
-				StoryStates.Spilledge, StoryStates.HandController, StoryStates.WakeUpAled, StoryStates.ResetPower, StoryStates.LandOnPlanet);
+				StoryStates.Spilledge, StoryStates.HandController, StoryStates.WakeUpAled, StoryStates.ResetPower);
+			storyChain(graph, null, StoryStates.LandOnPlanet);
 		}
 
 		/// <summary>
@@ -199,7 +200,7 @@ namespace Player
 			var zone = go.AddComponent<ZoneView>();
 			zone.cinemaZone.camera = levelCamera(name + "Camera", go, centre + new Vector3(0f, 5f, -5f), 45f);
 			zone.cinemaZone.extraCameras = new List<UnityEngine.Camera>();
-			zone.cinemaZone.complexLights.realTimeLighting = add("Lights", go).transform;
+			zone.cinemaZone.complexLights.realTimeLighting = add(name + "Lights", go).transform;
 			var region = add("Region", go, typeof(BoxCollider)).GetComponent<BoxCollider>();
 			region.size = new Vector3(6.6f, 3f, region.transform.position.z > 3f || region.transform.position.z < -3f ? 6.9f : 5.9f);
 			region.center = new Vector3(0f, 1.5f, 0f);
@@ -287,7 +288,9 @@ namespace Player
 			DialogueTree graph = handed.behaviour;
 			var progress = node<ProgressStory>(graph, statement(graph, null, line(Characters.AJ, "Lovely. Now, take us in, will you?")));
 			typeof(ProgressStory).GetField("storyState", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(progress, StoryStates.HandCup);
-			node<SignalNode>(graph, progress).Signal = DialogueSignalNodeSignals.SignalNodeSignals.StartCockpitSimulator;
+			var simulator = node<SignalNode>(graph, progress);
+			simulator.Signal = DialogueSignalNodeSignals.SignalNodeSignals.StartCockpitSimulator;
+			simulator.WaitForCallback = false;
 		}
 
 		/// <summary>
@@ -327,10 +330,10 @@ namespace Player
 			itemColliders(go);
 			add("ItemRender", go, typeof(ItemRenderId));
 			GameObject pivots = add("PivotArea", go, typeof(ItemPivotAreaId));
-			add("ActivePivot", pivots, typeof(ItemActivePivotId));
+			add(name + "Pivot", pivots, typeof(ItemActivePivotId));
 			add("DefaultPivot", go, typeof(ItemDefaultPivotRefId));
 			add("ExaminePivot", go).AddComponent<ItemExaminePivotRefId>().TheExaxminePivot = new ItemExaxminePivot();
-			add("Icon", go, typeof(RectTransform), typeof(Image), typeof(TIcon));
+			add(name + "Icon", go, typeof(RectTransform), typeof(Image), typeof(TIcon));
 			add("Dialogue", go, typeof(ItemDialogue));
 			return go;
 		}
