@@ -1,12 +1,8 @@
-using Beldetra.Dialogue;
 using Beldetra.InteractionWheel;
-using Beldetra.ItemCollector;
 using Beldetra.Refactored;
-using Calratec;
-using Calratec.DialogueTrees;
-using NodeCanvas.Framework;
 using UnityEngine;
 using Xunit;
+using static Beldetra.Tests.InsideLevel;
 
 namespace Beldetra.Tests
 {
@@ -16,78 +12,49 @@ namespace Beldetra.Tests
 	public class ExploreTests
 	{
 		[Fact]
-		public void AClickOnTheFloorWalksThePlayerThere()
+		public void AfterTheIntroThePlayerLeavesTheSeatByItsArrowWalksWhereClickedAndWhereTheStickPoints()
 		{
-			InsideLevel.Play();
-			var pointer = new Vector3(1400f, 700f, 0f);
-			RaycastHit floor;
-			Assert.True(Physics.Raycast(UnityEngine.Camera.main.ScreenPointToRay(pointer), out floor));
-			EngineHost.SetMousePosition(pointer);
-			Game.Run(2);
+			NewGame();
+			Assert.Equal(PlayerState.Cockpit, State);
+			LeaveSeat();
+			Ray ray = UnityEngine.Camera.main.ScreenPointToRay(new Vector3(1400f, 700f, 0f));
+			float distance;
+			Assert.True(new Plane(Vector3.up, Vector3.zero).Raycast(ray, out distance));
 
-			Game.Click();
-			Assert.True(Game.RunUntil(() => Level.Get<PlayerSignals>().GetState() == PlayerState.AutoMove, 10));
-			Assert.True(Game.RunUntil(() => Level.Get<PlayerSignals>().GetState() == PlayerState.Normal, 600));
-			Assert.True(Vector3.Distance(floor.point, Level.Player.transform.position) < 0.2f);
+			WalkTo(new Vector2(1400f, 700f));
+			Assert.True(Vector3.Distance(ray.GetPoint(distance), Level.Player.transform.position) < 0.2f);
+
+			// The stick at the bottom left, held and pushed right: the player's animator is given
+			// the pace, which its clips' root motion walks.
+			Animator animator = Level.Player.TheAnimator;
+			EngineHost.SetMousePosition(new Vector3(200f, 200f, 0f));
+			Game.Run(2);
+			EngineHost.SetMouseButton(0, true);
+			Game.Run(2);
+			EngineHost.SetMousePosition(new Vector3(300f, 200f, 0f));
+			Assert.True(Game.RunUntil(() => animator.GetFloat("Speed") > 0.5f, 60));
+			EngineHost.SetMouseButton(0, false);
+			Assert.True(Game.RunUntil(() => animator.GetFloat("Speed") == 0f, 120));
 			Game.AssertNoExceptions();
 		}
 
 		[Fact]
-		public void NearAnItemTheWheelOpensOnItsButtonAndTheLookWedgeExaminesIt()
+		public void TheWheelOnTheMugLooksAtItTalksToItUsesNothingOnItAndTakesIt()
 		{
-			GerteaItemId gertea = null;
-			InsideLevel.Play(scene =>
-			{
-				Level.Player.gameObject.AddComponent<PlayerItemCollectorMono>();
-				gertea = Items.Standard<GerteaItemId>(scene, "Gertea", go =>
-				{
-					Level.Add("Slider", go, typeof(GerteaSliderPivot));
-					GameObject dialogue = Level.Add("Dialogue", go, typeof(ItemDialogue));
-					var examine = Level.Add<ExamineDialogueTree>("Examine", dialogue);
-					examine.enableAction = GraphOwner.EnableAction.DoNothing;
-					examine.behaviour = ScriptableObject.CreateInstance<DialogueTree>();
-					examine.behaviour.AddNode<FinishNode>();
-				});
-			});
-			var signals = Level.Get<InteractionWheelSignals>();
-			var theWheel = Object.FindObjectOfType<InteractionWheelId>();
-			Animator animator = theWheel.TheAnimator;
-			Game.Run(1);
+			NewGame();
+			var mug = (GrabbableItem)Object.FindObjectOfType<AledMugItemId>().Item;
+			LeaveSeat();
+			WalkTo(MugSpot);
 
-			// The player's trigger meets the item's, which the stand-in's physics doesn't see.
-			Level.Player.gameObject.SendMessage("OnTriggerStay", gertea.GenericItem.ItemCollider);
-			Game.Run(2);
-			Assert.Same(gertea.GenericItem, signals.GetNowItem());
-			Assert.True(gertea.GenericItem.getIsHighlighted());
-
-			// The wheel's animator shows the button over the item, as its controller does on the
-			// button parameter; a click on it opens the wheel there.
-			Assert.True(animator.GetBool("button"));
-			animator.Play("Base Layer.button-in");
-			Game.Run(2);
-			Level.Click(theWheel.GetComponentInChildren<UIItemClickableView>(), Vector3.zero);
-			Assert.True(animator.GetBool("iwheel"));
-			Assert.Equal(InteractionWheelState.WaitingForAnimator, signals.GetState());
-			animator.Play("Base Layer.iWheel-On.iWheel-Idle.idle-select");
-			Game.Run(2);
-			Assert.Equal(InteractionWheelState.Open, signals.GetState());
-
-			// The pointer goes onto the Look wedge and clicks; the wheel plays the wedge's way out
-			// and, leaving it, the item is looked at.
-			var look = theWheel.GetComponentInChildren<IWheelOptionClickableView>();
-			var pointer = new PointerEventArgs(Vector3.zero) { ClickNumber = 1 };
-			look.MouseEnter(pointer);
-			Assert.Equal(3, animator.GetInteger("option"));
-			bool examined = false;
-			Level.Get<Calratec.Dialog.DialogSignals>().PlayDialog.AddListener(() => examined = true);
-			look.MouseDown(pointer);
-			look.MouseUp(pointer);
-			Assert.True(animator.GetBool("ElementExit"));
-			animator.Play("Base Layer.iWheel-On.iWheel-Idle.look-out");
-			Game.Run(2);
-			animator.Play("Base Layer.idle-noselect");
-			Assert.True(Game.RunUntil(() => examined, 30));
+			Wheel(Mug, Look);
+			Assert.True(Game.RunUntil(() => Subtitle == "Nothing special.", 60));
 			Assert.Equal(1, Level.Get<IExaminedItems>().ItemsExamined.Count);
+			Wheel(Mug, Talk);
+			Assert.True(Game.RunUntil(() => Subtitle == "It isn't much of a talker.", 60));
+			Wheel(Mug, Use);
+			Assert.True(Game.RunUntil(() => Subtitle == "I've nothing to use on it.", 60));
+			Wheel(Mug, Interact);
+			Assert.True(Game.RunUntil(() => Level.Get<Beldetra.Inventory.InventorySlotManager>().HasItem(mug), 200));
 			Game.AssertNoExceptions();
 		}
 	}

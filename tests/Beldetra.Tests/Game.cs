@@ -20,6 +20,9 @@ namespace Beldetra.Tests
 	{
 		public static void Reset()
 		{
+			// The game before lets go of the signals the game shares, as its contexts do when its
+			// scene ends.
+			CleanUpSignalHandler.Instance.RemoveAll();
 			string folder = Path.Combine(Path.GetTempPath(), "beldetra-tests", Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
 			Environment.SetEnvironmentVariable("BELDETRA_PERSISTENT_DATA", folder);
