@@ -91,8 +91,8 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The player's animator controller: standing idle, turning on the spot and the step into
-		/// a spot; sitting down
+		/// The player's animator controller: standing idle, turning round, turning on the spot and
+		/// the step into a spot; sitting down
 		/// in the pilot's chair, getting out of it and handing the mug from it; picking up, using,
 		/// and making tea at the tea machine. Each action goes back to where it started.
 		/// </summary>
@@ -108,6 +108,8 @@ namespace Player
 				"Base Layer.Cockpit Sit.SpecialCases.HandMug -> " + seated,
 				idle + " -Sitting-> Base Layer.Cockpit Sit.SittingInChair",
 				"Base Layer.Cockpit Sit.SittingInChair -> " + seated,
+				idle + " -SHOULD_TURN-> Base Layer.Turn Blend Tree",
+				"Base Layer.Turn Blend Tree -> " + idle,
 				"Base Layer.Movement.WalkingOnSpot -!TurnOnSpot-> " + idle,
 				idle + " -Step-> Base Layer.Movement.step.shortstep",
 				"Base Layer.Movement.step.shortstep -> " + idle

@@ -44,18 +44,21 @@ namespace Beldetra.Tests
 		[InlineData(false, 0)]
 		public void TheTypewriterUnlocksOnlyWhenTheGameWasSavedBeforeGoingBackToIt(bool save, int unlocks)
 		{
-			InsideLevel.Play();
+			InsideLevel.NewGame();
+			InsideLevel.LeaveSeat();
+			InsideLevel.WalkTo(InsideLevel.TypewriterSpot);
 			var menus = new InsideLevel.PauseMenus();
-			InsideLevel.Typewriter().OnInteract();
-			Game.Run(5);
+			InsideLevel.Wheel(InsideLevel.TypewriterOnScreen, InsideLevel.Interact);
+			Assert.True(Game.RunUntil(() => menus.SaveMenu.Visible, 120));
 			if (save)
 			{
-				menus.Slots[1].Submit();
-				menus.Slots[1].Submit();
-				menus.OverwriteWarning.GetComponentInChildren<ApplyChanges>().Submit();
+				InsideLevel.ClickAt(1500f, 800f);
+				Game.Run(30);
+				InsideLevel.ClickAt(1500f, 800f);
+				Assert.True(Game.RunUntil(() => PlayerPrefs.HasKey("Beldetra Save Slot 1"), 120));
 			}
 
-			Menus.Click(menus.Pause.pauseMenu.GetComponentInChildren<Resume>());
+			Game.Press(KeyCode.Return);
 
 			Assert.Equal(1f, Time.timeScale);
 			Assert.Equal(unlocks, EngineHost.ReportedAchievementProgress.Count);

@@ -97,7 +97,8 @@ namespace Beldetra.Tests
 		[Fact]
 		public void TheSkipMenusUpdateSignalRunsItsPooledCommandOnEveryDispatch()
 		{
-			InsideLevel.Start();
+			Game.Start("InsideImperialise");
+			Game.Run(5);
 			int shown = 0;
 			Level.Get<ShowSkipAndCancelMenu>().AddListener(data =>
 			{

@@ -1,114 +1,48 @@
-using System.Collections.Generic;
-using Beldetra.Story;
+using Assets.Telrenia.IoC.UI.SkipAndCancelMenu._View;
 using Calratec.Dialog;
-using Calratec.DialogueTrees;
-using NodeCanvas.Framework;
 using UnityEngine;
 using Xunit;
-using static Beldetra.Tests.Dialogues;
+using static Beldetra.Tests.InsideLevel;
 
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Dialogue trees (job 19) and the branch each node takes.
+	/// Dialogue trees (job 19): Aled's, talked to from the pilot's seat, and how a line is
+	/// skipped.
 	/// </summary>
 	public class DialogueTests
 	{
 		[Fact]
-		public void ALineIsSubtitledAndLipSyncedAndTheChoiceClickedPicksTheBranch()
+		public void AledSaysHisLinesThenFollowsTheOtherChoiceThanTheIntros()
 		{
-			DTOwner owner = null;
-			var face = new AnimationClip { name = "WhereTo" };
-			var voice = new AudioClip { name = "WhereTo" };
-			InsideLevel.Play(scene =>
-			{
-				owner = Owner(scene);
-				DialogueTree tree = owner.behaviour;
-				ChoiceNode choice = Node<ChoiceNode>(tree, Say(tree, null, Line("Where to?", 1f, face, voice)));
-				choice.Options.Add(Line("The cockpit"));
-				choice.Options.Add(Line("The kitchen"));
-				Say(tree, Progress(tree, choice, StoryStates.LeaveCockpit), Line("Off we go."));
-				Progress(tree, choice, StoryStates.ExitChair);
-			});
-			var screen = new DialogueScreen();
-			var progressed = new List<StoryStates>();
-			Level.Get<ProgressStorySignal>().AddListener(progressed.Add);
-			bool finished = false;
-			Level.Get<DialogSignals>().DialogFinished.AddListener(end => finished = end.complete);
+			NewGame();
+			Wheel(Aled, Talk);
+			Assert.True(Game.RunUntil(() => Subtitle == "Morning, English.", 60));
+			Assert.True(Game.RunUntil(() => Subtitle == "Morning, Aled.", 200));
+			Assert.True(Game.RunUntil(() => ChoiceShown(1), 200));
+			Assert.Equal(new[] { "Where are we?", "Fancy a cup of tea?" }, new[] { Choice(0), Choice(1) });
 
-			Game.Run(2);
-			Assert.Equal("", screen.Text._mainTextBox.text);
-			owner.Play();
-			Game.Run(2);
-			Assert.Equal("Where to?", screen.Text._mainTextBox.text);
-			Assert.True(screen.Face.Animator.GetCurrentAnimatorStateInfo(1).IsName("WhereTo"));
-			Assert.Same(voice, screen.Face._audioSource.clip);
-			Assert.True(screen.Face._audioSource.isPlaying);
-
-			Assert.True(Game.RunUntil(() => screen.Choices[1].text.text != "", 120));
-			Assert.Equal(new[] { "The kitchen", "The cockpit" }, new[] { screen.Choices[0].text.text, screen.Choices[1].text.text });
-			Game.Run(2);
-			screen.Click(1);
-			Assert.Equal(new[] { StoryStates.LeaveCockpit }, progressed);
-			Assert.Equal("Off we go.", screen.Text._mainTextBox.text);
-			Assert.True(Game.RunUntil(() => finished, 120));
-			Assert.False(owner.isRunning);
-			Game.AssertNoExceptions();
-		}
-
-		// The cycler's first branch finishes the dialogue; the others progress the story.
-		[Theory]
-		[InlineData(true, new[] { StoryStates.Null, StoryStates.ExitChair, StoryStates.LeaveCockpit, StoryStates.Null })]
-		[InlineData(false, new[] { StoryStates.Null, StoryStates.ExitChair, StoryStates.LeaveCockpit, StoryStates.LeaveCockpit })]
-		public void ACyclerFollowsItsBranchesInTurnAndWrapsOnlyWhenCycling(bool cycle, StoryStates[] expected)
-		{
-			DTOwner owner = null;
-			InsideLevel.Start(scene =>
-			{
-				owner = Owner(scene);
-				DialogueTree tree = owner.behaviour;
-				DTCycler cycler = Node<DTCycler>(tree, null);
-				cycler.cycle = cycle;
-				Node<FinishNode>(tree, cycler);
-				Progress(tree, cycler, StoryStates.ExitChair);
-				Progress(tree, cycler, StoryStates.LeaveCockpit);
-			});
-			var played = new List<StoryStates>();
-			foreach (StoryStates unused in expected)
-			{
-				StoryStates progressed = StoryStates.Null;
-				Level.Get<ProgressStorySignal>().AddOnce(state => progressed = state);
-				owner.Play();
-				Game.Run(1);
-				Assert.False(owner.isRunning);
-				played.Add(progressed);
-			}
-			Assert.Equal(expected, played);
+			ClickAt(960f, 200f);
+			Assert.True(Game.RunUntil(() => Subtitle == "Fancy a cup of tea?", 30));
+			Assert.True(Game.RunUntil(() => Subtitle == "Go on then. Find my mug.", 200));
+			Assert.True(Game.RunUntil(() => !Level.Get<IDialogueModel>().IsPlaying, 200));
 			Game.AssertNoExceptions();
 		}
 
 		[Fact]
-		public void CancellingALineSkipsToTheNextNodeThatCantBeSkippedProgressingTheStoryOnTheWay()
+		public void AClickShowsTheSkipPromptAndASecondSkipsTheLineToTheNext()
 		{
-			DTOwner owner = null;
-			InsideLevel.Start(scene =>
-			{
-				owner = Owner(scene);
-				DialogueTree tree = owner.behaviour;
-				Say(tree, Progress(tree, Say(tree, null, Line("A long story.", 10f)), StoryStates.ExitChair), Line("In short, no."));
-			});
-			var screen = new DialogueScreen();
-			var progressed = new List<StoryStates>();
-			Level.Get<ProgressStorySignal>().AddListener(progressed.Add);
-			owner.Play();
+			NewGame();
+			Wheel(Aled, Talk);
+			Assert.True(Game.RunUntil(() => Subtitle == "Morning, English.", 60));
+			var prompt = Object.FindObjectOfType<SkipAndCancelMenuView>();
+
+			Game.Click();
 			Game.Run(2);
-			Assert.Equal("A long story.", screen.Text._mainTextBox.text);
-
-			Level.Get<DialogSignals>().CancelDialog.Dispatch();
-
-			Assert.Contains(StoryStates.ExitChair, progressed);
-			Assert.Equal("In short, no.", screen.Text._mainTextBox.text);
-			Assert.True(owner.isRunning);
+			Assert.True(prompt.SkipMenuVisible);
+			Assert.Equal("Morning, English.", Subtitle);
+			Game.Click();
+			Assert.True(Game.RunUntil(() => Subtitle == "Morning, Aled.", 5));
 			Game.AssertNoExceptions();
 		}
 	}

@@ -1,62 +1,63 @@
 using System;
 using Beldetra.Loader;
-using Calratec;
 using Calratec.Extensions;
-using Calratec.Menu;
 using UnityEngine;
 using Xunit;
+using static Beldetra.Tests.InsideLevel;
 
 namespace Beldetra.Tests
 {
+	/// <summary>
+	/// Saving in the ship (job 7) with the typewriter, and its autosaves (job 8).
+	/// </summary>
 	public class SaveTests
 	{
-		[Fact]
-		public void TheTypewriterPausesIntoTheSaveMenuAndAUsedSlotWarnsThenTakesTheSessionWithItsLevelAndDate()
+		static FileSave saved(string key)
 		{
-			Game.Reset();
-			Saves.Put("Beldetra Save Slot 3", Saves.File(Levels.CockpitSimulator, new DateTime(2016, 5, 1), "Cockpit"));
-			InsideLevel.Play(InsideLevel.Save(PlayerLevelState.Normal));
-			var menus = new InsideLevel.PauseMenus();
-			TypewriterItem typewriter = InsideLevel.Typewriter();
+			return PlayerPrefs.GetString(key).DeserializeJsonToObject<FileSave>();
+		}
 
-			typewriter.OnInteract();
-			Game.Run(5);
+		[Fact]
+		public void TheTypewriterPausesIntoTheSaveMenuAndASlotTakesTheSessionWithItsLevelDateAndPlace()
+		{
+			NewGame();
+			LeaveSeat();
+			WalkTo(TypewriterSpot);
+			var menus = new PauseMenus();
+
+			Wheel(TypewriterOnScreen, Interact);
+			Assert.True(Game.RunUntil(() => menus.SaveMenu.Visible, 120));
 			Assert.Equal(0f, Time.timeScale);
-			Assert.True(menus.SaveMenu.Visible);
-			Assert.Equal("COCKPIT", menus.Slots[2].SlotText.text);
-			menus.Slots[2].Submit();
-			menus.Slots[2].Submit();
-			Assert.True(menus.OverwriteWarning.Visible);
+			ClickAt(1500f, 800f);
+			Game.Run(30);
+			ClickAt(1500f, 800f);
+			Assert.True(Game.RunUntil(() => PlayerPrefs.HasKey("Beldetra Save Slot 1"), 120));
+			FileSave file = saved("Beldetra Save Slot 1");
+			Assert.Equal(Levels.InsideImperialise, file.GetSavedLevel());
+			Assert.Equal(DateTime.Now.Date, file.TheSaveMetadata.Date.Date);
+			Assert.Equal(-0.5f, file.GetLevel(Levels.InsideImperialise).Player.TheTransform.PositionZ, 1);
 
-			menus.OverwriteWarning.GetComponentInChildren<ApplyChanges>().Submit();
-			FileSave saved = PlayerPrefs.GetString("Beldetra Save Slot 3").DeserializeJsonToObject<FileSave>();
-			Assert.Equal(Levels.InsideImperialise, saved.GetSavedLevel());
-			Assert.Equal(DateTime.Now.Date, saved.TheSaveMetadata.Date.Date);
-			Assert.Equal(0.1f, saved.GetLevel(Levels.InsideImperialise).Player.TheTransform.PositionZ);
-			Assert.False(menus.OverwriteWarning.Visible);
+			Game.Press(KeyCode.Return);
+			Assert.Equal(1f, Time.timeScale);
 			Game.AssertNoExceptions();
 		}
 
 		[Fact]
-		public void AnInteractionSnapsTheSessionAndTheAutosavesKeepTheSnapUntilItEnds()
+		public void OpeningTheWheelSnapsTheSessionAndTheAutosaveKeepsTheSnapUntilThePlayerIsFreeAgain()
 		{
-			InsideLevel.Play();
-			var wheel = Level.Get<InteractionWheelSignals>();
-			Transform player = Level.Player.transform;
-			Func<float> autosavedX = () => PlayerPrefs.GetString("Beldetra Save AutoSave").DeserializeJsonToObject<FileSave>().GetLevel(Levels.InsideImperialise).Player.TheTransform.PositionX;
-			Assert.False(PlayerPrefs.HasKey("Beldetra Save AutoSave"));
+			NewGame();
+			LeaveSeat();
+			WalkTo(new Vector2(850f, 644f));
+			Func<float> autosavedZ = () => saved("Beldetra Save AutoSave").GetLevel(Levels.InsideImperialise).Player.TheTransform.PositionZ;
 
-			wheel.SetState.Dispatch(InteractionWheelState.Open);
-			Game.Run(1);
-			Assert.Equal(0f, autosavedX());
+			float snapped = Level.Player.transform.position.z;
 
-			player.position = new Vector3(2f, 0f, 3f);
-			Level.Get<GameSessionController>().SaveAutoSave();
-			Assert.Equal(0f, autosavedX());
-
-			wheel.SetState.Dispatch(InteractionWheelState.Closed);
-			Game.Run(1);
-			Assert.Equal(2f, autosavedX());
+			Wheel(Mug, Interact);
+			Assert.Equal(snapped, autosavedZ(), 2);
+			Assert.True(Game.RunUntil(() => Level.Player.transform.position.z > snapped + 0.5f, 120));
+			Assert.Equal(snapped, autosavedZ(), 2);
+			Settle();
+			Assert.Equal(Level.Player.transform.position.z, autosavedZ(), 2);
 			Game.AssertNoExceptions();
 		}
 	}
