@@ -202,7 +202,7 @@ namespace Player
 			zone.cinemaZone.extraCameras = new List<UnityEngine.Camera>();
 			zone.cinemaZone.complexLights.realTimeLighting = add(name + "Lights", go).transform;
 			var region = add("Region", go, typeof(BoxCollider)).GetComponent<BoxCollider>();
-			region.size = new Vector3(6.6f, 3f, region.transform.position.z > 3f || region.transform.position.z < -3f ? 6.9f : 5.9f);
+			region.size = new Vector3(6.6f, 3f, Mathf.Abs(centre.z) > 3f ? 6.9f : 5.9f);
 			region.center = new Vector3(0f, 1.5f, 0f);
 			region.isTrigger = true;
 			region.tag = "CineCol";
@@ -253,9 +253,8 @@ namespace Player
 			GameObject dialogue = add("Dialogue", aled, typeof(ItemDialogue));
 			var talk = tree<TalkDialogueTree>("Talk", dialogue);
 			DialogueTree graph = talk.behaviour;
-			var choice = node<MultipleChoiceNode>(graph, statement(graph, statement(graph, null,
-				line(Characters.AJ, "Morning, English."), true),
-				line(Characters.CE, "Morning, Aled.", 1f, new AnimationClip { name = "FaceLayer.tutorial.tutorial1" }), true));
+			var choice = node<MultipleChoiceNode>(graph, statement(graph, statement(graph, null, line(Characters.AJ, "Morning, English.")),
+				line(Characters.CE, "Morning, Aled.", 1f, new AnimationClip { name = "FaceLayer.tutorial.tutorial1" })));
 			statement(graph, statement(graph, choice, line(Characters.CE, "Fancy a cup of tea?")), line(Characters.AJ, "Go on then. Find my mug."));
 			statement(graph, statement(graph, choice, line(Characters.CE, "Where are we?")), line(Characters.AJ, "Halfway to nowhere, as ever."));
 			return aled;
@@ -294,7 +293,8 @@ namespace Player
 		}
 
 		/// <summary>
-		/// Aled's full mug, the one the factory keeps apart, held out of the ship.
+		/// Aled's full mug, an item of its own beside his mug, kept out of the ship where removed
+		/// items are held.
 		/// </summary>
 		static void aledMugFull(GameObject parent)
 		{
@@ -304,8 +304,8 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The tea machine in the kitchen: its animator, the slider the mug goes on, and its
-		/// lines.
+		/// The tea machine in the kitchen: its animator, the slider the mug goes on, and what is
+		/// said when it is looked at.
 		/// </summary>
 		static void gertea(GameObject parent)
 		{
@@ -317,7 +317,6 @@ namespace Player
 			add("Slider", gertea, typeof(GerteaSliderPivot));
 			GameObject dialogue = add("Dialogue", gertea, typeof(ItemDialogue));
 			say<ExamineDialogueTree>("Examine", dialogue, line(Characters.CE, "Gertea. She makes the tea."));
-			say<TalkDialogueTree>("Talk", dialogue, line(Characters.GT, "Tea, Earl Grey, hot."));
 		}
 
 		/// <summary>
@@ -385,7 +384,7 @@ namespace Player
 			return added;
 		}
 
-		static StatementNode statement(DialogueTree tree, NodeCanvas.Framework.Node after, Statement said, bool unskippable = false)
+		static StatementNode statement(DialogueTree tree, NodeCanvas.Framework.Node after, Statement said)
 		{
 			StatementNode node = node<StatementNode>(tree, after);
 			node.statement = said;
@@ -400,7 +399,7 @@ namespace Player
 		static void airlock(GameObject parent)
 		{
 			GameObject door = standardItem<AirlockDoorItemId>("AirlockDoor", parent, typeof(Animator), typeof(HighlightingSystem.Highlighter));
-			placeItem(door, new Vector3(7f, 0f, -4.5f), new Vector3(7f, 0f, -3.5f));
+			placeItem(door, new Vector3(4.5f, 0f, -4.5f), new Vector3(4.5f, 0f, -3.5f));
 			itemColliders(door);
 			door.GetComponent<AirlockDoorItemId>().DisplayText = Text("AIRLOCK");
 			say<InteractNotLanded>("NotLanded", door, line(Characters.CE, "Not while we're still flying."));

@@ -21,6 +21,20 @@ namespace Beldetra.Tests
 		}
 
 		[Fact]
+		public void BeforeLandingTheAirlockDoorSaysSoAndStaysShut()
+		{
+			InsideLevel.NewGame();
+			InsideLevel.LeaveSeat();
+			InsideLevel.WalkTo(new Vector2(1436f, 278f));
+
+			InsideLevel.Wheel(new Vector2(1478f, 174f), InsideLevel.Interact);
+
+			Assert.True(Game.RunUntil(() => InsideLevel.Subtitle == "Not while we're still flying.", 60));
+			Assert.False(Game.Get<ISceneLoader>().LoadInProgress());
+			Game.AssertNoExceptions();
+		}
+
+		[Fact]
 		public void TheAirlockDoorOpensTheOutsideLevelWhenTheExitEndsAndItStartsAtTheShipsDoor()
 		{
 			Level.Start("InsideImperialise", scene =>
