@@ -92,9 +92,9 @@ namespace Player
 
 		/// <summary>
 		/// The player's animator controller: standing idle, turning round, turning on the spot and
-		/// the step into a spot; sitting down
-		/// in the pilot's chair, getting out of it and handing the mug from it; picking up, using,
-		/// and making tea at the tea machine. Each action goes back to where it started.
+		/// the step into a spot; sitting down in the pilot's chair, getting out of it and handing the
+		/// mug from it; picking up, using, and making tea at the tea machine. Each action goes back
+		/// to where it started.
 		/// </summary>
 		static RuntimeAnimatorController englishController()
 		{
