@@ -56,7 +56,9 @@ namespace Player
 		/// <summary>
 		/// The player character: its mover with the animator, nav agent and obstacle, its head, hands
 		/// and chest, the walk target its destination handler moves, the rubber glove it finds under
-		/// it, its body and foot IK, and its face that says its lines.
+		/// it, its body and foot IK, and its face that says its lines; the item collector with the
+		/// reach it collects items in, the kinematic body that takes trigger messages, and its body
+		/// that walks into the rooms' camera zones.
 		/// </summary>
 		static PlayerMoveMono player(GameObject parent)
 		{
@@ -84,16 +86,20 @@ namespace Player
 			reach.size = new Vector3(3f, 2f, 3f);
 			reach.center = new Vector3(0f, 1f, 0f);
 			english.AddComponent<Rigidbody>().isKinematic = true;
-			english.AddComponent<CinemaCharacterView>();
+			GameObject body = add("Body", english, typeof(CinemaCharacterView));
+			var bodyCollider = body.AddComponent<BoxCollider>();
+			bodyCollider.isTrigger = true;
+			bodyCollider.size = new Vector3(0.5f, 2f, 0.5f);
+			bodyCollider.center = new Vector3(0f, 1f, 0f);
 			mover.TheAnimator.runtimeAnimatorController = englishController();
 			return mover;
 		}
 
 		/// <summary>
-		/// The player's animator controller: standing idle, turning on the spot and the step into
-		/// a spot; sitting down
-		/// in the pilot's chair, getting out of it and handing the mug from it; picking up, using,
-		/// and making tea at the tea machine. Each action goes back to where it started.
+		/// The player's animator controller: standing idle, turning round, turning on the spot and
+		/// the step into a spot; sitting down in the pilot's chair, getting out of it and handing the
+		/// mug from it; picking up, using, and making tea at the tea machine. Each action goes back
+		/// to where it started.
 		/// </summary>
 		static RuntimeAnimatorController englishController()
 		{
@@ -107,6 +113,8 @@ namespace Player
 				"Base Layer.Cockpit Sit.SpecialCases.HandMug -> " + seated,
 				idle + " -Sitting-> Base Layer.Cockpit Sit.SittingInChair",
 				"Base Layer.Cockpit Sit.SittingInChair -> " + seated,
+				idle + " -SHOULD_TURN-> Base Layer.Turn Blend Tree",
+				"Base Layer.Turn Blend Tree -> " + idle,
 				"Base Layer.Movement.WalkingOnSpot -!TurnOnSpot-> " + idle,
 				idle + " -Step-> Base Layer.Movement.step.shortstep",
 				"Base Layer.Movement.step.shortstep -> " + idle
@@ -493,7 +501,7 @@ namespace Player
 			wheel.PointerClickTransform = add("PointerClick", go).transform;
 			wheel.HeadLookAtTransform = add("HeadLookAt", go).transform;
 			GameObject buttons = add("Buttons", wheel.WheelTransform.gameObject, typeof(InteractionWheelButtonCollectionId));
-			guiBox(add("Button", buttons), 120f).AddComponent<UIItemClickableView>();
+			guiBox(add("WheelButton", buttons), 120f).AddComponent<UIItemClickableView>();
 			add("Selection", go, typeof(InteractionWheelSelectionId));
 			foreach (System.Type sizer in new[] { typeof(IWButtonNormalSizerId), typeof(IWButtonTutorialSizerId), typeof(IWWheelNormalSizerId), typeof(IWWheelTutorialSizerId) })
 			{

@@ -118,8 +118,8 @@ namespace Player
 
 		/// <summary>
 		/// The ship's story, in place of the graph asset's nodes: the start node is the intro,
-		/// which the tutorial follows; the tea break leads to the cockpit simulator and on to the
-		/// rest of Aled's story up to the landing.
+		/// which the tutorial follows; the tea break leads to the cockpit simulator and on through
+		/// Aled's story; the landing stands on its own.
 		/// </summary>
 		static void shipStory(GameObject parent)
 		{
@@ -128,7 +128,8 @@ namespace Player
 			intro.State = StoryStates.Intro;
 			storyChain(graph, intro, StoryStates.ExitChair, StoryStates.LeaveCockpit, StoryStates.InteractTutorial, StoryStates.InventoryOpened);
 			storyChain(graph, null, StoryStates.FindCup, StoryStates.GetTea, StoryStates.HandCup, StoryStates.AledCup, StoryStates.CockpitMinigame,
-				StoryStates.Spilledge, StoryStates.HandController, StoryStates.WakeUpAled, StoryStates.ResetPower, StoryStates.LandOnPlanet);
+				StoryStates.Spilledge, StoryStates.HandController, StoryStates.WakeUpAled, StoryStates.ResetPower);
+			storyChain(graph, null, StoryStates.LandOnPlanet);
 		}
 
 		/// <summary>
@@ -199,9 +200,9 @@ namespace Player
 			var zone = go.AddComponent<ZoneView>();
 			zone.cinemaZone.camera = levelCamera(name + "Camera", go, centre + new Vector3(0f, 5f, -5f), 45f);
 			zone.cinemaZone.extraCameras = new List<UnityEngine.Camera>();
-			zone.cinemaZone.complexLights.realTimeLighting = add("Lights", go).transform;
+			zone.cinemaZone.complexLights.realTimeLighting = add(name + "Lights", go).transform;
 			var region = add("Region", go, typeof(BoxCollider)).GetComponent<BoxCollider>();
-			region.size = new Vector3(6.6f, 3f, region.transform.position.z > 3f || region.transform.position.z < -3f ? 6.9f : 5.9f);
+			region.size = new Vector3(6.6f, 3f, Mathf.Abs(centre.z) > 3f ? 6.9f : 5.9f);
 			region.center = new Vector3(0f, 1.5f, 0f);
 			region.isTrigger = true;
 			region.tag = "CineCol";
@@ -252,9 +253,8 @@ namespace Player
 			GameObject dialogue = add("Dialogue", aled, typeof(ItemDialogue));
 			var talk = tree<TalkDialogueTree>("Talk", dialogue);
 			DialogueTree graph = talk.behaviour;
-			var choice = node<MultipleChoiceNode>(graph, statement(graph, statement(graph, null,
-				line(Characters.AJ, "Morning, English."), true),
-				line(Characters.CE, "Morning, Aled.", 1f, new AnimationClip { name = "FaceLayer.tutorial.tutorial1" }), true));
+			var choice = node<MultipleChoiceNode>(graph, statement(graph, statement(graph, null, line(Characters.AJ, "Morning, English.")),
+				line(Characters.CE, "Morning, Aled.", 1f, new AnimationClip { name = "FaceLayer.tutorial.tutorial1" })));
 			statement(graph, statement(graph, choice, line(Characters.CE, "Fancy a cup of tea?")), line(Characters.AJ, "Go on then. Find my mug."));
 			statement(graph, statement(graph, choice, line(Characters.CE, "Where are we?")), line(Characters.AJ, "Halfway to nowhere, as ever."));
 			return aled;
@@ -287,11 +287,14 @@ namespace Player
 			DialogueTree graph = handed.behaviour;
 			var progress = node<ProgressStory>(graph, statement(graph, null, line(Characters.AJ, "Lovely. Now, take us in, will you?")));
 			typeof(ProgressStory).GetField("storyState", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(progress, StoryStates.HandCup);
-			node<SignalNode>(graph, progress).Signal = DialogueSignalNodeSignals.SignalNodeSignals.StartCockpitSimulator;
+			var simulator = node<SignalNode>(graph, progress);
+			simulator.Signal = DialogueSignalNodeSignals.SignalNodeSignals.StartCockpitSimulator;
+			simulator.WaitForCallback = false;
 		}
 
 		/// <summary>
-		/// Aled's full mug, the one the factory keeps apart, held out of the ship.
+		/// Aled's full mug, an item of its own beside his mug, kept out of the ship where removed
+		/// items are held.
 		/// </summary>
 		static void aledMugFull(GameObject parent)
 		{
@@ -301,8 +304,8 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The tea machine in the kitchen: its animator, the slider the mug goes on, and its
-		/// lines.
+		/// The tea machine in the kitchen: its animator, the slider the mug goes on, and what is
+		/// said when it is looked at.
 		/// </summary>
 		static void gertea(GameObject parent)
 		{
@@ -314,7 +317,6 @@ namespace Player
 			add("Slider", gertea, typeof(GerteaSliderPivot));
 			GameObject dialogue = add("Dialogue", gertea, typeof(ItemDialogue));
 			say<ExamineDialogueTree>("Examine", dialogue, line(Characters.CE, "Gertea. She makes the tea."));
-			say<TalkDialogueTree>("Talk", dialogue, line(Characters.GT, "Tea, Earl Grey, hot."));
 		}
 
 		/// <summary>
@@ -327,10 +329,10 @@ namespace Player
 			itemColliders(go);
 			add("ItemRender", go, typeof(ItemRenderId));
 			GameObject pivots = add("PivotArea", go, typeof(ItemPivotAreaId));
-			add("ActivePivot", pivots, typeof(ItemActivePivotId));
+			add(name + "Pivot", pivots, typeof(ItemActivePivotId));
 			add("DefaultPivot", go, typeof(ItemDefaultPivotRefId));
 			add("ExaminePivot", go).AddComponent<ItemExaminePivotRefId>().TheExaxminePivot = new ItemExaxminePivot();
-			add("Icon", go, typeof(RectTransform), typeof(Image), typeof(TIcon));
+			add(name + "Icon", go, typeof(RectTransform), typeof(Image), typeof(TIcon));
 			add("Dialogue", go, typeof(ItemDialogue));
 			return go;
 		}
@@ -382,7 +384,7 @@ namespace Player
 			return added;
 		}
 
-		static StatementNode statement(DialogueTree tree, NodeCanvas.Framework.Node after, Statement said, bool unskippable = false)
+		static StatementNode statement(DialogueTree tree, NodeCanvas.Framework.Node after, Statement said)
 		{
 			StatementNode node = node<StatementNode>(tree, after);
 			node.statement = said;
@@ -397,7 +399,7 @@ namespace Player
 		static void airlock(GameObject parent)
 		{
 			GameObject door = standardItem<AirlockDoorItemId>("AirlockDoor", parent, typeof(Animator), typeof(HighlightingSystem.Highlighter));
-			placeItem(door, new Vector3(7f, 0f, -4.5f), new Vector3(7f, 0f, -3.5f));
+			placeItem(door, new Vector3(4.5f, 0f, -4.5f), new Vector3(4.5f, 0f, -3.5f));
 			itemColliders(door);
 			door.GetComponent<AirlockDoorItemId>().DisplayText = Text("AIRLOCK");
 			say<InteractNotLanded>("NotLanded", door, line(Characters.CE, "Not while we're still flying."));
