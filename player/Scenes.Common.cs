@@ -116,6 +116,7 @@ namespace Player
 				transitions.Add(idle + " -" + action[0] + "-> Base Layer." + action[1]);
 				transitions.Add("Base Layer." + action[1] + " -> " + idle);
 			}
+			transitions.AddRange(activityStates);
 			return EngineHost.AnimatorController("English", idle, transitions.ToArray());
 		}
 

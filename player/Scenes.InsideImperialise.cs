@@ -65,6 +65,7 @@ namespace Player
 				typewriter.GetComponent<TypewriterItemId>().DisplayText = Text("TYPEWRITER");
 				placeItem(typewriter, new Vector3(1.5f, 0f, 0.5f), new Vector3(1.5f, 0f, -0.5f));
 				airlock(bootstrap);
+				activities(bootstrap);
 
 				// A new game's intro: the cutscene under the intro object, which the level shows,
 				// then the player seated in the pilot's chair.
