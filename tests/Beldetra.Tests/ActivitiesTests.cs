@@ -1,112 +1,208 @@
+using Beldetra.InteractionWheel;
+using Beldetra.ItemCollector;
 using Beldetra.Player.Move;
 using Beldetra.Refactored;
 using Beldetra.Story;
 using Beldetra.Story.Model;
-using Calratec.DialogueTrees;
+using Calratec.InputManager.GUI;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Activities on board (job 27).
+	/// Activities on board (job 27), played on the ship as the player reaches it from a save of
+	/// it: a click on the floor walks the player to the activity, a click on the wheel's button
+	/// over it opens the wheel, and its upper wedge uses it.
 	/// </summary>
 	public class ActivitiesTests
 	{
-		/// <summary>
-		/// The treadmill with its belt and sound, how the player's pace and tiredness follow the
-		/// presses, and what the player says stepping off.
-		/// </summary>
-		static void treadmill(GameObject scene)
+		static PlayerState State
 		{
-			Level.PlayerAnimator("Base Layer.Movement.Idle -Treadmill-> Base Layer.Treadmill.TreadmillMount", "Base Layer.Treadmill.TreadmillMount -> Base Layer.Treadmill.IdleTreadmill",
-				"Base Layer.Treadmill.TreadmillDismount -> Base Layer.Movement.Idle");
-			var id = Items.Standard<TreadmillItemId>(scene, "Treadmill");
-			id.NoFatigue = Level.Dialogue<DTOwner>("NoFatigue", id.gameObject);
-			id.LittleFatigued = Level.Dialogue<DTOwner>("LittleFatigued", id.gameObject);
-			id.LostMass = Level.Dialogue<DTOwner>("LostMass", id.gameObject);
-			var minigame = Level.Add("TreadmillMinigame", id.gameObject).AddComponent<TreadmillMinigame>();
-			minigame.DecayRateToSpeed = AnimationCurve.Linear(0f, 1f, 1f, 1f);
-			minigame.LessThanWalkingSpeed = AnimationCurve.Linear(0f, 0f, 1f, 1f);
-			minigame.MoreThanWalkingSpeed = AnimationCurve.Linear(0f, 0f, 1f, 1f);
-			minigame.FatigueCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
-			minigame.TreadmillBeltSFX = Level.Add("BeltSFX", minigame.gameObject).AddComponent<SFXView>();
-			minigame.Belt = Level.Add("Belt", minigame.gameObject, typeof(MeshRenderer)).AddComponent<TreadmillBelt>();
-			minigame.RunningPaceRateOfChange = 0.5f;
-			minigame.TargetBPM = 120f;
-			minigame.PreFatigueTime = 0.5f;
-			minigame.FatigueTime = 2f;
+			get { return Level.Get<PlayerSignals>().GetState(); }
+		}
+
+		static string Said
+		{
+			get { return GameObject.Find("Subtitle").GetComponent<Text>().text; }
 		}
 
 		/// <summary>
-		/// The player at the treadmill uses it and is on it, standing still.
+		/// The ship loaded from the title's Load menu, from a save of it made in normal play.
 		/// </summary>
-		static PlayerMoveMono mount()
+		static void ship(FileSave file = null)
 		{
-			Game.Run(2);
-			var item = Object.FindObjectOfType<TreadmillItemId>();
-			Level.StandAt(item);
-			var player = Level.Player;
-			item.GenericItem.OnInteract();
-			Assert.True(Game.RunUntil(() => player.TheAnimator.GetCurrentAnimatorStateInfo(0).IsName("Base Layer.Treadmill.IdleTreadmill"), 300));
-			Game.Run(2);
-			return player;
+			Game.Reset();
+			Saves.Put("Beldetra Save Slot 1", file ?? InsideLevel.Save(PlayerLevelState.Normal));
+			TitleMenu.Boot();
+			TitleMenu.LoadSlot(0, "InsideImperialise");
+			Game.Run(20);
+		}
+
+		/// <summary>
+		/// Walks to the activity and picks the wheel's upper wedge on it.
+		/// </summary>
+		static void use<T>() where T : ItemId
+		{
+			T item = Object.FindObjectOfType<T>();
+			Vector3 spot = item.GetComponentInChildren<ItemDestinationId>().transform.position;
+			Vector3 floor = UnityEngine.Camera.main.WorldToScreenPoint(spot);
+			Menus.ClickAt(floor.x, floor.y);
+			Assert.True(Game.RunUntil(() => State == PlayerState.Normal && Vector3.Distance(spot, Level.Player.transform.position) < 0.5f, 600));
+			var wheel = Object.FindObjectOfType<InteractionWheelId>();
+			Assert.True(Game.RunUntil(() => Level.Get<Calratec.InteractionWheelSignals>().GetNowItem() == item.Item, 120));
+			Game.Run(60);
+			Assert.True(Game.RunUntil(() => EngineHost.AnimatorState(wheel.TheAnimator) == "Base Layer.button-idle", 300));
+			Vector3 button = wheel.WheelTransform.position;
+			Menus.ClickAt(button.x, button.y);
+			Game.Run(90);
+			Menus.ClickAt(button.x, button.y + 150f);
+		}
+
+		/// <summary>
+		/// Presses with the left and the right mouse buttons by turns, ten frames a pair.
+		/// </summary>
+		static void run(int presses)
+		{
+			for (int i = 0; i < presses; i++)
+			{
+				Game.Click(0);
+				Game.Click(1);
+				Game.Run(6);
+			}
 		}
 
 		[Fact]
-		public void LeftAndRightClicksRunTheTreadmillUntilTiredWhichEndsTheTreadmillTaskAndUnlocksTheWorkout()
+		public void RunningOnTheTreadmillUntilTiredStepsThePlayerOffWithTheWorkoutDone()
 		{
-			Level.Start("InsideImperialise", scene =>
-			{
-				Level.Story(StoryStates.UseTreadmill, StoryStates.UnlockBasement);
-				treadmill(scene);
-			});
-			PlayerMoveMono player = mount();
-			var minigame = Object.FindObjectOfType<TreadmillMinigame>();
+			ship();
+			use<TreadmillItemId>();
+			Assert.True(Game.RunUntil(() => State == PlayerState.Treadmill, 300));
+			Assert.True(GameObject.Find("FootPrompt").GetComponent<CanvasGroupFader>().Visible);
+
 			var story = Level.Get<IStoryManager>();
-
-			for (int i = 0; i < 5; i++)
+			EngineHost.SetMousePosition(new Vector3(960f, 700f, 0f));
+			for (int i = 0; i < 150 && !story.isStateComplete(StoryStates.UseTreadmill); i++)
 			{
-				Game.Click(0);
-				Game.Click(1);
-				Game.Run(8);
+				run(1);
 			}
-			Assert.True(minigame.Speed > 1f);
-			Assert.True(Game.RunUntil(() =>
-			{
-				Game.Click(0);
-				Game.Click(1);
-				Game.Run(8);
-				return story.isStateComplete(StoryStates.UseTreadmill);
-			}, 60));
-			Assert.Equal(PlayerState.BlockingInteractionWheelAndInventory, Level.Get<PlayerSignals>().GetState());
-
-			// The controller dismounts once its Treadmill flag is cleared; the stand-in's
-			// placeholder takes transitions only on a flag being set, so the test plays the state.
-			player.TheAnimator.Play("Base Layer.Treadmill.TreadmillDismount", 0, 0f);
-			Assert.True(Game.RunUntil(() => player.TheAnimator.GetCurrentAnimatorStateInfo(0).IsName("Base Layer.Movement.Idle"), 120));
-			Game.Run(2);
+			Assert.True(story.isStateComplete(StoryStates.UseTreadmill));
+			Assert.True(story.isStateActive(StoryStates.UnlockBasement));
+			Assert.True(Game.RunUntil(() => Said == "I think I'd fit through the hatch now.", 120));
 			Assert.Contains(EngineHost.ReportedAchievementProgress, p => p.Key == "ACHIEVEMENT_ID_WORKOUT_TREADMILL");
-			Assert.Equal(PlayerState.Normal, Level.Get<PlayerSignals>().GetState());
+			Assert.True(Game.RunUntil(() => State == PlayerState.Normal, 300));
 			Game.AssertNoExceptions();
 		}
 
 		[Theory]
-		[InlineData(0)]
-		[InlineData(1)]
-		public void PressingOneButtonOverAndOverDoesNotRun(int button)
+		[InlineData(0, "Barely warmed up.")]
+		[InlineData(40, "Phew. That'll do.")]
+		public void TheArrowStepsThePlayerOffSayingHowTiredTheyAre(int presses, string line)
 		{
-			Level.Start("InsideImperialise", treadmill);
-			mount();
+			ship();
+			use<TreadmillItemId>();
+			Assert.True(Game.RunUntil(() => State == PlayerState.Treadmill, 300));
 
-			for (int i = 0; i < 10; i++)
+			EngineHost.SetMousePosition(new Vector3(960f, 700f, 0f));
+			run(presses);
+			Menus.ClickAt(100f, 540f);
+			Assert.True(Game.RunUntil(() => Said == line, 120));
+			Assert.True(Game.RunUntil(() => State == PlayerState.Normal, 300));
+			Assert.False(Level.Get<IStoryManager>().isStateComplete(StoryStates.UseTreadmill));
+			Game.AssertNoExceptions();
+		}
+
+		[Fact]
+		public void PedallingTheBikePlaysTheRecordUntilThePlayerGetsOffAndItSlowsToAStop()
+		{
+			ship();
+			use<BicycleItemId>();
+			Assert.True(Game.RunUntil(() => State == PlayerState.Bicycle, 300));
+			AudioSource record = Object.FindObjectOfType<RecordPlayerAudioId>().GetComponent<AudioSource>();
+			Assert.False(record.isPlaying);
+
+			EngineHost.SetMousePosition(new Vector3(960f, 700f, 0f));
+			run(30);
+			Assert.True(Object.FindObjectOfType<BicycleItemId>().GenericItem.minigame.Speed > 1f);
+			Assert.True(record.isPlaying);
+			Assert.Equal("SpaceWaltz", record.clip.name);
+
+			Menus.ClickAt(1820f, 540f);
+			Assert.True(Game.RunUntil(() => State == PlayerState.Normal, 300));
+			Assert.True(Game.RunUntil(() => !record.isPlaying, 900));
+			Game.AssertNoExceptions();
+		}
+
+		[Fact]
+		public void TheTelescopeTurnsWithThePlayerLookingThroughItWhileTheLinePlays()
+		{
+			ship();
+			use<TelescopeItemId>();
+			Animator telescope = Object.FindObjectOfType<TelescopeItemId>().GetComponent<Animator>();
+			Assert.True(Game.RunUntil(() => telescope.GetCurrentAnimatorStateInfo(0).IsName("Base Layer.ScopeTurn"), 300));
+			Assert.Equal("Base Layer.Interaction Gags.Scope", EngineHost.AnimatorState(Level.Player.TheAnimator));
+			Assert.True(Game.RunUntil(() => Said == "Stars. Lots of them.", 60));
+			Assert.True(Game.RunUntil(() => State == PlayerState.Normal, 120));
+			Game.AssertNoExceptions();
+		}
+
+		[Fact]
+		public void TheComputerShowsItsDesktopAsThePlayerTypesThenItsScreensaver()
+		{
+			ship();
+			GameObject desktop = Object.FindObjectOfType<ComputerItemId>().GetComponentInChildren<OS95Id>(true).gameObject;
+			use<ComputerItemId>();
+			Assert.True(Game.RunUntil(() => desktop.activeSelf, 300));
+			Assert.Equal("Base Layer.Interaction Gags.Computer", EngineHost.AnimatorState(Level.Player.TheAnimator));
+			Assert.True(Game.RunUntil(() => Said == "Still running OS 95.", 120));
+			Assert.Equal(PlayerState.Normal, State);
+			Assert.True(Game.RunUntil(() => !desktop.activeSelf, 60 * 31));
+			Game.AssertNoExceptions();
+		}
+
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void TheClawMachineWantsCoinsAndWithThemIsWorkedFromItsCameraUntilCancelled(bool coins)
+		{
+			FileSave file = InsideLevel.Save(PlayerLevelState.Normal);
+			if (coins)
 			{
-				Game.Click(button);
-				Game.Click(button);
-				Game.Run(8);
+				file.TheStoryProgress.CompleteNodes.Add(StoryStates.CombineCoinsWithClawMachine);
 			}
+			ship(file);
+			UnityEngine.Camera camera = Object.FindObjectOfType<ClawMachineCameraView>().GetComponent<UnityEngine.Camera>();
+			use<ClawMachineItemId>();
+			if (!coins)
+			{
+				Assert.True(Game.RunUntil(() => Said == "It wants coins.", 300));
+				Assert.True(Game.RunUntil(() => State == PlayerState.Normal, 300));
+				Assert.False(camera.enabled);
+				return;
+			}
+			Assert.True(Game.RunUntil(() => State == PlayerState.ClawMachine, 300));
+			Game.Run(2);
+			Assert.True(camera.enabled);
+			Assert.True(Object.FindObjectOfType<ClawMachineVirtualStick>().IsActive);
 
-			Assert.True(Object.FindObjectOfType<TreadmillMinigame>().Speed < 0.1f);
+			Game.Press(KeyCode.R);
+			Assert.True(Game.RunUntil(() => State == PlayerState.Normal, 60));
+			Assert.False(camera.enabled);
+			Assert.True(Game.RunUntil(() => EngineHost.AnimatorState(Level.Player.TheAnimator) == "Base Layer.Movement.Idle", 120));
+			Game.AssertNoExceptions();
+		}
+
+		[Fact]
+		public void TheShipsMapTakesTheViewToItsCamera()
+		{
+			ship();
+			UnityEngine.Camera camera = Object.FindObjectOfType<MapLevel1CameraView>().GetComponent<UnityEngine.Camera>();
+			use<Beldetra.InteractiveItem.Factory.MapLevel1ItemId>();
+			Assert.True(Game.RunUntil(() => State == PlayerState.Map, 300));
+			Assert.True(camera.enabled);
+			Assert.True(Game.RunUntil(() => Said == "You are here.", 60));
+			Game.AssertNoExceptions();
 		}
 	}
 }
