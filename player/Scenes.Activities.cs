@@ -57,20 +57,24 @@ namespace Player
 			"Base Layer.Interaction Gags.FloppyDrive -> Base Layer.Movement.Idle"
 		};
 
+		/// <summary>
+		/// The activities in their rooms; the player's flags of the treadmill and the bike, which
+		/// their items also set as triggers, and the view that plays a line's animation of the
+		/// player; and the story steps the activities wait on: the workout on the treadmill that
+		/// lets English through the hatch, and the coins in the claw machine.
+		/// </summary>
 		static void activities(GameObject bootstrap)
 		{
 			PlayerMoveMono english = bootstrap.GetComponentInChildren<PlayerMoveMono>();
-			// The controller's flags, which the items also set as their triggers.
 			english.TheAnimator.SetBool("Treadmill", false);
 			english.TheAnimator.SetBool("Bike", false);
 			var animation = english.gameObject.AddComponent<DialogueAnimationView>();
 			animation.Character = Characters.CE;
 			animation._animator = english.TheAnimator;
 
-			GameObject lab = bootstrap.GetComponentInChildren<LabId>().gameObject;
 			bike(bootstrap);
 			recordPlayer(bootstrap);
-			clawMachine(bootstrap, lab.GetComponent<ZoneView>());
+			clawMachine(bootstrap, bootstrap.GetComponentInChildren<LabId>().GetComponent<ZoneView>());
 			treadmill(bootstrap);
 			telescope(bootstrap);
 			computer(bootstrap);
