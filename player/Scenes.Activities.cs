@@ -195,10 +195,11 @@ namespace Player
 			say<ClawMachineCatchDialogue>("Catch", machine, line(Characters.CE, "Got one!"));
 			say<ClawMachineFailDialogue>("Fail", machine, line(Characters.CE, "Missed."));
 
-			UnityEngine.Camera camera = levelCamera("ClawMachineCamera", machine, machine.transform.position + new Vector3(0f, 2f, 1.5f), 0f);
+			UnityEngine.Camera camera = levelCamera<ClawMachineCameraView>("ClawMachineCamera", machine, machine.transform.position + new Vector3(0f, 2f, 1.5f), 0f);
 			camera.transform.rotation = Quaternion.Euler(45f, 180f, 0f);
+			camera.tag = "MainCamera";
 			camera.enabled = false;
-			camera.gameObject.AddComponent<ClawMachineCameraView>().animCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
+			camera.GetComponent<ClawMachineCameraView>().animCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
 			lab.cinemaZone.extraCameras.Add(camera);
 
 			GameObject gantry = add("Gantry", machine);
@@ -344,11 +345,11 @@ namespace Player
 		{
 			GameObject map = activity<T>(name, parent, "SHIP MAP", position, destination, typeof(HighlightingSystem.Highlighter));
 			say<InteractDialogueTree>("Interact", map.GetComponentInChildren<ItemDialogue>().gameObject, line(Characters.CE, "You are here."));
-			UnityEngine.Camera camera = levelCamera("MapCamera", map, position + new Vector3(0f, 1.5f, 1f), 0f);
+			UnityEngine.Camera camera = levelCamera<TView>("MapCamera", map, position + new Vector3(0f, 1.5f, 1f), 0f);
 			camera.transform.rotation = Quaternion.Euler(0f, 180f, 0f);
 			camera.tag = "MainCamera";
 			camera.enabled = false;
-			camera.gameObject.AddComponent<TView>().animCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
+			camera.GetComponent<TView>().animCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
 			room.cinemaZone.extraCameras.Add(camera);
 		}
 

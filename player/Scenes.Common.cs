@@ -176,9 +176,18 @@ namespace Player
 		/// </summary>
 		static UnityEngine.Camera levelCamera(string name, GameObject parent, Vector3 position, float pitch)
 		{
-			GameObject camera = add(name, parent, typeof(UnityEngine.Camera), typeof(SENaturalBloomAndDirtyLens), typeof(Bloom), typeof(VignetteAndChromaticAberration), typeof(DepthOfField), typeof(Antialiasing), typeof(CameraMotionBlur), typeof(ScreenSpaceReflection), typeof(ScreenSpaceAmbientOcclusion), typeof(HighlightingRenderer), typeof(CameraView));
+			return levelCamera<CameraView>(name, parent, position, pitch);
+		}
+
+		/// <summary>
+		/// A camera of a level with its view of the given kind.
+		/// </summary>
+		static UnityEngine.Camera levelCamera<T>(string name, GameObject parent, Vector3 position, float pitch) where T : CameraView
+		{
+			GameObject camera = add(name, parent, typeof(UnityEngine.Camera), typeof(SENaturalBloomAndDirtyLens), typeof(Bloom), typeof(VignetteAndChromaticAberration), typeof(DepthOfField), typeof(Antialiasing), typeof(CameraMotionBlur), typeof(ScreenSpaceReflection), typeof(ScreenSpaceAmbientOcclusion), typeof(HighlightingRenderer));
 			camera.transform.position = position;
 			camera.transform.rotation = Quaternion.Euler(pitch, 0f, 0f);
+			camera.AddComponent<T>();
 			return camera.GetComponent<UnityEngine.Camera>();
 		}
 

@@ -1,7 +1,8 @@
-// The ship, InsideImperialise: nine rooms on a 20 m floor, three rows of three seen from the main
-// camera at (0, 8, -8): the bedroom, cockpit and quarters at the back (z 3 to 10), the lab, corridor
-// and kitchen in the middle (z -3 to 3), the basement, engineering and airlock at the front (z -10 to
-// -3). Each room has its zone with its camera above it. The player starts in the pilot's seat at the
+// The ship, InsideImperialise: nine rooms on a 20 m floor, three rows of three seen from (0, 8, -8):
+// the bedroom, cockpit and quarters at the back (z 3 to 10), the lab, corridor and kitchen in the
+// middle (z -3 to 3), the basement, engineering and airlock at the front (z -10 to -3). Each room has
+// its zone with its cinema camera, all of them there, looking down at the whole ship; the room the
+// player is in has its camera on as the main camera. The player starts in the pilot's seat at the
 // front of the cockpit, with Aled in the co-pilot's seat beside it and his mug on the floor behind
 // them; the typewriter stands in the corridor, the tea machine in the kitchen, the airlock door at
 // the front of the airlock.
@@ -40,7 +41,6 @@ namespace Player
 				storyGraph(bootstrap);
 				shipStory(bootstrap);
 				PlayerMoveMono english = player(bootstrap);
-				mainCamera(bootstrap, new Vector3(0f, 8f, -8f), 45f);
 				floor(bootstrap, new Vector3(20f, 0f, 20f));
 				add("ItemHolding", bootstrap, typeof(ItemHoldingId)).transform.position = new Vector3(0f, -100f, 0f);
 				cinema(bootstrap);
@@ -78,7 +78,8 @@ namespace Player
 				intro.Location = add("PilotSeat", bootstrap).transform;
 				intro.Location.position = seat.transform.position;
 				english.transform.position = seat.transform.position;
-				GameObject camera = add("IntroCamera", intro.GameIntroObj);
+				GameObject camera = levelCamera("IntroCamera", intro.GameIntroObj, new Vector3(0f, 8f, -8f), 45f).gameObject;
+				camera.tag = "MainCamera";
 				// The intro's clip is a minute long; its animator starts it on the intro trigger.
 				animator(camera, "IntroCamera", "Base Layer.idle", "Base Layer.idle -intro-> Base Layer.intro").speed = 1f / 60f;
 				var cutscene = camera.AddComponent<StartIntroDialogue>();
@@ -173,8 +174,8 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The rooms: each a zone with its camera above it, looking down at it, its lights, and the
-		/// region the player walks into, on the floor. The cockpit's arrow on the left leads out of
+		/// The rooms: each a zone with its cinema camera, its lights, and the region the player
+		/// walks into, on the floor. The cockpit's arrow on the left leads out of
 		/// the pilot's seat, or out to the corridor.
 		/// </summary>
 		static void rooms(GameObject parent)
@@ -199,7 +200,9 @@ namespace Player
 			go.transform.position = centre;
 			go.AddComponent<T>();
 			var zone = go.AddComponent<ZoneView>();
-			zone.cinemaZone.camera = levelCamera(name + "Camera", go, centre + new Vector3(0f, 5f, -5f), 45f);
+			zone.cinemaZone.camera = levelCamera<CinemaCameraView>(name + "Camera", go, new Vector3(0f, 8f, -8f), 45f);
+			zone.cinemaZone.camera.tag = "MainCamera";
+			zone.cinemaZone.camera.GetComponent<CinemaCameraView>().distance = AnimationCurve.Linear(0f, 0f, 1f, 1f);
 			zone.cinemaZone.extraCameras = new List<UnityEngine.Camera>();
 			zone.cinemaZone.complexLights.realTimeLighting = add(name + "Lights", go).transform;
 			var region = add("Region", go, typeof(BoxCollider)).GetComponent<BoxCollider>();

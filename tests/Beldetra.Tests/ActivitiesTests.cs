@@ -194,14 +194,19 @@ namespace Beldetra.Tests
 		}
 
 		[Fact]
-		public void TheShipsMapTakesTheViewToItsCamera()
+		public void TheShipsMapTakesTheViewToItsCameraUntilItsArrowLeadsOut()
 		{
 			ship();
 			UnityEngine.Camera camera = Object.FindObjectOfType<MapLevel1CameraView>().GetComponent<UnityEngine.Camera>();
 			use<Beldetra.InteractiveItem.Factory.MapLevel1ItemId>();
 			Assert.True(Game.RunUntil(() => State == PlayerState.Map, 300));
-			Assert.True(camera.enabled);
+			Assert.Same(camera, UnityEngine.Camera.main);
 			Assert.True(Game.RunUntil(() => Said == "You are here.", 60));
+			Assert.True(Game.RunUntil(() => !Level.Get<Calratec.Dialog.IDialogueModel>().IsPlaying, 300));
+
+			Menus.ClickAt(1820f, 540f);
+			Assert.True(Game.RunUntil(() => State == PlayerState.Normal, 120));
+			Assert.False(camera.enabled);
 			Game.AssertNoExceptions();
 		}
 	}
