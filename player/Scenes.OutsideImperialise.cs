@@ -1,7 +1,25 @@
+// The planet's surface, OutsideImperialise: the plateau the ship lands on, at the height the game puts
+// the player the first time (82.7, 7.07, 29.2), 30 m along x from 70 to 100 and 20 m deep from z 20 to
+// 40, seen from the main camera at (85, 22, 12) looking 45 degrees down toward +z. It is one camera zone,
+// the landing zone, in three regions a third of it each, where Aled goes when the player walks in: by
+// the ship at the left, by the supply crate in the middle, by the French camp at the right. The ship
+// stands at the back left with its airlock's ladder before it, the flagpole at the front left, the
+// crate at the back of the middle with the cliff's edge behind it, the metal detector at the front of
+// the middle; Antoine and Pierre wait past the camp's edge at x 94.
+using System.Collections.Generic;
+using Assets.Beldetra.IoC.Cinema;
+using Assets.Beldetra.IoC.Cinema._View;
+using Assets.Beldetra.IoC.Cinema.Common;
+using Beldetra.Common;
 using Beldetra.Dialogue;
 using Beldetra.ItemCollector;
+using Beldetra.Player.Move;
+using Beldetra.Story;
+using Calratec.Dialog;
 using Calratec.DialogueTrees;
 using NodeCanvas.BehaviourTrees;
+using NodeCanvas.DependencyGraph;
+using RootMotion.FinalIK;
 using UnityEngine;
 using UnityEngine.AI;
 
@@ -9,57 +27,229 @@ namespace Player
 {
 	public static partial class Scenes
 	{
+		const float plateau = 7.068f;
+
+		/// <summary>
+		/// A spot on the plateau.
+		/// </summary>
+		static Vector3 ground(float x, float z)
+		{
+			return new Vector3(x, plateau, z);
+		}
+
 		static void outsideImperialise()
 		{
 			level<OutsideImperialiseBootstrap>("OutsideImperialise", bootstrap =>
 			{
 				storyGraph(bootstrap);
-				player(bootstrap);
-				add("MainCamera", bootstrap, typeof(UnityEngine.Camera)).tag = "MainCamera";
-				GameObject ship = standardItem<ImperialiseOutsideItemId>("ImperialiseOutside", bootstrap, typeof(Animator));
-				dialogue<InteractDialogueTree>("Interact", add("Dialogue", ship, typeof(ItemDialogue)));
-				add("ExitAirlockDestination", bootstrap, typeof(ImpOutExitAirlockDestinationId));
-				GameObject selector = add("RegionPointSelector", bootstrap, typeof(MeshFilter));
-				selector.AddComponent<RegionPointSelectorId>().meshFilter = selector.GetComponent<MeshFilter>();
-
-				// Aled: the item, and under it the companion that walks the planet.
-				GameObject aledItem = item<AledOutsideItemId>("AledItem", bootstrap);
-				add("ItemDestination", aledItem, typeof(ItemDestinationId));
-				add("ItemMouseCollider", aledItem, typeof(BoxCollider), typeof(ItemMouseColliderId));
-				GameObject aled = add("Aled", aledItem, typeof(Animator), typeof(NavMeshAgent), typeof(NavMeshObstacle));
-				add("BehaviourTree", aled, typeof(BehaviourTreeOwner));
-				add("ItemCollider", aled, typeof(BoxCollider), typeof(AledItemColliderId));
-				add("MeshOnCameraChecker", aled, typeof(AledMeshOnCameraChecker));
-				add("LeftHand", aled, typeof(AledLeftHandId));
-				aled.AddComponent<AledMoverId>();
-				aled.AddComponent<AledMoveCloserToPlayerPositionerId>();
-				var aledId = aledItem.GetComponent<AledOutsideItemId>();
-				aledId.DisplayText = ScriptableObject.CreateInstance<MenuTextSO>();
-				aledId.AledTransform = aled.transform;
-				aledId.HeadTransform = add("Head", aled).transform;
-				add("Destination", add("Destinations", bootstrap), typeof(AledRegionDestinationId));
-				add("DummyMeshOnCameraChecker", bootstrap, typeof(DummyAledMeshOnCameraChecker));
-
-				GameObject ladder = standardItem<OutsideLadderId>("OutsideLadder", bootstrap, typeof(Animator));
-				add("OffMeshLink", ladder, typeof(OffMeshLink), typeof(ItemOffMeshLinkId));
-				add("BottomButton", ladder, typeof(OutsideLadderBottomButtonPositionId));
-				add("TopButton", ladder, typeof(OutsideLadderTopButtonPositionId));
-				var ladderId = ladder.GetComponent<OutsideLadderId>();
-				ladderId._animator = ladder.GetComponent<Animator>();
-				ladderId.DoorIn = ScriptableObject.CreateInstance<MenuTextSO>();
-				ladderId.DoorOut = ScriptableObject.CreateInstance<MenuTextSO>();
-
-				// The supply crate, with the binoculars in it and where it sends Aled.
-				GameObject crate = standardItem<SupplyCrateItemId>("SupplyCrate", bootstrap, typeof(Animator));
-				add("AledDestination", crate, typeof(SupplyCrateAledDestinationId));
-				add("AledDestinationDuringPlayerInteraction", crate, typeof(SupplyCrateAledDestinationDuringPlayerInteractionId));
-				var crateId = crate.GetComponent<SupplyCrateItemId>();
-				crateId.BinocularDialogue = dialogue<DTOwner>("BinocularDialogue", crate);
-				crateId.AlreadyUsedDialogue = dialogue<DTOwner>("AlreadyUsedDialogue", crate);
-				GameObject binoculars = add("Binoculars", crate, typeof(BinocularItemId));
-				add("ActivePivot", add("PivotArea", binoculars, typeof(ItemPivotAreaId)), typeof(ItemActivePivotId));
-				add("DefaultPivot", binoculars, typeof(ItemDefaultPivotRefId));
+				outsideStory(bootstrap);
+				PlayerMoveMono english = player(bootstrap);
+				english.transform.position = ground(82.72f, 29.2f);
+				mainCamera(bootstrap, new Vector3(85f, plateau + 15f, 12f), 45f);
+				floor(bootstrap, new Vector3(30f, 0f, 20f));
+				bootstrap.transform.Find("Floor").position = ground(85f, 30f);
+				add("ItemHolding", bootstrap, typeof(ItemHoldingId)).transform.position = new Vector3(0f, -100f, 0f);
+				add("GameInit", bootstrap, typeof(GameInit));
+				cinema(bootstrap);
+				defaultDialogues(bootstrap);
+				landingZone(bootstrap);
+				shipOutside(bootstrap);
+				aledOutside(bootstrap);
+				outsideLadder(bootstrap);
+				supplyCrate(bootstrap);
 			}, walkingUI);
+		}
+
+		/// <summary>
+		/// The surface's story, in place of the graph asset's nodes: the landing, then the crate
+		/// opened, the French camp seen through the binoculars and the French met.
+		/// </summary>
+		static void outsideStory(GameObject parent)
+		{
+			DependencyGraph graph = parent.GetComponentInChildren<DependencyGraphOwner>().behaviour;
+			storyChain(graph, null, StoryStates.LandOnPlanet, StoryStates.OpenCrate, StoryStates.LookBinoculars, StoryStates.EncounterFrench);
+		}
+
+		/// <summary>
+		/// The landing zone: its camera above the plateau and its three regions, each a box over a
+		/// third of it under the sub-region that names the spot Aled goes to in it.
+		/// </summary>
+		static void landingZone(GameObject parent)
+		{
+			GameObject go = add("LandingZone", parent, typeof(LandingZoneAiZoneId));
+			var zone = go.AddComponent<ZoneView>();
+			zone.cinemaZone.camera = levelCamera("LandingZoneCamera", go, new Vector3(85f, plateau + 15f, 12f), 45f);
+			zone.cinemaZone.extraCameras = new List<UnityEngine.Camera>();
+			zone.cinemaZone.complexLights.realTimeLighting = add("Lights", go).transform;
+			region(zone, "ShipSide", 75f, ground(75f, 31f));
+			region(zone, "CrateSide", 85f, ground(85f, 29f));
+			region(zone, "Camp", 95f, ground(92f, 28f));
+			GameObject selector = add("RegionPointSelector", parent, typeof(MeshFilter));
+			selector.AddComponent<RegionPointSelectorId>().meshFilter = selector.GetComponent<MeshFilter>();
+		}
+
+		static void region(ZoneView zone, string name, float x, Vector3 aledSpot)
+		{
+			GameObject subRegion = add(name, zone.gameObject);
+			var ai = subRegion.AddComponent<AiSubRegionId>();
+			ai.DesignatedPoint = add("AledSpot", subRegion).transform;
+			ai.DesignatedPoint.position = aledSpot;
+			var box = add(name, subRegion, typeof(BoxCollider)).GetComponent<BoxCollider>();
+			box.transform.position = ground(x, 30f);
+			box.size = new Vector3(10f, 3f, 20f);
+			box.center = new Vector3(0f, 1.5f, 0f);
+			box.isTrigger = true;
+			box.tag = "CineCol";
+			zone.cinemaZone.cinemaRegions.Add(new CinemaRegion { collider = box, cameraPosition = zone.cinemaZone.camera.transform, mouseNavigation = new List<Navigation>() });
+		}
+
+		/// <summary>
+		/// The ship from outside, at the back left: its animator (landing, the hatch opening and
+		/// closing), the line it says while the French haven't been met, and the one it says as
+		/// the player goes back in, which hears how many times before; where the player comes out
+		/// of the airlock and first stands on the planet.
+		/// </summary>
+		static void shipOutside(GameObject parent)
+		{
+			GameObject ship = standardItem<ImperialiseOutsideItemId>("ImperialiseOutside", parent, typeof(HighlightingSystem.Highlighter));
+			placeItem(ship, ground(74f, 36f), ground(74f, 34f));
+			itemColliders(ship);
+			ship.GetComponent<ImperialiseOutsideItemId>().DisplayText = Text("IMPERIALISE");
+			animator(ship, "ImperialiseOutside", "Base Layer.idle",
+				"Base Layer.idle -Landing-> Base Layer.landing",
+				"Base Layer.landing -> Base Layer.idle",
+				"Base Layer.idle -open-> Base Layer.open",
+				"Base Layer.open -> Base Layer.open_idle",
+				"Base Layer.open_idle -!open-> Base Layer.close",
+				"Base Layer.close -> Base Layer.idle");
+			GameObject dialogue = add("Dialogue", ship, typeof(ItemDialogue));
+			say<InteractDialogueTree>("Interact", dialogue, line(Characters.CE, "Home sweet home."));
+			ship.GetComponent<ImperialiseOutsideItemId>().CantReturnDialogue = say<DTOwner>("CantReturn", ship, line(Characters.AJ, "Not yet, English. We've a planet to claim."));
+			Transform exit = add("ExitAirlockDestination", parent, typeof(ImpOutExitAirlockDestinationId)).transform;
+			exit.position = ground(74f, 34f);
+			exit.rotation = Quaternion.Euler(0f, 180f, 0f);
+			add("FirstOnPlanet", parent, typeof(PlayerFirstOnPlanetPositionId)).transform.position = ground(76f, 31f);
+		}
+
+		/// <summary>
+		/// Aled on the surface: the item the player talks to, and under it the companion that walks
+		/// by root motion, with his animator, nav agent and obstacle, body IK, the trigger that tells
+		/// him the player is beside him and which region he is in, his hands and head; the spot his
+		/// region controller moves, the checkers of whether he is in view; and his dialogue, whose
+		/// first line on the planet marks the landing.
+		/// </summary>
+		static void aledOutside(GameObject parent)
+		{
+			GameObject aledItem = item<AledOutsideItemId>("AledItem", parent);
+			add("ItemDestination", aledItem, typeof(ItemDestinationId));
+			GameObject aled = add("Aled", aledItem, typeof(NavMeshAgent), typeof(NavMeshObstacle), typeof(FullBodyBipedIK), typeof(AudioSource), typeof(HighlightingSystem.Highlighter));
+			aled.transform.position = ground(84f, 31f);
+			aled.AddComponent<Rigidbody>().isKinematic = true;
+			aled.GetComponent<NavMeshAgent>().speed = 1.5f;
+			Animator theAnimator = animator(aled, "AledSurface", "Movement.walking",
+				"Movement.walking -SHOULD_TURN-> Base Layer.Turn Blend Tree",
+				"Base Layer.Turn Blend Tree -> Movement.walking",
+				"Movement.walking -ShipExit-> Base Layer.Open Door.ShipExit",
+				"Base Layer.Open Door.ShipExit -> Movement.walking",
+				"Movement.walking -Binoculars-> Base Layer.Binoculars.Binoculars",
+				"Base Layer.Binoculars.Binoculars -> Movement.walking");
+			EngineHost.RootMotion(theAnimator.runtimeAnimatorController, "Movement.walking", "Speed", 1.5f, "RotateAngle", 2f);
+			EngineHost.RootMotion(theAnimator.runtimeAnimatorController, "Base Layer.Turn Blend Tree", null, 0f, "TurnAngle", 1f);
+			add("BehaviourTree", aled, typeof(BehaviourTreeOwner));
+			var collider = add("ItemCollider", aled, typeof(BoxCollider), typeof(AledItemColliderId)).GetComponent<BoxCollider>();
+			collider.tag = "InteractiveItem";
+			collider.isTrigger = true;
+			collider.size = new Vector3(1f, 2f, 1f);
+			collider.center = new Vector3(0f, 1f, 0f);
+			add("ItemMouseCollider", aled, typeof(BoxCollider), typeof(ItemMouseColliderId)).GetComponent<BoxCollider>().size = new Vector3(0.6f, 2f, 0.6f);
+			add("MeshOnCameraChecker", aled, typeof(AledMeshOnCameraChecker));
+			add("LeftHand", aled, typeof(AledLeftHandId));
+			aled.AddComponent<AledMoverId>();
+			aled.AddComponent<AledMoveCloserToPlayerPositionerId>();
+			var face = aled.AddComponent<LipSyncView>();
+			face._character = Characters.AJ;
+			face._animator = theAnimator;
+			face._audioSource = aled.GetComponent<AudioSource>();
+			face._defaultAnimation = "Idle";
+			face._faceAnimationLayer = 1;
+			var moves = aled.AddComponent<DialogueAnimationView>();
+			moves._animator = theAnimator;
+			moves.Character = Characters.AJ;
+			var aledId = aledItem.GetComponent<AledOutsideItemId>();
+			aledId.DisplayText = Text("ALED");
+			aledId.AledTransform = aled.transform;
+			aledId.HeadTransform = add("Head", aled).transform;
+			aledId.FootIk = add("Grounder", aled, typeof(GrounderFBBIK)).AddComponent<PlayerMoveGrounder>();
+			GameObject dialogue = add("Dialogue", aledItem, typeof(ItemDialogue));
+			var talk = tree<TalkDialogueTree>("Talk", dialogue);
+			progress(talk.behaviour, statement(talk.behaviour, statement(talk.behaviour, null,
+				line(Characters.AJ, "Well, English, we've landed.")),
+				line(Characters.CE, "One small step for a man.")), StoryStates.LandOnPlanet);
+			say<InteractDialogueTree>("Interact", dialogue, line(Characters.AJ, "Lovely day for it."));
+			add("Destination", add("Destinations", parent), typeof(AledRegionDestinationId));
+			add("DummyMeshOnCameraChecker", parent, typeof(DummyAledMeshOnCameraChecker));
+		}
+
+		/// <summary>
+		/// A node of a dialogue that moves the story on to a state.
+		/// </summary>
+		static ProgressStory progress(DialogueTree tree, NodeCanvas.Framework.Node after, StoryStates state)
+		{
+			var progressed = node<ProgressStory>(tree, after);
+			typeof(ProgressStory).GetField("storyState", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(progressed, state);
+			return progressed;
+		}
+
+		/// <summary>
+		/// The ladder down the cliff behind the crate, which the binoculars find: hidden until then,
+		/// with its animator, the link that takes Aled down it, where its button stands at the top and
+		/// at the bottom, and where Aled starts and ends on it.
+		/// </summary>
+		static void outsideLadder(GameObject parent)
+		{
+			GameObject ladder = standardItem<OutsideLadderId>("OutsideLadder", parent, typeof(HighlightingSystem.Highlighter));
+			placeItem(ladder, ground(90f, 39f), ground(90f, 38f));
+			itemColliders(ladder);
+			add("OffMeshLink", ladder, typeof(OffMeshLink), typeof(ItemOffMeshLinkId));
+			add("BottomButton", ladder, typeof(OutsideLadderBottomButtonPositionId)).transform.position = new Vector3(90f, 0f, 40f);
+			add("TopButton", ladder, typeof(OutsideLadderTopButtonPositionId)).transform.position = ground(90f, 39f);
+			add("AledTopStart", ladder, typeof(OutsideLadderTopStartPositionId)).transform.position = ground(91f, 37f);
+			add("AledTop", ladder, typeof(OutsideLadderTopDestinationId)).transform.position = ground(90f, 38.5f);
+			add("AledBottom", ladder, typeof(OutsideLadderBottomDestinationId)).transform.position = new Vector3(90f, 0f, 40.5f);
+			var ladderId = ladder.GetComponent<OutsideLadderId>();
+			ladderId._animator = animator(ladder, "OutsideLadder", "idle");
+			ladderId.DoorIn = Text("CLIMB DOWN");
+			ladderId.DoorOut = Text("CLIMB UP");
+			ladder.SetActive(false);
+		}
+
+		/// <summary>
+		/// The supply crate at the back of the middle region, with the binoculars in it: its
+		/// animator and camera, where Aled waits while it is opened and where he goes after, by the
+		/// cliff's edge, where the player stands to look through the binoculars, and its lines.
+		/// </summary>
+		static void supplyCrate(GameObject parent)
+		{
+			GameObject crate = standardItem<SupplyCrateItemId>("SupplyCrate", parent, typeof(HighlightingSystem.Highlighter));
+			placeItem(crate, ground(86f, 36f), ground(86f, 35f));
+			itemColliders(crate);
+			animator(crate, "SupplyCrate", "Base Layer.idle", "Base Layer.idle -OpenCrate-> Base Layer.open");
+			var crateId = crate.GetComponent<SupplyCrateItemId>();
+			crateId.DisplayText = Text("SUPPLY CRATE");
+			add("AledDestination", crate, typeof(SupplyCrateAledDestinationId)).transform.position = ground(88f, 37.5f);
+			add("AledDestinationDuringPlayerInteraction", crate, typeof(SupplyCrateAledDestinationDuringPlayerInteractionId)).transform.position = ground(84f, 35f);
+			add("AledLadderDestination", crate, typeof(SupplyCrateAledLadderDestinationId)).transform.position = ground(89f, 38f);
+			crateId.EnglishLookBinocularDestination = add("LookBinoculars", crate).transform;
+			crateId.EnglishLookBinocularDestination.position = ground(87f, 37.5f);
+			GameObject camera = add("SupplyCrateCam", crate, typeof(UnityEngine.Camera), typeof(SupplyCrateCamView));
+			camera.transform.position = ground(86f, 33f) + Vector3.up * 2f;
+			GameObject dialogue = add("Dialogue", crate, typeof(ItemDialogue));
+			say<InteractDialogueTree>("Interact", dialogue, line(Characters.CE, "Let's see what they packed."));
+			crateId.BinocularDialogue = dialogue<DTOwner>("BinocularDialogue", crate);
+			crateId.AlreadyUsedDialogue = say<DTOwner>("AlreadyUsedDialogue", crate, line(Characters.CE, "It's empty now."));
+			GameObject binoculars = add("Binoculars", crate, typeof(BinocularItemId));
+			add("ActivePivot", add("PivotArea", binoculars, typeof(ItemPivotAreaId)), typeof(ItemActivePivotId));
+			add("DefaultPivot", binoculars, typeof(ItemDefaultPivotRefId));
 		}
 	}
 }

@@ -1,7 +1,8 @@
 // Stands in for the engine's animation assets (AnimationClip, RuntimeAnimatorController, Avatar): named
 // objects the stand-in's Animator holds; they carry no curves. A controller is the blank placeholder of
 // the missing asset: the name of its first state and the transitions between named states that a
-// trigger, a bool, an integer's value, or the end of a state, takes.
+// trigger, a bool, an integer's value, or the end of a state, takes; and the root motion of a state,
+// forward and turning by the values of float parameters, as the clips of a blend tree give it.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -24,8 +25,18 @@ namespace UnityEngine
 			public string to;
 		}
 
+		internal class RootMotion
+		{
+			public string state;
+			public string speed;
+			public float metres;
+			public string turn;
+			public float share;
+		}
+
 		internal string defaultState;
 		internal readonly List<Transition> transitions = new List<Transition>();
+		internal readonly List<RootMotion> rootMotions = new List<RootMotion>();
 	}
 
 	public class Avatar : Object

@@ -4,7 +4,10 @@
 // time times speed, a state lasting one second as no clip ships; and on layer 0 the placeholder
 // controller's transitions are taken, by their trigger (which they use up), their bool (or its being
 // false), their integer having a value, or at the end of the state. A bone is the transform under the
-// animator named for it. The host can ask the base layer's state by name.
+// animator named for it. The host can ask the base layer's state by name. Root motion: the base layer's
+// state moves the root as its placeholder says (forward and turning by float parameters), which gives
+// deltaPosition and deltaRotation; while applyRootMotion is on the transform takes them, unless a script
+// of its object has OnAnimatorMove (which takes them over in the engine; the stand-in doesn't call it).
 using System.Collections.Generic;
 using System.Linq;
 
@@ -23,6 +26,7 @@ namespace UnityEngine
 
 		public Animator()
 		{
+			deltaRotation = Quaternion.identity;
 			speed = 1f;
 			fireEvents = true;
 			logWarnings = true;
@@ -46,8 +50,8 @@ namespace UnityEngine
 		public bool isHuman { get { return avatar != null && avatar.isHuman; } }
 		public bool hasRootMotion { get { return false; } }
 		public float humanScale { get { return 1f; } }
-		public Vector3 deltaPosition { get { return Vector3.zero; } }
-		public Quaternion deltaRotation { get { return Quaternion.identity; } }
+		public Vector3 deltaPosition { get; private set; }
+		public Quaternion deltaRotation { get; private set; }
 		public Vector3 velocity { get { return Vector3.zero; } }
 		public Vector3 angularVelocity { get { return Vector3.zero; } }
 		public Vector3 rootPosition { get; set; }
@@ -262,11 +266,22 @@ namespace UnityEngine
 				AnimatorStateInfo state = layerStates[layer];
 				layerStates[layer] = new AnimatorStateInfo(state.fullPathHash, state.shortNameHash, state.normalizedTime + deltaTime * speed / state.length, state.length);
 			}
+			deltaPosition = Vector3.zero;
+			deltaRotation = Quaternion.identity;
 			if (controller == null)
 			{
 				return;
 			}
 			AnimatorStateInfo current = GetCurrentAnimatorStateInfo(0);
+			foreach (RuntimeAnimatorController.RootMotion motion in controller.rootMotions)
+			{
+				if (current.IsName(motion.state))
+				{
+					float step = deltaTime * speed;
+					deltaRotation = Quaternion.AngleAxis(motion.turn == null ? 0f : GetFloat(motion.turn) * motion.share * step, Vector3.up);
+					deltaPosition = deltaRotation * transform.forward * (motion.speed == null ? 0f : GetFloat(motion.speed) * motion.metres * step);
+				}
+			}
 			foreach (RuntimeAnimatorController.Transition transition in controller.transitions)
 			{
 				if (!current.IsName(transition.from))
@@ -288,6 +303,20 @@ namespace UnityEngine
 				}
 			}
 		}
+		/// <summary>
+		/// The frame's root motion moves the transform while applyRootMotion is on, unless a
+		/// script of the object takes it in OnAnimatorMove.
+		/// </summary>
+		internal void moveRoot()
+		{
+			if (!applyRootMotion || GetComponents<MonoBehaviour>().Any(b => PlayerLoop.FindMessage(b.GetType(), "OnAnimatorMove", null) != null))
+			{
+				return;
+			}
+			transform.position += deltaPosition;
+			transform.rotation = deltaRotation * transform.rotation;
+		}
+
 		public void Rebind() { layerStates.Clear(); layerStateNames.Clear(); }
 		public void ApplyBuiltinRootMotion() { }
 		public void StartPlayback() { recorderMode = AnimatorRecorderMode.Playback; }

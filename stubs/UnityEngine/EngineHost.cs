@@ -79,6 +79,17 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// The root motion of a state of a placeholder controller, as its clips would give it: each
+		/// second the root goes forward by the float parameter speed times metres, and turns about
+		/// its up axis by the float parameter turn times the share given, in degrees. A parameter
+		/// left null gives none of that motion.
+		/// </summary>
+		public static void RootMotion(RuntimeAnimatorController controller, string state, string speed, float metres, string turn, float share)
+		{
+			controller.rootMotions.Add(new RuntimeAnimatorController.RootMotion { state = state, speed = speed, metres = metres, turn = turn, share = share });
+		}
+
+		/// <summary>
 		/// The name of the state the animator's base layer is in, as played or reached by a
 		/// transition; null for none.
 		/// </summary>

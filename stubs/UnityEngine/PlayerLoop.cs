@@ -499,6 +499,7 @@ namespace UnityEngine
 				if (animator.enabled)
 				{
 					animator.Update(Time.deltaTime);
+					animator.moveRoot();
 				}
 			}
 			sendToRunning("LateUpdate");
