@@ -94,6 +94,7 @@ namespace Player
 		/// a spot; sitting down
 		/// in the pilot's chair, getting out of it and handing the mug from it; picking up, using,
 		/// and making tea at the tea machine. Each action goes back to where it started.
+		/// Also the airlock's and the planet's surface's actions.
 		/// </summary>
 		static RuntimeAnimatorController englishController()
 		{
@@ -112,6 +113,13 @@ namespace Player
 				"Base Layer.Movement.step.shortstep -> " + idle
 			};
 			foreach (string[] action in new[] { new[] { "Grab", "Inventory.grab" }, new[] { "Use", "Inventory.use1" }, new[] { "MakeTea", "Interaction Gags.gertea" } })
+			{
+				transitions.Add(idle + " -" + action[0] + "-> Base Layer." + action[1]);
+				transitions.Add("Base Layer." + action[1] + " -> " + idle);
+			}
+			// Out through the airlock and in, out of the ship on the planet and back in, and the
+			// crate, the binoculars and the metal detector there.
+			foreach (string[] action in new[] { new[] { "ExitShip", "Open Door.ExitShip" }, new[] { "EnterShip", "Open Door.EnterShip" }, new[] { "ShipExit", "Outside.ShipExit" }, new[] { "ShipEnter", "Outside.ShipEnter" }, new[] { "OpenCrate", "Interaction Gags.OpenCrate" }, new[] { "Binoculars", "Interaction Gags.Binoculars" }, new[] { "UseMetalDetector", "Interaction Gags.UseMetalDetector" } })
 			{
 				transitions.Add(idle + " -" + action[0] + "-> Base Layer." + action[1]);
 				transitions.Add("Base Layer." + action[1] + " -> " + idle);

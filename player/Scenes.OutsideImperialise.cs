@@ -45,6 +45,9 @@ namespace Player
 				outsideStory(bootstrap);
 				PlayerMoveMono english = player(bootstrap);
 				english.transform.position = ground(82.72f, 29.2f);
+				var moves = english.gameObject.AddComponent<DialogueAnimationView>();
+				moves._animator = english.TheAnimator;
+				moves.Character = Characters.CE;
 				mainCamera(bootstrap, new Vector3(85f, plateau + 15f, 12f), 45f);
 				floor(bootstrap, new Vector3(30f, 0f, 20f));
 				bootstrap.transform.Find("Floor").position = ground(85f, 30f);
@@ -132,17 +135,15 @@ namespace Player
 		}
 
 		/// <summary>
-		/// Aled on the surface: the item the player talks to, and under it the companion that walks
-		/// by root motion, with his animator, nav agent and obstacle, body IK, the trigger that tells
+		/// Aled on the surface: the item the player talks to, who walks by root motion, with his
+		/// animator, nav agent and obstacle, body IK, the trigger that tells
 		/// him the player is beside him and which region he is in, his hands and head; the spot his
 		/// region controller moves, the checkers of whether he is in view; and his dialogue, whose
 		/// first line on the planet marks the landing.
 		/// </summary>
 		static void aledOutside(GameObject parent)
 		{
-			GameObject aledItem = item<AledOutsideItemId>("AledItem", parent);
-			add("ItemDestination", aledItem, typeof(ItemDestinationId));
-			GameObject aled = add("Aled", aledItem, typeof(NavMeshAgent), typeof(NavMeshObstacle), typeof(FullBodyBipedIK), typeof(AudioSource), typeof(HighlightingSystem.Highlighter));
+			GameObject aled = add("Aled", parent, typeof(NavMeshAgent), typeof(NavMeshObstacle), typeof(FullBodyBipedIK), typeof(AudioSource), typeof(HighlightingSystem.Highlighter));
 			aled.transform.position = ground(84f, 31f);
 			aled.AddComponent<Rigidbody>().isKinematic = true;
 			aled.GetComponent<NavMeshAgent>().speed = 1.5f;
@@ -152,9 +153,14 @@ namespace Player
 				"Movement.walking -ShipExit-> Base Layer.Open Door.ShipExit",
 				"Base Layer.Open Door.ShipExit -> Movement.walking",
 				"Movement.walking -Binoculars-> Base Layer.Binoculars.Binoculars",
-				"Base Layer.Binoculars.Binoculars -> Movement.walking");
+				"Base Layer.Binoculars.Binoculars -BinocularsLook-> Base Layer.Binoculars.UseBinocularsIdle",
+				"Base Layer.Binoculars.Binoculars -> Movement.walking",
+				"Base Layer.Binoculars.UseBinocularsIdle -TurnOnSpot-> Movement.walking",
+				"Base Layer.Binoculars.UseBinocularsIdle -SHOULD_TURN-> Base Layer.Turn Blend Tree");
 			EngineHost.RootMotion(theAnimator.runtimeAnimatorController, "Movement.walking", "Speed", 1.5f, "RotateAngle", 2f);
 			EngineHost.RootMotion(theAnimator.runtimeAnimatorController, "Base Layer.Turn Blend Tree", null, 0f, "TurnAngle", 1f);
+			add("ItemTransform", aled, typeof(ItemTransformId));
+			add("ItemDestination", aled, typeof(ItemDestinationId));
 			add("BehaviourTree", aled, typeof(BehaviourTreeOwner));
 			var collider = add("ItemCollider", aled, typeof(BoxCollider), typeof(AledItemColliderId)).GetComponent<BoxCollider>();
 			collider.tag = "InteractiveItem";
@@ -175,12 +181,12 @@ namespace Player
 			var moves = aled.AddComponent<DialogueAnimationView>();
 			moves._animator = theAnimator;
 			moves.Character = Characters.AJ;
-			var aledId = aledItem.GetComponent<AledOutsideItemId>();
+			var aledId = aled.AddComponent<AledOutsideItemId>();
 			aledId.DisplayText = Text("ALED");
 			aledId.AledTransform = aled.transform;
 			aledId.HeadTransform = add("Head", aled).transform;
 			aledId.FootIk = add("Grounder", aled, typeof(GrounderFBBIK)).AddComponent<PlayerMoveGrounder>();
-			GameObject dialogue = add("Dialogue", aledItem, typeof(ItemDialogue));
+			GameObject dialogue = add("Dialogue", aled, typeof(ItemDialogue));
 			var talk = tree<TalkDialogueTree>("Talk", dialogue);
 			progress(talk.behaviour, statement(talk.behaviour, statement(talk.behaviour, null,
 				line(Characters.AJ, "Well, English, we've landed.")),
@@ -198,6 +204,37 @@ namespace Player
 			var progressed = node<ProgressStory>(tree, after);
 			typeof(ProgressStory).GetField("storyState", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(progressed, state);
 			return progressed;
+		}
+
+		/// <summary>
+		/// A node of a dialogue that plays a state of a character's animator for its length.
+		/// </summary>
+		static AnimationNode animation(DialogueTree tree, NodeCanvas.Framework.Node after, Characters character, string state, float seconds)
+		{
+			var played = node<AnimationNode>(tree, after);
+			var clip = new CharacterAnimation { Character = character, Animation = new AnimationClip { name = state }, Length = seconds };
+			typeof(AnimationNode).GetField("chrAnimation", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(played, clip);
+			return played;
+		}
+
+		/// <summary>
+		/// What is said when the binoculars come out of the crate: Aled takes them from the player
+		/// and raises them at the cliff's edge, spots the French camp, and the camera finds the
+		/// ladder down the cliff.
+		/// </summary>
+		static DTOwner binocularDialogue(GameObject crate)
+		{
+			var owner = tree<DTOwner>("BinocularDialogue", crate);
+			DialogueTree graph = owner.behaviour;
+			var spotted = statement(graph, animation(graph, animation(graph, statement(graph, null,
+				line(Characters.AJ, "Binoculars! Give them here.")),
+				Characters.CE, "Base Layer.Interaction Gags.Binoculars", 1f),
+				Characters.AJ, "Base Layer.Binoculars.Binoculars", 1f),
+				line(Characters.AJ, "There's a camp down there. French, by the look of it."));
+			var ladder = node<SwitchCameraNode>(graph, spotted);
+			ladder.Camera = CutsceneCameras.CliffLadderCamera;
+			statement(graph, ladder, line(Characters.CE, "And a ladder down the cliff."));
+			return owner;
 		}
 
 		/// <summary>
@@ -220,6 +257,7 @@ namespace Player
 			ladderId._animator = animator(ladder, "OutsideLadder", "idle");
 			ladderId.DoorIn = Text("CLIMB DOWN");
 			ladderId.DoorOut = Text("CLIMB UP");
+			add("CliffLadderCamera", ladder, typeof(UnityEngine.Camera)).AddComponent<CutsceneCameraView>().Camera = CutsceneCameras.CliffLadderCamera;
 			ladder.SetActive(false);
 		}
 
@@ -244,12 +282,15 @@ namespace Player
 			GameObject camera = add("SupplyCrateCam", crate, typeof(UnityEngine.Camera), typeof(SupplyCrateCamView));
 			camera.transform.position = ground(86f, 33f) + Vector3.up * 2f;
 			GameObject dialogue = add("Dialogue", crate, typeof(ItemDialogue));
-			say<InteractDialogueTree>("Interact", dialogue, line(Characters.CE, "Let's see what they packed."));
-			crateId.BinocularDialogue = dialogue<DTOwner>("BinocularDialogue", crate);
+			say<InteractDialogueTree>("Interact", dialogue, line(Characters.CE, "Let's see what they packed.", 0.8f));
+			crateId.BinocularDialogue = binocularDialogue(crate);
 			crateId.AlreadyUsedDialogue = say<DTOwner>("AlreadyUsedDialogue", crate, line(Characters.CE, "It's empty now."));
-			GameObject binoculars = add("Binoculars", crate, typeof(BinocularItemId));
+			GameObject binoculars = add("Binoculars", crate);
 			add("ActivePivot", add("PivotArea", binoculars, typeof(ItemPivotAreaId)), typeof(ItemActivePivotId));
 			add("DefaultPivot", binoculars, typeof(ItemDefaultPivotRefId));
+			var binocularsId = binoculars.AddComponent<BinocularItemId>();
+			binocularsId.AledHandPivot = add("AledHandPivot", binoculars).transform;
+			binocularsId.EnglishHandPivot = add("EnglishHandPivot", binoculars).transform;
 		}
 	}
 }
