@@ -65,6 +65,7 @@ namespace Player
 				typewriter.GetComponent<TypewriterItemId>().DisplayText = Text("TYPEWRITER");
 				placeItem(typewriter, new Vector3(1.5f, 0f, 0.5f), new Vector3(1.5f, 0f, -0.5f));
 				airlock(bootstrap);
+				roverTask(bootstrap);
 
 				// A new game's intro: the cutscene under the intro object, which the level shows,
 				// then the player seated in the pilot's chair.
@@ -397,7 +398,7 @@ namespace Player
 		static void airlock(GameObject parent)
 		{
 			GameObject door = standardItem<AirlockDoorItemId>("AirlockDoor", parent, typeof(Animator), typeof(HighlightingSystem.Highlighter));
-			placeItem(door, new Vector3(7f, 0f, -4.5f), new Vector3(7f, 0f, -3.5f));
+			placeItem(door, new Vector3(5f, 0f, -4.5f), new Vector3(5f, 0f, -3.5f));
 			itemColliders(door);
 			door.GetComponent<AirlockDoorItemId>().DisplayText = Text("AIRLOCK");
 			say<InteractNotLanded>("NotLanded", door, line(Characters.CE, "Not while we're still flying."));
@@ -408,6 +409,7 @@ namespace Player
 			add("RightHandPivot", helmet, typeof(HelmetRightHandPivotId));
 			add("ChestPivot", helmet, typeof(HelmetChestPivotId));
 			add("EnterPosition", parent, typeof(EnterImperialisePositionId));
+			afterLanding(parent, door);
 		}
 	}
 }

@@ -45,6 +45,7 @@ namespace Player
 				outsideStory(bootstrap);
 				PlayerMoveMono english = player(bootstrap);
 				english.transform.position = ground(82.72f, 29.2f);
+				english.tag = "Player";
 				var moves = english.gameObject.AddComponent<DialogueAnimationView>();
 				moves._animator = english.TheAnimator;
 				moves.Character = Characters.CE;
@@ -60,6 +61,7 @@ namespace Player
 				aledOutside(bootstrap);
 				outsideLadder(bootstrap);
 				supplyCrate(bootstrap);
+				frenchEncounter(bootstrap);
 			}, walkingUI);
 		}
 
@@ -291,6 +293,125 @@ namespace Player
 			var binocularsId = binoculars.AddComponent<BinocularItemId>();
 			binocularsId.AledHandPivot = add("AledHandPivot", binoculars).transform;
 			binocularsId.EnglishHandPivot = add("EnglishHandPivot", binoculars).transform;
+		}
+
+		/// <summary>
+		/// The French camp's edge at x 94: walking in while the French are to be met stops the
+		/// player where Antoine and Pierre come to meet them, with Aled beside; the dialogue marks
+		/// the French met, and Antoine goes back to his lounger by the camp and Pierre to the camp.
+		/// </summary>
+		static void frenchEncounter(GameObject parent)
+		{
+			GameObject go = add("FrenchEncounter", parent, typeof(BoxCollider));
+			go.transform.position = ground(97f, 30f);
+			var edge = go.GetComponent<BoxCollider>();
+			edge.isTrigger = true;
+			edge.size = new Vector3(6f, 3f, 20f);
+			edge.center = new Vector3(0f, 1.5f, 0f);
+			var encounter = go.AddComponent<FrenchEncounter>();
+			encounter.EncounterDestination = add("EncounterDestination", go).transform;
+			encounter.EncounterDestination.position = ground(95.5f, 30f);
+			encounter.EncounterDestination.rotation = Quaternion.Euler(0f, 90f, 0f);
+			encounter.RunAwayDestination = add("RunAwayDestination", go).transform;
+			encounter.RunAwayDestination.position = ground(89f, 30f);
+			encounter.Dialogue = tree<DTOwner>("Dialogue", go);
+			DialogueTree graph = encounter.Dialogue.behaviour;
+			progress(graph, statement(graph, statement(graph, statement(graph, null,
+				line(Characters.AB, "Halte! This planet is French.")),
+				line(Characters.CE, "We only popped out for a look.")),
+				line(Characters.AB, "Then look from over there, English.")), StoryStates.EncounterFrench);
+			add("AledStart", go, typeof(AledFrenchEncounterStartDestinationId)).transform.position = ground(93f, 31f);
+			add("AledEnd", go, typeof(AledFrenchEncounterEndDestinationId)).transform.position = ground(94f, 31.5f);
+			add("AledRunAway", go, typeof(AledFrenchEncounterRunAwayDestinationId)).transform.position = ground(88f, 31f);
+			antoine(parent);
+			pierre(parent);
+		}
+
+		/// <summary>
+		/// A Frenchman of the camp: an item with its animator, the agent his mover plans with, the
+		/// view that plays a dialogue's animations for him and his face that says his lines.
+		/// </summary>
+		static GameObject frenchman<T>(string name, GameObject parent, Characters who, Vector3 position, params string[] transitions) where T : ItemId
+		{
+			GameObject go = standardItem<T>(name, parent, typeof(NavMeshAgent), typeof(AudioSource), typeof(HighlightingSystem.Highlighter));
+			placeItem(go, position, position - Vector3.right);
+			itemColliders(go);
+			go.GetComponent<T>().DisplayText = Text(name.ToUpper());
+			Animator theAnimator = animator(go, name + "Surface", "Base Layer.Movement.walking", transitions);
+			var moves = go.AddComponent<DialogueAnimationView>();
+			moves._animator = theAnimator;
+			moves.Character = who;
+			var face = go.AddComponent<LipSyncView>();
+			face._character = who;
+			face._animator = theAnimator;
+			face._audioSource = go.GetComponent<AudioSource>();
+			face._defaultAnimation = "Idle";
+			face._faceAnimationLayer = 1;
+			return go;
+		}
+
+		static TMover frenchMover<TMover>(GameObject go) where TMover : CharacterMover
+		{
+			var mover = go.AddComponent<TMover>();
+			mover._animator = go.GetComponent<Animator>();
+			mover._navAgent = go.GetComponent<NavMeshAgent>();
+			return mover;
+		}
+
+		/// <summary>
+		/// Antoine, on his lounger by the camp with his wine glass: where he meets the player and
+		/// where he leaves by, his gun's and the cheese's sounds and his lines.
+		/// </summary>
+		static void antoine(GameObject parent)
+		{
+			GameObject go = frenchman<AntoineItemId>("Antoine", parent, Characters.AB, ground(99f, 37f));
+			var id = go.GetComponent<AntoineItemId>();
+			id.Antoine = go.transform;
+			id.Mover = frenchMover<AntoineMover>(go);
+			id.LeftHand = add("LeftHand", go).transform;
+			id.EncounterPosition = add("EncounterPosition", parent).transform;
+			id.EncounterPosition.position = ground(98f, 30f);
+			id.EncounterPosition.rotation = Quaternion.Euler(0f, 270f, 0f);
+			id.ChaiseLounge = add("ChaiseLounge", parent).transform;
+			id.ChaiseLounge.position = ground(99f, 37f);
+			id.ChaiseLounge.rotation = Quaternion.Euler(0f, 270f, 0f);
+			id.ExitDestination = add("AntoineExit", parent).transform;
+			id.ExitDestination.position = ground(105f, 37f);
+			id.GunshotSFX = sound("Gunshot", go, 1f);
+			id.CheeseSFX = sound("CheeseShot", go, 1f);
+			id.ShootDialogue = say<DTOwner>("ShootDialogue", go, line(Characters.AB, "Non!"));
+			id.AfterInteract = say<DTOwner>("AfterInteract", go, line(Characters.AB, "Do not touch, English."));
+			id.AfterTalk = say<DTOwner>("AfterTalk", go, line(Characters.AB, "I am busy with my wine."));
+			add("Wineglass", parent, typeof(WineglassId)).transform.position = ground(99.5f, 37.5f);
+		}
+
+		/// <summary>
+		/// Pierre, at the camp: where he meets the player and where he goes back to.
+		/// </summary>
+		static void pierre(GameObject parent)
+		{
+			GameObject go = frenchman<PierreOutsideItemId>("Pierre", parent, Characters.PM, ground(99f, 33f));
+			var id = go.GetComponent<PierreOutsideItemId>();
+			id.Pierre = go.transform;
+			id.Mover = frenchMover<PierreMover>(go);
+			id.EncounterPosition = add("PierreEncounterPosition", parent).transform;
+			id.EncounterPosition.position = ground(98f, 27.5f);
+			id.EncounterPosition.rotation = Quaternion.Euler(0f, 270f, 0f);
+			id.CampPosition = add("PierreCamp", parent).transform;
+			id.CampPosition.position = ground(99f, 33f);
+			id.LawnmowerStartPosition = add("LawnmowerStart", parent).transform;
+			id.LawnmowerStartPosition.position = ground(100f, 25f);
+		}
+
+		/// <summary>
+		/// A sound of the scene: its source playing a blank clip of its length.
+		/// </summary>
+		static SFXView sound(string name, GameObject parent, float seconds)
+		{
+			var sfx = add(name, parent, typeof(AudioSource)).AddComponent<SFXView>();
+			sfx.Clip = clip(name, seconds);
+			sfx.AudioSettings = sfx.gameObject.AddComponent<AudioSourceSettings>();
+			return sfx;
 		}
 	}
 }
