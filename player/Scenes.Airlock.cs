@@ -29,7 +29,7 @@ namespace Player
 				"Base Layer.Idle -EnterShip-> Base Layer.OpenEnterShip",
 				"Base Layer.OpenEnterShip -> Base Layer.Idle");
 			GameObject controller = grabItem<ControllerItemId, ItemIconId>("Controller", parent);
-			placeItem(controller, new Vector3(2f, 0f, 8f), new Vector3(2f, 0f, 7f));
+			placeItem(controller, new Vector3(-6f, 0f, 1f), new Vector3(-6f, 0f, 0f));
 			controller.GetComponent<ControllerItemId>().DisplayText = Text("CONTROLLER");
 			add("Batteries", controller, typeof(BatteryGroupId));
 			add("Screen", controller, typeof(ControllerScreenId));
@@ -47,7 +47,7 @@ namespace Player
 			DependencyGraph graph = parent.GetComponentInChildren<DependencyGraphOwner>().behaviour;
 			storyChain(graph, null, StoryStates.FindGermanScrewdriver, StoryStates.UseScrewdriverWithAled);
 			GameObject screwdriver = grabItem<ScrewdriverItemId, ItemIconId>("Screwdriver", parent);
-			placeItem(screwdriver, new Vector3(-1f, 0f, -6f), new Vector3(-1f, 0f, -5f));
+			placeItem(screwdriver, new Vector3(-1.5f, 0f, -4f), new Vector3(-1.5f, 0f, -3.3f));
 			var id = screwdriver.GetComponent<ScrewdriverItemId>();
 			id.DisplayText = Text("MOTORIZED SCREWDRIVER");
 			id.UseOnCupboardDialogue = say<DTOwner>("UseOnCupboard", screwdriver, line(Characters.CE, "Righty tighty."));

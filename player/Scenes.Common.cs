@@ -119,6 +119,8 @@ namespace Player
 			}
 			// Out through the airlock and in, out of the ship on the planet and back in, and the
 			// crate, the binoculars and the metal detector there.
+			// A step out of the pilot's seat to walk to Aled with an item.
+			transitions.Add(seated + " -Step-> Base Layer.Movement.step.shortstep");
 			foreach (string[] action in new[] { new[] { "ExitShip", "Open Door.ExitShip" }, new[] { "EnterShip", "Open Door.EnterShip" }, new[] { "ShipExit", "Outside.ShipExit" }, new[] { "ShipEnter", "Outside.ShipEnter" }, new[] { "OpenCrate", "Interaction Gags.OpenCrate" }, new[] { "Binoculars", "Interaction Gags.Binoculars" }, new[] { "UseMetalDetector", "Interaction Gags.UseMetalDetector" } })
 			{
 				transitions.Add(idle + " -" + action[0] + "-> Base Layer." + action[1]);

@@ -22,6 +22,7 @@ using NodeCanvas.DependencyGraph;
 using RootMotion.FinalIK;
 using UnityEngine;
 using UnityEngine.AI;
+using Signals = Calratec.DialogueTrees.DialogueSignalNodeSignals.SignalNodeSignals;
 
 namespace Player
 {
@@ -62,17 +63,21 @@ namespace Player
 				outsideLadder(bootstrap);
 				supplyCrate(bootstrap);
 				frenchEncounter(bootstrap);
+				metalDetector(bootstrap);
+				flagpole(bootstrap);
 			}, walkingUI);
 		}
 
 		/// <summary>
 		/// The surface's story, in place of the graph asset's nodes: the landing, then the crate
-		/// opened, the French camp seen through the binoculars and the French met.
+		/// opened, the French camp seen through the binoculars and the French met; and the metal
+		/// detector found.
 		/// </summary>
 		static void outsideStory(GameObject parent)
 		{
 			DependencyGraph graph = parent.GetComponentInChildren<DependencyGraphOwner>().behaviour;
 			storyChain(graph, null, StoryStates.LandOnPlanet, StoryStates.OpenCrate, StoryStates.LookBinoculars, StoryStates.EncounterFrench);
+			storyChain(graph, null, StoryStates.FindMetalDetector);
 		}
 
 		/// <summary>
@@ -412,6 +417,49 @@ namespace Player
 			sfx.Clip = clip(name, seconds);
 			sfx.AudioSettings = sfx.gameObject.AddComponent<AudioSourceSettings>();
 			return sfx;
+		}
+
+		/// <summary>
+		/// The metal detector lying by the ship, at the front of the middle region: a grab item with
+		/// its beeps over metal or none, and Aled's line when it is swept over him.
+		/// </summary>
+		static void metalDetector(GameObject parent)
+		{
+			GameObject detector = grabItem<MetalDetectorItemId, ItemIconId>("MetalDetector", parent);
+			placeItem(detector, ground(82f, 24f), ground(82f, 25f));
+			var id = detector.GetComponent<MetalDetectorItemId>();
+			id.DisplayText = Text("METAL DETECTOR");
+			id.SFX = add("Beep", detector, typeof(AudioSource)).AddComponent<MetalDetectorSFX>();
+			id.SFX.AudioSettings = id.SFX.gameObject.AddComponent<AudioSourceSettings>();
+			id.SFX.Metal = clip("MetalBeep", 1f);
+			id.SFX.NoMetal = clip("NoMetalBeep", 0.5f);
+			id.UseOnAutopilot = say<DTOwner>("UseOnAutopilot", detector, line(Characters.CE, "Nothing in there."));
+			say<UseMetalDetectorAledDialogue>("UseOnAled", detector, line(Characters.AJ, "I'm not made of tin, English."));
+		}
+
+		/// <summary>
+		/// The flagpole at the front left, its effects and the sound it makes while it stands, and
+		/// what is said at it: while it stands, the iPod comes out to find the anthem, which takes
+		/// the game to its ending.
+		/// </summary>
+		static void flagpole(GameObject parent)
+		{
+			GameObject pole = standardItem<FlagpoleItemId>("Flagpole", parent, typeof(HighlightingSystem.Highlighter));
+			placeItem(pole, ground(78f, 24f), ground(78f, 25f));
+			itemColliders(pole);
+			var id = pole.GetComponent<FlagpoleItemId>();
+			id.DisplayText = Text("FLAGPOLE");
+			id.Effects = add("Effects", pole);
+			id.SFX = sound("FlagFlapping", pole, 5f);
+			id.SFX.AudioSettings.Loop = true;
+			id.InteractOff = say<DTOwner>("InteractOff", pole, line(Characters.CE, "It's had its day."));
+			id.InteractOn = tree<DTOwner>("InteractOn", pole);
+			DialogueTree graph = id.InteractOn.behaviour;
+			var anthem = node<SignalNode>(graph, statement(graph, statement(graph, null,
+				line(Characters.CE, "A flag needs an anthem.")),
+				line(Characters.AJ, "There's one on your iPod, isn't there?")));
+			anthem.Signal = Signals.StartIpodMinigame;
+			anthem.WaitForCallback = false;
 		}
 	}
 }
