@@ -1,8 +1,11 @@
 // The ship's way out and the way into the rover game, in InsideImperialise: the airlock door's
-// animator, which opens as the player goes out and comes back in; what the ship holds once it has
-// landed (the game controller Aled puts down as he falls asleep, where it goes, and the seat in the
-// quarters he moves to); and the motorised screwdriver in engineering, which, once the story asks for
-// it, the player gives Aled to fix the rover's motor, starting the rover game.
+// animator, which opens as the player goes out and comes back in, and where the player comes back in;
+// the surface's story after the landing, which the ship keeps for the player's return; what the ship
+// holds once it has landed (the game controller Aled puts down as he falls asleep, in the lab until
+// then, where it goes, and the seat in the quarters he moves to); and the motorised screwdriver at the
+// back of engineering, which, once picked up, the player hands Aled from the pilot's seat to fix the
+// rover's motor, starting the rover game.
+using System.Linq;
 using Assets.Scripts.Items;
 using Beldetra.Common;
 using Beldetra.Dialogue;
@@ -18,10 +21,14 @@ namespace Player
 	{
 		/// <summary>
 		/// The airlock door's controller, opening on the player's way out or in, and where the
-		/// player comes back in, inside it; and what the ship holds once it has landed.
+		/// player comes back in, inside it; the surface's story after the landing, which comes back
+		/// in with the player; and what the ship holds once it has landed.
 		/// </summary>
 		static void afterLanding(GameObject parent, GameObject door)
 		{
+			DependencyGraph graph = parent.GetComponentInChildren<DependencyGraphOwner>().behaviour;
+			DependencyNode landed = graph.allNodes.OfType<DependencyNode>().First(node => node.State == StoryStates.LandOnPlanet);
+			storyChain(graph, landed, StoryStates.OpenCrate, StoryStates.LookBinoculars, StoryStates.EncounterFrench);
 			parent.GetComponentInChildren<EnterImperialisePositionId>().transform.position = new Vector3(5f, 0f, -5.5f);
 			door.GetComponent<Animator>().runtimeAnimatorController = EngineHost.AnimatorController("AirlockDoor", "Base Layer.Idle",
 				"Base Layer.Idle -ExitShip-> Base Layer.OpenExitShip",

@@ -119,8 +119,11 @@ namespace Player
 			}
 			// Out through the airlock and in, out of the ship on the planet and back in, and the
 			// crate, the binoculars and the metal detector there.
-			// A step out of the pilot's seat to walk to Aled with an item.
+			// A step out of the pilot's seat to walk to Aled with an item, and the turn on the spot
+			// before a walk that starts the other way.
 			transitions.Add(seated + " -Step-> Base Layer.Movement.step.shortstep");
+			transitions.Add(idle + " -SHOULD_TURN-> Base Layer.Turn Blend Tree");
+			transitions.Add("Base Layer.Turn Blend Tree -> " + idle);
 			foreach (string[] action in new[] { new[] { "ExitShip", "Open Door.ExitShip" }, new[] { "EnterShip", "Open Door.EnterShip" }, new[] { "ShipExit", "Outside.ShipExit" }, new[] { "ShipEnter", "Outside.ShipEnter" }, new[] { "OpenCrate", "Interaction Gags.OpenCrate" }, new[] { "Binoculars", "Interaction Gags.Binoculars" }, new[] { "UseMetalDetector", "Interaction Gags.UseMetalDetector" } })
 			{
 				transitions.Add(idle + " -" + action[0] + "-> Base Layer." + action[1]);

@@ -1,95 +1,85 @@
-using Beldetra.Loader;
+using Beldetra.Refactored;
 using Beldetra.Story;
-using Calratec;
 using UnityEngine;
 using Xunit;
+using Exits = ImperialiseOutsideItemId.SpecialStates;
 
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Leaving the ship for the planet's surface and going back in (job 24).
+	/// Leaving the ship for the planet's surface and going back in (job 24), and the way into the
+	/// rover game, played with the pointer.
 	/// </summary>
 	public class AirlockTests
 	{
-		/// <summary>
-		/// The surface once the French have been met: the player's animator enters the ship.
-		/// </summary>
-		static void shipOutside(GameObject scene)
+		static int savedExits()
 		{
-			Level.Story(StoryStates.EncounterFrench);
-			Level.PlayerAnimator("ShipEnter Base Layer.Outside.ShipEnter");
+			return Level.Get<GameSession>().TheFile.GetItemSave(typeof(ImperialiseOutsideItemId).FullName).SpecialState;
 		}
 
 		[Fact]
-		public void TheAirlockDoorOpensTheOutsideLevelWhenTheExitEndsAndItStartsAtTheShipsDoor()
+		public void InTheFlyingShipTheAirlockRefusesAndTheScrewdriverGivenToAledStartsTheRoverGame()
 		{
-			Level.Start("InsideImperialise", scene =>
-			{
-				Level.Story(StoryStates.LandOnPlanet);
-				Level.PlayerAnimator("ExitShip Base Layer.Open Door.ExitShip");
-			});
-			Level.With("OutsideImperialise", scene => Object.FindObjectOfType<ImpOutExitAirlockDestinationId>().transform.position = new Vector3(4f, 0f, 6f));
-			Game.Run(2);
-			Level.Get<ProgressStorySignal>().Dispatch(StoryStates.LandOnPlanet);
-			var door = Object.FindObjectOfType<AirlockDoorItemId>();
-			Level.StandAt(door);
+			Game.Start("InsideImperialise");
+			bool started = false;
+			Level.Get<Calratec.GameSignals>().StartGame.AddListener(() => started = true);
+			Assert.True(Game.RunUntil(() => started, 3600));
+			Game.Run(480);
+			Menus.ClickAt(960f, 300f);
+			Game.Run(300);
+			Menus.ClickAt(100f, 540f);
+			Assert.True(Game.RunUntil(() => Pointer.State == PlayerState.Normal, 300));
+			Game.Run(60);
+			Pointer.WalkTo(1377f, 297f);
+			var notLanded = Object.FindObjectOfType<InteractNotLanded>();
 
-			door.GenericItem.OnInteract();
+			Pointer.Wheel(1535f, 174f, Pointer.Interact);
 
-			Assert.True(Game.RunUntil(() => Game.Get<ISceneLoader>().LoadInProgress(), 300));
+			Assert.True(Game.RunUntil(() => notLanded.behaviour.isRunning, 300));
+			Assert.True(Game.RunUntil(() => !notLanded.behaviour.isRunning, 300));
 			Assert.Equal("InsideImperialise", Game.Scene);
-			Assert.True(Game.RunUntil(() => Game.Scene == "OutsideImperialise", 300));
-			Game.Run(2);
-			Assert.Equal(new Vector3(4f, 0f, 6f), Level.Player.transform.position);
-			Assert.True(Object.FindObjectOfType<ImperialiseOutsideItemId>().GenericItem.TheParams.Open);
-			Game.AssertNoExceptions();
-		}
+			Pointer.WalkTo(804f, 310f);
+			Pointer.Wheel(795f, 228f, Pointer.Interact);
+			Assert.True(Game.RunUntil(() => OutsideTests.Story.isStateActive(StoryStates.UseScrewdriverWithAled) && Pointer.State == PlayerState.Normal, 300));
+			Game.Run(120);
+			Menus.ClickAt(1800f, 100f);
+			Game.Run(150);
+			Menus.ClickAt(1800f, 250f);
+			Game.Run(100);
+			Menus.ClickAt(1550f, 290f);
+			Game.Run(150);
+			Pointer.WalkTo(1025f, 822f);
+			Pointer.Wheel(902f, 825f, Pointer.Interact);
+			Assert.True(Game.RunUntil(() => Pointer.State == PlayerState.Cockpit, 300));
+			Pointer.Wheel(1018f, 825f, Pointer.Use);
 
-		[Fact]
-		public void BackAtTheShipAfterTheFrenchTheDialogueEndsIntoTheShipsAirlockAndCountsTheExit()
-		{
-			Level.Start("OutsideImperialise", shipOutside);
-			Level.With("InsideImperialise", scene => Object.FindObjectOfType<EnterImperialisePositionId>().transform.position = new Vector3(3f, 0f, -2f));
-			Game.Run(2);
-			Level.Get<ProgressStorySignal>().Dispatch(StoryStates.EncounterFrench);
-			var ship = Object.FindObjectOfType<ImperialiseOutsideItemId>();
-			Level.StandAt(ship);
-
-			ship.GenericItem.OnInteract();
-
-			Assert.True(Game.RunUntil(() => Game.Get<ISceneLoader>().LoadInProgress(), 300));
-			Assert.True(Game.RunUntil(() => Game.Scene == "InsideImperialise", 300));
-			Game.Run(2);
-			FileSave file = Level.Get<GameSession>().TheFile;
-			Assert.Equal((int)ImperialiseOutsideItemId.SpecialStates.ExitOne, file.GetItemSave(typeof(ImperialiseOutsideItemId).FullName).SpecialState);
-			Assert.Equal(new Vector3(3f, 0f, -2f), Level.Player.transform.position);
-			Assert.True(Level.Player.TheAnimator.GetBool("EnterShip"));
-			Game.AssertNoExceptions();
+			Assert.True(Game.RunUntilLoaded("Rover-Mini-Game", 900));
 		}
 
 		/// <summary>
-		/// The ship counts up to three entries in two bits of its saved state, and its dialogue
-		/// hears the count from before the entry.
+		/// Once the French are met the ship outside takes the player in, counting the entries in two
+		/// bits of its saved state up to three; the landed ship's airlock lets the player out at the
+		/// ship's door, its hatch open.
 		/// </summary>
-		[Theory]
-		[InlineData(ImperialiseOutsideItemId.SpecialStates.Normal, 0, ImperialiseOutsideItemId.SpecialStates.ExitOne)]
-		[InlineData(ImperialiseOutsideItemId.SpecialStates.ExitOne, 1, ImperialiseOutsideItemId.SpecialStates.ExitTwo)]
-		[InlineData(ImperialiseOutsideItemId.SpecialStates.ExitTwo | ImperialiseOutsideItemId.SpecialStates.Open, 2, ImperialiseOutsideItemId.SpecialStates.ExitOne | ImperialiseOutsideItemId.SpecialStates.ExitTwo | ImperialiseOutsideItemId.SpecialStates.Open)]
-		[InlineData(ImperialiseOutsideItemId.SpecialStates.ExitOne | ImperialiseOutsideItemId.SpecialStates.ExitTwo, 3, ImperialiseOutsideItemId.SpecialStates.ExitOne | ImperialiseOutsideItemId.SpecialStates.ExitTwo)]
-		public void EnteringTheShipCountsTheExitsUpToThree(ImperialiseOutsideItemId.SpecialStates saved, int exitsBefore, ImperialiseOutsideItemId.SpecialStates after)
+		[Fact]
+		public void BackFromTheSurfaceTheAirlockOpensOntoItAndTheShipCountsTheEntriesUpToThree()
 		{
-			Level.Start("OutsideImperialise", shipOutside);
-			Game.Run(2);
-			Level.Get<ProgressStorySignal>().Dispatch(StoryStates.EncounterFrench);
-			var ship = Object.FindObjectOfType<ImperialiseOutsideItemId>();
-			ship.GenericItem.SetFromSpecialSave((int)saved);
-			Level.StandAt(ship);
+			OutsideTests.MeetTheFrench();
+			Pointer.WalkTo(625f, 727f);
+			foreach (Exits counted in new[] { Exits.ExitOne, Exits.ExitTwo, Exits.ExitOne | Exits.ExitTwo, Exits.ExitOne | Exits.ExitTwo })
+			{
+				Pointer.Wheel(587f, 756f, Pointer.Interact);
+				Assert.True(Game.RunUntilLoaded("InsideImperialise", 600));
+				Assert.Equal((int)counted, savedExits());
+				Assert.True(Game.RunUntil(() => Level.Player.transform.position == new Vector3(5f, 0f, -5.5f) && Pointer.State == PlayerState.Normal, 300));
 
-			ship.GenericItem.OnInteract();
+				Pointer.Wheel(1535f, 174f, Pointer.Interact);
 
-			Assert.True(Game.RunUntil(() => Game.Get<ISceneLoader>().LoadInProgress(), 300));
-			Assert.Equal(exitsBefore, ship.GenericItem.Dialogue.InteractTree.LocalBlackboard.GetValue<int>("Exits"));
-			Assert.Equal((int)after, ship.GenericItem.SpecialState);
+				Assert.True(Game.RunUntilLoaded("OutsideImperialise", 600));
+				Assert.True(Game.RunUntil(() => Level.Player.transform.position == new Vector3(74f, 7.068f, 34f) && Pointer.State == PlayerState.Normal, 300));
+				Assert.True(Object.FindObjectOfType<ImperialiseOutsideItemId>().GenericItem.TheParams.Open);
+			}
+			Game.AssertNoExceptions();
 		}
 	}
 }
