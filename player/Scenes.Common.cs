@@ -94,7 +94,8 @@ namespace Player
 		/// a spot; sitting down
 		/// in the pilot's chair, getting out of it and handing the mug from it; picking up, using,
 		/// and making tea at the tea machine. Each action goes back to where it started.
-		/// Also the airlock's and the planet's surface's actions.
+		/// Also the step out of the seat, the turn before a walk the other way, and the airlock's
+		/// and the planet's surface's actions.
 		/// </summary>
 		static RuntimeAnimatorController englishController()
 		{
@@ -117,13 +118,13 @@ namespace Player
 				transitions.Add(idle + " -" + action[0] + "-> Base Layer." + action[1]);
 				transitions.Add("Base Layer." + action[1] + " -> " + idle);
 			}
-			// Out through the airlock and in, out of the ship on the planet and back in, and the
-			// crate, the binoculars and the metal detector there.
 			// A step out of the pilot's seat to walk to Aled with an item, and the turn on the spot
 			// before a walk that starts the other way.
 			transitions.Add(seated + " -Step-> Base Layer.Movement.step.shortstep");
 			transitions.Add(idle + " -SHOULD_TURN-> Base Layer.Turn Blend Tree");
 			transitions.Add("Base Layer.Turn Blend Tree -> " + idle);
+			// Out through the airlock and in, out of the ship on the planet and back in, and the
+			// crate, the binoculars and the metal detector there.
 			foreach (string[] action in new[] { new[] { "ExitShip", "Open Door.ExitShip" }, new[] { "EnterShip", "Open Door.EnterShip" }, new[] { "ShipExit", "Outside.ShipExit" }, new[] { "ShipEnter", "Outside.ShipEnter" }, new[] { "OpenCrate", "Interaction Gags.OpenCrate" }, new[] { "Binoculars", "Interaction Gags.Binoculars" }, new[] { "UseMetalDetector", "Interaction Gags.UseMetalDetector" } })
 			{
 				transitions.Add(idle + " -" + action[0] + "-> Base Layer." + action[1]);

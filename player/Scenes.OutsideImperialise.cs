@@ -3,9 +3,9 @@
 // 40, seen from the main camera at (85, 22, 12) looking 45 degrees down toward +z. It is one camera zone,
 // the landing zone, in three regions a third of it each, where Aled goes when the player walks in: by
 // the ship at the left, by the supply crate in the middle, by the French camp at the right. The ship
-// stands at the back left with its airlock's ladder before it, the flagpole at the front left, the
-// crate at the back of the middle with the cliff's edge behind it, the metal detector at the front of
-// the middle; Antoine and Pierre wait past the camp's edge at x 94.
+// stands at the back left, the flagpole at the front left, the crate at the back of the middle with
+// the cliff's edge and its ladder behind it, the metal detector at the front of the middle; Antoine
+// and Pierre wait past the camp's edge at x 94.
 using System.Collections.Generic;
 using Assets.Beldetra.IoC.Cinema;
 using Assets.Beldetra.IoC.Cinema._View;
@@ -115,9 +115,9 @@ namespace Player
 
 		/// <summary>
 		/// The ship from outside, at the back left: its animator (landing, the hatch opening and
-		/// closing), the line it says while the French haven't been met, and the one it says as
-		/// the player goes back in, which hears how many times before; where the player comes out
-		/// of the airlock and first stands on the planet.
+		/// closing), the line Aled says while the French haven't been met, and the one the player
+		/// says going back in; where the player comes out of the airlock and first stands on the
+		/// planet.
 		/// </summary>
 		static void shipOutside(GameObject parent)
 		{
@@ -143,10 +143,10 @@ namespace Player
 
 		/// <summary>
 		/// Aled on the surface: the item the player talks to, who walks by root motion, with his
-		/// animator, nav agent and obstacle, body IK, the trigger that tells
-		/// him the player is beside him and which region he is in, his hands and head; the spot his
-		/// region controller moves, the checkers of whether he is in view; and his dialogue, whose
-		/// first line on the planet marks the landing.
+		/// animator, nav agent and obstacle, body IK, the trigger that tells him the player is
+		/// beside him and which region he is in, his hand and head; the spot his region controller
+		/// moves, the checkers of whether he is in view; and his dialogue, whose first line on the
+		/// planet marks the landing.
 		/// </summary>
 		static void aledOutside(GameObject parent)
 		{
@@ -336,13 +336,13 @@ namespace Player
 		/// A Frenchman of the camp: an item with its animator, the agent his mover plans with, the
 		/// view that plays a dialogue's animations for him and his face that says his lines.
 		/// </summary>
-		static GameObject frenchman<T>(string name, GameObject parent, Characters who, Vector3 position, params string[] transitions) where T : ItemId
+		static GameObject frenchman<T>(string name, GameObject parent, Characters who, Vector3 position) where T : ItemId
 		{
 			GameObject go = standardItem<T>(name, parent, typeof(NavMeshAgent), typeof(AudioSource), typeof(HighlightingSystem.Highlighter));
 			placeItem(go, position, position - Vector3.right);
 			itemColliders(go);
 			go.GetComponent<T>().DisplayText = Text(name.ToUpper());
-			Animator theAnimator = animator(go, name + "Surface", "Base Layer.Movement.walking", transitions);
+			Animator theAnimator = animator(go, name + "Surface", "Base Layer.Movement.walking");
 			var moves = go.AddComponent<DialogueAnimationView>();
 			moves._animator = theAnimator;
 			moves.Character = who;

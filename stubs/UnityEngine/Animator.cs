@@ -303,6 +303,7 @@ namespace UnityEngine
 				}
 			}
 		}
+
 		/// <summary>
 		/// The frame's root motion moves the transform while applyRootMotion is on, unless a
 		/// script of the object takes it in OnAnimatorMove.
