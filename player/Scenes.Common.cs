@@ -99,7 +99,8 @@ namespace Player
 		/// The player's animator controller: standing idle, turning round, turning on the spot and
 		/// the step into a spot; sitting down in the pilot's chair, getting out of it and handing the
 		/// mug from it; picking up, using, and making tea at the tea machine. Each action goes back
-		/// to where it started.
+		/// to where it started. Also the step out of the seat, and the airlock's and the planet's
+		/// surface's actions.
 		/// </summary>
 		static RuntimeAnimatorController englishController()
 		{
@@ -117,14 +118,15 @@ namespace Player
 				"Base Layer.Turn Blend Tree -> " + idle,
 				"Base Layer.Movement.WalkingOnSpot -!TurnOnSpot-> " + idle,
 				idle + " -Step-> Base Layer.Movement.step.shortstep",
+				seated + " -Step-> Base Layer.Movement.step.shortstep",
 				"Base Layer.Movement.step.shortstep -> " + idle
 			};
-			foreach (string[] action in new[] { new[] { "Grab", "Inventory.grab" }, new[] { "Use", "Inventory.use1" }, new[] { "MakeTea", "Interaction Gags.gertea" } })
+			transitions.AddRange(activityStates);
+			foreach (string[] action in new[] { new[] { "Grab", "Inventory.grab" }, new[] { "Use", "Inventory.use1" }, new[] { "MakeTea", "Interaction Gags.gertea" }, new[] { "ExitShip", "Open Door.ExitShip" }, new[] { "EnterShip", "Open Door.EnterShip" }, new[] { "ShipExit", "Outside.ShipExit" }, new[] { "ShipEnter", "Outside.ShipEnter" }, new[] { "OpenCrate", "Interaction Gags.OpenCrate" }, new[] { "Binoculars", "Interaction Gags.Binoculars" }, new[] { "UseMetalDetector", "Interaction Gags.UseMetalDetector" } })
 			{
 				transitions.Add(idle + " -" + action[0] + "-> Base Layer." + action[1]);
 				transitions.Add("Base Layer." + action[1] + " -> " + idle);
 			}
-			transitions.AddRange(activityStates);
 			return EngineHost.AnimatorController("English", idle, transitions.ToArray());
 		}
 
