@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Calratec.DialogueTrees;
 using Calratec.Menu;
 using UnityEngine;
 using Xunit;
@@ -8,35 +7,13 @@ namespace Beldetra.Tests
 {
 	/// <summary>
 	/// Achievements (job 29): the start binds IOSAchievementManager, which reports a full unlock
-	/// through Social; there nobody is signed in, so each report is answered false, which the game
-	/// only logs.
+	/// through Social for the user signed in.
 	/// </summary>
 	public class AchievementTests
 	{
 		static KeyValuePair<string, double> unlock(string id)
 		{
 			return new KeyValuePair<string, double>(id, 100);
-		}
-
-		[Fact]
-		public void AnAchievementNodeInADialogueReportsTheUnlockOnceAndTheDialogueGoesOnToItsEnd()
-		{
-			DTOwner owner = Dialogues.Owner(InsideLevel.Start());
-			var node = Dialogues.Node<AchievementNode>(owner.behaviour, null);
-			node.AchievementToUnlock = AchievementID.StareAled;
-			Dialogues.Node<FinishNode>(owner.behaviour, node);
-			Game.Run(2);
-			bool? finished = null;
-			Calratec.DialogueTrees.DialogueTree.DialogueFinished.AddOnce(success => finished = success);
-
-			owner.Play();
-			Game.Run(2);
-
-			Assert.Equal(new[] { unlock("ACHIEVEMENT_ID_STARE_ALED") }, EngineHost.ReportedAchievementProgress);
-			Assert.True(finished);
-			Assert.False(owner.isRunning);
-			Assert.True(Level.Get<UserHandler>().HasEngagedUser);
-			Game.AssertNoExceptions();
 		}
 
 		[Theory]

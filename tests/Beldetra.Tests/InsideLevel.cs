@@ -18,9 +18,8 @@ namespace Beldetra.Tests
 	/// The ship's inside level (GDCBootstrap/GDCContext), started as for a new game or reached as
 	/// the player does with a save of it: from the title, a slot saved in the level is loaded. A
 	/// save made in normal play starts the game at once; a new file's session starts in the intro.
-	/// Objects the test adds to the scene go under the bootstrap with the scene's own, before its
-	/// first frame. And the ship played as a user plays it, by the pointer at the places on the
-	/// screen the README gives.
+	/// And the ship played as a user plays it, by the pointer at the places on the screen the
+	/// README gives.
 	/// </summary>
 	public static class InsideLevel
 	{
@@ -35,32 +34,12 @@ namespace Beldetra.Tests
 		/// Loads the level from slot 1 holding the file, as the title's load menu does, on the
 		/// engine the test has reset, with the saves it has put.
 		/// </summary>
-		public static GameObject Play(FileSave file, Action<GameObject> scene = null)
+		public static GameObject Play(FileSave file)
 		{
 			Saves.Put("Beldetra Save Slot 1", file);
-			Level.With("InsideImperialise", scene ?? (objects => { }));
 			Game.Boot();
 			Game.Get<GameSessionController>(UnityEngine.Object.FindObjectOfType<TitleScreenBootstrap>()).SetSessionToSlotAndLoadSavedLevel(0);
 			Assert.True(Game.RunUntilLoaded("InsideImperialise", 600));
-			Game.Run(5);
-			return Level.Root();
-		}
-
-		/// <summary>
-		/// On a fresh engine, the level loaded from a save made in normal play.
-		/// </summary>
-		public static GameObject Play(Action<GameObject> scene = null)
-		{
-			Game.Reset();
-			return Play(Save(PlayerLevelState.Normal), scene);
-		}
-
-		/// <summary>
-		/// The level started straight from the engine, as for a new game: the session's new file.
-		/// </summary>
-		public static GameObject Start(Action<GameObject> scene = null)
-		{
-			Level.Start("InsideImperialise", scene ?? (objects => { }));
 			Game.Run(5);
 			return Level.Root();
 		}
