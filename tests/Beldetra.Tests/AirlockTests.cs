@@ -28,30 +28,24 @@ namespace Beldetra.Tests
 			Menus.ClickAt(960f, 300f);
 			Game.Run(300);
 			Menus.ClickAt(100f, 540f);
-			Assert.True(Game.RunUntil(() => Pointer.State == PlayerState.Normal, 300));
+			Assert.True(Game.RunUntil(() => InsideLevel.State == PlayerState.Normal, 300));
 			Game.Run(60);
-			Pointer.WalkTo(1377f, 297f);
+			InsideLevel.WalkTo(new Vector2(1377f, 297f));
 			var notLanded = Object.FindObjectOfType<InteractNotLanded>();
 
-			Pointer.Wheel(1535f, 174f, Pointer.Interact);
+			Pointer.Wheel(1535f, 174f, InsideLevel.Interact);
 
 			Assert.True(Game.RunUntil(() => notLanded.behaviour.isRunning, 300));
 			Assert.True(Game.RunUntil(() => !notLanded.behaviour.isRunning, 300));
 			Assert.Equal("InsideImperialise", Game.Scene);
-			Pointer.WalkTo(804f, 310f);
-			Pointer.Wheel(795f, 228f, Pointer.Interact);
-			Assert.True(Game.RunUntil(() => OutsideTests.Story.isStateActive(StoryStates.UseScrewdriverWithAled) && Pointer.State == PlayerState.Normal, 300));
-			Game.Run(120);
-			Menus.ClickAt(1800f, 100f);
-			Game.Run(150);
-			Menus.ClickAt(1800f, 250f);
-			Game.Run(100);
-			Menus.ClickAt(1550f, 290f);
-			Game.Run(150);
-			Pointer.WalkTo(1025f, 822f);
-			Pointer.Wheel(902f, 825f, Pointer.Interact);
-			Assert.True(Game.RunUntil(() => Pointer.State == PlayerState.Cockpit, 300));
-			Pointer.Wheel(1018f, 825f, Pointer.Use);
+			InsideLevel.WalkTo(new Vector2(804f, 310f));
+			Pointer.Wheel(795f, 228f, InsideLevel.Interact);
+			Assert.True(Game.RunUntil(() => OutsideTests.Story.isStateActive(StoryStates.UseScrewdriverWithAled) && InsideLevel.State == PlayerState.Normal, 300));
+			InsideLevel.Equip();
+			InsideLevel.WalkTo(new Vector2(1025f, 822f));
+			Pointer.Wheel(902f, 825f, InsideLevel.Interact);
+			Assert.True(Game.RunUntil(() => InsideLevel.State == PlayerState.Cockpit, 300));
+			Pointer.Wheel(1018f, 825f, InsideLevel.Use);
 
 			Assert.True(Game.RunUntilLoaded("Rover-Mini-Game", 900));
 		}
@@ -65,18 +59,18 @@ namespace Beldetra.Tests
 		public void BackFromTheSurfaceTheAirlockOpensOntoItAndTheShipCountsTheEntriesUpToThree()
 		{
 			OutsideTests.MeetTheFrench();
-			Pointer.WalkTo(625f, 727f);
+			InsideLevel.WalkTo(new Vector2(625f, 727f));
 			foreach (Exits counted in new[] { Exits.ExitOne, Exits.ExitTwo, Exits.ExitOne | Exits.ExitTwo, Exits.ExitOne | Exits.ExitTwo })
 			{
-				Pointer.Wheel(587f, 756f, Pointer.Interact);
+				Pointer.Wheel(587f, 756f, InsideLevel.Interact);
 				Assert.True(Game.RunUntilLoaded("InsideImperialise", 600));
 				Assert.Equal((int)counted, savedExits());
-				Assert.True(Game.RunUntil(() => Level.Player.transform.position == new Vector3(5f, 0f, -5.5f) && Pointer.State == PlayerState.Normal, 300));
+				Assert.True(Game.RunUntil(() => Level.Player.transform.position == new Vector3(5f, 0f, -5.5f) && InsideLevel.State == PlayerState.Normal, 300));
 
-				Pointer.Wheel(1535f, 174f, Pointer.Interact);
+				Pointer.Wheel(1535f, 174f, InsideLevel.Interact);
 
 				Assert.True(Game.RunUntilLoaded("OutsideImperialise", 600));
-				Assert.True(Game.RunUntil(() => Level.Player.transform.position == new Vector3(74f, 7.068f, 34f) && Pointer.State == PlayerState.Normal, 300));
+				Assert.True(Game.RunUntil(() => Level.Player.transform.position == new Vector3(74f, 7.068f, 34f) && InsideLevel.State == PlayerState.Normal, 300));
 				Assert.True(Object.FindObjectOfType<ImperialiseOutsideItemId>().GenericItem.TheParams.Open);
 			}
 			Game.AssertNoExceptions();

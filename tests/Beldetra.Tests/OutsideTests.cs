@@ -8,28 +8,11 @@ using Xunit;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// A level played with the pointer at the screen positions the README gives: a walk to a spot
-	/// of the floor, and the interaction wheel opened on the button over the item in reach and its
-	/// wedge picked (up Interact, right Talk, left Use).
+	/// The interaction wheel opened on the button over the item in reach and a wedge picked, not
+	/// waiting for the wheel to close: a pick can leave it on the next item's button.
 	/// </summary>
 	public static class Pointer
 	{
-		public static readonly Vector2 Interact = Vector2.up;
-		public static readonly Vector2 Talk = Vector2.right;
-		public static readonly Vector2 Use = Vector2.left;
-
-		public static PlayerState State
-		{
-			get { return Level.Get<PlayerSignals>().GetState(); }
-		}
-
-		public static void WalkTo(float x, float y)
-		{
-			Menus.ClickAt(x, y);
-			Assert.True(Game.RunUntil(() => State == PlayerState.AutoMove, 10));
-			Assert.True(Game.RunUntil(() => State == PlayerState.Normal, 900));
-		}
-
 		public static void Wheel(float x, float y, Vector2 wedge)
 		{
 			Animator wheel = Object.FindObjectOfType<InteractionWheelId>().TheAnimator;
@@ -59,15 +42,15 @@ namespace Beldetra.Tests
 		{
 			Game.Start("OutsideImperialise");
 			Game.Run(120);
-			Pointer.WalkTo(924f, 612f);
-			Pointer.Wheel(960f, 598f, Pointer.Talk);
+			InsideLevel.WalkTo(new Vector2(924f, 612f));
+			Pointer.Wheel(960f, 598f, InsideLevel.Talk);
 			Assert.True(Game.RunUntil(() => Story.isStateComplete(StoryStates.LandOnPlanet), 600));
-			Assert.True(Game.RunUntil(() => Pointer.State == PlayerState.Normal, 120));
-			Pointer.WalkTo(1050f, 740f);
-			Pointer.Wheel(994f, 756f, Pointer.Interact);
+			Assert.True(Game.RunUntil(() => InsideLevel.State == PlayerState.Normal, 120));
+			InsideLevel.WalkTo(new Vector2(1050f, 740f));
+			Pointer.Wheel(994f, 756f, InsideLevel.Interact);
 			Assert.True(Game.RunUntil(() => Story.isStateComplete(StoryStates.LookBinoculars), 1200));
-			Pointer.WalkTo(1392f, 593f);
-			Assert.True(Game.RunUntil(() => Story.isStateComplete(StoryStates.EncounterFrench) && Pointer.State == PlayerState.Normal, 900));
+			InsideLevel.WalkTo(new Vector2(1392f, 593f));
+			Assert.True(Game.RunUntil(() => Story.isStateComplete(StoryStates.EncounterFrench) && InsideLevel.State == PlayerState.Normal, 900));
 		}
 
 		[Fact]
@@ -78,7 +61,7 @@ namespace Beldetra.Tests
 			Transform aled = Object.FindObjectOfType<AledMoverId>().transform;
 			Assert.Equal(new Vector3(85f, 7.068f, 29f), aled.position);
 
-			Pointer.WalkTo(599f, 625f);
+			InsideLevel.WalkTo(new Vector2(599f, 625f));
 
 			Assert.True(Game.RunUntil(() => Vector3.Distance(aled.position, new Vector3(75f, 7.068f, 31f)) < 0.1f, 900));
 			Game.AssertNoExceptions();
@@ -102,19 +85,13 @@ namespace Beldetra.Tests
 		{
 			Game.Start("OutsideImperialise");
 			Game.Run(120);
-			Pointer.WalkTo(867f, 495f);
-			Pointer.Wheel(813f, 436f, Pointer.Interact);
-			Assert.True(Game.RunUntil(() => Story.isStateComplete(StoryStates.FindMetalDetector) && Pointer.State == PlayerState.Normal, 300));
-			Game.Run(120);
-			Menus.ClickAt(1800f, 100f);
-			Game.Run(150);
-			Menus.ClickAt(1800f, 250f);
-			Game.Run(100);
-			Menus.ClickAt(1550f, 290f);
-			Game.Run(150);
-			Pointer.WalkTo(1050f, 740f);
+			InsideLevel.WalkTo(new Vector2(867f, 495f));
+			Pointer.Wheel(813f, 436f, InsideLevel.Interact);
+			Assert.True(Game.RunUntil(() => Story.isStateComplete(StoryStates.FindMetalDetector) && InsideLevel.State == PlayerState.Normal, 300));
+			InsideLevel.Equip();
+			InsideLevel.WalkTo(new Vector2(1050f, 740f));
 
-			Pointer.Wheel(994f, 756f, Pointer.Use);
+			Pointer.Wheel(994f, 756f, InsideLevel.Use);
 
 			var beep = Object.FindObjectOfType<MetalDetectorSFX>();
 			Assert.True(Game.RunUntil(() => beep.GetComponent<AudioSource>().isPlaying, 300));
@@ -127,9 +104,9 @@ namespace Beldetra.Tests
 		{
 			Game.Start("OutsideImperialise");
 			Game.Run(120);
-			Pointer.WalkTo(649f, 495f);
+			InsideLevel.WalkTo(new Vector2(649f, 495f));
 
-			Pointer.Wheel(617f, 436f, Pointer.Interact);
+			Pointer.Wheel(617f, 436f, InsideLevel.Interact);
 
 			Assert.True(Game.RunUntilLoaded("Ending", 900));
 		}
