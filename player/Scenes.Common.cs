@@ -73,12 +73,7 @@ namespace Player
 			mover.RightHand = add("RightHand", english, typeof(EnglishRightHandId)).transform;
 			mover.LeftHand = add("LeftHand", english, typeof(EnglishLeftHandId)).transform;
 			mover.WorldDestination = add("WorldDestination", parent).transform;
-			var face = english.AddComponent<LipSyncView>();
-			face._character = Characters.CE;
-			face._animator = mover.TheAnimator;
-			face._audioSource = english.GetComponent<AudioSource>();
-			face._defaultAnimation = "Idle";
-			face._faceAnimationLayer = 1;
+			face(english, Characters.CE, mover.TheAnimator, english.GetComponent<AudioSource>());
 			footsteps(english);
 			english.AddComponent<PlayerItemCollectorMono>();
 			var reach = english.AddComponent<BoxCollider>();
@@ -93,6 +88,32 @@ namespace Player
 			bodyCollider.center = new Vector3(0f, 1f, 0f);
 			mover.TheAnimator.runtimeAnimatorController = englishController();
 			return mover;
+		}
+
+		/// <summary>
+		/// A character's face that says its lines: its voice, and the face's animations on the
+		/// animator's second layer.
+		/// </summary>
+		static LipSyncView face(GameObject go, Characters who, Animator theAnimator, AudioSource voice)
+		{
+			var theFace = go.AddComponent<LipSyncView>();
+			theFace._character = who;
+			theFace._animator = theAnimator;
+			theFace._audioSource = voice;
+			theFace._defaultAnimation = "Idle";
+			theFace._faceAnimationLayer = 1;
+			return theFace;
+		}
+
+		/// <summary>
+		/// A character's mover, walking it by its animator and nav agent.
+		/// </summary>
+		static T characterMover<T>(GameObject walker) where T : CharacterMover
+		{
+			var theMover = walker.AddComponent<T>();
+			theMover._animator = walker.GetComponent<Animator>();
+			theMover._navAgent = walker.GetComponent<NavMeshAgent>();
+			return theMover;
 		}
 
 		/// <summary>

@@ -34,7 +34,7 @@ namespace Player
 				GameObject english = endingCharacter("English", bootstrap, Characters.CE, new Vector3(0.3f, 0f, 0f), "English", "Idle");
 				var ce = english.AddComponent<CEEnding>();
 				ce._animator = english.GetComponent<Animator>();
-				ce.Mover = endingMover<CEMover>(english);
+				ce.Mover = characterMover<CEMover>(english);
 				ce.RetreatDestination = endingPlace("EnglishRetreat", bootstrap, new Vector3(0f, 0f, -20f));
 				ce.Ipod = endingIpod(endingPlace("RightHand", english, new Vector3(0f, 1.5f, 0f)).gameObject, add("IpodMusic", bootstrap, typeof(AudioSource)));
 				var playlist = ce.Ipod.GetComponent<IpodPlaylist>();
@@ -60,7 +60,7 @@ namespace Player
 
 				GameObject aled = endingCharacter("Aled", bootstrap, Characters.AJ, new Vector3(-1f, 0f, 1f), "AledSurface", "HoistIdle", "HoistStart -> HoistLoop");
 				var aj = aled.AddComponent<AJEnding>();
-				aj.Mover = endingMover<AJMover>(aled);
+				aj.Mover = characterMover<AJMover>(aled);
 				aj.WalkDestination = endingPlace("AledFlagpole", bootstrap, new Vector3(-1f, 0f, 2f));
 				aj.RetreatDestination = endingPlace("AledRetreat", bootstrap, new Vector3(-1f, 0f, -20f));
 				GameObject flag = endingPlace("Flag", bootstrap, new Vector3(-1.5f, 3f, 2f)).gameObject;
@@ -69,14 +69,14 @@ namespace Player
 
 				GameObject antoine = endingCharacter("Antoine", bootstrap, Characters.AB, new Vector3(10f, 0f, 10f), "AntoineSurface", "Idle");
 				var ab = antoine.AddComponent<ABEnding>();
-				ab.Mover = endingMover<AntoineMover>(antoine);
+				ab.Mover = characterMover<AntoineMover>(antoine);
 				ab.Destination = endingPlace("AntoineArrive", bootstrap, new Vector3(2f, 0f, 3f));
 				ab._abAnimator = antoine.GetComponent<Animator>();
 				ab._frogAnimator = animator(add("Frogleg", antoine), "frogleg", "Idle");
 
 				GameObject pierre = endingCharacter("Pierre", bootstrap, Characters.PM, new Vector3(11f, 0f, 10f), "PierreSurface", "Idle");
 				var pm = pierre.AddComponent<PierreEnding>();
-				pm.Mover = endingMover<PierreMover>(pierre);
+				pm.Mover = characterMover<PierreMover>(pierre);
 				pm._animator = pierre.GetComponent<Animator>();
 				pm.HeadRotation = pierre.AddComponent<PMHeadRotation>();
 				pm.HeadRotation._animator = pm._animator;
@@ -89,10 +89,10 @@ namespace Player
 
 				// Femkirk and Johnson come over when the camera cuts to the eagle's view.
 				var kf = endingWalker("Femkirk", bootstrap, new Vector3(-10f, 0f, 10f), "Femkirk").AddComponent<KFEnding>();
-				kf.Mover = endingMover<KFMover>(kf.gameObject);
+				kf.Mover = characterMover<KFMover>(kf.gameObject);
 				kf.Destination = endingPlace("FemkirkArrive", bootstrap, new Vector3(-3f, 0f, 3f));
 				var sj = endingWalker("Johnson", bootstrap, new Vector3(-11f, 0f, 10f), "Johnson").AddComponent<SJEnding>();
-				sj.Mover = endingMover<SJMover>(sj.gameObject);
+				sj.Mover = characterMover<SJMover>(sj.gameObject);
 				sj.Destination = endingPlace("JohnsonArrive", bootstrap, new Vector3(-4f, 0f, 3f));
 
 				// The credits wait unseen until the dialogue starts them; they roll for twenty seconds.
@@ -154,21 +154,8 @@ namespace Player
 			var animation = go.AddComponent<DialogueAnimationView>();
 			animation.Character = who;
 			animation._animator = go.GetComponent<Animator>();
-			var face = go.AddComponent<LipSyncView>();
-			face._character = who;
-			face._animator = animation._animator;
-			face._audioSource = go.AddComponent<AudioSource>();
-			face._defaultAnimation = "Idle";
-			face._faceAnimationLayer = 1;
+			face(go, who, animation._animator, go.AddComponent<AudioSource>());
 			return go;
-		}
-
-		static T endingMover<T>(GameObject walker) where T : CharacterMover
-		{
-			var theMover = walker.AddComponent<T>();
-			theMover._animator = walker.GetComponent<Animator>();
-			theMover._navAgent = walker.GetComponent<NavMeshAgent>();
-			return theMover;
 		}
 
 		/// <summary>

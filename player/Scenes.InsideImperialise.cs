@@ -249,12 +249,7 @@ namespace Player
 				"Base Layer.CockpitSeat.HandMug -> Base Layer.CockpitSeat.SittingIdle");
 			add("LeftHand", aled, typeof(AledLeftHandId));
 			add("RightHand", aled, typeof(AledRightHandId));
-			var face = aled.AddComponent<LipSyncView>();
-			face._character = Characters.AJ;
-			face._animator = theAnimator;
-			face._audioSource = aled.GetComponent<AudioSource>();
-			face._defaultAnimation = "Idle";
-			face._faceAnimationLayer = 1;
+			face(aled, Characters.AJ, theAnimator, aled.GetComponent<AudioSource>());
 			GameObject dialogue = add("Dialogue", aled, typeof(ItemDialogue));
 			var talk = tree<TalkDialogueTree>("Talk", dialogue);
 			DialogueTree graph = talk.behaviour;

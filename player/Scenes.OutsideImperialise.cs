@@ -179,12 +179,7 @@ namespace Player
 			add("LeftHand", aled, typeof(AledLeftHandId));
 			aled.AddComponent<AledMoverId>();
 			aled.AddComponent<AledMoveCloserToPlayerPositionerId>();
-			var face = aled.AddComponent<LipSyncView>();
-			face._character = Characters.AJ;
-			face._animator = theAnimator;
-			face._audioSource = aled.GetComponent<AudioSource>();
-			face._defaultAnimation = "Idle";
-			face._faceAnimationLayer = 1;
+			face(aled, Characters.AJ, theAnimator, aled.GetComponent<AudioSource>());
 			var moves = aled.AddComponent<DialogueAnimationView>();
 			moves._animator = theAnimator;
 			moves.Character = Characters.AJ;
@@ -346,21 +341,8 @@ namespace Player
 			var moves = go.AddComponent<DialogueAnimationView>();
 			moves._animator = theAnimator;
 			moves.Character = who;
-			var face = go.AddComponent<LipSyncView>();
-			face._character = who;
-			face._animator = theAnimator;
-			face._audioSource = go.GetComponent<AudioSource>();
-			face._defaultAnimation = "Idle";
-			face._faceAnimationLayer = 1;
+			face(go, who, theAnimator, go.GetComponent<AudioSource>());
 			return go;
-		}
-
-		static TMover frenchMover<TMover>(GameObject go) where TMover : CharacterMover
-		{
-			var mover = go.AddComponent<TMover>();
-			mover._animator = go.GetComponent<Animator>();
-			mover._navAgent = go.GetComponent<NavMeshAgent>();
-			return mover;
 		}
 
 		/// <summary>
@@ -372,7 +354,7 @@ namespace Player
 			GameObject go = frenchman<AntoineItemId>("Antoine", parent, Characters.AB, ground(99f, 37f));
 			var id = go.GetComponent<AntoineItemId>();
 			id.Antoine = go.transform;
-			id.Mover = frenchMover<AntoineMover>(go);
+			id.Mover = characterMover<AntoineMover>(go);
 			id.LeftHand = add("LeftHand", go).transform;
 			id.EncounterPosition = add("EncounterPosition", parent).transform;
 			id.EncounterPosition.position = ground(98f, 30f);
@@ -398,7 +380,7 @@ namespace Player
 			GameObject go = frenchman<PierreOutsideItemId>("Pierre", parent, Characters.PM, ground(99f, 33f));
 			var id = go.GetComponent<PierreOutsideItemId>();
 			id.Pierre = go.transform;
-			id.Mover = frenchMover<PierreMover>(go);
+			id.Mover = characterMover<PierreMover>(go);
 			id.EncounterPosition = add("PierreEncounterPosition", parent).transform;
 			id.EncounterPosition.position = ground(98f, 27.5f);
 			id.EncounterPosition.rotation = Quaternion.Euler(0f, 270f, 0f);

@@ -126,12 +126,7 @@ namespace Player
 			controller.HeadRotation.RootTransform = english.transform;
 			controller.HeadRotation.HeadTransform = head.transform;
 			controller.HeadRotation.LookAtTransform = rover;
-			var face = english.AddComponent<LipSyncView>();
-			face._character = Characters.CE;
-			face._animator = theAnimator;
-			face._audioSource = english.GetComponent<AudioSource>();
-			face._defaultAnimation = "Idle";
-			face._faceAnimationLayer = 1;
+			face(english, Characters.CE, theAnimator, english.GetComponent<AudioSource>());
 		}
 
 		/// <summary>
