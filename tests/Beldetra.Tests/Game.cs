@@ -24,9 +24,6 @@ namespace Beldetra.Tests
 			Directory.CreateDirectory(folder);
 			Environment.SetEnvironmentVariable("BELDETRA_PERSISTENT_DATA", folder);
 			Leave();
-			// The last game's listeners on the game's static signals go, as its contexts' removal
-			// takes them when a scene ends.
-			CleanUpSignalHandler.Instance.RemoveAll();
 			EngineHost.Reset();
 			Scenes.Register();
 		}
