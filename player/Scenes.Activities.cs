@@ -1,9 +1,9 @@
 // The ship's activities. In the lab: the exercise bike, the record player whose record the bike
 // turns, and the claw machine's frog tank with its own camera and stick. In the quarters: the
-// treadmill. In the bedroom: the telescope, and the computer with its floppy drive and the floppy
-// disk in it. The ship's maps: level 1's in the corridor, level G's in engineering, each with its
-// camera. The foot prompts that the bike and the treadmill show, and the player's animator states
-// that each waits on.
+// treadmill, and the sofa with the purse whose coins the claw machine takes. In the bedroom: the
+// telescope, and the computer with its floppy drive and the floppy disk in it. The ship's maps:
+// level 1's in the corridor, level G's in engineering, each with its camera. The foot prompts that
+// the bike and the treadmill show, and the player's animator states that each waits on.
 using System.Collections.Generic;
 using System.Reflection;
 using Assets.Beldetra.IoC.Cinema._View;
@@ -54,20 +54,29 @@ namespace Player
 			"Base Layer.Movement.Idle -Scope-> Base Layer.Interaction Gags.Scope",
 			"Base Layer.Interaction Gags.Scope -> Base Layer.Movement.Idle",
 			"Base Layer.Interaction Gags.Computer -> Base Layer.Movement.Idle",
-			"Base Layer.Interaction Gags.FloppyDrive -> Base Layer.Movement.Idle"
+			"Base Layer.Interaction Gags.FloppyDrive -> Base Layer.Movement.Idle",
+			"Base Layer.Movement.Idle -SittingSofa-> Base Layer.Sofa Sit.SofaSitDown",
+			"Base Layer.Sofa Sit.SofaSitDown -> Base Layer.Sofa Sit.SofaSit",
+			"Base Layer.Sofa Sit.SofaSit -!SittingSofa-> Base Layer.Sofa Sit.SofaSitUp",
+			"Base Layer.Sofa Sit.SofaSitUp -> Base Layer.Movement.Idle",
+			"Base Layer.Interaction Gags.UseMetalDetector -TakePurse-> Base Layer.Interaction Gags.TakePurse",
+			"Base Layer.Interaction Gags.TakePurse -> Base Layer.Movement.Idle",
+			"Base Layer.Claw Machine.UsePurse -> Base Layer.Movement.Idle"
 		};
 
 		/// <summary>
-		/// The activities in their rooms; the player's flags of the treadmill and the bike, which
-		/// their items also set as triggers, and the view that plays a line's animation of the
-		/// player; and the story steps the activities wait on: the workout on the treadmill that
-		/// lets English through the hatch, and the coins in the claw machine.
+		/// The activities in their rooms; the player's flags of the treadmill, the bike and the
+		/// sofa, which their items also set as triggers, and the view that plays a line's animation
+		/// of the player; and the story steps the activities wait on: the workout on the treadmill
+		/// that lets English through the hatch, and the coins found in the sofa and put in the claw
+		/// machine.
 		/// </summary>
 		static void activities(GameObject bootstrap)
 		{
 			PlayerMoveMono english = bootstrap.GetComponentInChildren<PlayerMoveMono>();
 			english.TheAnimator.SetBool("Treadmill", false);
 			english.TheAnimator.SetBool("Bike", false);
+			english.TheAnimator.SetBool("SittingSofa", false);
 			var animation = english.gameObject.AddComponent<DialogueAnimationView>();
 			animation.Character = Characters.CE;
 			animation._animator = english.TheAnimator;
@@ -76,6 +85,7 @@ namespace Player
 			recordPlayer(bootstrap);
 			clawMachine(bootstrap, bootstrap.GetComponentInChildren<LabId>().GetComponent<ZoneView>());
 			treadmill(bootstrap);
+			sofa(bootstrap);
 			telescope(bootstrap);
 			computer(bootstrap);
 			map<MapLevel1ItemId, MapLevel1CameraView>("MapLevel1", bootstrap, new Vector3(-1.5f, 0f, -2f), new Vector3(-1.5f, 0f, -1f), bootstrap.GetComponentInChildren<CorridorId>().GetComponent<ZoneView>());
@@ -84,7 +94,7 @@ namespace Player
 
 			DependencyGraph story = bootstrap.GetComponentInChildren<DependencyGraphOwner>().behaviour;
 			storyChain(story, null, StoryStates.UseTreadmill, StoryStates.UnlockBasement);
-			storyChain(story, null, StoryStates.CombineCoinsWithClawMachine);
+			storyChain(story, null, StoryStates.FindCoins, StoryStates.CombineCoinsWithClawMachine);
 		}
 
 		/// <summary>
@@ -282,6 +292,31 @@ namespace Player
 		}
 
 		/// <summary>
+		/// The sofa in the quarters, sat on until the left arrow, with the purse down the back of it
+		/// that the metal detector finds; the purse, held out of the ship until then, whose coins
+		/// go into the claw machine; and the metal detector, held out of the ship until brought in
+		/// from the surface.
+		/// </summary>
+		static void sofa(GameObject parent)
+		{
+			GameObject sofa = activity<SofaItemId>("Sofa", parent, "SOFA", new Vector3(8.5f, 0f, 8.5f), new Vector3(8.5f, 0f, 7.5f), typeof(HighlightingSystem.Highlighter));
+			animator(sofa, "Sofa", "Base Layer.IdleUp", "Base Layer.IdleUp -SittingSofa-> Base Layer.SitDown", "Base Layer.SitDown -> Base Layer.IdleDown", "Base Layer.SitUp -> Base Layer.IdleUp", "Base Layer.IdleUp -TakePurse-> Base Layer.TakePurse", "Base Layer.TakePurse -> Base Layer.IdleUp");
+			GameObject dialogue = sofa.GetComponentInChildren<ItemDialogue>().gameObject;
+			say<InteractDialogueTree>("Interact", dialogue, line(Characters.CE, "Comfy."));
+			say<ExamineDialogueTree>("Examine", dialogue, line(Characters.CE, "Things get lost down the back of it."));
+
+			GameObject holding = parent.GetComponentInChildren<ItemHoldingId>().gameObject;
+			say<UseMetalDetectorSofaDialogue>("UseOnSofa", metalDetector(holding), line(Characters.CE, "There's something metal in there."));
+			GameObject purse = grabItem<PurseItemId, ItemIconId>("Purse", holding);
+			var id = purse.GetComponent<PurseItemId>();
+			id.DisplayText = Text("PURSE");
+			id.UseOnAled = say<DTOwner>("UseOnAled", purse, line(Characters.AJ, "Keep your money, English."));
+			id.UseOnClawMachine = gag<DTOwner>("UseOnClawMachine", purse, "Base Layer.Claw Machine.UsePurse", line(Characters.CE, "Coins for the frogs."));
+			purse.GetComponentInChildren<ItemRenderId>().gameObject.SetActive(false);
+			add("LeftHandPivot", purse, typeof(PurseLeftHandPivotId));
+		}
+
+		/// <summary>
 		/// The telescope at the bedroom's porthole: it turns as the player looks through it,
 		/// while the line plays.
 		/// </summary>
@@ -300,7 +335,7 @@ namespace Player
 		static void computer(GameObject parent)
 		{
 			GameObject computer = activity<ComputerItemId>("Computer", parent, "COMPUTER", new Vector3(-8.5f, 0f, 8.5f), new Vector3(-8.5f, 0f, 7.5f), typeof(HighlightingSystem.Highlighter));
-			gag("Interact", computer, "Base Layer.Interaction Gags.Computer", line(Characters.CE, "Still running OS 95."));
+			gag<InteractDialogueTree>("Interact", computer.GetComponentInChildren<ItemDialogue>().gameObject, "Base Layer.Interaction Gags.Computer", line(Characters.CE, "Still running OS 95."));
 			GameObject screen = add("ComputerScreen", computer);
 			animator(screen, "OS95", "Base Layer.Desktop", "Base Layer.Desktop -Error-> Base Layer.Error", "Base Layer.Desktop -Internet-> Base Layer.Internet", "Base Layer.Desktop -Copying-> Base Layer.Copy", "Base Layer.Copy -!Copying-> Base Layer.Desktop");
 			screen.AddComponent<OS95Id>();
@@ -308,7 +343,7 @@ namespace Player
 			sfx("ComputerHum", computer, 1f).gameObject.AddComponent<ComputerSFXId>();
 
 			GameObject drive = activity<FloppyDriveItemId>("FloppyDrive", parent, "FLOPPY DRIVE", new Vector3(-6f, 0f, 8.5f), new Vector3(-6f, 0f, 7.5f), typeof(HighlightingSystem.Highlighter));
-			gag("Interact", drive, "Base Layer.Interaction Gags.FloppyDrive", line(Characters.CE, "The drive's light is on."));
+			gag<InteractDialogueTree>("Interact", drive.GetComponentInChildren<ItemDialogue>().gameObject, "Base Layer.Interaction Gags.FloppyDrive", line(Characters.CE, "The drive's light is on."));
 			GameObject pivot = add("DrivePivot", drive, typeof(FloppyDrivePivotId));
 			animator(pivot, "FloppyDrive", "Base Layer.Idle", "Base Layer.Idle -InsertDisk-> Base Layer.In", "Base Layer.In -> Base Layer.Idle", "Base Layer.Idle -EjectDisk-> Base Layer.Out", "Base Layer.Out -> Base Layer.Idle");
 			GameObject lights = add("Light", drive, typeof(FloppyDriveLightId));
@@ -326,15 +361,16 @@ namespace Player
 		}
 
 		/// <summary>
-		/// An item's interact line, played with the player's animation at it.
+		/// A line played with the player's animation.
 		/// </summary>
-		static void gag(string name, GameObject item, string state, Statement said)
+		static T gag<T>(string name, GameObject parent, string state, Statement said) where T : DTOwner
 		{
-			var interact = tree<InteractDialogueTree>(name, item.GetComponentInChildren<ItemDialogue>().gameObject);
+			var interact = tree<T>(name, parent);
 			var animation = node<AnimationNode>(interact.behaviour, null);
 			var played = new CharacterAnimation { Character = Characters.CE, Animation = new AnimationClip { name = state }, Length = 1f };
 			typeof(AnimationNode).GetField("chrAnimation", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(animation, played);
 			statement(interact.behaviour, animation, said);
+			return interact;
 		}
 
 		/// <summary>

@@ -43,6 +43,7 @@ namespace Player
 				PlayerMoveMono english = player(bootstrap);
 				floor(bootstrap, new Vector3(20f, 0f, 20f));
 				add("ItemHolding", bootstrap, typeof(ItemHoldingId)).transform.position = new Vector3(0f, -100f, 0f);
+				inventory(bootstrap);
 				cinema(bootstrap);
 				rooms(bootstrap);
 				defaultDialogues(bootstrap);
@@ -105,12 +106,12 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The UI of the levels the player walks: the inventory, the interaction wheel, the
-		/// arrows that lead out of a seat or a view, and the virtual stick at the bottom left.
+		/// The UI of the levels the player walks: the interaction wheel, the arrows that lead out
+		/// of a seat or a view, and the virtual stick at the bottom left. The inventory is among the
+		/// level's objects, which the saved level is loaded into.
 		/// </summary>
 		static void walkingUI(GameObject bootstrap)
 		{
-			inventory(bootstrap);
 			interactionWheel(bootstrap);
 			navigationArrows(bootstrap);
 			GameObject stick = add("VirtualStick", bootstrap, typeof(RectTransform), typeof(CanvasGroup));

@@ -54,6 +54,7 @@ namespace Player
 				floor(bootstrap, new Vector3(30f, 0f, 20f));
 				bootstrap.transform.Find("Floor").position = ground(85f, 30f);
 				add("ItemHolding", bootstrap, typeof(ItemHoldingId)).transform.position = new Vector3(0f, -100f, 0f);
+				inventory(bootstrap);
 				add("GameInit", bootstrap, typeof(GameInit));
 				cinema(bootstrap);
 				defaultDialogues(bootstrap);
@@ -63,7 +64,7 @@ namespace Player
 				outsideLadder(bootstrap);
 				supplyCrate(bootstrap);
 				frenchEncounter(bootstrap);
-				metalDetector(bootstrap);
+				placeItem(metalDetector(bootstrap), ground(82f, 24f), ground(82f, 25f));
 				flagpole(bootstrap);
 			}, walkingUI);
 		}
@@ -402,13 +403,13 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The metal detector lying by the ship, at the front of the middle region: a grab item with
-		/// its beeps over metal or none, and Aled's line when it is swept over him.
+		/// The metal detector, lying by the ship at the front of the middle region, and in the ship
+		/// once brought in: a grab item with its beeps over metal or none, and Aled's line when it
+		/// is swept over him.
 		/// </summary>
-		static void metalDetector(GameObject parent)
+		static GameObject metalDetector(GameObject parent)
 		{
 			GameObject detector = grabItem<MetalDetectorItemId, ItemIconId>("MetalDetector", parent);
-			placeItem(detector, ground(82f, 24f), ground(82f, 25f));
 			var id = detector.GetComponent<MetalDetectorItemId>();
 			id.DisplayText = Text("METAL DETECTOR");
 			id.SFX = add("Beep", detector, typeof(AudioSource)).AddComponent<MetalDetectorSFX>();
@@ -417,6 +418,7 @@ namespace Player
 			id.SFX.NoMetal = clip("NoMetalBeep", 0.5f);
 			id.UseOnAutopilot = say<DTOwner>("UseOnAutopilot", detector, line(Characters.CE, "Nothing in there."));
 			say<UseMetalDetectorAledDialogue>("UseOnAled", detector, line(Characters.AJ, "I'm not made of tin, English."));
+			return detector;
 		}
 
 		/// <summary>

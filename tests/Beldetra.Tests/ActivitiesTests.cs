@@ -8,6 +8,7 @@ using Calratec.InputManager.GUI;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using ItemState = Beldetra.InteractiveItem.StandardItem.StandardItem.ItemState;
 
 namespace Beldetra.Tests
 {
@@ -45,6 +46,14 @@ namespace Beldetra.Tests
 		/// </summary>
 		static void use<T>() where T : ItemId
 		{
+			use<T>(InsideLevel.Interact);
+		}
+
+		/// <summary>
+		/// Walks to the activity and picks the wheel's wedge on it.
+		/// </summary>
+		static void use<T>(Vector2 wedge) where T : ItemId
+		{
 			T item = Object.FindObjectOfType<T>();
 			Vector3 spot = item.GetComponentInChildren<ItemDestinationId>().transform.position;
 			Vector3 floor = UnityEngine.Camera.main.WorldToScreenPoint(spot);
@@ -57,7 +66,7 @@ namespace Beldetra.Tests
 			Vector3 button = wheel.WheelTransform.position;
 			Menus.ClickAt(button.x, button.y);
 			Game.Run(90);
-			Menus.ClickAt(button.x, button.y + 150f);
+			Menus.ClickAt(button.x + 150f * wedge.x, button.y + 150f * wedge.y);
 		}
 
 		/// <summary>
@@ -161,18 +170,38 @@ namespace Beldetra.Tests
 			Game.AssertNoExceptions();
 		}
 
+		/// <summary>
+		/// The metal detector brought in from the surface, swept over the sofa, finds the purse
+		/// down the back of it, and the purse's coins go into the claw machine; without them the
+		/// machine only wants coins.
+		/// </summary>
 		[Theory]
 		[InlineData(false)]
 		[InlineData(true)]
-		public void TheClawMachineWantsCoinsAndWithThemIsWorkedFromItsCameraUntilCancelled(bool coins)
+		public void TheClawMachineWantsCoinsAndWithThePursesFromTheSofaIsWorkedFromItsCameraUntilCancelled(bool coins)
 		{
 			FileSave file = InsideLevel.Save(PlayerLevelState.Normal);
 			if (coins)
 			{
-				file.TheStoryProgress.CompleteNodes.Add(StoryStates.CombineCoinsWithClawMachine);
+				file.GetItemSave("MetalDetectorItemId").State = ItemState.InventoryItem;
 			}
 			ship(file);
 			UnityEngine.Camera camera = Object.FindObjectOfType<ClawMachineCameraView>().GetComponent<UnityEngine.Camera>();
+			IStoryManager story = Level.Get<IStoryManager>();
+			if (coins)
+			{
+				var purse = (GrabbableItem)Object.FindObjectOfType<PurseItemId>().Item;
+				InsideLevel.Equip();
+				use<SofaItemId>(InsideLevel.Use);
+				Assert.True(Game.RunUntil(() => Said == "There's something metal in there.", 300));
+				Assert.True(Game.RunUntil(() => Level.Get<Beldetra.Inventory.InventorySlotManager>().HasItem(purse) && State == PlayerState.Normal, 300));
+				Assert.True(story.isStateComplete(StoryStates.FindCoins));
+				InsideLevel.Equip();
+				use<ClawMachineItemId>(InsideLevel.Use);
+				Assert.True(Game.RunUntil(() => story.isStateComplete(StoryStates.CombineCoinsWithClawMachine), 300));
+				Assert.Equal(ItemState.Removed, purse.TheState);
+				InsideLevel.WalkTo(new Vector2(960f, 540f));
+			}
 			use<ClawMachineItemId>();
 			if (!coins)
 			{
