@@ -200,6 +200,8 @@ namespace Beldetra.Tests
 				use<ClawMachineItemId>(InsideLevel.Use);
 				Assert.True(Game.RunUntil(() => story.isStateComplete(StoryStates.CombineCoinsWithClawMachine), 300));
 				Assert.Equal(ItemState.Removed, purse.TheState);
+				// Once the purse is used, the wheel's button goes to the game controller by the
+				// machine until the player steps away and back.
 				InsideLevel.WalkTo(new Vector2(960f, 540f));
 			}
 			use<ClawMachineItemId>();
