@@ -178,7 +178,7 @@ namespace Beldetra.Tests
 		[Theory]
 		[InlineData(false)]
 		[InlineData(true)]
-		public void TheClawMachineWantsCoinsAndWithThePursesFromTheSofaIsWorkedFromItsCameraUntilCancelled(bool coins)
+		public void TheClawMachineWantsCoinsAndWithThePurseFromTheSofaIsWorkedFromItsCameraUntilCancelled(bool coins)
 		{
 			FileSave file = InsideLevel.Save(PlayerLevelState.Normal);
 			if (coins)
