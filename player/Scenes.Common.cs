@@ -225,12 +225,15 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The floor the player walks, size across at the origin: a click on it sends the player
-		/// there.
+		/// The floor the player walks, size across at its centre: a click on it sends the player
+		/// there; it is the walkable ground the scene's navmesh is baked on.
 		/// </summary>
-		static void floor(GameObject parent, Vector3 size)
+		static void floor(GameObject parent, Vector3 centre, Vector3 size)
 		{
-			add("Floor", parent, typeof(BoxCollider), typeof(GroundAndWallClickableView)).GetComponent<BoxCollider>().size = size;
+			GameObject go = add("Floor", parent, typeof(BoxCollider), typeof(GroundAndWallClickableView));
+			go.transform.position = centre;
+			go.GetComponent<BoxCollider>().size = size;
+			EngineHost.BakeNavMesh(centre, size);
 		}
 
 		static readonly Dictionary<string, AudioClip> clips = new Dictionary<string, AudioClip>();
@@ -390,7 +393,8 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The cutscene's buttons: skip, cancel, and the one saying it can't be skipped.
+		/// The cutscene's buttons: skip, cancel, and the one saying it can't be skipped, each
+		/// hidden until the menu shows it.
 		/// </summary>
 		static void skipAndCancelMenu(GameObject parent)
 		{
@@ -406,6 +410,7 @@ namespace Player
 			GameObject go = add(name, parent, typeof(RectTransform), typeof(CanvasGroup));
 			var skip = go.AddComponent<SkipAndCancelButtons>();
 			skip.CanvasGroup = go.AddComponent<CanvasGroupFader>();
+			skip.CanvasGroup.InstandOff();
 			skip.ButtonImage = go.GetComponent<RectTransform>();
 			return skip;
 		}
@@ -432,12 +437,13 @@ namespace Player
 		/// slot left of it and three slots up above it, the menu of a slot (Equip and Examine) to
 		/// their left at the slot's height, and the view that shows an item up close, out of the
 		/// level, with its camera drawn over the others and the box its rays hit to turn the item;
-		/// and the name of the item in view.
+		/// and the name of the item in view. The slot's menu goes as the inventory closes, or as
+		/// the menu's way out plays.
 		/// </summary>
 		static void inventory(GameObject parent)
 		{
 			GameObject go = add("Inventory", parent, typeof(CanvasGroup));
-			animator(go, "Inventory", "Base Layer.Idle",
+			Animator theAnimator = animator(go, "Inventory", "Base Layer.Idle",
 				"Base Layer.Idle -open-> Base Layer.Open",
 				"Base Layer.Open -> Base Layer.Open-Idle",
 				"Base Layer.Open-Idle -equip-> Base Layer.Equip",
@@ -456,8 +462,10 @@ namespace Player
 				"Base Layer.Open-Nothing -> Base Layer.Idle",
 				"Base Layer.Idle -PopActiveItem-> Base Layer.Pop Active Item",
 				"Base Layer.Pop Active Item -> Base Layer.Idle");
+			EngineHost.Activates(theAnimator.runtimeAnimatorController, "Base Layer.Close", "ExamineMenu", false);
+			EngineHost.Activates(theAnimator.runtimeAnimatorController, "Base Layer.Selection.ExamineMenu.Open-ExamineMenuExit", "ExamineMenu", false);
 			var theInventory = go.AddComponent<InventoryMono>();
-			theInventory.TheAnimator = go.GetComponent<Animator>();
+			theInventory.TheAnimator = theAnimator;
 			add("Selected", go, typeof(RectTransform), typeof(InventoryItemSelectedId)).transform.position = new Vector3(1650f, 100f, 0f);
 			for (int i = 0; i < 3; i++)
 			{
@@ -516,14 +524,19 @@ namespace Player
 		/// The interaction wheel: its animator, the camera it is seen by, drawn over the level's,
 		/// which shows one pixel of the screen per unit, where it sits, its button over an item,
 		/// the sizers of the button and the wheel, the use icons, and its four wedges around the
-		/// button: Interact above, Talk right, Look below, Use left. The button and the wedges are
-		/// boxes its camera's rays hit.
+		/// button: Interact above, Talk right, Look below, Use left, there from the wheel's opening
+		/// until it has closed. The button and the wedges are boxes its camera's rays hit.
 		/// </summary>
 		static void interactionWheel(GameObject parent)
 		{
 			GameObject go = add("InteractionWheel", parent);
 			var wheel = go.AddComponent<InteractionWheelId>();
 			wheel.TheAnimator = animator(go, "InteractionWheel", "Base Layer.idle-noselect", wheelTransitions());
+			foreach (string wedge in new[] { "InteractWedge", "TalkWedge", "LookWedge", "UseWedge" })
+			{
+				EngineHost.Activates(wheel.TheAnimator.runtimeAnimatorController, "Base Layer.iWheel-On.iWheel-Idle.in", "Wheel/" + wedge, true);
+				EngineHost.Activates(wheel.TheAnimator.runtimeAnimatorController, "Base Layer.idle-noselect", "Wheel/" + wedge, false);
+			}
 			wheel.GuiCamera = add("GuiCamera", go, typeof(UnityEngine.Camera)).GetComponent<UnityEngine.Camera>();
 			wheel.GuiCamera.transform.position = new Vector3(960f, 540f, 0f);
 			wheel.GuiCamera.orthographic = true;
@@ -555,6 +568,7 @@ namespace Player
 			GameObject go = guiBox(add(name, wheel.gameObject), 140f);
 			go.transform.localPosition = new Vector3(axis.x, axis.y, 0f) * 150f;
 			go.AddComponent<IWheelOptionClickableView>().StayAxis = axis;
+			go.SetActive(false);
 		}
 
 		/// <summary>

@@ -41,7 +41,7 @@ namespace Player
 				storyGraph(bootstrap);
 				shipStory(bootstrap);
 				PlayerMoveMono english = player(bootstrap);
-				floor(bootstrap, new Vector3(20f, 0f, 20f));
+				floor(bootstrap, Vector3.zero, new Vector3(20f, 0f, 20f));
 				add("ItemHolding", bootstrap, typeof(ItemHoldingId)).transform.position = new Vector3(0f, -100f, 0f);
 				inventory(bootstrap);
 				cinema(bootstrap);

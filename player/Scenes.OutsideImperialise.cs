@@ -51,8 +51,7 @@ namespace Player
 				moves._animator = english.TheAnimator;
 				moves.Character = Characters.CE;
 				mainCamera(bootstrap, new Vector3(85f, plateau + 15f, 12f), 45f);
-				floor(bootstrap, new Vector3(30f, 0f, 20f));
-				bootstrap.transform.Find("Floor").position = ground(85f, 30f);
+				floor(bootstrap, ground(85f, 30f), new Vector3(30f, 0f, 20f));
 				add("ItemHolding", bootstrap, typeof(ItemHoldingId)).transform.position = new Vector3(0f, -100f, 0f);
 				inventory(bootstrap);
 				add("GameInit", bootstrap, typeof(GameInit));

@@ -2,7 +2,8 @@
 // objects the stand-in's Animator holds; they carry no curves. A controller is the blank placeholder of
 // the missing asset: the name of its first state and the transitions between named states that a
 // trigger, a bool, an integer's value, or the end of a state, takes; and the root motion of a state,
-// forward and turning by the values of float parameters, as the clips of a blend tree give it.
+// forward and turning by the values of float parameters, as the clips of a blend tree give it; and the
+// objects under the animator that a state's clip switches on or off.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -34,9 +35,17 @@ namespace UnityEngine
 			public float share;
 		}
 
+		internal class Activation
+		{
+			public string state;
+			public string path;
+			public bool active;
+		}
+
 		internal string defaultState;
 		internal readonly List<Transition> transitions = new List<Transition>();
 		internal readonly List<RootMotion> rootMotions = new List<RootMotion>();
+		internal readonly List<Activation> activations = new List<Activation>();
 	}
 
 	public class Avatar : Object

@@ -8,6 +8,8 @@
 // state moves the root as its placeholder says (forward and turning by float parameters), which gives
 // deltaPosition and deltaRotation; while applyRootMotion is on the transform takes them, unless a script
 // of its object has OnAnimatorMove (which takes them over in the engine; the stand-in doesn't call it).
+// A base layer's state entered switches on or off the objects under the animator that its placeholder
+// names.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -242,6 +244,17 @@ namespace UnityEngine
 			var state = new AnimatorStateInfo(stateNameHash, shortHash, float.IsInfinity(normalizedTime) ? 0f : normalizedTime, 1f);
 			layerStates[layer < 0 ? 0 : layer] = state;
 			layerStateNames[layer < 0 ? 0 : layer] = stateName;
+			if (controller != null && layer <= 0)
+			{
+				foreach (RuntimeAnimatorController.Activation activation in controller.activations.Where(a => state.IsName(a.state)))
+				{
+					Transform switched = transform.Find(activation.path);
+					if (switched != null)
+					{
+						switched.gameObject.SetActive(activation.active);
+					}
+				}
+			}
 		}
 
 		internal string stateName(int layer)

@@ -90,6 +90,25 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// A box of the walkable ground that the scene being built bakes into its navmesh (a flat
+		/// floor is a box of no height): a nav agent's destination off the scene's boxes is taken
+		/// at the nearest point of them.
+		/// </summary>
+		public static void BakeNavMesh(Vector3 center, Vector3 size)
+		{
+			AI.NavMesh.ground.Add(new Bounds(center, size));
+		}
+
+		/// <summary>
+		/// An object under the animator, by its path, that a state of a placeholder controller
+		/// switches on or off as it is entered, as its clip's curve on the object's active flag does.
+		/// </summary>
+		public static void Activates(RuntimeAnimatorController controller, string state, string path, bool active)
+		{
+			controller.activations.Add(new RuntimeAnimatorController.Activation { state = state, path = path, active = active });
+		}
+
+		/// <summary>
 		/// The name of the state the animator's base layer is in, as played or reached by a
 		/// transition; null for none.
 		/// </summary>

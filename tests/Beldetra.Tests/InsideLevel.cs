@@ -157,13 +157,14 @@ namespace Beldetra.Tests
 		}
 
 		/// <summary>
-		/// The wheel opened on the item in reach by its button, at the item, and a wedge picked;
-		/// then the frames until the wheel has closed.
+		/// The wheel opened on the item in reach by its button, at the item once it has come in
+		/// there, and a wedge picked; then the frames until the wheel has closed.
 		/// </summary>
 		public static void Wheel(Vector2 item, Vector2 wedge)
 		{
 			var wheel = Level.Get<InteractionWheelSignals>();
-			Assert.True(Game.RunUntil(() => wheel.GetState() == InteractionWheelState.ButtonActive, 300));
+			Animator button = UnityEngine.Object.FindObjectOfType<Beldetra.InteractionWheel.InteractionWheelId>().TheAnimator;
+			Assert.True(Game.RunUntil(() => wheel.GetState() == InteractionWheelState.ButtonActive && EngineHost.AnimatorState(button) == "Base Layer.button-idle", 300));
 			ClickAt(item);
 			Assert.True(Game.RunUntil(() => wheel.GetState() == InteractionWheelState.Open, 120));
 			ClickAt(item + 150f * wedge);
@@ -196,7 +197,8 @@ namespace Beldetra.Tests
 		}
 
 		/// <summary>
-		/// The item of the first slot made the one in hand.
+		/// The item of the first slot made the one in hand; the inventory closes with the slot's
+		/// menu.
 		/// </summary>
 		public static void Equip()
 		{
@@ -204,6 +206,8 @@ namespace Beldetra.Tests
 			ClickAt(1550f, 290f);
 			Assert.True(Game.RunUntil(() => Level.Get<InventorySignals>().GetActiveGrabItem() != null, 200));
 			Assert.True(Game.RunUntil(() => !Level.Get<InventoryPointerInputContext>().IsInExamineState(), 200));
+			RectTransform menu = UnityEngine.Object.FindObjectOfType<InventoryMono>().SlotManager.ExamineMenu;
+			Assert.True(Game.RunUntil(() => !menu.gameObject.activeInHierarchy, 200));
 		}
 
 		/// <summary>

@@ -13,8 +13,11 @@ namespace Beldetra.Tests
 			var camera = Object.FindObjectOfType<IntroSkip>().GetComponent<Animator>();
 			var prompt = Object.FindObjectOfType<SkipAndCancelMenuView>();
 			var loader = Game.Get<Calratec.ISceneLoader>();
-			Game.Run(10);
-			Assert.False(prompt.SkipMenuVisible);
+			for (int frame = 0; frame < 10; frame++)
+			{
+				Game.Run(1);
+				Assert.Equal(0f, prompt.SkipMenu.GetComponent<CanvasGroup>().alpha);
+			}
 
 			Game.Click();
 			Game.Run(5);

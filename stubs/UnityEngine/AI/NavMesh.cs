@@ -1,11 +1,37 @@
 // Stands in for the engine's UnityEngine.AI.NavMesh and its data (NavMeshPath, NavMeshHit, obstacles and
-// off-mesh links): plain. With no baked mesh every point counts as on it and every ray as clear, and a path
-// runs straight from its start to its end.
+// off-mesh links): plain. The walkable ground a scene bakes is a set of boxes the host gives (see
+// EngineHost.BakeNavMesh); the nearest point of them is where an agent's destination off them is taken.
+// With no baked ground every point counts as on it. Every ray counts as clear, and a path runs straight
+// from its start to its end.
+using System.Collections.Generic;
+
 namespace UnityEngine.AI
 {
 	public static class NavMesh
 	{
 		public const int AllAreas = -1;
+
+		internal static readonly List<Bounds> ground = new List<Bounds>();
+
+		/// <summary>
+		/// The point of the baked ground nearest to the one given, or that point with none baked.
+		/// </summary>
+		internal static Vector3 nearest(Vector3 point)
+		{
+			Vector3 found = point;
+			float best = float.PositiveInfinity;
+			foreach (Bounds box in ground)
+			{
+				Vector3 onBox = box.ClosestPoint(point);
+				float distance = Vector3.Distance(onBox, point);
+				if (distance < best)
+				{
+					best = distance;
+					found = onBox;
+				}
+			}
+			return found;
+		}
 
 		public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
 		{

@@ -1,5 +1,5 @@
 // Stands in for the engine's UnityEngine.AI.NavMeshAgent: plain. It keeps its destination and settings;
-// SetDestination succeeds at once with a straight path. Each frame its simulated position (nextPosition)
+// SetDestination succeeds at once with a straight path, to the nearest point of the walkable ground. Each frame its simulated position (nextPosition)
 // goes straight toward the destination at its speed until it is within stoppingDistance, unless it is
 // stopped; velocity and remainingDistance follow it. It moves its transform there, and turns it toward
 // where it goes, only while updatePosition (updateRotation) is on; Warp and Move place it at once.
@@ -107,7 +107,7 @@ namespace UnityEngine.AI
 
 		public bool SetDestination(Vector3 target)
 		{
-			destinationValue = target;
+			destinationValue = NavMesh.nearest(target);
 			hasPath = true;
 			return true;
 		}

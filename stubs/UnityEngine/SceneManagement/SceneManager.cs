@@ -1,6 +1,7 @@
 // Stands in for the engine's UnityEngine.SceneManagement.SceneManager: a scene is loaded by name or
 // build index from what the host registered for it (see EngineHost); a single load destroys every root
-// object that DontDestroyOnLoad doesn't keep, an additive load keeps them.
+// object that DontDestroyOnLoad doesn't keep, and the walkable ground baked for them; an additive load
+// keeps them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -48,6 +49,7 @@ namespace UnityEngine.SceneManagement
 			registered.Clear();
 			scenes.Clear();
 			pending.Clear();
+			AI.NavMesh.ground.Clear();
 			sceneLoaded = null;
 			sceneUnloaded = null;
 			activeSceneChanged = null;
@@ -252,6 +254,7 @@ namespace UnityEngine.SceneManagement
 				{
 					unload(old);
 				}
+				AI.NavMesh.ground.Clear();
 			}
 			var scene = new Scene(nextHandle++);
 			scenes[scene.handle] = new SceneData { name = sceneName, buildIndex = registered.IndexOf(entry), isLoaded = true };
