@@ -67,9 +67,9 @@ namespace Player
 		/// <summary>
 		/// The activities in their rooms; the player's flags of the treadmill, the bike and the
 		/// sofa, which their items also set as triggers, and the view that plays a line's animation
-		/// of the player; and the story steps the activities wait on: the workout on the treadmill
-		/// that lets English through the hatch, and the coins found in the sofa and put in the claw
-		/// machine.
+		/// of the player; the story steps the activities wait on: the workout on the treadmill
+		/// that lets English through the hatch; and the act First Rencontre, whose coins found in the
+		/// sofa go in the claw machine.
 		/// </summary>
 		static void activities(GameObject bootstrap)
 		{
@@ -94,7 +94,7 @@ namespace Player
 
 			DependencyGraph story = bootstrap.GetComponentInChildren<DependencyGraphOwner>().behaviour;
 			storyChain(story, null, StoryStates.UseTreadmill, StoryStates.UnlockBasement);
-			storyChain(story, null, StoryStates.FindCoins, StoryStates.CombineCoinsWithClawMachine);
+			firstRencontre(bootstrap);
 		}
 
 		/// <summary>
@@ -173,8 +173,7 @@ namespace Player
 			add("EnglishPickUp", record);
 			recordAudio<ASideAudio>("SpaceWaltz", record, 120f);
 			recordAudio<BSideAudio>("FrogLullaby", record, 90f);
-			add("ASide", record, typeof(BoxCollider), typeof(HighlightingSystem.Highlighter), typeof(RecordASide));
-			add("BSide", record, typeof(BoxCollider), typeof(HighlightingSystem.Highlighter), typeof(RecordBSide));
+			recordSides(record);
 		}
 
 		static T recordAudio<T>(string name, GameObject parent, float bpm) where T : RecordAudioId
@@ -217,6 +216,9 @@ namespace Player
 			GameObject clawBase = add("ClawBase", gantry, typeof(Rigidbody));
 			var controller = add("Controller", machine).AddComponent<ClawMachineController>();
 			controller.ClawBase = clawBase.GetComponent<Rigidbody>();
+			controller.ClawBase.useGravity = false;
+			controller.ClawBase.mass = 10f;
+			controller.ClawBase.drag = 10f;
 			controller.StartPosition = add("Start", gantry).transform;
 			controller.DropPosition = add("Drop", gantry).transform;
 			controller.MinXLimit = controller.MinZLimit = -0.5f;
@@ -230,11 +232,15 @@ namespace Player
 
 			var grab = add("Claw", clawBase, typeof(Rigidbody)).AddComponent<GrabMechanism>();
 			grab.CatchFrogRigidbody = grab.GetComponent<Rigidbody>();
-			grab.Cable = add("Cable", clawBase).AddComponent<ConfigurableJoint>();
+			grab.Cable = grab.gameObject.AddComponent<ConfigurableJoint>();
+			grab.Cable.connectedBody = controller.ClawBase;
+			grab.Cable.linearLimit = new SoftJointLimit { limit = 0.5f };
 			grab.ClawHinges = new[] { add("LeftHinge", grab.gameObject, typeof(ClawHinge)).AddComponent<HingeJoint>(), add("RightHinge", grab.gameObject, typeof(ClawHinge)).AddComponent<HingeJoint>() };
 			grab.LowerSpringCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
 			grab.RaiseSpringCurve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
 			var collector = add("Collector", grab.gameObject, typeof(BoxCollider));
+			collector.transform.localPosition = new Vector3(0f, -0.1f, 0f);
+			collector.GetComponent<BoxCollider>().size = new Vector3(0.2f, 0.2f, 0.2f);
 			collector.GetComponent<BoxCollider>().isTrigger = true;
 			grab.FrogCollector = collector.AddComponent<ClawMachineCollector>();
 			grab.FrogDangerZone = add("DangerZone", grab.gameObject, typeof(BoxCollider)).GetComponent<BoxCollider>();
@@ -257,7 +263,7 @@ namespace Player
 			light.curve = AnimationCurve.Linear(0f, 0f, 1f, 1f);
 
 			GameObject clawStick = add("ClawMachineStick", parent, typeof(RectTransform), typeof(CanvasGroup));
-			clawStick.transform.position = new Vector3(200f, 200f, 0f);
+			clawStick.transform.position = new Vector3(1169f, 503f, 0f);
 			((RectTransform)clawStick.transform).sizeDelta = new Vector2(300f, 300f);
 			clawStick.AddComponent<ClawMachineVirtualStick>();
 

@@ -143,6 +143,7 @@ namespace Player
 				"Base Layer.Movement.step.shortstep -> " + idle
 			};
 			transitions.AddRange(activityStates);
+			transitions.AddRange(rencontreStates);
 			foreach (string[] action in new[] { new[] { "Grab", "Inventory.grab" }, new[] { "Use", "Inventory.use1" }, new[] { "MakeTea", "Interaction Gags.gertea" }, new[] { "ExitShip", "Open Door.ExitShip" }, new[] { "EnterShip", "Open Door.EnterShip" }, new[] { "ShipExit", "Outside.ShipExit" }, new[] { "ShipEnter", "Outside.ShipEnter" }, new[] { "OpenCrate", "Interaction Gags.OpenCrate" }, new[] { "Binoculars", "Interaction Gags.Binoculars" }, new[] { "UseMetalDetector", "Interaction Gags.UseMetalDetector" } })
 			{
 				transitions.Add(idle + " -" + action[0] + "-> Base Layer." + action[1]);
@@ -434,11 +435,12 @@ namespace Player
 
 		/// <summary>
 		/// The inventory: its animator, the pouch that opens it at the bottom right, the selected
-		/// slot left of it and three slots up above it, the menu of a slot (Equip and Examine) to
-		/// their left at the slot's height, and the view that shows an item up close, out of the
-		/// level, with its camera drawn over the others and the box its rays hit to turn the item;
-		/// and the name of the item in view. The slot's menu goes as the inventory closes, or as
-		/// the menu's way out plays.
+		/// slot left of it and three slots up above it, each of which an item can be combined with,
+		/// the menu of a slot (Equip, Examine and Combine) to their left at the slot's height, and
+		/// the view that shows an item up close, out of the level, with its camera drawn over the
+		/// others and the box its rays hit to turn the item; and the name of the item in view. The
+		/// slots come in once the inventory has opened; the slot's menu goes as the inventory
+		/// closes, or as the menu's way out plays.
 		/// </summary>
 		static void inventory(GameObject parent)
 		{
@@ -469,13 +471,18 @@ namespace Player
 			add("Selected", go, typeof(RectTransform), typeof(InventoryItemSelectedId)).transform.position = new Vector3(1650f, 100f, 0f);
 			for (int i = 0; i < 3; i++)
 			{
-				GameObject slot = add("Slot" + i, go, typeof(RectTransform), typeof(InventoryItemSlotId), typeof(InventoryItemClickableView));
+				GameObject slot = add("Slot" + i, go, typeof(RectTransform), typeof(Image), typeof(InventoryItemSlotId), typeof(InventoryItemClickableView));
+				var combined = slot.AddComponent<InventorySlotMenuItem>();
+				combined.LerpCurveIn = combined.LerpCurveOut = combined.LerpCurveReturn = AnimationCurve.Linear(0f, 0f, 1f, 1f);
 				slot.transform.position = new Vector3(1800f, 250f + 120f * i, 0f);
+				EngineHost.Activates(theAnimator.runtimeAnimatorController, "Base Layer.Open", slot.name, false);
+				EngineHost.Activates(theAnimator.runtimeAnimatorController, "Base Layer.Open-Idle", slot.name, true);
 			}
 			GameObject menu = add("ExamineMenu", go, typeof(RectTransform), typeof(ColorScheme));
 			menu.transform.position = new Vector3(1550f, 0f, 0f);
 			button<EquipMenuItem>(menu, "Equip", 1550f, 40f, 250f, 70f);
 			button<ExamineMenuItem>(menu, "Examine", 1550f, -40f, 250f, 70f);
+			button<CombineMenuItem>(menu, "Combine", 1550f, -120f, 250f, 70f);
 			menu.SetActive(false);
 			GameObject view = add("ExamineView", parent);
 			view.transform.position = new Vector3(0f, -200f, 0f);

@@ -417,6 +417,7 @@ namespace Player
 			id.SFX.NoMetal = clip("NoMetalBeep", 0.5f);
 			id.UseOnAutopilot = say<DTOwner>("UseOnAutopilot", detector, line(Characters.CE, "Nothing in there."));
 			say<UseMetalDetectorAledDialogue>("UseOnAled", detector, line(Characters.AJ, "I'm not made of tin, English."));
+			say<MetalDetectorTakeDialogue>("Take", detector, line(Characters.CE, "A metal detector, in the cat litter!"));
 			return detector;
 		}
 

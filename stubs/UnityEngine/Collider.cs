@@ -116,6 +116,11 @@ namespace UnityEngine
 		public float targetPosition;
 	}
 
+	public struct SoftJointLimit
+	{
+		public float limit { get; set; }
+	}
+
 	public struct SoftJointLimitSpring
 	{
 		public float spring { get; set; }

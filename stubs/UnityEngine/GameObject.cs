@@ -427,6 +427,10 @@ namespace UnityEngine
 			}
 			foreach (Component component in components.ToList())
 			{
+				PlayerLoop.Disabling(component);
+			}
+			foreach (Component component in components.ToList())
+			{
 				if (!(component is Transform))
 				{
 					component.destroyNow();

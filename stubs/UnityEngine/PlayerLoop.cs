@@ -199,6 +199,19 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// A behaviour of an object going: it is disabled before any component of the object goes.
+		/// </summary>
+		public static void Disabling(Component component)
+		{
+			var behaviour = component as MonoBehaviour;
+			if (behaviour != null && behaviour.enableNotified)
+			{
+				behaviour.enableNotified = false;
+				Send(behaviour, "OnDisable");
+			}
+		}
+
 		public static void Removing(Component component)
 		{
 			var behaviour = component as MonoBehaviour;
@@ -206,11 +219,7 @@ namespace UnityEngine
 			{
 				return;
 			}
-			if (behaviour.enableNotified)
-			{
-				behaviour.enableNotified = false;
-				Send(behaviour, "OnDisable");
-			}
+			Disabling(behaviour);
 			if (behaviour.awoken)
 			{
 				Send(behaviour, "OnDestroy");

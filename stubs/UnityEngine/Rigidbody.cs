@@ -1,9 +1,12 @@
 // Stands in for the engine's UnityEngine.Rigidbody and joints: plain. A body keeps its velocity and
-// settings and moves its transform only when told to move there; forces are not simulated. A body that
-// isn't kinematic and stands on wheel colliders is driven by them on flat ground, each physics step:
-// their motor torque over their radius speeds it along its forward axis, their brake torque over their
-// radius slows it to a stop, and their mean steer angle turns it as a bicycle whose length is the
-// spread of the wheels along the body; it moves by the velocity that gives.
+// settings, and moves its transform when told to move there or, if it isn't kinematic, each physics
+// step. A body that stands on wheel colliders is driven by them on flat ground: their motor torque over
+// their radius speeds it along its forward axis, their brake torque over their radius slows it to a
+// stop, and their mean steer angle turns it as a bicycle whose length is the spread of the wheels along
+// the body; it moves by the velocity that gives. A body on a configurable joint hangs still below the
+// body it is joined to, by the joint's limit and its weight over the limit's spring. Any other body is
+// sped up by the forces added to it and by gravity (while it uses gravity), slowed by its drag, and
+// moves by its velocity; nothing collides.
 namespace UnityEngine
 {
 	public class Rigidbody : Component
@@ -18,6 +21,10 @@ namespace UnityEngine
 		public Vector3 centerOfMass { get; set; }
 		public float mass { get; set; }
 		public bool isKinematic { get; set; }
+		public bool useGravity { get; set; } = true;
+		public float drag { get; set; }
+
+		Vector3 force;
 
 		public Vector3 position
 		{
@@ -33,7 +40,22 @@ namespace UnityEngine
 
 		public void MovePosition(Vector3 position) { transform.position = position; }
 		public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
-		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) { }
+		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
+		{
+			if (mode == ForceMode.Force)
+			{
+				this.force += force;
+			}
+			else if (mode == ForceMode.Acceleration)
+			{
+				this.force += force * mass;
+			}
+			else
+			{
+				velocity += mode == ForceMode.Impulse ? force / mass : force;
+			}
+		}
+
 		public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode = ForceMode.Force) { }
 		public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { }
 		public void Sleep() { }
@@ -46,6 +68,7 @@ namespace UnityEngine
 		{
 			if (isKinematic)
 			{
+				force = Vector3.zero;
 				return;
 			}
 			float drive = 0f, brake = 0f, steer = 0f, front = float.MinValue, back = float.MaxValue;
@@ -73,6 +96,7 @@ namespace UnityEngine
 			}
 			if (wheels == 0)
 			{
+				move(step);
 				return;
 			}
 			float speed = Vector3.Dot(velocity, transform.forward) + drive / mass * step;
@@ -83,11 +107,35 @@ namespace UnityEngine
 			velocity = transform.forward * speed;
 			angularVelocity = transform.up * turn;
 			transform.position += velocity * step;
+			force = Vector3.zero;
+		}
+
+		/// <summary>
+		/// One physics step of a body on no wheels.
+		/// </summary>
+		void move(float step)
+		{
+			ConfigurableJoint joint = GetComponent<ConfigurableJoint>();
+			if (joint != null && joint.connectedBody != null)
+			{
+				float spring = joint.linearLimitSpring.spring;
+				float sag = joint.linearLimit.limit + (spring > 0f ? mass * Physics.gravity.magnitude / spring : 0f);
+				transform.position = joint.connectedBody.position + Physics.gravity.normalized * sag;
+				velocity = joint.connectedBody.velocity;
+			}
+			else
+			{
+				velocity += (force / mass + (useGravity ? Physics.gravity : Vector3.zero)) * step;
+				velocity *= Mathf.Clamp01(1f - drag * step);
+				transform.position += velocity * step;
+			}
+			force = Vector3.zero;
 		}
 	}
 
 	public class Joint : Component
 	{
+		public Rigidbody connectedBody { get; set; }
 	}
 
 	public class HingeJoint : Joint
@@ -98,5 +146,6 @@ namespace UnityEngine
 	public class ConfigurableJoint : Joint
 	{
 		public SoftJointLimitSpring linearLimitSpring { get; set; }
+		public SoftJointLimit linearLimit { get; set; }
 	}
 }

@@ -32,10 +32,10 @@ namespace Beldetra.Tests
 		/// <summary>
 		/// The ship loaded from the title's Load menu, from a save of it made in normal play.
 		/// </summary>
-		static void ship(FileSave file = null)
+		static void ship()
 		{
 			Game.Reset();
-			Saves.Put("Beldetra Save Slot 1", file ?? InsideLevel.Save(PlayerLevelState.Normal));
+			Saves.Put("Beldetra Save Slot 1", InsideLevel.Save(PlayerLevelState.Normal));
 			TitleMenu.Boot();
 			TitleMenu.LoadSlot(0, "InsideImperialise");
 			Game.Run(20);
@@ -171,26 +171,26 @@ namespace Beldetra.Tests
 		}
 
 		/// <summary>
-		/// The metal detector brought in from the surface, swept over the sofa, finds the purse
-		/// down the back of it, and the purse's coins go into the claw machine; without them the
-		/// machine only wants coins.
+		/// The metal detector that the trowel from the shrubbery digs out of the cat litter, swept
+		/// over the sofa, finds the purse down the back of it, and the purse's coins go into the
+		/// claw machine; without them the machine only wants coins.
 		/// </summary>
 		[Theory]
 		[InlineData(false)]
 		[InlineData(true)]
 		public void TheClawMachineWantsCoinsAndWithThePurseFromTheSofaIsWorkedFromItsCameraUntilCancelled(bool coins)
 		{
-			FileSave file = InsideLevel.Save(PlayerLevelState.Normal);
-			if (coins)
-			{
-				file.GetItemSave("MetalDetectorItemId").State = ItemState.InventoryItem;
-			}
-			ship(file);
+			ship();
 			UnityEngine.Camera camera = Object.FindObjectOfType<ClawMachineCameraView>().GetComponent<UnityEngine.Camera>();
 			IStoryManager story = Level.Get<IStoryManager>();
 			if (coins)
 			{
 				var purse = (GrabbableItem)Object.FindObjectOfType<PurseItemId>().Item;
+				use<ShrubberyItemId>();
+				Assert.True(Game.RunUntil(() => story.isStateComplete(StoryStates.FindSpade) && State == PlayerState.Normal, 300));
+				InsideLevel.Equip();
+				use<CatLitterItemId>(InsideLevel.Use);
+				Assert.True(Game.RunUntil(() => story.isStateComplete(StoryStates.FindMetalDetector) && State == PlayerState.Normal, 300));
 				InsideLevel.Equip();
 				use<SofaItemId>(InsideLevel.Use);
 				Assert.True(Game.RunUntil(() => Said == "There's something metal in there.", 300));

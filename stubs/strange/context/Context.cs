@@ -1,7 +1,7 @@
 // Replaces StrangeIoC's contexts (strange.extensions.context.impl): Context, CrossContext,
 // MVCSContext and ContextView. A context made with its view adds its core parts, then (unless its
 // flags say otherwise) makes them, maps its bindings, runs postBindings (where an MVCSContext also takes
-// the views on inactive objects under its view, which get no Awake) and launches. The first
+// the views under its view that haven't added themselves) and launches. The first
 // context made is Context.firstContext; when it goes, the oldest context still alive takes its
 // place. Every CrossContext shares one bridge for the bindings marked CrossContext(); the bridge
 // outlives the contexts that filled it, unless the engine was reset (every context's view gone
@@ -235,7 +235,7 @@ namespace strange.extensions.context.impl
 	/// an implicit binder, each bound in its injector, as are the injector itself
 	/// (IInjectionBinder, IInstanceProvider), the context (ContextKeys.CONTEXT) and its view's
 	/// GameObject (ContextKeys.CONTEXT_VIEW). Views added before it has started are kept and
-	/// mediated in postBindings, with the views on inactive objects under its view, which then
+	/// mediated in postBindings, with the views under its view that haven't added themselves, which then
 	/// injects the ContextView itself.
 	public class MVCSContext : CrossContext
 	{
@@ -319,7 +319,7 @@ namespace strange.extensions.context.impl
 		{
 			mediating = true;
 			mediateViewCache();
-			mediateInactiveViews();
+			mediateUnaddedViews();
 			injectionBinder.injector.Inject(viewBehaviour ?? contextView);
 		}
 
@@ -364,10 +364,11 @@ namespace strange.extensions.context.impl
 			}
 		}
 
-		/// Injects and mediates the views on inactive objects under the context view, which get no
-		/// Awake to add themselves: StrangeIoC takes every view under its ContextView, inactive ones
-		/// included, when the context starts.
-		protected virtual void mediateInactiveViews()
+		/// Injects and mediates the views under the context view that haven't added themselves,
+		/// those on inactive objects, which get no Awake, and those that found no started context
+		/// in theirs: StrangeIoC takes every view under its ContextView, inactive ones included,
+		/// when the context starts.
+		protected virtual void mediateUnaddedViews()
 		{
 			var root = contextView as GameObject;
 			if (root == null)
@@ -377,7 +378,7 @@ namespace strange.extensions.context.impl
 			foreach (Component component in root.GetComponentsInChildren(typeof(IView), true))
 			{
 				var view = (IView)component;
-				if (component.gameObject.activeInHierarchy || view.registeredWithContext)
+				if (view.registeredWithContext)
 				{
 					continue;
 				}

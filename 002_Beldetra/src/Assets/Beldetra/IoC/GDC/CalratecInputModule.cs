@@ -46,11 +46,12 @@ namespace Assets.Beldetra.IoC.GDC
         }
 
         /// <summary>
-        /// The mouse (pointer -1) is over a UI object that takes its events.
+        /// The mouse (pointer -1) is over a UI object that takes its events and blocks raycasts.
         /// </summary>
         public override bool IsPointerOverGameObject(int pointerId)
         {
-            return pointerId < 0 && _hovered != null;
+            var clickable = _hovered == null ? null : _hovered.GetComponent<Calratec.InputManager._View.IClickableView>();
+            return pointerId < 0 && _hovered != null && (clickable == null || clickable.BlocksRaycasts);
         }
 
         private void ListenToMenuSignals()
@@ -201,12 +202,12 @@ namespace Assets.Beldetra.IoC.GDC
 
         /// <summary>
         /// The last active UI object with a pointer handler whose screen rectangle holds the
-        /// position, skipping a clickable view that does not block raycasts and those in a
-        /// CanvasGroup that does not.
+        /// position, skipping those in a CanvasGroup that does not block raycasts; a clickable view
+        /// that does not block raycasts only when no other is there.
         /// </summary>
         private static GameObject ObjectUnder(Vector3 position)
         {
-            GameObject found = null;
+            GameObject found = null, passedThrough = null;
             foreach (var behaviour in FindObjectsOfType<MonoBehaviour>())
             {
                 if (!(behaviour is IPointerDownHandler || behaviour is IPointerEnterHandler || behaviour is IPointerClickHandler)
@@ -216,13 +217,18 @@ namespace Assets.Beldetra.IoC.GDC
                 }
                 var rectTransform = behaviour.GetComponent<RectTransform>();
                 var clickable = behaviour as Calratec.InputManager._View.IClickableView;
-                if (rectTransform == null || (clickable != null && !clickable.BlocksRaycasts) || !BlocksRaycasts(behaviour.transform) || !rectTransform.GetScreenRect().Contains(position))
+                if (rectTransform == null || !BlocksRaycasts(behaviour.transform) || !rectTransform.GetScreenRect().Contains(position))
                 {
+                    continue;
+                }
+                if (clickable != null && !clickable.BlocksRaycasts)
+                {
+                    passedThrough = behaviour.gameObject;
                     continue;
                 }
                 found = behaviour.gameObject;
             }
-            return found;
+            return found ?? passedThrough;
         }
 
         private static bool BlocksRaycasts(Transform transform)

@@ -80,7 +80,7 @@ namespace Calratec.InputManager.GUI.VirtualStick
 			if (canvasGroup != null)
 			{
 				canvasGroup.alpha = shown ? 1f : 0f;
-				canvasGroup.blocksRaycasts = shown && BlocksRaycasts;
+				canvasGroup.blocksRaycasts = shown;
 			}
 		}
 
