@@ -60,8 +60,9 @@ namespace Player
 		/// The act's story in a level's graph, after the French met: the cheddar from the fridge;
 		/// the trowel, the metal detector it digs up, the purse the detector finds and its coins in
 		/// the claw machine; the lullaby record and the frogs asleep; the frog caught once both are
-		/// done; the frog with the Swiss cheese the French made of the cheddar, the frog released
-		/// and the rock found after it; and the ladder down the cliff after the binoculars.
+		/// done; the frog with the Swiss cheese the French made of the cheddar and the frog
+		/// released; the rock found once the French are met; and the ladder down the cliff after
+		/// the binoculars.
 		/// </summary>
 		static void firstRencontreStory(DependencyGraph graph)
 		{
@@ -70,9 +71,10 @@ namespace Player
 			storyChain(graph, null, StoryStates.FindRecord, StoryStates.PutFrogsToSleep);
 			storyChain(graph, storyNode(graph, StoryStates.CombineCoinsWithClawMachine), StoryStates.GainFrog);
 			graph.ConnectNodes(storyNode(graph, StoryStates.PutFrogsToSleep), storyNode(graph, StoryStates.GainFrog));
-			storyChain(graph, storyNode(graph, StoryStates.GainFrog), StoryStates.CombineCheddarAndFrog, StoryStates.ReleaseFrog, StoryStates.FindRock);
+			storyChain(graph, storyNode(graph, StoryStates.GainFrog), StoryStates.CombineCheddarAndFrog, StoryStates.ReleaseFrog);
 			graph.ConnectNodes(storyNode(graph, StoryStates.FindCheddar), storyNode(graph, StoryStates.CombineCheddarAndFrog));
 			graph.ConnectNodes(storyNode(graph, StoryStates.EncounterFrench), storyNode(graph, StoryStates.CombineCheddarAndFrog));
+			storyChain(graph, storyNode(graph, StoryStates.EncounterFrench), StoryStates.FindRock);
 			storyChain(graph, storyNode(graph, StoryStates.LookBinoculars), StoryStates.OutsideLadder);
 		}
 

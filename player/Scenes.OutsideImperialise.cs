@@ -3,9 +3,9 @@
 // 40, seen from the main camera at (85, 22, 12) looking 45 degrees down toward +z. It is one camera zone,
 // the landing zone, in three regions a third of it each, where Aled goes when the player walks in: by
 // the ship at the left, by the supply crate in the middle, by the French camp at the right. The ship
-// stands at the back left, the flagpole at the front left, the crate at the back of the middle with
-// the cliff's edge and its ladder behind it, the metal detector at the front of the middle; Antoine
-// and Pierre wait past the camp's edge at x 94.
+// stands at the back left, the crate at the back of the middle with the cliff's edge and its ladder
+// behind it; Antoine and Pierre wait past the camp's edge at x 94, where the French flagpole stands
+// at the front.
 using System.Collections.Generic;
 using Assets.Beldetra.IoC.Cinema;
 using Assets.Beldetra.IoC.Cinema._View;
@@ -18,6 +18,7 @@ using Beldetra.Story;
 using Calratec.Dialog;
 using Calratec.DialogueTrees;
 using NodeCanvas.BehaviourTrees;
+using NodeCanvas.Conditions;
 using NodeCanvas.DependencyGraph;
 using RootMotion.FinalIK;
 using UnityEngine;
@@ -54,7 +55,7 @@ namespace Player
 				floor(bootstrap, ground(85f, 30f), new Vector3(30f, 0f, 20f));
 				add("ItemHolding", bootstrap, typeof(ItemHoldingId)).transform.position = new Vector3(0f, -100f, 0f);
 				inventory(bootstrap);
-				add("GameInit", bootstrap, typeof(GameInit));
+				add("InitTemplate", bootstrap, typeof(InitTemplate));
 				cinema(bootstrap);
 				defaultDialogues(bootstrap);
 				landingZone(bootstrap);
@@ -63,21 +64,21 @@ namespace Player
 				outsideLadder(bootstrap);
 				supplyCrate(bootstrap);
 				frenchEncounter(bootstrap);
-				placeItem(metalDetector(bootstrap), ground(82f, 24f), ground(82f, 25f));
 				flagpole(bootstrap);
+				firstRencontreOutside(bootstrap);
 			}, walkingUI);
 		}
 
 		/// <summary>
 		/// The surface's story, in place of the graph asset's nodes: the landing, then the crate
-		/// opened, the French camp seen through the binoculars and the French met; and the metal
-		/// detector found.
+		/// opened, the French camp seen through the binoculars and the French met; and the act
+		/// First Rencontre.
 		/// </summary>
 		static void outsideStory(GameObject parent)
 		{
 			DependencyGraph graph = parent.GetComponentInChildren<DependencyGraphOwner>().behaviour;
 			storyChain(graph, null, StoryStates.LandOnPlanet, StoryStates.OpenCrate, StoryStates.LookBinoculars, StoryStates.EncounterFrench);
-			storyChain(graph, null, StoryStates.FindMetalDetector);
+			firstRencontreStory(graph);
 		}
 
 		/// <summary>
@@ -145,8 +146,8 @@ namespace Player
 		/// Aled on the surface: the item the player talks to, who walks by root motion, with his
 		/// animator, nav agent and obstacle, body IK, the trigger that tells him the player is
 		/// beside him and which region he is in, his hand and head; the spot his region controller
-		/// moves, the checkers of whether he is in view; and his dialogue, whose first line on the
-		/// planet marks the landing.
+		/// moves, the checkers of whether he is in view; and his dialogue: the frog and then the
+		/// cheese handed back while the player needs them, else the line that marks the landing.
 		/// </summary>
 		static void aledOutside(GameObject parent)
 		{
@@ -163,7 +164,9 @@ namespace Player
 				"Base Layer.Binoculars.Binoculars -BinocularsLook-> Base Layer.Binoculars.UseBinocularsIdle",
 				"Base Layer.Binoculars.Binoculars -> Movement.walking",
 				"Base Layer.Binoculars.UseBinocularsIdle -TurnOnSpot-> Movement.walking",
-				"Base Layer.Binoculars.UseBinocularsIdle -SHOULD_TURN-> Base Layer.Turn Blend Tree");
+				"Base Layer.Binoculars.UseBinocularsIdle -SHOULD_TURN-> Base Layer.Turn Blend Tree",
+				"Base Layer.Movement.HandFrog -> Movement.walking",
+				"Base Layer.Movement.HandCheese -> Movement.walking");
 			EngineHost.RootMotion(theAnimator.runtimeAnimatorController, "Movement.walking", "Speed", 1.5f, "RotateAngle", 2f);
 			EngineHost.RootMotion(theAnimator.runtimeAnimatorController, "Base Layer.Turn Blend Tree", null, 0f, "TurnAngle", 1f);
 			add("ItemTransform", aled, typeof(ItemTransformId));
@@ -190,7 +193,12 @@ namespace Player
 			aledId.FootIk = add("Grounder", aled, typeof(GrounderFBBIK)).AddComponent<PlayerMoveGrounder>();
 			GameObject dialogue = add("Dialogue", aled, typeof(ItemDialogue));
 			var talk = tree<TalkDialogueTree>("Talk", dialogue);
-			progress(talk.behaviour, statement(talk.behaviour, statement(talk.behaviour, null,
+			DialogueTree graph = talk.behaviour;
+			var needsFrog = condition(graph, null, new CheckFrog());
+			var needsCheese = condition(graph, handBack(graph, needsFrog, "Your frog, English. It hopped back my way.", "Base Layer.Movement.HandFrog", "Base Layer.Inventory.GrabFrog"), new CheckCheese());
+			graph.ConnectNodes(needsFrog, needsCheese);
+			handBack(graph, needsCheese, "And the cheese. Don't lose it again.", "Base Layer.Movement.HandCheese", "Base Layer.Inventory.GrabCheese");
+			progress(graph, statement(graph, statement(graph, needsCheese,
 				line(Characters.AJ, "Well, English, we've landed.")),
 				line(Characters.CE, "One small step for a man.")), StoryStates.LandOnPlanet);
 			say<InteractDialogueTree>("Interact", dialogue, line(Characters.AJ, "Lovely day for it."));
@@ -331,13 +339,13 @@ namespace Player
 		/// A Frenchman of the camp: an item with its animator, the agent his mover plans with, the
 		/// view that plays a dialogue's animations for him and his face that says his lines.
 		/// </summary>
-		static GameObject frenchman<T>(string name, GameObject parent, Characters who, Vector3 position) where T : ItemId
+		static GameObject frenchman<T>(string name, GameObject parent, Characters who, Vector3 position, params string[] transitions) where T : ItemId
 		{
 			GameObject go = standardItem<T>(name, parent, typeof(NavMeshAgent), typeof(AudioSource), typeof(HighlightingSystem.Highlighter));
 			placeItem(go, position, position - Vector3.right);
 			itemColliders(go);
 			go.GetComponent<T>().DisplayText = Text(name.ToUpper());
-			Animator theAnimator = animator(go, name + "Surface", "Base Layer.Movement.walking");
+			Animator theAnimator = animator(go, name + "Surface", "Base Layer.Movement.walking", transitions);
 			var moves = go.AddComponent<DialogueAnimationView>();
 			moves._animator = theAnimator;
 			moves.Character = who;
@@ -346,12 +354,18 @@ namespace Player
 		}
 
 		/// <summary>
-		/// Antoine, on his lounger by the camp with his wine glass: where he meets the player and
-		/// where he leaves by, his gun's and the cheese's sounds and his lines.
+		/// Antoine, on his lounger by the camp with his wine glass, in reach from where he doesn't
+		/// shoot: where he meets the player and where he leaves by, his gun's and the cheese's
+		/// sounds, his shooting (at the player, at cheese and at a rock) after which he reclines
+		/// again, and his lines.
 		/// </summary>
 		static void antoine(GameObject parent)
 		{
-			GameObject go = frenchman<AntoineItemId>("Antoine", parent, Characters.AB, ground(99f, 37f));
+			GameObject go = frenchman<AntoineItemId>("Antoine", parent, Characters.AB, ground(99f, 37f),
+				"Base Layer.shoot.shoot -> Base Layer.recline",
+				"Base Layer.shoot.shootCheese -> Base Layer.recline",
+				"Base Layer.shoot.shootRock -> Base Layer.recline");
+			go.GetComponentInChildren<ItemColliderId>().GetComponent<BoxCollider>().size = new Vector3(6f, 1f, 6f);
 			var id = go.GetComponent<AntoineItemId>();
 			id.Antoine = go.transform;
 			id.Mover = characterMover<AntoineMover>(go);
@@ -366,7 +380,8 @@ namespace Player
 			id.ExitDestination.position = ground(105f, 37f);
 			id.GunshotSFX = sound("Gunshot", go, 1f);
 			id.CheeseSFX = sound("CheeseShot", go, 1f);
-			id.ShootDialogue = say<DTOwner>("ShootDialogue", go, line(Characters.AB, "Non!"));
+			id.ShootDialogue = tree<DTOwner>("ShootDialogue", go);
+			statement(id.ShootDialogue.behaviour, animation(id.ShootDialogue.behaviour, null, Characters.AB, "Base Layer.shoot.shoot", 1f), line(Characters.AB, "Non! Stay back, English!"));
 			id.AfterInteract = say<DTOwner>("AfterInteract", go, line(Characters.AB, "Do not touch, English."));
 			id.AfterTalk = say<DTOwner>("AfterTalk", go, line(Characters.AB, "I am busy with my wine."));
 			add("Wineglass", parent, typeof(WineglassId)).transform.position = ground(99.5f, 37.5f);
@@ -422,25 +437,27 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The flagpole at the front left, its effects and the sound it makes while it stands, and
-		/// what is said at it: while it stands, the iPod comes out to find the anthem, which takes
-		/// the game to its ending.
+		/// The French flagpole at the front of their camp, its effects and the sound of the flag
+		/// flying on their ship's power, and what is said at it: looked at, and while the French flag
+		/// flies; once their power has gone, the iPod comes out to find the anthem for a flag of
+		/// the player's own, which takes the game to its ending.
 		/// </summary>
 		static void flagpole(GameObject parent)
 		{
 			GameObject pole = standardItem<FlagpoleItemId>("Flagpole", parent, typeof(HighlightingSystem.Highlighter));
-			placeItem(pole, ground(78f, 24f), ground(78f, 25f));
+			placeItem(pole, ground(97.5f, 27.5f), ground(96.5f, 27.5f));
 			itemColliders(pole);
 			var id = pole.GetComponent<FlagpoleItemId>();
 			id.DisplayText = Text("FLAGPOLE");
 			id.Effects = add("Effects", pole);
 			id.SFX = sound("FlagFlapping", pole, 5f);
 			id.SFX.AudioSettings.Loop = true;
-			id.InteractOff = say<DTOwner>("InteractOff", pole, line(Characters.CE, "It's had its day."));
-			id.InteractOn = tree<DTOwner>("InteractOn", pole);
-			DialogueTree graph = id.InteractOn.behaviour;
+			say<ExamineDialogueTree>("Examine", add("Dialogue", pole, typeof(ItemDialogue)), line(Characters.CE, "Their flag. It flies on their ship's power."));
+			id.InteractOn = say<DTOwner>("InteractOn", pole, line(Characters.CE, "Not while their flag's still flying."));
+			id.InteractOff = tree<DTOwner>("InteractOff", pole);
+			DialogueTree graph = id.InteractOff.behaviour;
 			var anthem = node<SignalNode>(graph, statement(graph, statement(graph, null,
-				line(Characters.CE, "A flag needs an anthem.")),
+				line(Characters.CE, "Their flag's had its day. Ours needs an anthem.")),
 				line(Characters.AJ, "There's one on your iPod, isn't there?")));
 			anthem.Signal = Signals.StartIpodMinigame;
 			anthem.WaitForCallback = false;

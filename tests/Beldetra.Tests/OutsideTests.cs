@@ -80,14 +80,16 @@ namespace Beldetra.Tests
 			Game.AssertNoExceptions();
 		}
 
+		/// <summary>
+		/// The metal detector dug out of the landed ship's cat litter and carried out onto the
+		/// surface.
+		/// </summary>
 		[Fact]
-		public void TheMetalDetectorPickedUpBeepsForNoMetalInTheCrate()
+		public void TheMetalDetectorFromTheShipsCatLitterCarriedOutBeepsForNoMetalInTheCrate()
 		{
-			Game.Start("OutsideImperialise");
-			Game.Run(120);
-			InsideLevel.WalkTo(new Vector2(867f, 495f));
-			Pointer.Wheel(813f, 436f, InsideLevel.Interact);
-			Assert.True(Game.RunUntil(() => Story.isStateComplete(StoryStates.FindMetalDetector) && InsideLevel.State == PlayerState.Normal, 300));
+			FirstRencontreTests.LandedShip();
+			FirstRencontreTests.DigUpTheMetalDetector();
+			FirstRencontreTests.OutOfTheAirlock();
 			InsideLevel.Equip();
 			InsideLevel.WalkTo(new Vector2(1050f, 740f));
 
@@ -100,15 +102,18 @@ namespace Beldetra.Tests
 		}
 
 		[Fact]
-		public void TheFlagpoleTakesTheIpodOutForTheAnthemAndTheGameToItsEnding()
+		public void TheFrenchFlagpoleRefusesTheAnthemWhileTheirFlagFlies()
 		{
 			Game.Start("OutsideImperialise");
 			Game.Run(120);
-			InsideLevel.WalkTo(new Vector2(649f, 495f));
+			InsideLevel.WalkTo(new Vector2(1459f, 555f));
 
-			Pointer.Wheel(617f, 436f, InsideLevel.Interact);
+			Pointer.Wheel(1502f, 555f, InsideLevel.Interact);
 
-			Assert.True(Game.RunUntilLoaded("Ending", 900));
+			Assert.True(Game.RunUntil(() => InsideLevel.Subtitle == "Not while their flag's still flying.", 300));
+			Game.Run(200);
+			Assert.Equal("OutsideImperialise", Game.Scene);
+			Game.AssertNoExceptions();
 		}
 	}
 }
