@@ -67,6 +67,7 @@ namespace Player
 				placeItem(typewriter, new Vector3(1.5f, 0f, 0.5f), new Vector3(1.5f, 0f, -0.5f));
 				airlock(bootstrap);
 				activities(bootstrap);
+				shipItems(bootstrap);
 				roverTask(bootstrap);
 
 				// A new game's intro: the cutscene under the intro object, which the level shows,
