@@ -161,10 +161,10 @@ namespace Player
 		}
 
 		/// <summary>
-		/// English's own mug at the cockpit's left edge, a grab item like Aled's: its tea, pivots and
-		/// icon; the lines when it is tipped standing, on the sofa or in the pilot's seat, each with
-		/// the player's spill; Aled's line on the empty mug, and his answer to the full one, which
-		/// marks English's cup in the story.
+		/// English's own mug at the cockpit's left edge, a grab item like Aled's, its render on the
+		/// pivot it is held and turned by: its tea, pivots and icon; the lines when it is tipped
+		/// standing, on the sofa or in the pilot's seat, each with the player's spill; Aled's line
+		/// on the empty mug, and his answer to the full one, which marks English's cup in the story.
 		/// </summary>
 		static void englishMug(GameObject parent)
 		{
@@ -172,6 +172,7 @@ namespace Player
 			placeItem(mug, new Vector3(-2.8f, 0f, 5.4f), new Vector3(-3.6f, 0f, 5.4f));
 			var id = mug.GetComponent<EnglishMugItemId>();
 			id.DisplayText = Text("ENGLISH'S MUG");
+			mug.GetComponentInChildren<ItemRenderId>().transform.SetParent(mug.GetComponentInChildren<ItemActivePivotId>().transform, false);
 			say<ExamineDialogueTree>("Examine", mug.GetComponentInChildren<ItemDialogue>().gameObject, line(Characters.CE, "My own mug."));
 			id.TeaRenderer = add("Tea", mug, typeof(MeshRenderer)).GetComponent<MeshRenderer>();
 			id.TipDialogue = gag<DTOwner>("TipDialogue", mug, "Base Layer.Interaction Gags.SpillMug", line(Characters.CE, "Oops. My tea."));
@@ -187,7 +188,7 @@ namespace Player
 			DialogueTree graph = handed.behaviour;
 			var progress = node<ProgressStory>(graph, statement(graph, null, line(Characters.AJ, "Pfft! That's your tea, English. Where's mine?")));
 			typeof(ProgressStory).GetField("storyState", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(progress, StoryStates.EnglishCup);
-			statement(graph, progress, line(Characters.CE, "More for me, then."));
+			statement(graph, progress, line(Characters.CE, "I'll find yours, then."));
 		}
 
 		/// <summary>
