@@ -32,7 +32,7 @@ namespace Beldetra.Tests
 		/// <summary>
 		/// The ship loaded from the title's Load menu, from a save of it made in normal play.
 		/// </summary>
-		static void ship(FileSave file = null)
+		internal static void ship(FileSave file = null)
 		{
 			Game.Reset();
 			Saves.Put("Beldetra Save Slot 1", file ?? InsideLevel.Save(PlayerLevelState.Normal));
@@ -44,7 +44,7 @@ namespace Beldetra.Tests
 		/// <summary>
 		/// Walks to the activity and picks the wheel's upper wedge on it.
 		/// </summary>
-		static void use<T>() where T : ItemId
+		internal static void use<T>() where T : ItemId
 		{
 			use<T>(InsideLevel.Interact);
 		}
@@ -52,7 +52,7 @@ namespace Beldetra.Tests
 		/// <summary>
 		/// Walks to the activity and picks the wheel's wedge on it.
 		/// </summary>
-		static void use<T>(Vector2 wedge) where T : ItemId
+		internal static void use<T>(Vector2 wedge) where T : ItemId
 		{
 			T item = Object.FindObjectOfType<T>();
 			Vector3 spot = item.GetComponentInChildren<ItemDestinationId>().transform.position;
