@@ -2,8 +2,8 @@
 // subtitles before it switches itself off, and the microwave. In the corridor: the water cooler and
 // the inconspicuous door with the vacuum cleaner behind it. In the lab: the tube with its own camera
 // and the gravity simulator's switch. In the quarters: the cat's box and the toilet. In the cockpit:
-// the self-destruct switch and English's own mug, with its full twin held out of the ship. In the
-// bedroom: the view of the ship, the globe and the poster. And the player's animator states that the
+// the self-destruct switch. In the bedroom: English's own mug, with its full twin held out of the
+// ship, the view of the ship, the globe and the poster. And the player's animator states that the
 // gags wait on.
 using System.Reflection;
 using Assets.Beldetra.IoC.Cinema._View;
@@ -60,13 +60,13 @@ namespace Player
 			plainItem<GravSwitchItemId>("GravitySwitch", bootstrap, "GRAVITY SIMULATOR", new Vector3(-4.4f, 0f, -1f), new Vector3(-3.8f, 0f, -0.4f), "The gravity simulator's switch.", "Best leave the gravity on.");
 			catbox(bootstrap);
 			plainItem<ToiletItemId>("Toilet", bootstrap, "TOILET", new Vector3(8.6f, 0f, 5.4f), new Vector3(9.6f, 0f, 5.4f), "The toilet. Rated for zero g.", "I don't need to go.");
-			plainItem<SelfDestructSwitchItemId>("SelfDestructSwitch", bootstrap, "SELF DESTRUCT SWITCH", new Vector3(-2.4f, 0f, 8.2f), new Vector3(-2.4f, 0f, 9f), "The self-destruct switch.", "Not today.");
+			plainItem<SelfDestructSwitchItemId>("SelfDestructSwitch", bootstrap, "SELF DESTRUCT SWITCH", new Vector3(-2.8f, 0f, 9.6f), new Vector3(-2f, 0f, 9.6f), "The self-destruct switch.", "Not today.");
 			englishMug(bootstrap);
 			englishMugFull(bootstrap);
-			plainItem<ExamineShipItemId>("ShipView", bootstrap, "WATER COOLER", new Vector3(-4.2f, 0f, 7.2f), new Vector3(-4.2f, 0f, 8f), "The whole ship, from here.", "I can't take it all in.");
-			GameObject globe = plainItem<GlobeItemId>("Globe", bootstrap, "GLOBE", new Vector3(-5.4f, 0f, 5.6f), new Vector3(-6.2f, 0f, 5.6f), "A globe of home.", null);
+			plainItem<ExamineShipItemId>("ShipView", bootstrap, "WATER COOLER", new Vector3(-4f, 0f, 7.6f), new Vector3(-3.2f, 0f, 7.6f), "The whole ship, from here.", "I can't take it all in.");
+			GameObject globe = plainItem<GlobeItemId>("Globe", bootstrap, "GLOBE", new Vector3(-7f, 0f, 6f), new Vector3(-6.4f, 0f, 5.4f), "A globe of home.", null);
 			animator(globe, "Globe", "Base Layer.idle", "Base Layer.idle -Atlas-> Base Layer.turn", "Base Layer.turn -> Base Layer.idle");
-			plainItem<PosterItemId>("Poster", bootstrap, "POSTER", new Vector3(-6f, 0f, 3.8f), new Vector3(-6.6f, 0f, 3.2f), "Our mission's poster.", "It's stuck on well.");
+			plainItem<PosterItemId>("Poster", bootstrap, "POSTER", new Vector3(-5.2f, 0f, 4f), new Vector3(-4.4f, 0f, 4f), "Our mission's poster.", "It's stuck on well.");
 
 			DependencyGraph story = bootstrap.GetComponentInChildren<DependencyGraphOwner>().behaviour;
 			storyChain(story, null, StoryStates.EnglishCup);
@@ -161,7 +161,7 @@ namespace Player
 		}
 
 		/// <summary>
-		/// English's own mug at the cockpit's left edge, a grab item like Aled's, its render on the
+		/// English's own mug in the bedroom, a grab item like Aled's, its render on the
 		/// pivot it is held and turned by: its tea, pivots and icon; the lines when it is tipped
 		/// standing, on the sofa or in the pilot's seat, each with the player's spill; Aled's line
 		/// on the empty mug, and his answer to the full one, which marks English's cup in the story.
@@ -169,7 +169,7 @@ namespace Player
 		static void englishMug(GameObject parent)
 		{
 			GameObject mug = grabItem<EnglishMugItemId, MugIconId>("EnglishMug", parent);
-			placeItem(mug, new Vector3(-2.8f, 0f, 5.4f), new Vector3(-3.6f, 0f, 5.4f));
+			placeItem(mug, new Vector3(-4.6f, 0f, 5.8f), new Vector3(-3.8f, 0f, 5.8f));
 			var id = mug.GetComponent<EnglishMugItemId>();
 			id.DisplayText = Text("ENGLISH'S MUG");
 			mug.GetComponentInChildren<ItemRenderId>().transform.SetParent(mug.GetComponentInChildren<ItemActivePivotId>().transform, false);
