@@ -42,15 +42,9 @@ namespace Beldetra.Tests
 			return item.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(state);
 		}
 
-		/// <summary>
-		/// The wheel opened by its button over the item in reach, once the button has come in, and
-		/// a wedge picked.
-		/// </summary>
-		static void wheel(Component item, Vector2 wedge)
+		static Vector2 onScreen(Component item)
 		{
-			Animator button = Object.FindObjectOfType<Beldetra.InteractionWheel.InteractionWheelId>().TheAnimator;
-			Assert.True(Game.RunUntil(() => EngineHost.AnimatorState(button) == "Base Layer.button-idle", 300));
-			InsideLevel.Wheel(UnityEngine.Camera.main.WorldToScreenPoint(item.transform.position), wedge);
+			return UnityEngine.Camera.main.WorldToScreenPoint(item.transform.position);
 		}
 
 		static bool unlocked(string achievement)
@@ -72,7 +66,7 @@ namespace Beldetra.Tests
 			Assert.True(Game.RunUntil(() => inState(door, "Base Layer.attack"), 300));
 			Assert.Equal("Base Layer.Interaction Gags.Vacuum", Playing);
 			Assert.True(Game.RunUntil(() => Said == "I'll never get used to that.", 200));
-			wheel(door, InsideLevel.Interact);
+			InsideLevel.Wheel(onScreen(door), InsideLevel.Interact);
 			Assert.True(Game.RunUntil(() => inState(door, "Base Layer.NoAttack"), 300));
 			Assert.Equal("Base Layer.Interaction Gags.NoVacuum", Playing);
 
@@ -95,7 +89,7 @@ namespace Beldetra.Tests
 			for (int visit = 0; visit < 12 && !unlocked("ACHIEVEMENT_ID_SCHRODINGERS"); visit++)
 			{
 				InsideLevel.WalkTo(new Vector2(1186f, 867f));
-				wheel(box, InsideLevel.Interact);
+				InsideLevel.Wheel(onScreen(box), InsideLevel.Interact);
 				Assert.True(Game.RunUntil(() => Said == "Alive, and not best pleased." || Said == "Oh. Not moving.", 300));
 				cats.Add(Said);
 				InsideLevel.WalkTo(new Vector2(998f, 605f));
@@ -144,7 +138,7 @@ namespace Beldetra.Tests
 			ActivitiesTests.use<EnglishMugItemId>();
 			Assert.True(Game.RunUntil(() => inventory.HasItem(mug) && State == PlayerState.Normal, 300));
 			Assert.True(story.isStateComplete(StoryStates.FindCup));
-			fill(mug);
+			fill(mug, false);
 			Assert.True(story.isStateComplete(StoryStates.GetTea));
 
 			InsideLevel.OpenFirstSlot();
@@ -160,7 +154,7 @@ namespace Beldetra.Tests
 			Assert.True(Game.RunUntil(() => Said == "Oops. My tea.", 120));
 			Assert.False(mug.IsFull());
 
-			fill(mug);
+			fill(mug, true);
 			InsideLevel.Equip();
 			ActivitiesTests.use<Beldetra.InteractiveItem.Factory.CockpitChairItemId>();
 			Assert.True(Game.RunUntil(() => State == PlayerState.Cockpit, 300));
@@ -173,12 +167,20 @@ namespace Beldetra.Tests
 		}
 
 		/// <summary>
-		/// The mug equipped and used on the tea machine, until it is back in the inventory full.
+		/// The mug equipped and used on the tea machine, walked to or where the player stands by it,
+		/// until it is back in the inventory full.
 		/// </summary>
-		static void fill(EnglishMug mug)
+		static void fill(EnglishMug mug, bool atTheMachine)
 		{
 			InsideLevel.Equip();
-			ActivitiesTests.use<GerteaItemId>(InsideLevel.Use);
+			if (atTheMachine)
+			{
+				InsideLevel.Wheel(onScreen(Object.FindObjectOfType<GerteaItemId>()), InsideLevel.Use);
+			}
+			else
+			{
+				ActivitiesTests.use<GerteaItemId>(InsideLevel.Use);
+			}
 			Assert.True(Game.RunUntil(() => mug.IsFull() && Level.Get<InventorySlotManager>().HasItem(mug) && State == PlayerState.Normal, 600));
 		}
 	}
