@@ -35,7 +35,7 @@ namespace Player
 				"Base Layer.OpenExitShip -> Base Layer.Idle",
 				"Base Layer.Idle -EnterShip-> Base Layer.OpenEnterShip",
 				"Base Layer.OpenEnterShip -> Base Layer.Idle");
-			GameObject controller = grabItem<ControllerItemId, ItemIconId>("Controller", parent);
+			GameObject controller = grabItem<ControllerItemId, ControllerIconId>("Controller", parent);
 			placeItem(controller, new Vector3(-6f, 0f, 1f), new Vector3(-6f, 0f, 0f));
 			controller.GetComponent<ControllerItemId>().DisplayText = Text("CONTROLLER");
 			add("Batteries", controller, typeof(BatteryGroupId));

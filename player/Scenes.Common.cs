@@ -145,6 +145,7 @@ namespace Player
 			transitions.AddRange(activityStates);
 			transitions.AddRange(rencontreStates);
 			transitions.AddRange(shipItemStates);
+			transitions.AddRange(calibrateStates);
 			foreach (string[] action in new[] { new[] { "Grab", "Inventory.grab" }, new[] { "Use", "Inventory.use1" }, new[] { "MakeTea", "Interaction Gags.gertea" }, new[] { "ExitShip", "Open Door.ExitShip" }, new[] { "EnterShip", "Open Door.EnterShip" }, new[] { "ShipExit", "Outside.ShipExit" }, new[] { "ShipEnter", "Outside.ShipEnter" }, new[] { "OpenCrate", "Interaction Gags.OpenCrate" }, new[] { "Binoculars", "Interaction Gags.Binoculars" }, new[] { "UseMetalDetector", "Interaction Gags.UseMetalDetector" } })
 			{
 				transitions.Add(idle + " -" + action[0] + "-> Base Layer." + action[1]);
@@ -439,9 +440,9 @@ namespace Player
 		/// slot left of it and three slots up above it, each of which an item can be combined with,
 		/// the menu of a slot (Equip, Examine and Combine) to their left at the slot's height, and
 		/// the view that shows an item up close, out of the level, with its camera drawn over the
-		/// others and the box its rays hit to turn the item; and the name of the item in view. The
-		/// slots come in once the inventory has opened; the slot's menu goes as the inventory
-		/// closes, or as the menu's way out plays.
+		/// others and the box its rays hit to turn the item, behind it; and the name of the item in
+		/// view. The slots come in once the inventory has opened; the slot's menu goes as the
+		/// inventory closes, or as the menu's way out plays.
 		/// </summary>
 		static void inventory(GameObject parent)
 		{
@@ -493,7 +494,7 @@ namespace Player
 			view.AddComponent<ExamineMenuMono>().theCamera = examineCamera;
 			add("Pivot", view, typeof(ExamineMenuPivotId)).transform.localPosition = new Vector3(0f, 0f, 2f);
 			GameObject drag = guiBox(add("Drag", view), 20f);
-			drag.transform.localPosition = new Vector3(0f, 0f, 5f);
+			drag.transform.localPosition = new Vector3(0f, 0f, 10f);
 			drag.AddComponent<ExamineMenuClickableView>();
 			add("Pouch", parent, typeof(RectTransform), typeof(PouchClickableView)).transform.position = new Vector3(1800f, 100f, 0f);
 			GameObject itemName = add("ItemName", parent, typeof(Text));

@@ -7,6 +7,7 @@
 // them; the typewriter stands in the corridor, the tea machine in the kitchen, the airlock door at
 // the front of the airlock.
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Assets.Beldetra.IoC.Cinema;
 using Assets.Beldetra.IoC.Cinema._View;
@@ -69,6 +70,7 @@ namespace Player
 				activities(bootstrap);
 				shipItems(bootstrap);
 				roverTask(bootstrap);
+				calibrateAndListen(bootstrap);
 
 				// A new game's intro: the cutscene under the intro object, which the level shows,
 				// then the player seated in the pilot's chair.
@@ -123,8 +125,8 @@ namespace Player
 
 		/// <summary>
 		/// The ship's story, in place of the graph asset's nodes: the start node is the intro,
-		/// which the tutorial follows; the tea break leads to the cockpit simulator and on through
-		/// Aled's story; the landing stands on its own.
+		/// which the tutorial follows; the tea break leads to the cockpit simulator and the spill,
+		/// which the act Calibrate and Listen follows; the landing stands on its own.
 		/// </summary>
 		static void shipStory(GameObject parent)
 		{
@@ -133,7 +135,7 @@ namespace Player
 			intro.State = StoryStates.Intro;
 			storyChain(graph, intro, StoryStates.ExitChair, StoryStates.LeaveCockpit, StoryStates.InteractTutorial, StoryStates.InventoryOpened);
 			storyChain(graph, null, StoryStates.FindCup, StoryStates.GetTea, StoryStates.HandCup, StoryStates.AledCup, StoryStates.CockpitMinigame,
-				StoryStates.Spilledge, StoryStates.HandController, StoryStates.WakeUpAled, StoryStates.ResetPower);
+				StoryStates.Spilledge);
 			storyChain(graph, null, StoryStates.LandOnPlanet);
 		}
 
@@ -237,18 +239,21 @@ namespace Player
 		}
 
 		/// <summary>
-		/// Aled in the co-pilot's seat: his animator, his hands, his face that says his lines, and
-		/// his dialogue: a greeting, English's reply, then two questions to choose from, each
+		/// Aled in the co-pilot's seat, named AJ as his animator is found by: his animator, with
+		/// his states in the act Calibrate and Listen, his hands, his face that says his lines,
+		/// and his dialogue: a greeting, English's reply, then two questions to choose from, each
 		/// answered.
 		/// </summary>
 		static GameObject aledInCockpit(GameObject parent)
 		{
-			GameObject aled = standardItem<AledItemId>("Aled", parent, typeof(AudioSource), typeof(PreserveAnimatorOnDisable), typeof(HighlightingSystem.Highlighter));
+			GameObject aled = standardItem<AledItemId>("AJ", parent, typeof(AudioSource), typeof(PreserveAnimatorOnDisable), typeof(HighlightingSystem.Highlighter));
 			placeItem(aled, new Vector3(1f, 0f, 7f), new Vector3(-1f, 0f, 6.2f));
 			itemColliders(aled);
-			Animator theAnimator = animator(aled, "Aled", "Base Layer.CockpitSeat.SittingIdle",
+			Animator theAnimator = animator(aled, "Aled", "Base Layer.CockpitSeat.SittingIdle", new[]
+			{
 				"Base Layer.CockpitSeat.SittingIdle -HandCup-> Base Layer.CockpitSeat.HandMug",
-				"Base Layer.CockpitSeat.HandMug -> Base Layer.CockpitSeat.SittingIdle");
+				"Base Layer.CockpitSeat.HandMug -> Base Layer.CockpitSeat.SittingIdle"
+			}.Concat(aledCalibrateStates).ToArray());
 			add("LeftHand", aled, typeof(AledLeftHandId));
 			add("RightHand", aled, typeof(AledRightHandId));
 			face(aled, Characters.AJ, theAnimator, aled.GetComponent<AudioSource>());

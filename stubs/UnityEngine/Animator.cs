@@ -1,5 +1,6 @@
 // Stands in for the engine's UnityEngine.Animator: plain. It keeps the parameters it is given (by name
-// hash), remembers the state last played or crossfaded to on each layer and reports them back; it
+// hash), remembers the state last played or crossfaded to on each layer (by its short name, the
+// placeholder's state of that name) and reports them back; it
 // moves nothing. Only the clock of each current state runs: its normalized time grows by the frame's
 // time times speed, a state lasting one second as no clip ships; and on layer 0 the placeholder
 // controller's transitions are taken, by their trigger (which they use up), their bool (or its being
@@ -236,6 +237,15 @@ namespace UnityEngine
 		void enter(string stateName, int stateNameHash, int layer, float normalizedTime)
 		{
 			int shortHash = stateNameHash;
+			if (stateName != null && stateName.IndexOf('.') < 0 && controller != null)
+			{
+				string full = controller.transitions.SelectMany(t => new[] { t.from, t.to }).FirstOrDefault(name => name.EndsWith("." + stateName));
+				if (full != null)
+				{
+					stateName = full;
+					stateNameHash = StringToHash(full);
+				}
+			}
 			if (stateName != null)
 			{
 				int dot = stateName.LastIndexOf('.');
