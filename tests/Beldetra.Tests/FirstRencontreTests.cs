@@ -27,7 +27,7 @@ namespace Beldetra.Tests
 		/// The wheel opened on the item once its button has come up for it, by a click where the
 		/// button stands, and a wedge picked.
 		/// </summary>
-		static void wheel<T>(Vector2 wedge) where T : ItemId
+		internal static void wheel<T>(Vector2 wedge) where T : ItemId
 		{
 			var id = Object.FindObjectOfType<T>();
 			var wheel = Object.FindObjectOfType<Beldetra.InteractionWheel.InteractionWheelId>();
@@ -38,11 +38,12 @@ namespace Beldetra.Tests
 		}
 
 		/// <summary>
-		/// The item of a slot of the inventory (0 the lowest) made the one in hand.
+		/// The item of a slot of the inventory (0 the lowest) made the one in hand, standing or in
+		/// the pilot's seat.
 		/// </summary>
-		static void equip(int slot)
+		internal static void equip(int slot)
 		{
-			InsideLevel.Settle();
+			Assert.True(Game.RunUntil(() => !Level.Get<Calratec.Dialog.IDialogueModel>().IsPlaying && (InsideLevel.State == PlayerState.Normal || InsideLevel.State == PlayerState.Cockpit), 300));
 			InsideLevel.ClickAt(1800f, 100f);
 			Assert.True(Game.RunUntil(() => Level.Get<InventoryPointerInputContext>().IsInExamineState(), 200));
 			Game.Run(60);
