@@ -2,9 +2,9 @@
 // animator, which opens as the player goes out and comes back in, and where the player comes back in;
 // the surface's story after the landing, which the ship keeps for the player's return; what the ship
 // holds once it has landed (the game controller Aled puts down as he falls asleep, in the lab until
-// then, where it goes, and the seat in the quarters he moves to); and the motorised screwdriver at the
-// back of engineering, which, once picked up, the player hands Aled from the pilot's seat to fix the
-// rover's motor, starting the rover game.
+// then, where it goes, and the seat in the quarters he moves to); and the motorised screwdriver, held
+// in the toolbox at the back of engineering, which, once taken, the player hands Aled from the
+// pilot's seat to fix the rover's motor, starting the rover game.
 using System.Linq;
 using Assets.Scripts.Items;
 using Beldetra.Common;
@@ -46,18 +46,18 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The motorised screwdriver on the engineering floor, and the story that asks for it: once
-		/// picked up, Aled wants it; given to him, his dialogue starts the rover game.
+		/// The motorised screwdriver, held out of the ship until the toolbox gives it, and the story
+		/// that asks for it: once taken, Aled wants it; given to him, his dialogue starts the rover
+		/// game.
 		/// </summary>
 		static void roverTask(GameObject parent)
 		{
 			DependencyGraph graph = parent.GetComponentInChildren<DependencyGraphOwner>().behaviour;
 			storyChain(graph, null, StoryStates.FindGermanScrewdriver, StoryStates.UseScrewdriverWithAled);
-			GameObject screwdriver = grabItem<ScrewdriverItemId, ItemIconId>("Screwdriver", parent);
-			placeItem(screwdriver, new Vector3(-1.5f, 0f, -4f), new Vector3(-1.5f, 0f, -3.3f));
+			GameObject screwdriver = grabItem<ScrewdriverItemId, ItemIconId>("Screwdriver", parent.GetComponentInChildren<ItemHoldingId>().gameObject);
 			var id = screwdriver.GetComponent<ScrewdriverItemId>();
 			id.DisplayText = Text("MOTORIZED SCREWDRIVER");
-			id.UseOnCupboardDialogue = say<DTOwner>("UseOnCupboard", screwdriver, line(Characters.CE, "Righty tighty."));
+			id.UseOnCupboardDialogue = gag<DTOwner>("UseOnCupboard", screwdriver, "Base Layer.Interaction Gags.UnscrewCupboard", line(Characters.CE, "Lefty loosey."));
 			add("AledLeftHandPivot", screwdriver, typeof(ScrewdriverAledLeftHandPivotId));
 			add("Motor", screwdriver, typeof(ScrewdriverMotorId));
 			add("RightHandPivot", parent, typeof(ScrewdriverRightHandPivotId));

@@ -71,6 +71,7 @@ namespace Player
 				shipItems(bootstrap);
 				roverTask(bootstrap);
 				calibrateAndListen(bootstrap);
+				basement(bootstrap);
 
 				// A new game's intro: the cutscene under the intro object, which the level shows,
 				// then the player seated in the pilot's chair.
@@ -179,9 +180,9 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The rooms: each a zone with its cinema camera, its lights, and the region the player
-		/// walks into, on the floor. The cockpit's arrow on the left leads out of
-		/// the pilot's seat, or out to the corridor.
+		/// The rooms: each a zone with its cinema camera and where the camera rests, its lights,
+		/// and the region the player walks into, on the floor. The cockpit's arrow on the left
+		/// leads out of the pilot's seat, or out to the corridor.
 		/// </summary>
 		static void rooms(GameObject parent)
 		{
@@ -207,7 +208,11 @@ namespace Player
 			var zone = go.AddComponent<ZoneView>();
 			zone.cinemaZone.camera = levelCamera<CinemaCameraView>(name + "Camera", go, new Vector3(0f, 8f, -8f), 45f);
 			zone.cinemaZone.camera.tag = "MainCamera";
-			zone.cinemaZone.camera.GetComponent<CinemaCameraView>().distance = AnimationCurve.Linear(0f, 0f, 1f, 1f);
+			var view = zone.cinemaZone.camera.GetComponent<CinemaCameraView>();
+			view.distance = AnimationCurve.Linear(0f, 0f, 1f, 1f);
+			Transform cameraPosition = add(name + "CameraPosition", go).transform;
+			cameraPosition.position = view.transform.position;
+			cameraPosition.rotation = view.transform.rotation;
 			zone.cinemaZone.extraCameras = new List<UnityEngine.Camera>();
 			zone.cinemaZone.complexLights.realTimeLighting = add(name + "Lights", go).transform;
 			var region = add("Region", go, typeof(BoxCollider)).GetComponent<BoxCollider>();
@@ -215,7 +220,7 @@ namespace Player
 			region.center = new Vector3(0f, 1.5f, 0f);
 			region.isTrigger = true;
 			region.tag = "CineCol";
-			var cinemaRegion = new CinemaRegion { collider = region, cameraPosition = zone.cinemaZone.camera.transform, mouseNavigation = new List<Navigation>() };
+			var cinemaRegion = new CinemaRegion { collider = region, cameraPosition = cameraPosition, mouseNavigation = new List<Navigation>() };
 			zone.cinemaZone.cinemaRegions.Add(cinemaRegion);
 			return cinemaRegion;
 		}

@@ -302,7 +302,7 @@ namespace UnityEngine
 				{
 					float step = deltaTime * speed;
 					deltaRotation = Quaternion.AngleAxis(motion.turn == null ? 0f : GetFloat(motion.turn) * motion.share * step, Vector3.up);
-					deltaPosition = deltaRotation * transform.forward * (motion.speed == null ? 0f : GetFloat(motion.speed) * motion.metres * step);
+					deltaPosition = deltaRotation * transform.forward * (motion.speed == null ? motion.metres : GetFloat(motion.speed) * motion.metres) * step;
 				}
 			}
 			foreach (RuntimeAnimatorController.Transition transition in controller.transitions)

@@ -81,8 +81,9 @@ namespace UnityEngine
 		/// <summary>
 		/// The root motion of a state of a placeholder controller, as its clips would give it: each
 		/// second the root goes forward by the float parameter speed times metres, and turns about
-		/// its up axis by the float parameter turn times the share given, in degrees. A parameter
-		/// left null gives none of that motion.
+		/// its up axis by the float parameter turn times the share given, in degrees. A speed left
+		/// null goes forward by the metres alone, as a clip that always moves; a turn left null
+		/// gives no turn.
 		/// </summary>
 		public static void RootMotion(RuntimeAnimatorController controller, string state, string speed, float metres, string turn, float share)
 		{

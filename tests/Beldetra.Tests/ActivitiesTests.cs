@@ -97,9 +97,8 @@ namespace Beldetra.Tests
 				run(1);
 			}
 			Assert.True(story.isStateComplete(StoryStates.UseTreadmill));
-			Assert.True(story.isStateActive(StoryStates.UnlockBasement));
-			Assert.True(Game.RunUntil(() => Said == "I think I'd fit through the hatch now.", 120));
-			Assert.Contains(EngineHost.ReportedAchievementProgress, p => p.Key == "ACHIEVEMENT_ID_WORKOUT_TREADMILL");
+			Assert.False(story.isStateActive(StoryStates.UnlockBasement));
+			Assert.True(Game.RunUntil(() => Said == "Phew. That'll do.", 120));
 			Assert.True(Game.RunUntil(() => State == PlayerState.Normal, 300));
 			Game.AssertNoExceptions();
 		}

@@ -18,7 +18,7 @@ namespace Beldetra.Tests
 		}
 
 		[Fact]
-		public void InTheFlyingShipTheAirlockRefusesAndTheScrewdriverGivenToAledStartsTheRoverGame()
+		public void InTheFlyingShipTheAirlockRefusesAndTheScrewdriverFromTheToolboxGivenToAledStartsTheRoverGame()
 		{
 			Game.Start("InsideImperialise");
 			bool started = false;
@@ -38,8 +38,8 @@ namespace Beldetra.Tests
 			Assert.True(Game.RunUntil(() => notLanded.behaviour.isRunning, 300));
 			Assert.True(Game.RunUntil(() => !notLanded.behaviour.isRunning, 300));
 			Assert.Equal("InsideImperialise", Game.Scene);
-			InsideLevel.WalkTo(new Vector2(804f, 310f));
-			Pointer.Wheel(795f, 228f, InsideLevel.Interact);
+			InsideLevel.WalkTo(new Vector2(829f, 239f));
+			Pointer.Wheel(821f, 163f, InsideLevel.Interact);
 			Assert.True(Game.RunUntil(() => OutsideTests.Story.isStateActive(StoryStates.UseScrewdriverWithAled) && InsideLevel.State == PlayerState.Normal, 300));
 			InsideLevel.Equip();
 			InsideLevel.WalkTo(new Vector2(1025f, 822f));

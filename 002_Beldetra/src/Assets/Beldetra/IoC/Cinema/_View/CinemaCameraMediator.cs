@@ -70,7 +70,8 @@ namespace Assets.Beldetra.IoC.Cinema._View
             view.transform.rotation = previous.transform.rotation;
             // Puts the look-at point 5 units ahead of the previous camera, so the first frames
             // look where it looked.
-            view.lookAtTransform.SnapToTarget(previous.transform.position + previous.transform.forward * 5);
+            if (view.lookAtTransform != null)
+                view.lookAtTransform.SnapToTarget(previous.transform.position + previous.transform.forward * 5);
             view.FieldOfView = previous.fieldOfView;
             view.FieldOfViewTarget = view.DefaultFeildOfView;
             // Setting Target again restarts the lerp from the pose copied above.
