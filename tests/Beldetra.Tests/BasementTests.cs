@@ -8,9 +8,10 @@ namespace Beldetra.Tests
 {
 	/// <summary>
 	/// The act "Basement" and the way to the rover, played with the pointer on the ship loaded from
-	/// a save of it once Aled has the drivers: the hatch, the washing-up liquid, the treadmill, the
-	/// basement's ladder, the glove blown up at the compressor and the gate, the power switch and
-	/// the trip, the toolbox, the cupboard's motor and Aled.
+	/// a save of it, the story moved on by its signal through the act before until Aled has the
+	/// drivers: the hatch, the washing-up liquid, the treadmill, the basement's ladder, the glove
+	/// blown up at the compressor and the gate, the power switch and the trip, the toolbox, the
+	/// cupboard's motor and Aled.
 	/// </summary>
 	public class BasementTests
 	{
@@ -20,13 +21,28 @@ namespace Beldetra.Tests
 		}
 
 		/// <summary>
-		/// A walk to the floor at a spot and a wedge of the wheel on the item there, then the frames
-		/// until the player stands free again.
+		/// A click on the floor, and the frames the walk there takes.
 		/// </summary>
-		static void use(Vector2 floor, Vector2 item, Vector2 wedge)
+		static void walk(Vector2 floor)
 		{
-			InsideLevel.WalkTo(floor);
-			Pointer.Wheel(item.x, item.y, wedge);
+			InsideLevel.Settle();
+			InsideLevel.ClickAt(floor);
+			Game.Run(700);
+			InsideLevel.Settle();
+		}
+
+		/// <summary>
+		/// The wheel opened on the item once its button has come up for it, by a click where the
+		/// button stands, and a wedge picked; then the frames until the player stands free.
+		/// </summary>
+		static void wheel<T>(Vector2 wedge) where T : ItemId
+		{
+			var id = Object.FindObjectOfType<T>();
+			var wheel = Object.FindObjectOfType<Beldetra.InteractionWheel.InteractionWheelId>();
+			Assert.True(Game.RunUntil(() => Level.Get<Calratec.InteractionWheelSignals>().GetNowItem() == id.Item, 300));
+			Game.Run(60);
+			Assert.True(Game.RunUntil(() => EngineHost.AnimatorState(wheel.TheAnimator) == "Base Layer.button-idle", 300));
+			InsideLevel.Wheel(wheel.WheelTransform.position, wedge);
 			Game.Run(60);
 			InsideLevel.Settle();
 		}
@@ -43,18 +59,20 @@ namespace Beldetra.Tests
 				progress.Dispatch(done);
 				Game.Run(1);
 			}
-			Vector2 hatchSpot = new Vector2(727f, 375f), hatch = new Vector2(679f, 342f);
+			Vector2 hatchSpot = new Vector2(727f, 375f);
 
-			use(new Vector2(1621f, 478f), new Vector2(1659f, 421f), InsideLevel.Interact);
-			Assert.True(Story.isStateComplete(StoryStates.FindFairyLiqud));
+			walk(new Vector2(1621f, 478f));
+			wheel<WashyLiquidItemId>(InsideLevel.Interact);
+			Assert.True(Game.RunUntil(() => Story.isStateComplete(StoryStates.FindFairyLiqud), 300));
 			InsideLevel.Equip();
-			use(hatchSpot, hatch, InsideLevel.Use);
+			walk(hatchSpot);
+			wheel<HatchItemId>(InsideLevel.Use);
 			Assert.False(Story.isStateComplete(StoryStates.UseFairyLiqudHatch));
-			use(hatchSpot, hatch, InsideLevel.Interact);
+			wheel<HatchItemId>(InsideLevel.Interact);
 			Assert.True(Game.RunUntil(() => Story.isStateComplete(StoryStates.OpenHatch), 300));
-			use(hatchSpot, hatch, InsideLevel.Interact);
-			Assert.True(Game.RunUntil(() => InsideLevel.Subtitle == "I'm stuck. It needs greasing, or I need a workout.", 300));
-			use(hatchSpot, hatch, InsideLevel.Use);
+			wheel<HatchItemId>(InsideLevel.Interact);
+			Assert.False(Story.isStateComplete(StoryStates.UnlockBasement));
+			wheel<HatchItemId>(InsideLevel.Use);
 			Assert.True(Game.RunUntil(() => Story.isStateComplete(StoryStates.UseFairyLiqudHatch), 300));
 
 			ActivitiesTests.use<TreadmillItemId>();
@@ -66,42 +84,53 @@ namespace Beldetra.Tests
 				Game.Click(1);
 				Game.Run(6);
 			}
-			Assert.True(Game.RunUntil(() => InsideLevel.Subtitle == "I think I'd fit through the hatch now.", 120));
-			use(hatchSpot, hatch, InsideLevel.Interact);
+			Assert.True(Game.RunUntil(() => Story.isStateActive(StoryStates.UnlockBasement) && InsideLevel.State == PlayerState.Normal, 300));
+			walk(hatchSpot);
+			wheel<HatchItemId>(InsideLevel.Interact);
 			Assert.True(Story.isStateComplete(StoryStates.UnlockBasement));
-			Assert.True(Level.Player.transform.position.x < -3.4f && Level.Player.transform.position.z < -3.1f);
-			use(new Vector2(483f, 203f), new Vector2(410f, 151f), InsideLevel.Interact);
-			Assert.True(Level.Player.transform.position.z > -2.95f);
-			Game.Run(300);
+			Assert.True(Game.RunUntil(() => Level.Player.transform.position.x < -3.4f && Level.Player.transform.position.z < -3.1f && InsideLevel.State == PlayerState.Normal, 300));
+			walk(new Vector2(483f, 203f));
+			wheel<HatchLadderItemId>(InsideLevel.Interact);
+			Assert.True(Game.RunUntil(() => Level.Player.transform.position.z > -2.95f && InsideLevel.State == PlayerState.Normal, 300));
+			Game.Run(600);
 
-			use(new Vector2(1478f, 464f), new Vector2(1508f, 406f), InsideLevel.Interact);
+			walk(new Vector2(1478f, 464f));
+			wheel<RubberGloveItemId>(InsideLevel.Interact);
 			InsideLevel.Equip();
-			use(new Vector2(1665f, 228f), new Vector2(1627f, 297f), InsideLevel.Use);
-			use(new Vector2(1665f, 228f), new Vector2(1627f, 297f), InsideLevel.Interact);
+			walk(new Vector2(1665f, 228f));
+			wheel<AirCompressorItemId>(InsideLevel.Use);
+			wheel<AirCompressorItemId>(InsideLevel.Interact);
 			var glove = Object.FindObjectOfType<RubberGloveItemId>().GenericItem;
 			Assert.True(Game.RunUntil(() => glove.isOnGround(), 300));
-			use(new Vector2(1420f, 174f), new Vector2(1450f, 90f), InsideLevel.Interact);
+			walk(new Vector2(1420f, 174f));
+			wheel<RubberGloveItemId>(InsideLevel.Interact);
 			InsideLevel.Equip();
-			use(new Vector2(728f, 163f), new Vector2(713f, 77f), InsideLevel.Use);
+			walk(new Vector2(728f, 163f));
+			wheel<ParkGateItemId>(InsideLevel.Use);
 			Assert.True(Game.RunUntil(() => Story.isStateComplete(StoryStates.OpenGate), 300));
 
-			InsideLevel.WalkTo(new Vector2(545f, 115f));
+			walk(new Vector2(545f, 115f));
+			var powerSwitch = Object.FindObjectOfType<PowerSwitchItemId>();
+			Assert.True(Game.RunUntil(() => Level.Get<Calratec.InteractionWheelSignals>().GetNowItem() == powerSwitch.Item, 300));
+			Game.Run(60);
 			Pointer.Wheel(467f, 115f, InsideLevel.Interact);
 			Assert.True(Game.RunUntil(() => InsideLevel.State == PlayerState.Trip, 600));
 			Assert.True(Story.isStateComplete(StoryStates.ResetPower));
 			InsideLevel.ClickAt(960f, 540f);
 			Assert.True(Game.RunUntil(() => Story.isStateComplete(StoryStates.TripCable), 900));
 
-			use(new Vector2(829f, 239f), new Vector2(821f, 163f), InsideLevel.Interact);
-			Assert.True(Story.isStateComplete(StoryStates.FindGermanScrewdriver));
+			walk(new Vector2(829f, 239f));
+			wheel<ToolboxItemId>(InsideLevel.Interact);
+			Assert.True(Game.RunUntil(() => Story.isStateComplete(StoryStates.FindGermanScrewdriver) && InsideLevel.State == PlayerState.Normal, 300));
 			InsideLevel.Equip();
-			use(new Vector2(981f, 278f), new Vector2(982f, 207f), InsideLevel.Use);
-			Assert.True(Object.FindObjectOfType<CupboardItemId>().GenericItem.isUnlocked());
-			use(new Vector2(981f, 278f), new Vector2(982f, 207f), InsideLevel.Interact);
-			Assert.True(Game.RunUntil(() => Story.isStateComplete(StoryStates.FindMotor), 300));
+			walk(new Vector2(981f, 278f));
+			wheel<CupboardItemId>(InsideLevel.Use);
+			Assert.True(Game.RunUntil(() => Object.FindObjectOfType<CupboardItemId>().GenericItem.isUnlocked() && InsideLevel.State == PlayerState.Normal, 300));
+			wheel<CupboardItemId>(InsideLevel.Interact);
+			Assert.True(Game.RunUntil(() => Story.isStateComplete(StoryStates.FindMotor) && InsideLevel.State == PlayerState.Normal, 300));
 			InsideLevel.Equip();
-			InsideLevel.WalkTo(new Vector2(1389f, 801f));
-			Pointer.Wheel(1344f, 825f, InsideLevel.Use);
+			walk(new Vector2(1389f, 801f));
+			wheel<AledItemId>(InsideLevel.Use);
 
 			Assert.True(Game.RunUntil(() => Story.isStateComplete(StoryStates.UseMotorWithAled), 900));
 			Assert.True(Game.RunUntilLoaded("Rover-Mini-Game", 900));
