@@ -23,6 +23,7 @@ namespace Assets.Beldetra.IoC.Audio
 
 		private float time;
 		private float maxTime;
+		private Coroutine resetRoutine;
 
 		public void Play()
 		{
@@ -30,10 +31,14 @@ namespace Assets.Beldetra.IoC.Audio
 			{
 				audioSoure.PlayOneShot(audioClips[next]);
 				_isPlaying = true;
+				if(resetRoutine != null)
+				{
+					StopCoroutine(resetRoutine);
+				}
 				time = 0f;
 				// The clip length is read before next advances, so the timer covers the clip just
 				// played.
-				StartCoroutine(ResetIsPlaying(audioClips[next].length));
+				resetRoutine = StartCoroutine(ResetIsPlaying(audioClips[next].length));
 				// With 3 clips, next cycles 0, 1, 2, 0.
 				next = (next + 1) % audioClips.Count;
 			}
