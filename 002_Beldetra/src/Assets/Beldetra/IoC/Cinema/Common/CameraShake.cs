@@ -21,9 +21,9 @@ namespace Assets.Beldetra.IoC.Cinema.Common
 
 		protected override void OnStart()
 		{
-			// World position is captured here, but Update clamps localPosition against it, so the
-			// two agree only when the parent has no offset.
-			initalPosition = transform.position;
+			// Local position is captured here, since Update clamps localPosition against it
+			// and restores it when no shake is left.
+			initalPosition = transform.localPosition;
 		}
 
 		[PostConstruct]
@@ -69,7 +69,7 @@ namespace Assets.Beldetra.IoC.Cinema.Common
 			else
 			{
 				// With no shake left, the camera snaps straight back to its start position.
-				transform.position = initalPosition;
+				transform.localPosition = initalPosition;
 			}
 
 			OnUpdate();
