@@ -450,8 +450,8 @@ namespace Assets.Beldetra.IoC.CockpitSim._View {
 
     private Quaternion GetIKRotation(Vector3 lookAtPosition)
     {
-      // For the right hand, RIGHT_OFFSET is used as the up vector and RIGHT_AXIS is unused.
-      Vector3 axis = this.hand == Hand.Left ? LEFT_AXIS : RIGHT_OFFSET;
+      // For the right hand, RIGHT_AXIS is used as the up vector and RIGHT_OFFSET as the Euler offset.
+      Vector3 axis = this.hand == Hand.Left ? LEFT_AXIS : RIGHT_AXIS;
       Vector3 offset = this.hand == Hand.Left ? LEFT_OFFSET : RIGHT_OFFSET;
       var look = Quaternion.LookRotation(lookAtPosition, axis) * Quaternion.Euler(offset);
       return look;
