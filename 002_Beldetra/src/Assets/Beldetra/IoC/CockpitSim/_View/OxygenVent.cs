@@ -43,6 +43,16 @@ namespace Assets.Beldetra.IoC.CockpitSim._View
         public override void Enable()
         {
             base.Enable();
+            if (fadeOut)
+            {
+                fadeOut = false;
+                time = 0f;
+                audioSource.volume = startValue;
+                for (int i = 0; i < particeSystems.Count; i++)
+                {
+                    particeSystems[i].emissionRate = initalEmissionRate[i];
+                }
+            }
             audioSource.Play();
         }
 
@@ -94,8 +104,8 @@ namespace Assets.Beldetra.IoC.CockpitSim._View
                 }
                 else
                 {
-                    // fadeOut and time are not reset here, so a later Enable would go straight on
-                    // fading from where it stopped.
+                    // fadeOut and time are not reset here; a later Enable resets them and restores
+                    // volume and emission before playing again.
                     Enabled = false;
                 }
             }
