@@ -50,11 +50,10 @@ namespace Assets.Telrenia.IoC.UI.SkipAndCancelMenu._View
 
 		void Update()
 		{
-			// The && binds tighter than ||, so the right hand counts even when the mini-game is
-			// not running.
+			// Either hand counts, but only while the mini-game is running.
 			if(
-				(_minigameRunning && _lefthand.curserPosition.HasObjectSelected()) || 
-			   	_righthand.curserPosition.HasObjectSelected())
+				_minigameRunning && (_lefthand.curserPosition.HasObjectSelected() || 
+			   	_righthand.curserPosition.HasObjectSelected()))
 			{
 				ShowInteract();
 			}
