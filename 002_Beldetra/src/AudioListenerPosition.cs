@@ -8,11 +8,12 @@ public class AudioListenerPosition : MonoBehaviour
 {
 	void Update ()
 	{
-		// Camera.current is null outside rendering callbacks, so the last pose is kept on those
-		// frames.
-		if (Camera.current != null) {
-			transform.position = Camera.current.transform.position;
-			transform.rotation = Camera.current.transform.rotation;
+		// Camera.current is null outside rendering callbacks, so the main camera is used on those
+		// frames; if neither exists the last pose is kept.
+		Camera cam = Camera.current != null ? Camera.current : Camera.main;
+		if (cam != null) {
+			transform.position = cam.transform.position;
+			transform.rotation = cam.transform.rotation;
 		}
 	}
 }
