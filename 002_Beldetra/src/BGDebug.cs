@@ -8,12 +8,13 @@ using System.Runtime.CompilerServices;
 public static class BGDebug {
 
     /// <summary>
-    /// NoInlining keeps this frame on the stack so frame 1 is the caller of GetCurrentMethod.
+    /// NoInlining keeps this frame on the stack, so frame 2 counted from GetCurrentMethod(int) is
+    /// the caller of GetCurrentMethod.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static string GetCurrentMethod() {
     
-        return GetCurrentMethod(1)
+        return GetCurrentMethod(2)
 ;    }
     
     [MethodImpl(MethodImplOptions.NoInlining)]
