@@ -43,7 +43,7 @@ using UnityEngine;
 			{
 				// An end volume of 0 marks a fade-out, which keeps its target; otherwise the
 				// target follows the new setting.
-				if(endFadeVolume == 0)
+				if(endFadeVolume != 0)
 					endFadeVolume = AudioManager.Instance.soundEffectVolume;
 		
 				foreach(AudioSource source in ambientSounds)
