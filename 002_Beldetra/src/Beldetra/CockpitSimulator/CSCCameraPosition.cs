@@ -42,8 +42,8 @@ namespace Beldetra.CockpitSimulator
 
 			// Start angles plus or minus maxRotations; a start of (0,0,0) with the defaults allows
 			// x from -18 to 18.
-			minRotation = transform.localRotation.eulerAngles - maxRotations;
-			maxRotation = transform.localRotation.eulerAngles + maxRotations;
+			minRotation = GetAngleBetweenPositiveAndNegative180(transform.localRotation) - maxRotations;
+			maxRotation = GetAngleBetweenPositiveAndNegative180(transform.localRotation) + maxRotations;
 			
 		}
 		
