@@ -61,10 +61,9 @@ namespace Beldetra.CockpitSimulator
         {
             base.OnStart();
 
-            // Uses world positions here while everything else uses localPosition. They match only
-            // while the parent has no offset.
-            LerpStartPosition = transform.position;
-            LerpDestinationPosition = transform.position;
+            // Uses local positions here, matching the localPosition used everywhere else.
+            LerpStartPosition = transform.localPosition;
+            LerpDestinationPosition = transform.localPosition;
         }
 
         void Update()
