@@ -62,9 +62,12 @@ namespace Beldetra.CockpitSimulator
 			CSCameraManager.Instance.LookAtWindow ();
 			time = 0;
 			waitTime = cowAnimClip.length;
-			// The final step is the switch itself; time keeps growing, so it is called again on
-			// each later frame.
-			next = CockpitSimulatorManager.Instance.SwitchToMainGame;
+			// The final step is the switch itself; it runs once, then next becomes a no-op.
+			next = delegate() {
+				next = delegate() {
+				};
+				CockpitSimulatorManager.Instance.SwitchToMainGame ();
+			};
 		}
 
 		void OnPause() {
