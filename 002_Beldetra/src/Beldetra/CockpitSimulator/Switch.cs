@@ -58,14 +58,13 @@ namespace Beldetra.CockpitSimulator
 			if (light)
 				light.SetActive (on);		
 			if (on) {
-				// Only the x angle is set; y and z are taken from the quaternion's components, not
-				// Euler angles.
-				Vector3 eulerAngles = new Vector3 (onRotation, SwitchObj.rotation.y, SwitchObj.rotation.z);
+				// Only the x angle is set; y and z keep the object's current Euler angles.
+				Vector3 eulerAngles = new Vector3 (onRotation, SwitchObj.eulerAngles.y, SwitchObj.eulerAngles.z);
 				SwitchObj.rotation = Quaternion.Euler (eulerAngles);
 				if (OnAction != null)
 					OnAction.PerformAction ();
 			} else {
-				Vector3 eulerAngles = new Vector3 (offRotation, SwitchObj.rotation.y, SwitchObj.rotation.z);
+				Vector3 eulerAngles = new Vector3 (offRotation, SwitchObj.eulerAngles.y, SwitchObj.eulerAngles.z);
 				SwitchObj.rotation = Quaternion.Euler (eulerAngles);
 				if (OffAction != null)
 					OffAction.PerformAction ();
