@@ -52,8 +52,6 @@ namespace Beldetra.Common
 		public override int GetHashCode()
 		{
 			var hashCode = Name != null ? Name.GetHashCode() : 0;
-			hashCode = (hashCode * 397) ^ MaxTime.GetHashCode();
-			hashCode = (hashCode * 397) ^ _tickCountdown.GetHashCode();
 			return hashCode;
 		}
 
