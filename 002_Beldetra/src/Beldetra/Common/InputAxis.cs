@@ -19,6 +19,7 @@ namespace Beldetra.Common
             OnStay = Empty;
             OnExit = Empty;
             OnEnter = Empty;
+            BeldetraInput = name;
         }
         public InputAxis(Inputs input, float delayTime) : base(input, delayTime)
         {
