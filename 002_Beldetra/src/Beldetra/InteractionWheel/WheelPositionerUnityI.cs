@@ -120,9 +120,8 @@ namespace Beldetra.InteractionWheel
 
 		public void UpdatePostition(IUnityCamera sourceCamera)
 		{
-			// Without a change of destination keep following the current one; this assumes it is
-			// not null.
-			if (!HasNewDestination())
+			// Without a change of destination keep following the current one, if there is one.
+			if (!HasNewDestination() && _nowDestination != null)
 			{
 				Vector3 nowDestinationPosition = GetNowDestinationPosition(sourceCamera);
 				SetWheelPosition(nowDestinationPosition);
@@ -190,7 +189,7 @@ namespace Beldetra.InteractionWheel
 			// Local z is fixed after the world position is set so the clamped point keeps a
 			// constant depth on the GUI camera.
 			_transform.localPosition = _transform.localPosition.SetZ(WHEEL_LOCAL_Z);
-			_currentSetPosition = position;
+			_currentSetPosition = _nowRawPos;
 		}
 
 		public bool IsWheelOnNowPosition()
