@@ -693,7 +693,14 @@ namespace Beldetra.Inventory
             TheSignalHandler.AddActionToSignal<InventoryItemSlot>(Combine,
                 TheInventorySignals.Combine);
 
-            TheSignalHandler.AddActionToSignal(() => GetSelectedItem().OnLook(),
+            TheSignalHandler.AddActionToSignal(() =>
+                {
+                    var lookItem = GetSelectedItem();
+                    if (lookItem != null)
+                    {
+                        lookItem.OnLook();
+                    }
+                },
                 TheInventorySignals.LookAtItem.OnUp);
 
             TheSignalHandler.AddActionToSignal(() => SetDisplayItemNameToSelectedItem(), TheInventorySignals.UpdateItemDisplayText);
