@@ -65,7 +65,7 @@ namespace Beldetra.ItemCollector
         [UnityMessage]
         void OnTriggerExit(Collider trigger)
         {
-            if (base.enabled)
+            if (base.enabled || Items.Contains(trigger))
             {
                 // Only colliders tagged as interactive items were ever added, so only those need
                 // removing.
