@@ -15,8 +15,8 @@ namespace Beldetra.Player.Move
 
 		public readonly ActorTransformObject TheActorTransformObject;
         /// <summary>
-        /// May be null through the one-argument constructor, but JoypadInput with
-        /// shouldResolveTargetSpeed true then dereferences it.
+        /// May be null through the one-argument constructor; JoypadInput then sets the
+        /// target speed without the nav mesh check.
         /// </summary>
         public readonly NavAgentDriver NavAgent;
 	
@@ -94,7 +94,7 @@ namespace Beldetra.Player.Move
 
             if(shouldResolveTargetSpeed) {
 
-                if (NavAgent.IsPointOnMesh(p) || 
+                if (NavAgent == null || NavAgent.IsPointOnMesh(p) || 
                     NavAgent.IsPointOnMesh(pos2) || NavAgent.IsPointOnMesh(pos3) 
                    ) {
 
