@@ -35,7 +35,7 @@ namespace Beldetra.Player.Move
             // lerp.
             if (_positionTime < MaxPositionTime)
             {
-				return GetCurrentLerpPosition(deltaTime, playerPosition, destinationPosition, normalizedTime);
+				return GetCurrentLerpPosition(0f, playerPosition, destinationPosition, normalizedTime);
 			}
 
             return destinationPosition;
