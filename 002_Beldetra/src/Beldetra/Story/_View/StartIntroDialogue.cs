@@ -100,8 +100,7 @@ namespace Beldetra.Story._View
 			playlist.Clips.AddRange (IntroMusic);
 			playlist.Loop = true;
 			AudioSystem.PlayMusic (playlist);
-			// Locked so nothing else swaps the intro playlist; Finish unlocks it, but Skip does
-			// not.
+			// Locked so nothing else swaps the intro playlist; Finish and Skip unlock it.
 			TheAuidoSignals.LockPlaylist.Dispatch ();
 		}
 
@@ -182,11 +181,15 @@ namespace Beldetra.Story._View
 		}
 
 		/// <summary>
-		/// Skips intro teardown: no spatial-blend restore, no playlist unlock, no cockpit enter.
+		/// Ends the intro at once: unlocks the playlist, leaves intro mode and shows the inventory,
+		/// without the spatial-blend restore or the cockpit enter.
 		/// </summary>
 		public void Skip()
 		{
 			finishIntroSignal.Dispatch();
+			TheAuidoSignals.UnlockPlaylist.Dispatch ();
+			thePlayer.InIntro = false;
+			TheInventorySignals.Show.Dispatch();
 			introObject.SetActive(false);
 		}
 	}
