@@ -312,8 +312,8 @@ namespace Beldetra.Tutorial
             {
                 State = TutorialState.ItemEquipped;
                 // Story progress is dispatched only when the manager reports InventoryOpened
-                // complete.
-                if (StoryManager.isStateComplete(StoryStates.InventoryOpened))
+                // active.
+                if (StoryManager.isStateActive(StoryStates.InventoryOpened))
                 {
                     ProgressStory.Dispatch(StoryStates.InventoryOpened);
                     Finder.FindMe<InventoryAButton>().Hide();
@@ -381,11 +381,11 @@ namespace Beldetra.Tutorial
 
         void EnterClawMachine()
         {
-            // Claw machine transitions write _state directly, so _stateChanged is not raised by
-            // them.
+            // Entering goes through State so _stateChanged is raised; the other claw machine
+            // transitions write _state directly.
             if (_state < TutorialState.ClawMachineFinished)
             {
-                _state = TutorialState.ClawMachine;
+                State = TutorialState.ClawMachine;
                 ShowMessage(TutorialTexts.ClawMachine.GetText(InputModel.InputType));
             }
         }
