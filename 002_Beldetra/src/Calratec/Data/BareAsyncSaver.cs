@@ -27,7 +27,6 @@ namespace Calratec.Data
         public Action OnSaveComplete = delegate() { };
         public Action OnLoadComplete = delegate() { };
         MonoBehaviour _mono;
-        int time = 0;
 
         public T TheObject { get; private set; }
 
@@ -48,7 +47,7 @@ namespace Calratec.Data
 
         IEnumerator RunDelayAction( Action myAction)
         {
-            time = 0;
+            int time = 0;
             while(time < BareAsyncSaver.DelaySeconds)
             {
                 time ++;
