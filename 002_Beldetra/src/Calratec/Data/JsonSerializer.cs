@@ -20,11 +20,11 @@ namespace Calratec.Data
             }
             catch (Exception e)
             {
+                // A failed serialization is logged and passed on to the caller, so no empty string
+                // takes the place of the data.
                 Debug.LogWarning(theObject + Environment.NewLine + e);
+                throw;
             }
-            // A failed serialization is logged and gives an empty string, so callers never see the
-            // exception.
-            return string.Empty;
         }
 
         public TDeserialized Deserialize<T>(T rawObject) where T : class
