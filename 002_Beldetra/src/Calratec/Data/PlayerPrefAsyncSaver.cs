@@ -95,13 +95,14 @@ namespace Calratec.Data
 
         private void load()
         {
-            if (typeof (T) == typeof (string))
-                TheObject = (PlayerPrefs.GetString(Pref) ?? string.Empty) as T;
             var jsonSerializer = new JsonSerializer<T>();
 
-            // Runs for string types as well and overwrites the value set above, so text is read
-            // through the JSON deserializer.
-            TheObject = jsonSerializer.Deserialize(PlayerPrefs.GetString(Pref));
+            // Only non-string types are read through the JSON deserializer; string types keep the
+            // raw text.
+            if (typeof (T) == typeof (string))
+                TheObject = (PlayerPrefs.GetString(Pref) ?? string.Empty) as T;
+            else
+                TheObject = jsonSerializer.Deserialize(PlayerPrefs.GetString(Pref));
             OnOperationComplete.Dispatch();
             // This goes into the save log, so Status.IsLoadDone, which reads the load log, does
             // not become true after this.
