@@ -21,6 +21,15 @@ namespace Calratec.Dialog
             dialogSignals.PlayNoItemUse.AddListener(NoItemUse);
         }
 
+        public override void OnRemove()
+        {
+            dialogSignals.PlayDefaultExamine.RemoveListener(PlayExamine);
+            dialogSignals.PlayDefaultInteract.RemoveListener(PlayInteract);
+            dialogSignals.PlayDefaultTalk.RemoveListener(PlayTalk);
+            dialogSignals.PlayDefaultUse.RemoveListener(PlayUse);
+            dialogSignals.PlayNoItemUse.RemoveListener(NoItemUse);
+        }
+
         void PlayExamine()
         {
             view.OnDefaultExamine();
