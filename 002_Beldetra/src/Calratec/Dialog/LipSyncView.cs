@@ -194,9 +194,10 @@ namespace Calratec.Dialog
 			this.talkPoses.Clear();
 
 			EndTalkPose = -1;
-			// The callback is left in place, so later resets call it again unless
-			// OnDialogueFinished has replaced it.
-			callback.Invoke(skipped);
+			// The callback is cleared before it is called, so later resets do not call it again.
+			System.Action<bool> finished = callback;
+			callback = (x) => { };
+			finished.Invoke(skipped);
 		}
 
 		public void OnDialogueFinished(bool resetTalkPose)
