@@ -89,10 +89,10 @@ namespace Calratec.Dialog
                 while (i + 1 < sentanceArray.Length)
                 {
                     string possibleSentance = cachedString + sentanceArray[i + 1] + " ";
-                    if (TextOverflow(possibleSentance))
+                    if (TextOverflow(possibleSentance) && cachedString.Length > 0)
                     {
                         stopPosList.Add(cachedString);
-                        cachedString = (sentanceArray[i + 1]);
+                        cachedString = (sentanceArray[i + 1] + " ");
                     }
                     else
                     {
@@ -116,7 +116,8 @@ namespace Calratec.Dialog
         }
 
         /// <summary>
-        /// Cuts once, at the first word past half of the character count. Setting int.MaxValue
+        /// Cuts once, at the first word past half of the character count, or at the latest before the
+        /// last word. A single word is kept whole. Setting int.MaxValue
         /// stops further cuts at this level, and both halves are then checked again recursively.
         /// </summary>
         private string[] SplitBlockInHalf(string block)
@@ -135,7 +136,8 @@ namespace Calratec.Dialog
                 {
                     currentResult += word + " ";
                     currentSize += word.Length;
-                    if (currentSize > halfOfLength)
+                    halfCounter++;
+                    if (halfOfLength != int.MaxValue && halfCounter < split.Length && (currentSize > halfOfLength || halfCounter == split.Length - 1))
                     {
                         res.AddRange(SplitBlockInHalf(currentResult));
                         currentResult = string.Empty;
@@ -144,7 +146,7 @@ namespace Calratec.Dialog
 
 
                 }
-                res.AddRange(SplitBlockInHalf(currentResult));
+                res.AddRange(halfOfLength == int.MaxValue ? SplitBlockInHalf(currentResult) : new[] { currentResult });
             }
             else
             {
