@@ -6,8 +6,8 @@ using UnityEngine;
 
 namespace Calratec.DialogueTrees {
 	/// <summary>
-	/// The tree is stopped with true whether endState is Success or Failure; endState only sets
-	/// this node's status.
+	/// The tree is stopped with true when endState is Success and with false when it is Failure;
+	/// endState also sets this node's status.
 	/// </summary>
 	[Description("End the dialogue in Success or Failure.\nNote: A Dialogue will anyway End in Succcess if it has reached a node without child connections.")]
 	[Name("Finish")]
@@ -27,7 +27,7 @@ namespace Calratec.DialogueTrees {
 
 		protected override Status OnExecute(Component agent, IBlackboard bb) {
 			status = endState;
-			DLGTree.Stop(true);
+			DLGTree.Stop(endState == Status.Success);
 			return status;
 		}
 	}
