@@ -142,7 +142,10 @@ public static class StringExtensions
 
     public static string ExtractFirstInstance( this string theString, string start, string end )
     {
-        int startIndex = theString.IndexOf( start, StringComparison.Ordinal ) + start.Length;
+        int startIndex = theString.IndexOf( start, StringComparison.Ordinal );
+        if( startIndex < 0 )
+            return string.Empty;
+        startIndex += start.Length;
         int endIndex = theString.IndexOf( end, startIndex, StringComparison.Ordinal );
 
         return theString.Substring( startIndex, endIndex - startIndex );
