@@ -281,8 +281,9 @@ namespace Calratec.Menu
                     selectables.Sort((a, b) => a.transform.position.y.CompareTo(b.transform.position.y));
                     break;
             }
-            // This sort by y runs after the mode sort, so the final order is always by y position.
-            selectables.Sort((a, b) => a.transform.position.y.CompareTo(b.transform.position.y));
+            // This sort by y runs after the mode sort for every mode except Horizontal, which keeps its x order.
+            if (OverrideNavigation.mode != Navigation.Mode.Horizontal)
+                selectables.Sort((a, b) => a.transform.position.y.CompareTo(b.transform.position.y));
 
             if (selectables.Count > 0)
             {
