@@ -36,7 +36,7 @@ namespace Calratec.Menu
             {
                 T component = transform.GetChild(i).GetComponent<T>();
 
-                if (component != null)
+                if ((component as UnityEngine.Object) != null)
                 {
                     listReturn.Add(transform.GetChild(i).GetComponent<T>());
                 }
