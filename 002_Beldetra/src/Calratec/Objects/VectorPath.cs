@@ -36,7 +36,7 @@ namespace CalraTec.Objects
 
                 if (maxDistance < distanceTravelled)
                 {
-                    return GetPointer(_startPosition, _corners[0], distanceTravelled - maxDistance);
+                    return GetPointer(_startPosition, _corners[0], maxDistance);
                 }
 
                 for (int i = 1; i < _corners.Length; i++)
@@ -48,7 +48,7 @@ namespace CalraTec.Objects
 
                     if (maxDistance < distanceTravelled)
                     {
-                        return GetPointer(_startPosition, _corners[0], distanceTravelled - maxDistance);
+                        return GetPointer(end, start, distanceTravelled - maxDistance);
                     }
                     else if (i == _corners.Length - 1)
                     {
@@ -56,9 +56,19 @@ namespace CalraTec.Objects
 
                         if (maxDistance < distanceTravelled)
                         {
-                            return GetPointer(_startPosition, _corners[0], distanceTravelled - maxDistance);
+                            return GetPointer(_endPosition, end, distanceTravelled - maxDistance);
                         }
 
+                    }
+                }
+
+                if (_corners.Length == 1)
+                {
+                    distanceTravelled += Vector3.Distance(_corners[0], _endPosition);
+
+                    if (maxDistance < distanceTravelled)
+                    {
+                        return GetPointer(_endPosition, _corners[0], distanceTravelled - maxDistance);
                     }
                 }
             }
@@ -200,6 +210,11 @@ namespace CalraTec.Objects
                     {
                         pathLength += Vector3.Distance(end, _endPosition);
                     }
+                }
+
+                if (_corners.Length == 1)
+                {
+                    pathLength += Vector3.Distance(_corners[0], _endPosition);
                 }
             }
 
