@@ -48,7 +48,7 @@ namespace Calratec.ValueObjects {
 
 		/// <summary>
 		/// Every comparison returns false when either side is null, so a null is neither greater,
-		/// smaller nor equal.
+		/// smaller nor equal, except that == treats two nulls as equal.
 		/// </summary>
 		public static bool operator >=(Speed firstSpeed, Speed secondSpeed) {
 			if(AreEitherNull(firstSpeed, secondSpeed))
@@ -79,9 +79,11 @@ namespace Calratec.ValueObjects {
 		}
 
 		/// <summary>
-		/// Two nulls also compare unequal here, and != then reports them as different.
+		/// Two nulls compare equal here, and != then reports them as the same.
 		/// </summary>
 		public static bool operator ==(Speed firstSpeed, Speed secondSpeed) {
+			if((object)firstSpeed == null && (object)secondSpeed == null)
+				return true;
 			if(AreEitherNull(firstSpeed, secondSpeed))
 				return false;
 
