@@ -37,6 +37,8 @@ public static class CameraExtensions
     {
         Texture2D capturedTexture = new Texture2D( camera.targetTexture.width, camera.targetTexture.height );
         capturedTexture.ReadPixels( new Rect( 0, 0, camera.targetTexture.width, camera.targetTexture.height ), 0, 0 );
+        capturedTexture.Apply();
+        UnityEngine.Object.Destroy( camera.targetTexture );
         camera.targetTexture = null;
         return capturedTexture;
     }
