@@ -167,17 +167,16 @@ public class CheeseSliceItem : GrabbableItem
     {
         UsedOnAntoineAE.CheeseSlice = this;
         UsedOnAntoineEndAE.CheeseSlice = this;
-        // This is the only place the first shot is set. A shot handler reassigns the field, but
-        // the signal below keeps the delegate it was given.
+        // This is the only place the first shot is set. A shot handler reassigns the field, and
+        // the signal below calls whichever delegate the field holds at that time.
         _nextShot = Shot1;
         CheeseFromAled.Cheese = this;
         CheeseFromAled.Init();
         _signalHandler = new SignalHandler();
         // When the offer cheese end animation finishes, the French retreat.
         _signalHandler.AddActionToSignal(TheFrenchEncounterSignals.Retreat.Dispatch, ThePlayer.theTestPlayer.TheAnimatorSignals.FrenchCamp_OfferCheeseEnd.OnExit);
-        // Registers the delegate held right now, which is Shot1. Later values of _nextShot are not
-        // subscribed by this line.
-        _signalHandler.AddActionToSignal(_nextShot, Antoine.ShootCheeseAE.ShootSignal);
+        // Reads _nextShot on each signal, so the shots advance from Shot1 to Shot2 to Shot3.
+        _signalHandler.AddActionToSignal(() => _nextShot(), Antoine.ShootCheeseAE.ShootSignal);
     }
 
     public void OnDestroy()
