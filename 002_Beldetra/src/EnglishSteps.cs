@@ -109,7 +109,7 @@ public class EnglishSteps
 				this.getPlayer().GetPlayerTransformObject().SpeedMultiplier = Mathf.Clamp(t, 1f, maxPlayerRunMultiplier);
 			};
 			lol();
-			this.getPlayer().theTestPlayer.TheActorJoypadMovementInputHandler.JoypadInput(this.getPlayer().GetPlayerTransformObject().TheTransform.GetPlaner(), null, true);
+			this.getPlayer().theTestPlayer.TheActorJoypadMovementInputHandler.JoypadInput(this.getPlayer().GetPlayerTransformObject().TheTransform.GetPlanerForward(), null, true);
 			yield return null;
 		}
 	}
