@@ -116,9 +116,11 @@ public class FakeInputerHandler
         // Formats the numbers with the current culture. Where the decimal sign is a comma,
         // "(0,5,1)" splits into three pieces and x and y come out wrong.
         var createdInput = string.Format("({0},{1}) > {2}", x, y, Enum.GetName(typeof(TwoAxisGameInputs), twoAxis));
+        var previousInput = _lastInputString;
         InputsAre(createdInput);
-        // InputsAre has already stored this input, so appending it here lists it twice, e.g.
-        // "(1,0) > Move & (1,0) > Move".
+        // The earlier stored inputs are put back before appending, so the chain is kept, e.g.
+        // "press > Jump & (1,0) > Move".
+        _lastInputString = previousInput;
         AppendLastInput(createdInput);
         return this;
     }
@@ -126,7 +128,9 @@ public class FakeInputerHandler
     public FakeInputerHandler Button(string buttonState, ButtonGameInputs button)
     {
         var createdInput = string.Format("{0} > {1}", buttonState, Enum.GetName(typeof(ButtonGameInputs), button));
+        var previousInput = _lastInputString;
         InputsAre(createdInput);
+        _lastInputString = previousInput;
         AppendLastInput(createdInput);
         return this;
     }
