@@ -31,12 +31,13 @@ public class FileScreenshot
 
     public void TakeScreenShot(Camera camera = null)
     {
-        // The camera selector is called, but camera stays null, so a call without a camera clears
-        // the image.
+        // Without a camera, the selector turns on the nearest region's camera, which then is the
+        // main camera.
         if (camera == null)
         {
             var select = new CinemaSelector();
             select.SelectCamera();
+            camera = Camera.main;
         }
 
         //If there is a camera to get a ss
