@@ -23,5 +23,6 @@ public class FrenchShip : View {
 	private void Explode(Action callback) {
 		// The Animator needs an "Explode" trigger parameter.
 		_animator.SetTrigger("Explode");
+		if (callback != null) callback();
 	}
 }
