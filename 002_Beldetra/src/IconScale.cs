@@ -24,6 +24,15 @@ public class IconScale : View
         SetScale();
     }
 
+    protected override void OnDestroy()
+    {
+        if (SaveFile != null)
+        {
+            SaveFile.MobilePrefsChanged.RemoveListener(SetScale);
+        }
+        base.OnDestroy();
+    }
+
     void SetScale()
     {
         // Any value other than On gives SmallScale.
