@@ -48,8 +48,9 @@ public class ItemFinder : IItemFinder
 
     public List<IBeldetraItem> GetAllItems()
     {
-        if (_allItems.Count < 1)
+        if (_allItems.Count != _itemDictionary.Count)
         {
+            _allItems.Clear();
             _allItems.AddRange(_itemDictionary.Values);
         }
         return _allItems;
@@ -57,8 +58,9 @@ public class ItemFinder : IItemFinder
 
     public List<ItemId> GetAllIds()
     {
-        if (_allIds.Count < 1)
+        if (_allIds.Count != _itemDictionary.Count)
         {
+            _allIds.Clear();
             _allIds.AddRange(_itemDictionary.Keys);
         }
         return _allIds;
