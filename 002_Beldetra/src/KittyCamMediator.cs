@@ -29,6 +29,14 @@ public class KittyCamMediator : CameraMediator
         ThePlayerStateSignals.KittyCam.OnExit.AddListener(StopUseMap);
     }
 
+    public override void OnRemove()
+    {
+        ThePlayerStateSignals.KittyCam.OnEnter.RemoveListener(StartUseMap);
+        ThePlayerStateSignals.KittyCam.OnExit.RemoveListener(StopUseMap);
+
+        base.OnRemove();
+    }
+
     /// <summary>
     /// Enables this camera only when it is the target camera, compared by hash code.
     /// </summary>
