@@ -370,9 +370,9 @@ public class Line
 
 	public Vector2 GetPointFromStartPoint(float distance)
 	{
-		// Scales the direction vector from the origin and does not add the start point. Distance
+		// Scales the direction vector and adds it to the start point. Distance
 		// is a fraction of the segment, not a length.
-		return (_endPoint - _startPoint)*distance;
+		return _startPoint + (_endPoint - _startPoint)*distance;
 	}
 
 	public bool IsPointOnLine(Vector2 point)
