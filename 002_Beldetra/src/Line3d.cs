@@ -13,9 +13,11 @@ public class Line3d
 
     public bool PointIsOnLine(Vector3 point)
     {
-        // Heights are flattened, so the test works in the XZ plane. This writes to the fields, so
-        // StartPoint and EndPoint keep y = 0 afterwards.
+        // Heights are flattened, so the test works in the XZ plane. Local copies are flattened, so
+        // the fields StartPoint and EndPoint keep their heights.
         point.y = 0;
+        Vector3 StartPoint = this.StartPoint;
+        Vector3 EndPoint = this.EndPoint;
         StartPoint.y = 0;
         EndPoint.y = 0;
 
