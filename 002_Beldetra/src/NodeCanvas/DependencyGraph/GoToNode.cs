@@ -55,12 +55,14 @@ namespace NodeCanvas.DependencyGraph
 
         /// <summary>
         /// Continue runs first, so the target is reset and re-executed before this node's own
-        /// OnExecute runs. A null target throws inside Continue before the Error check in OnExecute
-        /// is reached.
+        /// OnExecute runs. With a null target Continue is skipped and OnExecute reports the error.
         /// </summary>
         public override void Execute()
         {
-            Continue();
+            if (_targetNode != null)
+            {
+                Continue();
+            }
             base.Execute();
         }
 
