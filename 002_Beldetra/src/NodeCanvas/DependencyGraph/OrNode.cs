@@ -67,6 +67,12 @@ namespace NodeCanvas.DependencyGraph
             return _conditionMet;
         }
 
+        public override void Reset()
+        {
+            _conditionMet = false;
+            status = Status.Resting;
+        }
+
         public override void Continue()
         {
             _conditionMet = true;
