@@ -140,11 +140,11 @@ public class OutsideAledDestRegionController
 			return;
 		}
 
-		// No destination yet, so one is picked. Update then re-enters once, but only while the
-		// item collider is enabled.
+		// No destination marker, so ChangeDestination picks nothing and only switches the nav agent
+		// off; Update re-enters only while the item collider is enabled and a destination exists.
 		ChangeDestination();
 
-		if (TheAledOutsideItem.ItemCollider.enabled)
+		if (TheAledOutsideItem.ItemCollider.enabled && HasDestination())
 			Update();
 	}
 	public void ResetRegionController()
