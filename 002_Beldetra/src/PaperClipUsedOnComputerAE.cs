@@ -64,7 +64,6 @@ public class PaperClipUsedOnComputerAE : AnimationEventHandler
 	
     void grabItemToRightHand() {
         
-        Finder.FindMe<PaperClipUseDialogue>().Play();
         // Sets _paperClip, which useEnd reads later, so this event must fire before 0.91.
         _paperClip = TheInventorySignals.GetActiveGrabItem();
 
