@@ -55,7 +55,10 @@ public class PauseMenuStoryRecap : View {
 
 	void LanguageChanged()
 	{
-		UpdateText();
+		if(StoryManager.GetStoryMetadata() != null)
+		{
+			UpdateText();
+		}
 	}
 
 	private void UpdateText()
