@@ -71,10 +71,9 @@ public class PlayerMoveFootIK : View
 			// surface.
 			leftFootTarget = hitInfo.point + positionOffset;
 			Debug.DrawLine(LeftFoot.position + collisionOffset, hitInfo.point, Color.red);
-			Vector3 right = Vector3.Cross(hitInfo.normal, LeftFoot.forward);
 			// Projecting the foot direction onto the ground plane lays the foot flat on slopes
 			// while keeping its heading.
-			leftFootRotTarget = Quaternion.LookRotation(Vector3.Exclude(hitInfo.normal, right), hitInfo.normal);
+			leftFootRotTarget = Quaternion.LookRotation(Vector3.Exclude(hitInfo.normal, LeftFoot.forward), hitInfo.normal);
 		}
 		else
 		{
@@ -86,8 +85,7 @@ public class PlayerMoveFootIK : View
 		if (Physics.Raycast(RightFoot.position + collisionOffset, Vector3.down, out hitInfo, 2f, (int)layerMask))
 		{
 			rightFootTarget = hitInfo.point + positionOffset;
-			Vector3 right2 = Vector3.Cross(hitInfo.normal, RightFoot.forward);
-			rightFootRotTarget = Quaternion.LookRotation(Vector3.Exclude(hitInfo.normal, right2), hitInfo.normal);
+			rightFootRotTarget = Quaternion.LookRotation(Vector3.Exclude(hitInfo.normal, RightFoot.forward), hitInfo.normal);
 		}
 		else
 		{
