@@ -42,8 +42,8 @@ public class PostEffectsController
 				else
 				{
 					Type typM = null;
-					typM = _removeEffectTypes[i-1];
-					if (!_safeTypes.Contains(typM))
+					typM = i - 1 < _removeEffectTypes.Count ? _removeEffectTypes[i-1] : null;
+					if (typM != null && !_safeTypes.Contains(typM))
 					{
 						Component c = cam.GetComponent(typM);
 						if (c != null)
