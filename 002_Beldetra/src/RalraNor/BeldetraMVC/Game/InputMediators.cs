@@ -16,6 +16,10 @@ namespace RalraNor.BeldetraMVC.Game
 		public override void OnRegister() {
 			leftStick.AddListener(Move);
 		}
+
+		public override void OnRemove() {
+			leftStick.RemoveListener(Move);
+		}
 		
 		void Move (ITwoAxisControl control) {
 			// Goes through the view's own signal so the view decides how to move; the listener is
