@@ -60,12 +60,14 @@ public class SteamSyncSaver<T> : ISaver<T> where T : class
     {
         TheSavingGUI.RequestSavingIcon(this);
         saveSync(obj);
+        TheSavingGUI.FinisedWithSavingIcon(this);
     }
     
     public void AsyncLoad()
     {
         TheSavingGUI.RequestSavingIcon(this);
         loadSync();
+        TheSavingGUI.FinisedWithSavingIcon(this);
     }
     
     void saveSync(T theObject)
