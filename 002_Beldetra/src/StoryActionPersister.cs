@@ -46,8 +46,11 @@ public class StoryActionPersister : ActionPersister
         }
 
         Session.TheFile.SaveMetadata(metadata);
-        // This still calls StoryManager even when it was null above.
-        Session.TheFile.TheStoryProgress = StoryManager.GetSerializableStoryProgress();
+        // Story progress is stored only when a story manager is present.
+        if (StoryManager != null)
+        {
+            Session.TheFile.TheStoryProgress = StoryManager.GetSerializableStoryProgress();
+        }
 
     }
 
