@@ -132,12 +132,12 @@ public class CanProgressToEndOfStory : _TestingComponent
 
   private IEnumerator CanProgressToEndOfCalibrate()
   {
-    _storySteps.GivenSignalIsSent(StoryStates.FindController);
-    _storySteps.GivenSignalIsSent(StoryStates.HandController);
-    _storySteps.GivenSignalIsSent(StoryStates.FindPaperclip);
-    _storySteps.GivenSignalIsSent(StoryStates.FindFloppy);
-    _storySteps.GivenSignalIsSent(StoryStates.DownloadDrivers);
-    _storySteps.GivenSignalIsSent(StoryStates.HandDrivers);
+    yield return _storySteps.GivenSignalIsSent(StoryStates.FindController).ToCoroutine(this);
+    yield return _storySteps.GivenSignalIsSent(StoryStates.HandController).ToCoroutine(this);
+    yield return _storySteps.GivenSignalIsSent(StoryStates.FindPaperclip).ToCoroutine(this);
+    yield return _storySteps.GivenSignalIsSent(StoryStates.FindFloppy).ToCoroutine(this);
+    yield return _storySteps.GivenSignalIsSent(StoryStates.DownloadDrivers).ToCoroutine(this);
+    yield return _storySteps.GivenSignalIsSent(StoryStates.HandDrivers).ToCoroutine(this);
 
     yield return _storySteps.ThenStateIsActive(
        StoryStates.FindFairyLiqud,
