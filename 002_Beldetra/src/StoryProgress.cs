@@ -9,13 +9,13 @@ public class StoryProgress
 	public List<StoryStates> ActiveNodes = new List<StoryStates>();
 
 	/// <summary>
-	/// Returns true when either list has entries, which is the opposite of what its name says.
+	/// Returns true when neither list has entries.
 	/// </summary>
 	public bool IsEmpty 
 	{
 		get
 		{
-			return CompleteNodes.Count > 0 || ActiveNodes.Count > 0;
+			return CompleteNodes.Count == 0 && ActiveNodes.Count == 0;
 		}
 	}
 
