@@ -14,8 +14,7 @@ public class UnityIntergrationTestFixture : MonoBehaviour
     protected readonly List<UnityIntergrationTestBundle> _testBundles = new List<UnityIntergrationTestBundle>();
     /// <summary>
     /// Static so the enumerator carries on across scene reloads. Only the first instance creates
-    /// it; later instances add their own bundles, but the enumerator keeps reading the first one's
-    /// list.
+    /// it; later instances destroy themselves in Awake.
     /// </summary>
     protected static IEnumerator _testFixture;
     protected bool _lock;
@@ -24,6 +23,11 @@ public class UnityIntergrationTestFixture : MonoBehaviour
     [UnityMessage]
     protected void Awake()
     {
+        if (_testFixture != null)
+        {
+            Destroy(gameObject);
+            return;
+        }
         List<MethodInfo> methodInfos = GetUnityIntergrationTestMethods();
         foreach (MethodInfo method in methodInfos)
         {
@@ -50,7 +54,7 @@ public class UnityIntergrationTestFixture : MonoBehaviour
                 if (collectionHasNext)
                 {
                     // Reloads the scene after a test runs. MoveNext returns true each time a test
-                    // has just run.
+                    // has just run or a coroutine test has just started.
                     Application.LoadLevel(Application.loadedLevelName);
                 }
                 else
@@ -114,14 +118,15 @@ public class UnityIntergrationTestFixture : MonoBehaviour
             if (isCoroutine)
             {
                 StartCoroutine(runCoroutine(testBundle.testMethod));
+                // Update does not step this enumerator again until the coroutine releases _lock.
+                yield return null;
             }
             else
             {
                 testBundle.testMethod.Invoke(this, new object[] { });
             }
 
-            // For a coroutine test this reads the result right after its first step, before it has
-            // finished.
+            // For a coroutine test this reads the result after the coroutine has finished.
             UnityIntergrationTestResult lastTestResult = Calratec.TestFramework.Assert.GetLastTestResult();
             testBundle.SetResult(lastTestResult);
             if (!testBundle.HasPassed())
