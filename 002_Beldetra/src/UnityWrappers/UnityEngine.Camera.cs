@@ -284,13 +284,18 @@ namespace UnityWrappers
         }
 
         /// <summary>
-        /// Copies the cameras out of the wrappers into a fresh array before the engine call. The
-        /// engine fills that copy, not the caller's array, so the caller's wrappers are left
-        /// unchanged. A null element in cameras throws during the projection.
+        /// The engine fills a fresh camera array of the same length, and each camera it returns is
+        /// wrapped into the caller's array, so null slots in cameras are fine.
         /// </summary>
         public int GetAllCameras(IUnityCamera[] cameras)
         {
-            return Camera.GetAllCameras(cameras.Select(x => x.TheCamera).ToArray());
+            Camera[] unityCameras = new Camera[cameras.Length];
+            int count = Camera.GetAllCameras(unityCameras);
+            for (int i = 0; i < count && i < cameras.Length; i++)
+            {
+                cameras[i] = unityCameras[i].ToUnity();
+            }
+            return count;
         }
 
         public void Render()
