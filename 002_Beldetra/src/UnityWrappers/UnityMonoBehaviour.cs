@@ -32,7 +32,7 @@ namespace UnityWrappers {
         /// null for it too.
         /// </summary>
         public static IUnityMonoBehaviour CreateInstance(UnityEngine.MonoBehaviour theMonoBehaviour){
-            return (!object.Equals(theMonoBehaviour, null))
+            return (theMonoBehaviour != null)
                 ? new UnityMonoBehaviour(theMonoBehaviour)
                 : null;
         }
