@@ -279,9 +279,13 @@ public class WashingMachineItem : InteractiveItem
 		{
 			this.SetDestroyed(true);
 		}
-		else
+		else if (this._on)
 		{
 			this.WashingMachineSFX.TurnOn(true);
+		}
+		else
+		{
+			this.WashingMachineSFX.OffLoopSFX.Play();
 		}
 	}
 
