@@ -144,7 +144,7 @@ namespace Calratec.Menu
             for (int i = 0; i < base.transform.childCount; i++)
             {
                 T component = base.transform.GetChild(i).GetComponent<T>();
-                if (component != null)
+                if ((component as UnityEngine.Object) != null)
                 {
                     toReturn.Add(base.transform.GetChild(i).GetComponent<T>());
                 }
