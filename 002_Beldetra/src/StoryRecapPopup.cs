@@ -47,7 +47,10 @@ public class StoryRecapPopup : View
 
 	void LanguageChanged()
 	{
-		UpdateText();
+		if(StoryManager.GetStoryMetadata() != null)
+		{
+			UpdateText();
+		}
 	}
 
 
