@@ -29,9 +29,9 @@ namespace UnityWrappers {
         }
 
         public static IUnityCollider CreateInstance(UnityEngine.Collider theCollider){
-            // object.Equals goes through the engine object's own equality, so a collider the
+            // != goes through the engine object's own equality, so a collider the
             // engine reports as destroyed yields null here as well as a true null reference.
-            return (!object.Equals(theCollider, null))
+            return (theCollider != null)
                 ? new UnityCollider(theCollider)
                 : null;
         }

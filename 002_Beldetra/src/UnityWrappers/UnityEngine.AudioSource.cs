@@ -36,9 +36,9 @@ namespace UnityWrappers
         /// </summary>
         public static IUnityAudioSource CreateInstance(AudioSource theAudioSource)
         {
-            // object.Equals defers to the UnityEngine.Object equality override, which treats
+            // != uses the UnityEngine.Object equality override, which treats
             // destroyed components as null.
-            return (object.Equals(theAudioSource, null) == false) ? new UnityAudioSource(theAudioSource) : null;
+            return (theAudioSource != null) ? new UnityAudioSource(theAudioSource) : null;
         }
 
         public float volume

@@ -37,11 +37,10 @@ namespace UnityWrappers
         /// </summary>
         public static IUnityCamera CreateInstance(UnityEngine.Camera theCamera)
         {
-            // object.Equals(x, null) calls x.Equals(null) on a non-null reference, and
-            // UnityEngine.Object overrides that to treat a destroyed object as equal to null. A
-            // reference to a destroyed camera therefore also yields null, not a wrapper around a
-            // dead component.
-            return (object.Equals(theCamera, null) == false) ? new UnityCamera(theCamera) : null;
+            // != uses UnityEngine.Object's equality, which treats a destroyed object as equal to
+            // null. A reference to a destroyed camera therefore also yields null, not a wrapper
+            // around a dead component.
+            return (theCamera != null) ? new UnityCamera(theCamera) : null;
         }
 
         public float fieldOfView

@@ -30,7 +30,7 @@ namespace UnityWrappers {
         /// Uses the engine's equality, so a destroyed GameObject also gives null, not a wrapper.
         /// </summary>
         public static IUnityGameObject CreateInstance(UnityEngine.GameObject theGameObject){
-            return (!object.Equals(theGameObject, null))
+            return (theGameObject != null)
                 ? new UnityGameObject(theGameObject)
                 : null;
         }

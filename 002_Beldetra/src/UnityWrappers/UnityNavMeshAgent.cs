@@ -34,13 +34,12 @@ namespace UnityWrappers
 
         /// <summary>
         /// Returns null rather than a wrapper around nothing, so callers test the wrapper itself
-        /// for null. Equals(x, null) calls the static object.Equals, which falls through to
-        /// UnityEngine.Object's overridden Equals. Because of that, an agent whose component has
-        /// already been destroyed also counts as null and yields no wrapper.
+        /// for null. == uses UnityEngine.Object's overloaded equality. Because of that, an agent
+        /// whose component has already been destroyed also counts as null and yields no wrapper.
         /// </summary>
         public static IUnityNavMeshAgent CreateInstance(NavMeshAgent theNavMeshAgent)
         {
-            return Equals(theNavMeshAgent, null) ? null : new UnityNavMeshAgent(theNavMeshAgent);
+            return theNavMeshAgent == null ? null : new UnityNavMeshAgent(theNavMeshAgent);
         }
 
         public UnityEngine.Vector3 destination
