@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Linq;
 using BGLogging.Extensions;
 using UnityEngine;
@@ -88,6 +89,39 @@ namespace Beldetra.Tests
 			Assert.Equal(2, loads);
 			Assert.True(fixture.Passed(0));
 			Assert.False(fixture.Passed(1));
+			Assert.False(IntegrationTest.Results[0].passed);
+			Game.AssertNoExceptions();
+		}
+
+		class CoroutineChecks : UnityIntergrationTestFixture
+		{
+			public bool Passed(int test)
+			{
+				return _testBundles[test].HasPassed();
+			}
+
+			[UnityIntergrationTest]
+			IEnumerator OneIsOneThenTwoAfterAFrame()
+			{
+				Calratec.TestFramework.Assert.AreEqual(1f, 1f);
+				yield return null;
+				Calratec.TestFramework.Assert.AreEqual(1f, 2f);
+			}
+		}
+
+		[Fact]
+		public void ACoroutineTestThatFailsAfterItsFirstFrameFailsTheFixture()
+		{
+			Game.Reset();
+			EngineHost.RegisterScene("NodeCanvasUpgradeTest", () => { });
+			Game.Load("NodeCanvasUpgradeTest");
+			IntegrationTest.ClearResults();
+			Checks.Restart();
+
+			var fixture = new GameObject("Fixture").AddComponent<CoroutineChecks>();
+			Assert.True(Game.RunUntil(() => IntegrationTest.Results.Count > 0, 10));
+
+			Assert.False(fixture.Passed(0));
 			Assert.False(IntegrationTest.Results[0].passed);
 			Game.AssertNoExceptions();
 		}
