@@ -67,9 +67,9 @@ public class EndingSceneContext : BeldetraContext {
  
 		// Bound only when a CEEnding exists in the scene; without one, anything injecting
 		// IPlayerMoveMono has no binding here.
-		CEEnding _ceEnginnnn = GameObject.FindObjectOfType<CEEnding>();
-		if (_ceEnginnnn != null) {
-			injectionBinder.Bind<IPlayerMoveMono>().ToValue(_ceEnginnnn).ToSingleton();
+		CEEnding ceEnding = GameObject.FindObjectOfType<CEEnding>();
+		if (ceEnding != null) {
+			injectionBinder.Bind<IPlayerMoveMono>().ToValue(ceEnding).ToSingleton();
 		}
 		
 		EndingSceneContextBody contextBody = new EndingSceneContextBody();
