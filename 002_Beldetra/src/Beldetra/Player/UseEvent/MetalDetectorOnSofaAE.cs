@@ -44,10 +44,10 @@ namespace Beldetra.Player.UseEvent
 
             // Each sofa animator gets TakePurse, reset first so a pending trigger cannot fire
             // twice.
-            foreach (var purseandler in Sofa.ItemAnimators)
+            foreach (var sofaAnimator in Sofa.ItemAnimators)
             {
-                purseandler.ResetTrigger(dropEvent);
-                purseandler.SetTrigger(dropEvent);
+                sofaAnimator.ResetTrigger(dropEvent);
+                sofaAnimator.SetTrigger(dropEvent);
             }
         }
 
