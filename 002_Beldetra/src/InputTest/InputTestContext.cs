@@ -82,13 +82,13 @@ namespace InputTest
 				strange.extensions.command.api.ICommandBinder commandBinder,
 				strange.extensions.mediation.api.IMediationBinder mediationBinder) {
 
-			var bodyBeneathWeGoNoOneElseMayKnow = new CalratecContextBody();
+			var contextBody = new CalratecContextBody();
 			// Base Calratec bindings must be mapped first; the input maps and InputSetup below
 			// depend on what it registers, such as IContextManager.
-			bodyBeneathWeGoNoOneElseMayKnow.MapBindings(injectionBinder, commandBinder, mediationBinder);
+			contextBody.MapBindings(injectionBinder, commandBinder, mediationBinder);
 
 			// Only the map lookup is exercised here; the returned value is not used afterwards.
-			var gameInputMap = bodyBeneathWeGoNoOneElseMayKnow.GetGameInputMap();
+			var gameInputMap = contextBody.GetGameInputMap();
 
 			injectionBinder.Bind<InputSignals>().ToSingleton();
 			injectionBinder.Bind<CubeSignals>().ToSingleton();
