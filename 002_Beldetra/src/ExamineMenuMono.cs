@@ -172,9 +172,9 @@ public class ExamineMenuMono : View
     /// </summary>
     public void UseActivePivot()
     {
-        var medl = theItem.PivotArea.TheActivePivot;
-        medl.transform.parent = _pivotId.transform;
-        medl.transform.ZeroOutLocal();
+        var activePivot = theItem.PivotArea.TheActivePivot;
+        activePivot.transform.parent = _pivotId.transform;
+        activePivot.transform.ZeroOutLocal();
     }
 
     /// <summary>
