@@ -102,13 +102,13 @@ public class EnglishSteps
 	{
 		while (true)
 		{
-			Action lol = delegate
+			Action increaseSpeedMultiplier = delegate
 			{
 				const int maxPlayerRunMultiplier = 2;
 				float t = this.getPlayer().GetPlayerTransformObject().SpeedMultiplier + Time.deltaTime * 1f;
 				this.getPlayer().GetPlayerTransformObject().SpeedMultiplier = Mathf.Clamp(t, 1f, maxPlayerRunMultiplier);
 			};
-			lol();
+			increaseSpeedMultiplier();
 			this.getPlayer().theTestPlayer.TheActorJoypadMovementInputHandler.JoypadInput(this.getPlayer().GetPlayerTransformObject().TheTransform.GetPlanerForward(), null, true);
 			yield return null;
 		}
