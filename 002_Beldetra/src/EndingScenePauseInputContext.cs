@@ -67,31 +67,31 @@ public class EndingScenePauseInputContext : StateDrivenInputContext {
 		ButtonAction unpauseAction = new ButtonAction();
 		unpauseAction.OnDown = () => unpauseSignal.Dispatch();
 		pausedState.AddButtonAction((int)VRDownActions.Pause, unpauseAction);
-		ButtonAction ba5 = new ButtonAction(menuSignals.Select);
-		pausedState.AddButtonAction((int)pauseScreenControls.Select, ba5);
-		ba5.OnDown += Select;
-		ButtonAction ba6 = new ButtonAction(menuSignals.Cancel);
-		pausedState.AddButtonAction((int)pauseScreenControls.Cancel, ba6);
-		ButtonAction ba7 = new ButtonAction(menuSignals.LeftAuxilliary);
-		pausedState.AddButtonAction((int)pauseScreenControls.LeftAux, ba7);
-		ButtonAction ba8 = new ButtonAction(menuSignals.RightAuxilliary);
-		pausedState.AddButtonAction((int)pauseScreenControls.RightAux, ba8);
+		ButtonAction selectAction = new ButtonAction(menuSignals.Select);
+		pausedState.AddButtonAction((int)pauseScreenControls.Select, selectAction);
+		selectAction.OnDown += Select;
+		ButtonAction cancelAction = new ButtonAction(menuSignals.Cancel);
+		pausedState.AddButtonAction((int)pauseScreenControls.Cancel, cancelAction);
+		ButtonAction leftAuxAction = new ButtonAction(menuSignals.LeftAuxilliary);
+		pausedState.AddButtonAction((int)pauseScreenControls.LeftAux, leftAuxAction);
+		ButtonAction rightAuxAction = new ButtonAction(menuSignals.RightAuxilliary);
+		pausedState.AddButtonAction((int)pauseScreenControls.RightAux, rightAuxAction);
 		// Empty actions take these inputs while paused so they produce nothing.
 		pausedState.AddButtonAction((int)pauseScreenControls.PreviousPane, new ButtonAction());
 		pausedState.AddButtonAction((int)pauseScreenControls.NextPane, new ButtonAction());
 
-		TwoAxisAction taa = new TwoAxisAction(menuSignals.MenuSelect);
-		pausedState.AddTwoAxisAction((int)pauseScreenControls.SelectVisualThing, taa);
-		ButtonAction ba9 = new ButtonAction(menuSignals.Examine);
-		pausedState.AddButtonAction((int)pauseScreenControls.Examine, ba9);
-		ButtonAction ba10 = new ButtonAction(menuSignals.Inventory);
-		pausedState.AddButtonAction((int)pauseScreenControls.Inventory, ba10);
+		TwoAxisAction selectVisualThingAction = new TwoAxisAction(menuSignals.MenuSelect);
+		pausedState.AddTwoAxisAction((int)pauseScreenControls.SelectVisualThing, selectVisualThingAction);
+		ButtonAction examineAction = new ButtonAction(menuSignals.Examine);
+		pausedState.AddButtonAction((int)pauseScreenControls.Examine, examineAction);
+		ButtonAction inventoryAction = new ButtonAction(menuSignals.Inventory);
+		pausedState.AddButtonAction((int)pauseScreenControls.Inventory, inventoryAction);
 
-		TwoAxisAction taa2 = new TwoAxisAction(menuSignals.AuxilliaryMove);
-		pausedState.AddTwoAxisAction((int)pauseScreenControls.Shift, taa2);
+		TwoAxisAction shiftAction = new TwoAxisAction(menuSignals.AuxilliaryMove);
+		pausedState.AddTwoAxisAction((int)pauseScreenControls.Shift, shiftAction);
 
-		TwoAxisAction taa3 = new TwoAxisAction(menuSignals.Move);
-		pausedState.AddTwoAxisAction((int)pauseScreenControls.Navigate, taa3);
+		TwoAxisAction navigateAction = new TwoAxisAction(menuSignals.Move);
+		pausedState.AddTwoAxisAction((int)pauseScreenControls.Navigate, navigateAction);
 
 		AddState(normalState);
 		AddState(pausedState);
