@@ -29,11 +29,11 @@ public class EndingScenePointerInputContext : StateDrivenPointerInputContext<Poi
 		state.AddAction(EndSceneSignals.LeftAuxilliary, ButtonGameInputs.LeftAuxiliary);
 		state.AddAction(EndSceneSignals.RightAuxilliary, ButtonGameInputs.RightAuxiliary);
 
-		TwoAxisAction taa3 = new TwoAxisAction();
+		TwoAxisAction rewindOrFastForwardAction = new TwoAxisAction();
 		// Fires on every frame the axis is held, so Rewind or FastForward repeats for as long as
 		// it is held; Left takes precedence over Right.
-		taa3.OnStay = (x) => { if(x.Left) { EndSceneSignals.Rewind.Dispatch(); } else if (x.Right) { EndSceneSignals.FastForward.Dispatch(); } };
-		state.AddTwoAxisAction(0, taa3);
+		rewindOrFastForwardAction.OnStay = (x) => { if(x.Left) { EndSceneSignals.Rewind.Dispatch(); } else if (x.Right) { EndSceneSignals.FastForward.Dispatch(); } };
+		state.AddTwoAxisAction(0, rewindOrFastForwardAction);
 		AddState(state);
 	}
 
