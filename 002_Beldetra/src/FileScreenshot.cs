@@ -54,7 +54,7 @@ public class FileScreenshot
             //Force a single render to take screen shot
             camera.Render();
             //Read the pixels out
-            Texture2D tex = new Texture2D((int)Screen.width, (int)Screen.height);
+            Texture2D tex = new Texture2D(Screen.width, Screen.height);
             // Reads the full screen from the current render target just after the forced render.
             tex.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
             tex.Apply();
