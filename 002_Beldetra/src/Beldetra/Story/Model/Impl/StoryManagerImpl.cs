@@ -43,7 +43,7 @@ namespace Beldetra.Story.Model.Impl
 				if (_dependencyGraph == null)
 				{
 					UnityEngine.Debug.LogWarning("Creating new dependency graph");
-					_dependencyGraph = (DependencyGraph)UnityEngine.ScriptableObject.CreateInstance<DependencyGraph>();
+					_dependencyGraph = UnityEngine.ScriptableObject.CreateInstance<DependencyGraph>();
 				}
 				return _dependencyGraph;
 			}
