@@ -68,8 +68,8 @@ public class StubContext : CrossContext
 	{
 		// Reads both binders again from the injector, so these properties match whatever is bound
 		// at the time of the call.
-		commandBinder = injectionBinder.GetInstance<ICommandBinder>() as ICommandBinder;
-		mediationBinder = (IMediationBinder)injectionBinder.GetInstance<IMediationBinder>();
+		commandBinder = injectionBinder.GetInstance<ICommandBinder>();
+		mediationBinder = injectionBinder.GetInstance<IMediationBinder>();
 	}
 
 	override public void AddView(object view)
@@ -160,7 +160,7 @@ public class StubContext : CrossContext
 		// The name must match the ToName key used in addCoreComponents, or this lookup does not
 		// find the singleton dispatcher.
 		dispatcher = injectionBinder.GetInstance<IEventDispatcher>(ContextKeys.CONTEXT_DISPATCHER);
-		mediationBinder = injectionBinder.GetInstance<IMediationBinder>() as IMediationBinder;
+		mediationBinder = injectionBinder.GetInstance<IMediationBinder>();
 		// The command binder and the sequencer are then added as triggerables of the context
 		// dispatcher, so its events reach both.
 		sequencer = injectionBinder.GetInstance<ISequencer>();
