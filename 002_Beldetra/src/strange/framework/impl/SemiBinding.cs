@@ -43,7 +43,7 @@ namespace strange.framework.impl
 					{
 						// Comparison calls Equals on the stored value, so a null stored in the
 						// list throws here when uniqueValues is on.
-						object val = (objectValue[a] as object);
+						object val = objectValue[a];
 						if (val.Equals(o))
 						{ //Already found. Move along.
 							return this;
@@ -90,7 +90,7 @@ namespace strange.framework.impl
 			}
 			for (int a = 0; a < aa; a++)
 			{
-				object val = (objectValue[a] as object);
+				object val = objectValue[a];
 				if (o.Equals(val))
 				{
 					spliceValueAt(a);
