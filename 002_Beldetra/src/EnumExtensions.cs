@@ -30,11 +30,11 @@ public static class EnumExtensions
     {
         if (colors.Count == 0)
         {
-            return ((object) theEnum).ToString().color(Color.white);
+            return theEnum.ToString().color(Color.white);
         }
         var enumIndex = Convert.ToInt32(theEnum);
         var colorIndex = enumIndex % colors.Count;
 
-        return ((object)theEnum).ToString().color(colors[colorIndex]);
+        return theEnum.ToString().color(colors[colorIndex]);
     }
 }
