@@ -23,7 +23,7 @@ using UnityEngine;
 		
 		public virtual void Save() {}
 		
-		public virtual T Load() {return (T)null;}
+		public virtual T Load() {return null;}
 		
 		/// <summary>
 		/// If a file with this name exists anywhere under the data folder, it is overwritten in
