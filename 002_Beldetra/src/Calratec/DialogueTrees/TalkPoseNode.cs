@@ -19,7 +19,7 @@ public class TalkPoseNode : DTNode
     {
         status = Status.Running;
         
-        DialogueTalkPoseInfo info = new DialogueTalkPoseInfo(Character, (int)TalkPose);
+        DialogueTalkPoseInfo info = new DialogueTalkPoseInfo(Character, TalkPose);
         CalratecDialogueTree.RequestTalkPose(info);
 
         // Success is set before Continue(0), so this node already reports finished when the
