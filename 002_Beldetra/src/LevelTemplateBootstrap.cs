@@ -110,7 +110,7 @@ public class LevelTemplateContext : BeldetraContext
 
     protected override void mapBindings()
     {
-        IInjectionBinder injector = injectionBinder as IInjectionBinder;
+        IInjectionBinder injector = injectionBinder;
         
         injector.Bind<PlayerItemCollectorSignals>().ToSingleton();
         injector.Bind<ItemNameDisplaySignals>().ToSingleton();

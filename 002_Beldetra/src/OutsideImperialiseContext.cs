@@ -29,12 +29,12 @@ public class OutsideImperialiseContext : BeldetraContext
 	}
     protected override void mapBindings()
     {
-        IInjectionBinder injector = injectionBinder as IInjectionBinder;
+        IInjectionBinder injector = injectionBinder;
         injector.Bind<RegionPointSelectorId>().ToValue(Finder.FindMe<RegionPointSelectorId>());
 
         // This is the same binder as the one above under another name, so every binding made
         // through it lands in this context's injection binder.
-        IInjectionBinder crossContextInjectionBinder = injectionBinder as IInjectionBinder;
+        IInjectionBinder crossContextInjectionBinder = injectionBinder;
 
         mediationBinder.BindView<ExamineMenuView>().To<ExamineMenuMediator>();
 
@@ -101,7 +101,7 @@ public class OutsideImperialiseContext : BeldetraContext
 
     private void AledMapBindings()
     {
-        IInjectionBinder crossContextInjectionBinder = injectionBinder as IInjectionBinder;
+        IInjectionBinder crossContextInjectionBinder = injectionBinder;
         crossContextInjectionBinder.Bind<AledPlayerChecks>().ToSingleton();
         crossContextInjectionBinder.Bind<AledBody>().ToSingleton();
         crossContextInjectionBinder.Bind<AledSight>().ToSingleton();
