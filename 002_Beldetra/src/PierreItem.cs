@@ -110,7 +110,7 @@ public class PierreItem : InteractiveItem
 	{
 		// Hiding the whole object stops its updates until the state is loaded again.
 		SpecialState = (int) PierreOutsideItemId.SpecialStates.Distracted;
-		((Component)TheId).gameObject.SetActive(false);
+		TheId.gameObject.SetActive(false);
 	}
 	
 	public bool IsDistracted()

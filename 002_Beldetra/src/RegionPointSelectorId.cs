@@ -229,7 +229,7 @@ public class RegionPointSelectorId : Id
 
 				if (aiNavMeshId != null)
 				{
-					var m = ((Component)aiNavMeshId).GetComponent<MeshFilter>().mesh;
+					var m = aiNavMeshId.GetComponent<MeshFilter>().mesh;
 					var tris = m.triangles;
 					var numTris = tris.Length / 3;
 					var grp = _dic [r];

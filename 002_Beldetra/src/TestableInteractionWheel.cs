@@ -698,9 +698,9 @@ public class TestableInteractionWheel
 	/// </summary>
 	public void HandleWheelType()
 	{
-		((Component)Finder.FindMe<IWInteractActivatedId>()).gameObject.SetActive(IsStandardWheel());
-		((Component)Finder.FindMe<IWInteractDeactivatedId>()).gameObject.SetActive(IsStandardWheel());
-		((Component)Finder.FindMe<IWInteractLookActivatedId>()).gameObject.SetActive(IsPOVWheel());
-		((Component)Finder.FindMe<IWInteractLookDeactivatedId>()).gameObject.SetActive(IsPOVWheel());
+		Finder.FindMe<IWInteractActivatedId>().gameObject.SetActive(IsStandardWheel());
+		Finder.FindMe<IWInteractDeactivatedId>().gameObject.SetActive(IsStandardWheel());
+		Finder.FindMe<IWInteractLookActivatedId>().gameObject.SetActive(IsPOVWheel());
+		Finder.FindMe<IWInteractLookDeactivatedId>().gameObject.SetActive(IsPOVWheel());
 	}
 }
