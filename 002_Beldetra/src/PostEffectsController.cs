@@ -41,8 +41,7 @@ public class PostEffectsController
 				}
 				else
 				{
-					Type typM = null;
-					typM = i - 1 < _removeEffectTypes.Count ? _removeEffectTypes[i-1] : null;
+					Type typM = i - 1 < _removeEffectTypes.Count ? _removeEffectTypes[i-1] : null;
 					if (typM != null && !_safeTypes.Contains(typM))
 					{
 						Component c = cam.GetComponent(typM);
