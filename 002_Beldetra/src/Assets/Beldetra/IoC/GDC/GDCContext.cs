@@ -19,8 +19,6 @@ namespace Assets.Beldetra.IoC.GDC
             Stopwatch sw = new Stopwatch();
             sw.Start();
             base.mapBindings();
-            // Time spent on the base bindings, in milliseconds.
-            var se = sw.ElapsedMilliseconds;
             sw.Stop();
             sw.Reset();
             // Binds an empty string once per binding group; each pass binds the same string type
@@ -30,8 +28,6 @@ namespace Assets.Beldetra.IoC.GDC
                 var text = "";
                 injectionBinder.Bind(text.GetType()).ToValue(text);
             }
-
-            var se1 = sw.ElapsedMilliseconds;
         }
     }
 }
