@@ -569,8 +569,7 @@ public class XboxUserHandler : UserHandler
 	{
 		// The base reports no user, so nothing is queued unless a subclass overrides this.
 		const int UserIndexNone = -1;
-		int userindex = UserIndexNone;
-		return userindex;
+		return UserIndexNone;
 	}
 
 	protected virtual void Seam_RequestSignIn(uint activeJoystick)
