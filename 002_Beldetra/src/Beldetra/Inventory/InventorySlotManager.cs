@@ -409,8 +409,7 @@ namespace Beldetra.Inventory
         public int GetSelectionIndexForAnimator()
         {
             SetSelectionIfRequired();
-            var index = _selected + 1;
-            return index;
+            return _selected + 1;
         }
         //either returns the active item or null
         public GrabbableItem GetActiveItem()
