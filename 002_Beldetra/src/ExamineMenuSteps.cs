@@ -49,8 +49,7 @@ public class ExamineMenuSteps
 
 	ExamineMenuMono getExamineMenu()
 	{
-		var examineMenu = Finder.FindMe<ExamineMenuMono>();
-		return examineMenu;
+		return Finder.FindMe<ExamineMenuMono>();
 	}
 
 	ExamineMenuPivotId getExamineMenuPivot()
