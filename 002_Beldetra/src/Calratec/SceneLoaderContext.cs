@@ -101,9 +101,7 @@ namespace Calratec
 
 		GameObject Find(string name)
 		{
-			var ob = ((GameObject)contextView).transform.FindChild(name).gameObject;
-
-			return ob;
+			return ((GameObject)contextView).transform.FindChild(name).gameObject;
 		}
 	}
 }
