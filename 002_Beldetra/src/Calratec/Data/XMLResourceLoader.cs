@@ -20,9 +20,7 @@ namespace Calratec.Data
 
 			StringReader fs = new StringReader(data.text);
 			XmlSerializer serializer = new XmlSerializer(type);
-			object ret = serializer.Deserialize(fs);
-
-			return ret;
+			return serializer.Deserialize(fs);
 		}
 
 		public static void Save(object obj, string filename)
