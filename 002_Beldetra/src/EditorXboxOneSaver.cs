@@ -10,7 +10,6 @@ public class EditorXboxOneSaver<T> : XboxOneSaver<T> where T : class {
         BareAsyncSaver<T> saver = new BareAsyncSaver<T>();
         saver.Pref = Pref;
         T obj = saver.QuickLoad();
-        byte[] bytes = ObjectToBytes(obj);
-        return bytes ;
+        return ObjectToBytes(obj);
     }
 }
