@@ -62,8 +62,7 @@ public class _TestingComponent : strange.extensions.mediation.impl.View
     protected CrossContext GetContext()
     {
         var contextView = FindObjectOfType<ContextView>();
-        var context = (CrossContext) contextView.context;
-        return context;
+        return (CrossContext) contextView.context;
     }
 
     /// <summary>
