@@ -132,9 +132,7 @@ namespace Beldetra.Achievements.Xbox
         {
             // Enum.Parse is case-sensitive and throws for a null or unknown name, so a bad
             // milestone id throws instead of falling back.
-            PresenceStringID ID = (PresenceStringID)System.Enum.Parse(typeof(PresenceStringID), storyId);
-
-            return ID;
+            return (PresenceStringID)System.Enum.Parse(typeof(PresenceStringID), storyId);
         }
 
         #region OnEvents
