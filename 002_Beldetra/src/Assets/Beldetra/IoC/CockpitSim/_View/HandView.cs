@@ -453,8 +453,7 @@ namespace Assets.Beldetra.IoC.CockpitSim._View {
       // For the right hand, RIGHT_AXIS is used as the up vector and RIGHT_OFFSET as the Euler offset.
       Vector3 axis = this.hand == Hand.Left ? LEFT_AXIS : RIGHT_AXIS;
       Vector3 offset = this.hand == Hand.Left ? LEFT_OFFSET : RIGHT_OFFSET;
-      var look = Quaternion.LookRotation(lookAtPosition, axis) * Quaternion.Euler(offset);
-      return look;
+      return Quaternion.LookRotation(lookAtPosition, axis) * Quaternion.Euler(offset);
     }
 
     private float GetRotationNeeded()
