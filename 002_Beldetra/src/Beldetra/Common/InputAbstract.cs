@@ -51,8 +51,7 @@ namespace Beldetra.Common
 
 		public override int GetHashCode()
 		{
-			var hashCode = Name != null ? Name.GetHashCode() : 0;
-			return hashCode;
+			return Name != null ? Name.GetHashCode() : 0;
 		}
 
 		/// <summary>
