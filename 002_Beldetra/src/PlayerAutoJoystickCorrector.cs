@@ -36,7 +36,6 @@ public class PlayerAutoJoystickCorrector
     private static bool isAxisValid(Axis playerDirectionAxis)
     {
        // True when the stick is within 0.1 of centre, for example (0.05, 0.05) at about 0.07.
-       var result = Vector2.Distance(Vector2.zero, playerDirectionAxis.GetValue()) < 0.1f;
-        return result;
+        return Vector2.Distance(Vector2.zero, playerDirectionAxis.GetValue()) < 0.1f;
     }
 }
