@@ -156,8 +156,7 @@ namespace Beldetra.ItemCollector
             var a = thePlayer.GetPlayerTransformObject().TheTransform.forward;
             var b = position - thePlayer.GetPlayerTransformObject().TheTransform.position;
 
-            var result = Vector3.Dot(a, b) / (a.magnitude * b.magnitude);
-            return result;
+            return Vector3.Dot(a, b) / (a.magnitude * b.magnitude);
         }
 
         public bool HasItems()
