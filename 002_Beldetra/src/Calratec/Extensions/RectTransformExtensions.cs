@@ -25,8 +25,7 @@ public static class RectTransformExtensions
                 yMax = screenCoord.y;
             corners[ i ] = screenCoord;
         }
-        Rect result = new Rect( xMin, yMin, xMax - xMin, yMax - yMin );
-        return result;
+        return new Rect( xMin, yMin, xMax - xMin, yMax - yMin );
     }
 
     public static void ZeroOutLocals( this RectTransform rectTransform )
