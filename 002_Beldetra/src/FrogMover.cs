@@ -282,9 +282,7 @@ public class FrogMover
     {        
         NavMeshHit navHit = new NavMeshHit();
 
-        bool result = NavMesh.SamplePosition(pos, out navHit, size, NavMesh.AllAreas);
-
-        return result;
+        return NavMesh.SamplePosition(pos, out navHit, size, NavMesh.AllAreas);
     }
 
     void OnIdle()
