@@ -15,7 +15,7 @@ namespace Beldetra.Player.Move
 
 		public readonly Speed _minSpeedBeforeMovementCanOccur = new Speed(0.0001f);
 
-		public float _maxPreformTurnAngle = 125f;
+		public float _maxPreformTurnAngle = MOVING_PREFORM_TURN_ANGLE_BASE;
 
 		public bool ShouldAutoUpdateTurn = true;
 
@@ -31,12 +31,12 @@ namespace Beldetra.Player.Move
 
 		public void SetMaxTurnAngleToIdle()
 		{
-			_maxPreformTurnAngle = 125f;
+			_maxPreformTurnAngle = IDLE_PREFORM_TURN_ANGLE_BASE;
 		}
 
 		public void SetMaxTurnAngleToMoving()
 		{
-			_maxPreformTurnAngle = 125f;
+			_maxPreformTurnAngle = MOVING_PREFORM_TURN_ANGLE_BASE;
 		}
 
 		public void UpdateAnimatorParams()
