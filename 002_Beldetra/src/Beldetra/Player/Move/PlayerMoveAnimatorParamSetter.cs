@@ -41,7 +41,7 @@ namespace Beldetra.Player.Move
 
 		public void UpdateAnimatorParams()
 		{
-			float b = 0.0125f;
+			float b = FatigueDecayRate;
 			if (ThePlayerSignals.GetState() == PlayerState.SofaSitting)
 			{
 				b *= 6f;
