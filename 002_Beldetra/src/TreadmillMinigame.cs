@@ -195,18 +195,18 @@ public class TreadmillMinigame : strange.extensions.mediation.impl.View
 
 			// Below 0.3 maps toward stopping, 0.3–0.7 holds at walking 0.5, and above 0.7 maps up
 			// to 2 with the curve.
-			if (speed > 0.5f + _walkingRange)
+			if (speed > _walkingSpeed + _walkingRange)
 			{
-				float min = 0.5f + _walkingRange;
+				float min = _walkingSpeed + _walkingRange;
 				// For example, strength 1.35 gives r = (1.35−0.7)/1.3 = 0.5.
 				float r = (speed-min) / (2 - min);
 				speed = 0.5f + MoreThanWalkingSpeed.Evaluate(r)*1.5f;
 				// Only time spent above walking pace counts as exercise.
 				_timeSpent += Time.deltaTime;
 			}
-			else if (speed < 0.5f - _walkingRange)
+			else if (speed < _walkingSpeed - _walkingRange)
 			{
-				float max = 0.5f - _walkingRange;
+				float max = _walkingSpeed - _walkingRange;
 				float r = (max-speed) / max;
 				speed = 0.5f - LessThanWalkingSpeed.Evaluate(r)*0.5f;
 				if (speed < _walkingRange)
@@ -218,7 +218,7 @@ public class TreadmillMinigame : strange.extensions.mediation.impl.View
 			}
 			else
 			{
-				speed = 0.5f;
+				speed = _walkingSpeed;
 			}
 			Speed =  Mathf.SmoothDamp(Speed, Mathf.Clamp(speed, 0, 2), ref _runningVel, 0.15f);
 			
