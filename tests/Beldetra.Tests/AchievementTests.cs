@@ -6,7 +6,7 @@ using Xunit;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Achievements (job 29): the start binds IOSAchievementManager, which reports a full unlock
+	/// Achievements: the start binds IOSAchievementManager, which reports a full unlock
 	/// through Social for the user signed in.
 	/// </summary>
 	public class AchievementTests

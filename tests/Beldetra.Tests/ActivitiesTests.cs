@@ -13,7 +13,7 @@ using ItemState = Beldetra.InteractiveItem.StandardItem.StandardItem.ItemState;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Activities on board (job 27), played on the ship as the player reaches it from a save of
+	/// Activities on board, played on the ship as the player reaches it from a save of
 	/// it: a click on the floor walks the player to the activity, a click on the wheel's button
 	/// over it opens the wheel, and its upper wedge uses it.
 	/// </summary>

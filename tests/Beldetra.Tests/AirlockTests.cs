@@ -7,7 +7,7 @@ using Exits = ImperialiseOutsideItemId.SpecialStates;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Leaving the ship for the planet's surface and going back in (job 24), and the way into the
+	/// Leaving the ship for the planet's surface and going back in, and the way into the
 	/// rover game, played with the pointer.
 	/// </summary>
 	public class AirlockTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Music and sound (job 32): the theme the audio system plays from the logos on, and the
+	/// Music and sound: the theme the audio system plays from the logos on, and the
 	/// player's footsteps.
 	/// </summary>
 	public class AudioTests

@@ -10,7 +10,7 @@ using static Beldetra.Tests.InsideLevel;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Camera zones and the intro's cutscene (job 21).
+	/// Camera zones and the intro's cutscene.
 	/// </summary>
 	public class CinemaTests
 	{

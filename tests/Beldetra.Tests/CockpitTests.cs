@@ -11,7 +11,7 @@ using Xunit;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// The cockpit simulator (job 23), as the start builds it: once the intro hands over control, a
+	/// The cockpit simulator, as the start builds it: once the intro hands over control, a
 	/// click on a button of the console sends the hand on its side to press it. Each button takes
 	/// the next of the shuffled actions, whose reactions raise the threat; the ninth ends the
 	/// flight, and the end sequence goes back to the ship.

@@ -8,7 +8,7 @@ using Xunit;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// The developer tools (job 33): the on-screen log and the integration-test fixture.
+	/// The developer tools: the on-screen log and the integration-test fixture.
 	/// </summary>
 	public class DebugToolsTests
 	{

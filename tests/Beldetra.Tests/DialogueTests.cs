@@ -7,7 +7,7 @@ using static Beldetra.Tests.InsideLevel;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Dialogue trees (job 19): Aled's, talked to from the pilot's seat, and how a line is
+	/// Dialogue trees: Aled's, talked to from the pilot's seat, and how a line is
 	/// skipped.
 	/// </summary>
 	public class DialogueTests

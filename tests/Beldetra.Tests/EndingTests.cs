@@ -4,7 +4,7 @@ using Xunit;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// The ending (job 28), played as the start builds it: the pointer turns the iPod's click wheel
+	/// The ending, played as the start builds it: the pointer turns the iPod's click wheel
 	/// in the middle of the screen, a click at a time, a quarter turn from the last.
 	/// </summary>
 	public class EndingTests

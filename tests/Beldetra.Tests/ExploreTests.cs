@@ -7,7 +7,7 @@ using static Beldetra.Tests.InsideLevel;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Walking the ship (job 14) and the interaction wheel on its items (job 15).
+	/// Walking the ship and the interaction wheel on its items.
 	/// </summary>
 	public class ExploreTests
 	{

@@ -10,8 +10,7 @@ using static Beldetra.Tests.InsideLevel;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// The inventory (job 17), examining an item up close (job 16) and using one on another
-	/// (job 18).
+	/// The inventory, examining an item up close and using one on another.
 	/// </summary>
 	public class InventoryTests
 	{

@@ -9,7 +9,7 @@ using Xunit;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// The loading screen, the asset bundles and "press to continue" (job 31), and the saving icon
+	/// The loading screen, the asset bundles and "press to continue", and the saving icon
 	/// the loads and saves share.
 	/// </summary>
 	public class LoadingTests

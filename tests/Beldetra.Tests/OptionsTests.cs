@@ -15,7 +15,7 @@ using Object = UnityEngine.Object;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// The options menus (jobs 9 to 12) as the title screen holds them, clicked where they show,
+	/// The options menus as the title screen holds them, clicked where they show,
 	/// and the rules of applying, reverting and comparing options.
 	/// </summary>
 	public class OptionsTests

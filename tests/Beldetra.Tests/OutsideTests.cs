@@ -24,7 +24,7 @@ namespace Beldetra.Tests
 	}
 
 	/// <summary>
-	/// The planet's surface with Aled (job 25), loaded by itself as for the landing's first steps,
+	/// The planet's surface with Aled, loaded by itself as for the landing's first steps,
 	/// played with the pointer.
 	/// </summary>
 	public class OutsideTests

@@ -9,7 +9,7 @@ using Xunit;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Pause, resume, leaving, and saving and loading from the pause menu (jobs 6, 7 and 13) in the
+	/// Pause, resume, leaving, and saving and loading from the pause menu in the
 	/// ship, loaded from a save made in normal play, and the pause input context's states. The
 	/// pause menu is down the middle of the screen, its save menu's slots down the right.
 	/// </summary>

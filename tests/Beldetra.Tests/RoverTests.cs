@@ -8,7 +8,7 @@ using Xunit;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// The rover mini-game (job 26), played on its on-screen stick.
+	/// The rover mini-game, played on its on-screen stick.
 	/// </summary>
 	public class RoverTests
 	{

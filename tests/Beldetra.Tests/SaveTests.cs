@@ -8,7 +8,7 @@ using static Beldetra.Tests.InsideLevel;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Saving in the ship (job 7) with the typewriter, and its autosaves (job 8).
+	/// Saving in the ship with the typewriter, and its autosaves.
 	/// </summary>
 	public class SaveTests
 	{

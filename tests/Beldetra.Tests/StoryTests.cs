@@ -8,7 +8,7 @@ using static Beldetra.Tests.InsideLevel;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Story progression (job 20) in the ship's story graph: the states progress as the ship is
+	/// Story progression in the ship's story graph: the states progress as the ship is
 	/// played, a save keeps them and loads them back, and a state progressed before it is reached
 	/// completes the states before it.
 	/// </summary>

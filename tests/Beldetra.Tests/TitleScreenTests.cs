@@ -9,7 +9,7 @@ using Xunit;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// The title screen (jobs 3 to 6): the attract video, New game, Continue and Load, clicked where
+	/// The title screen: the attract video, New game, Continue and Load, clicked where
 	/// the menu shows them.
 	/// </summary>
 	public class TitleScreenTests

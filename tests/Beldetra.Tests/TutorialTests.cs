@@ -7,7 +7,7 @@ using static Beldetra.Tests.InsideLevel;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// Tutorials and hints (job 22): the ship's tutorial model picks the hint for the player's
+	/// Tutorials and hints: the ship's tutorial model picks the hint for the player's
 	/// stage and the tutorial text shows it (each text says its name).
 	/// </summary>
 	public class TutorialTests

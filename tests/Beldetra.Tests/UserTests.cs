@@ -7,7 +7,7 @@ using Xunit;
 namespace Beldetra.Tests
 {
 	/// <summary>
-	/// The user profile, sign-in and sign-out (job 30). The start binds IOSUserHandler, which signs
+	/// The user profile, sign-in and sign-out. The start binds IOSUserHandler, which signs
 	/// the platform's local user in at boot. The platform never signs the user out, so the
 	/// sign-out below is the event a platform's handler sends.
 	/// </summary>
