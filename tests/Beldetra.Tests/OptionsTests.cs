@@ -88,6 +88,32 @@ namespace Beldetra.Tests
 		}
 
 		[Fact]
+		public void TheQualityChosenOnTheTitleTurnsOnItsEffectsInTheLevelAndUHidesTheHighlightingWithTheUI()
+		{
+			Game.Reset();
+			TitleMenu.Boot();
+			TitleMenu.OpenOptions(TitleMenu.Graphics);
+			click(1500f, 720f);
+			click(1500f, 360f);
+			click(1500f, 180f);
+			TitleMenu.WaitUntilIn();
+			TitleMenu.StartNewGame();
+			GameObject camera = UnityEngine.Camera.main.gameObject;
+			Behaviour highlighting = camera.GetComponent<HighlightingSystem.HighlightingRenderer>();
+
+			Assert.Equal(Quality.Medium, Saved().GraphicsOptions.QualitySetting);
+			Assert.True(highlighting.enabled);
+			Assert.True(camera.GetComponent<SENaturalBloomAndDirtyLens>().enabled);
+			Assert.True(camera.GetComponent<UnityStandardAssets.ImageEffects.DepthOfField>().enabled);
+			Assert.False(camera.GetComponent<UnityStandardAssets.ImageEffects.CameraMotionBlur>().enabled);
+			Game.Press(KeyCode.U);
+			Assert.False(highlighting.enabled);
+			Game.Press(KeyCode.U);
+			Assert.True(highlighting.enabled);
+			Game.AssertNoExceptions();
+		}
+
+		[Fact]
 		public void VolumesSetInTheAudioMenuReachTheMixerAndAreSavedOnLeavingIt()
 		{
 			Game.Reset();

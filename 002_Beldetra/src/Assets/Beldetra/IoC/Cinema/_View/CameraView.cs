@@ -64,15 +64,20 @@ namespace Assets.Beldetra.IoC.Cinema._View
 
         /// <summary>
         /// Looks up each known effect on this camera; a missing one is skipped by its null check.
+        /// Each effect follows its graphics option (ambient occlusion has none and stays off);
+        /// highlighting also needs the UI shown.
         /// </summary>
         public void UpdatePostEffects()
         {
+            GraphicsOptions.GraphicsQualitySettings settings = GfxOptions == null ? null : GfxOptions.CustomQualitySettings;
+            bool postEffects = usePostEffects && settings != null;
+
             //list all possile types.
             SENaturalBloomAndDirtyLens natural = GetComponent<SENaturalBloomAndDirtyLens>();
 
             if (natural != null)
             {
-                natural.enabled = false;
+                natural.enabled = postEffects && settings.Bloom == Toggle.On;
             }
 
             UnityStandardAssets.ImageEffects.Bloom bloom = GetComponent<UnityStandardAssets.ImageEffects.Bloom>();
@@ -85,37 +90,37 @@ namespace Assets.Beldetra.IoC.Cinema._View
 
             if (highlightEffect != null)
             {
-                highlightEffect.enabled = false;
+                highlightEffect.enabled = postEffects && showingHighlighter && settings.Highlighting == Toggle.On;
             }
 
             if (bloom != null)
             {
-                bloom.enabled = false;
+                bloom.enabled = postEffects && settings.Bloom == Toggle.On;
             }
 
             if (VignetteAndChromaticAberration != null)
             {
-                VignetteAndChromaticAberration.enabled = false;
+                VignetteAndChromaticAberration.enabled = postEffects && settings.Vignetting == Toggle.On;
             }
 
             if (motionBlur != null)
             {
-                motionBlur.enabled = false;
+                motionBlur.enabled = postEffects && settings.MotionBlur == Toggle.On;
             }
 
             if (antialiasing != null)
             {
-                antialiasing.enabled = false;
+                antialiasing.enabled = postEffects && settings.Antialiasing == Toggle.On;
             }
 
             if(DepthOfField != null)
             {
-                DepthOfField.enabled = false;
+                DepthOfField.enabled = postEffects && settings.DepthOfField == Toggle.On;
             }
 
             if (screenSpaceReflection != null)
             {
-                screenSpaceReflection.enabled = false;
+                screenSpaceReflection.enabled = postEffects && settings.RealtimeReflections == Toggle.On;
             }
 
             if(ambientOcclusion)
