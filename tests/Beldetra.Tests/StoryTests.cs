@@ -55,6 +55,18 @@ namespace Beldetra.Tests
 		}
 
 		[Fact]
+		public void InASceneWithNoStoryGraphTheStoryAnswersFromAGraphOfItsOwn()
+		{
+			Game.Start("TitleScreen");
+			Game.Run(5);
+			var story = Game.Get<IStoryManager>(Object.FindObjectOfType<global::Assets.Beldetra.IoC.Context.TitleScreenBootstrap>());
+
+			Assert.False(story.isStateActive(StoryStates.Intro));
+			Assert.Empty(story.GetSerializableStoryProgress().CompleteNodes);
+			Game.AssertNoExceptions();
+		}
+
+		[Fact]
 		public void ProgressingAStateNotYetReachedCompletesTheStatesBeforeItOnly()
 		{
 			NewGame();

@@ -60,9 +60,10 @@ namespace Beldetra.Story.Model.Impl
 				if (_owner == null)
 				{
 					_owner = UnityEngine.Object.FindObjectOfType<DependencyGraphOwner>();
-					// Throws if the scene holds no DependencyGraphOwner, because _owner is then
-					// null.
-					DependencyGraph = _owner.behaviour;
+					if (_owner != null)
+					{
+						DependencyGraph = _owner.behaviour;
+					}
 				}
 				return _owner;
 			}
