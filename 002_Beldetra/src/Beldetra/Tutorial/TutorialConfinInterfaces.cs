@@ -38,11 +38,19 @@ namespace Beldetra.Tutorial
 
 
         /// <summary>
-        /// Always returns the Touch text, whatever input type is passed.
+        /// The PC text for keyboard and mouse, the Xbox text for a controller, else the Touch text.
         /// </summary>
         public DialogDisplay GetText(InputType type)
         {
-            return Touch.Text;
+            switch (type)
+            {
+                case InputType.KeyboardAndMouse:
+                    return PC.Text;
+                case InputType.Controller:
+                    return Xbox.Text;
+                default:
+                    return Touch.Text;
+            }
         }
     }
 }
