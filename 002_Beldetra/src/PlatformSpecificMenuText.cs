@@ -47,11 +47,11 @@ public class PlatformSpecificMenuText : MenuText
     #endregion
 
     /// <summary>
-    /// Only Tablet shows text. For any other value, the component keeps the text it already had.
+    /// All and Tablet show text. For any other value, the component keeps the text it already had.
     /// </summary>
     bool ShouldShow()
     {
-        return (_platform == Platform.Tablet);
+        return (_platform == Platform.All || _platform == Platform.Tablet);
     }
 
 }
