@@ -6,8 +6,7 @@ namespace Beldetra.Loader
     {
         public static AssetBundles GetAsssetBundle(Levels level)
         {
-            // Intro and Initialise have no case of their own and fall back to the
-            // InsideImperialise bundle.
+            // Levels with no bundle of their own fall back to the InsideImperialise bundle.
             switch (level)
             {
                 case Levels.TitleScreen:
@@ -22,6 +21,8 @@ namespace Beldetra.Loader
                     return AssetBundles.RoverMiniGame;
                 case Levels.IpodMinigame:
                     return AssetBundles.IpodMinigame;
+                case Levels.Intro:
+                    return AssetBundles.Intro;
                 default:
                     return AssetBundles.InsideImperialise;
             }
