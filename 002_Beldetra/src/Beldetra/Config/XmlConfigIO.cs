@@ -23,9 +23,8 @@ namespace Beldetra.Config
 
         public void Load()
         {
-            // If the load fails or yields another type, CameraConfig becomes null and the previous
-            // values are not kept.
-            CameraConfig = LoadConfig(CameraConfig) as CameraManagerConfig;
+            // If the load fails or yields another type, CameraConfig keeps its previous values.
+            CameraConfig = (LoadConfig(CameraConfig) as CameraManagerConfig) ?? CameraConfig;
         }
 
         private void SaveConfig(Config config)
